@@ -1,0 +1,28 @@
+using Checks.Aggregation;
+using FENREZA.Matterhorn.Properties;
+using MatterHornCommon;
+using MatterHornCommon.Models;
+using Accessibility.Checks.PointerGestures;
+using Accessibility.Checks.PointerCancellation;
+using Accessibility.Checks.LabelInName;
+using Accessibility.Checks.MotionActuation;
+
+namespace Accessibility.Checks.InputModalities
+{
+    /// <summary>
+    /// Groups the pointer gesture, pointer cancellation, label-in-name and motion actuation sets.
+    /// </summary>
+    internal class InputModalitiesCheck : AggregateCheckResult
+    {
+        public InputModalitiesCheck()
+        {
+            AddResult(new PointerGesturesCheck());
+            AddResult(new PointerCancellationCheck());
+            AddResult(new LabelInNameCheck());
+            AddResult(new MotionActuationCheck());
+        }
+
+        public override string Id => nameof(WCAG2Id.WCAG2InputModalities);
+        public override string Caption => Resources.CheckSetCaptionWCAG2InputModalities;
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using ResourceKeys;
+
+namespace CMapParsing2
+{
+	/// <summary>
+	/// Reads CMap sequences and keys each entry by its hex string instead of by a name.
+	/// </summary>
+	internal class CMapTokenReader : Decoding.ObjectDecoder
+	{
+		internal CMapTokenReader(Stream a) : base(a)
+		{
+		}
+
+		/// <summary>
+		/// When a is true, the opening bracket must be the next token. Tokens that are neither a
+		/// hex string nor the closing bracket are skipped without being stored.
+		/// </summary>
+		public override DictionaryTypes.DictionaryObject ReadSequence(bool a, uint b, uint c)
+		{
+			bool flag = a;
+			if (flag)
+			{
+				Xjo5kXobEvtkBtiTPJ7q.PdfToken token = this.ReadToken();
+				bool flag2 = token.Type != Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.ArrayStart;
+				if (flag2)
+				{
+					throw new Exception(string.Concat(ArchiveReader.Instance(), StringLookup.GetMessage(-2029649068 ^ -2029558702), (object)SelfHolder19.Instance03(this.Input)));
+				}
+			}
+			DictionaryTypes.DictionaryObject dictionary = new DictionaryTypes.DictionaryObject();
+			while (true)
+			{
+				Xjo5kXobEvtkBtiTPJ7q.PdfToken token = this.ReadToken();
+				bool flag3 = token.Type == Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.ArrayEnd;
+				if (flag3)
+				{
+					break;
+				}
+				bool flag4 = token.Type == Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.HexString;
+				if (flag4)
+				{
+					KeyModels.CMapOperator key = KeyModels.CMapOperator.FromBytes((byte[])token.GetValue());
+					ObjectTypes.PdfObject value = this.ReadValue(null, b, c, true);
+					// Ignorable values are skipped so that each key is paired with a real value.
+					while (value.IsIgnorable())
+					{
+						value = this.ReadValue(null, b, c, true);
+					}
+					dictionary.Add(key, value);
+				}
+			}
+			return dictionary;
+		}
+	}
+}

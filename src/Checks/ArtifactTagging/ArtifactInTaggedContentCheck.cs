@@ -1,0 +1,50 @@
+using stpfMG4hkETYiH82sqA8;
+using FENREZA.Matterhorn.Properties;
+using App.Roles;
+using ContentNodes;
+using StructureTree2;
+
+namespace Checks.ArtifactTagging {
+  /// <summary>
+  /// Reports artifact marked content that opens while tagged marked content is already open.
+  /// </summary>
+  internal class ArtifactInTaggedContentCheck : PdfCheckBase {
+    public ArtifactInTaggedContentCheck() {
+      // This check depends on marked-content nesting being tracked, so the state must be set
+      // before any visitor callback runs.
+      InsideManager.SetMarkedContentState(IStructureVisitor.t8uRkc4nrkBQfxkEOjB4.MarkedContent);
+    }
+
+    public override void OnMarkedContentStart(IContentNode a) {
+      base.OnMarkedContentStart(a);
+
+      // Marked content with any other tag is ignored; it neither passes nor fails here.
+      if (!RoleName.Role50.Matches(a.Tag))
+        return;
+
+      if (InsideManager.MarkedContent.h9U4WB0FrMZ()) {
+        HandleArtifactInsideTaggedContent(a, Resources.CheckFailNoArtifactInTaggedContent);
+      } else {
+        IssueCompleted();
+      }
+    }
+
+    public override string Id {
+      get {
+        return "7.1-3";
+      }
+    }
+
+    public override string Caption {
+      get {
+        return Resources.CheckCaptionNoArtifactInTaggedContent;
+      }
+    }
+
+    public override uint UAWeight {
+      get {
+        return 2;
+      }
+    }
+  }
+}

@@ -1,0 +1,98 @@
+using stpfMG4hkETYiH82sqA8;
+using System.Collections.Generic;
+using FENREZA.Matterhorn.Properties;
+using DictionaryTypes;
+using Document.Names;
+using eLTaY1oo0Glqk0UdwIxr;
+using EXJUplYDsrBJmFBT9QY;
+using KeyModels;
+using xpbESib5osOD4LTY0WT;
+
+namespace Checks.NonSymbolicFontEncoding {
+  /// <summary>
+  /// For fonts that pass the shown tests (flag bit 6, value 32, among them), fails when the font
+  /// dictionary has no Encoding entry or its encoding dictionary lacks the entry read into basedOn.
+  /// </summary>
+  internal class NonSymbolicFontEncodingCheck : PdfCheckBase {
+    private readonly List<FontProgramBase> checkedFonts;
+
+    public override void OnText(ColoredElement a) {
+      FontProgramBase font = a.r0p4iX99rac().Font;
+      // Each font program is judged once, on the first text drawn with it. The finally block
+      // records the font even when a check returns early or throws.
+      if (this.checkedFonts.Contains(font))
+        return;
+
+      try {
+        if (font.iac4Eiaqjpo())
+          return;
+
+        var dict4basefont = font.TqAI4kmD0L().yvE4syDAW8D();
+        // Fonts that fail any part of this chain return without an issue, and so does any entry of
+        // an unexpected type.
+        if (!(dict4basefont.EKComd0G6ca(CMapOperator.VYcov5ufyMC) is NameObject dict4descriptor &&
+          dict4descriptor.Symbol == CMapOperator.AYEotkXKef1 &&
+          dict4basefont.EKComd0G6ca(CMapOperator.o0goH5bGova) is DictionaryObject dict4type &&
+          dict4type.EKComd0G6ca(CMapOperator.waRoHApRbqa) is dweriioojUhfORH68RC5 flags &&
+          (flags.GetValue() & 32) != 0))
+          return;
+
+        var encoding = dict4basefont.EKComd0G6ca(CMapOperator.Encoding2);
+        if (encoding == null) {
+          IssueCompleted(a, Resources.CheckFailNonSymbolicTTFontContainsEncoding);
+          return;
+        }
+
+        // An encoding given as a name rather than a dictionary returns without further checks.
+        if (!(encoding as DictionaryObject is DictionaryObject dict4encoding))
+          return;
+
+        IssueCompleted();
+
+        var basedOn = dict4encoding.EKComd0G6ca(CMapOperator.NIqo4xnRWfl);
+        if (basedOn == null) {
+          IssueCompleted(a, Resources.CheckFailNonSymbolicTTFontContainsEncoding);
+          return;
+        }
+
+        IssueCompleted();
+
+        if (!(basedOn is NameObject dict4basedOnName))
+          return;
+
+        // The base name must be one of two accepted symbols; any other name fails.
+        if (dict4basedOnName.Symbol == CMapOperator.A7vo9c9bTBQ ||
+          dict4basedOnName.Symbol == CMapOperator.mafo3MeV4ow) {
+          IssueCompleted();
+        } else {
+          IssueCompleted(a, Resources.CheckFailNonSymbolicTTFontContainsEncoding);
+        }
+      } catch {
+      } finally {
+        this.checkedFonts.Add(font);
+      }
+    }
+
+    public override string Id {
+      get {
+        return "7.1-8";
+      }
+    }
+
+    public override string Caption {
+      get {
+        return Resources.CheckCaptionNonSymbolicTTFontContainsEncoding;
+      }
+    }
+
+    public override uint UAWeight {
+      get {
+        return 2;
+      }
+    }
+
+    public NonSymbolicFontEncodingCheck() {
+      this.checkedFonts = new List<FontProgramBase>();
+    }
+  }
+}

@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.Linq;
+using FENREZA.Matterhorn.Properties;
+using stpfMG4hkETYiH82sqA8;
+using DictionaryTypes;
+using Document.Names;
+using eLTaY1oo0Glqk0UdwIxr;
+using EXJUplYDsrBJmFBT9QY;
+using Symbols;
+using Vk5APtzjDgRPwlO5CHL;
+using xpbESib5osOD4LTY0WT;
+using KeyModels;
+
+namespace Checks.NonSymbolicFontGlyphNames {
+  /// <summary>
+  /// For fonts that pass the same tests as the encoding check and have a Differences-style array,
+  /// requires every glyph name in that array to be known.
+  /// </summary>
+  internal class NonSymbolicFontGlyphNamesCheck : PdfCheckBase {
+    private readonly List<FontProgramBase> checkedFonts;
+
+    public override void OnText(ColoredElement a) {
+      FontProgramBase font = a.r0p4iX99rac().Font;
+      if (this.checkedFonts.Contains(font))
+        return;
+
+      try {
+        if (font.iac4Eiaqjpo())
+          return;
+
+        var dict4basefont = font.TqAI4kmD0L().yvE4syDAW8D();
+        if (!(dict4basefont.EKComd0G6ca(CMapOperator.VYcov5ufyMC) is NameObject dict4descriptor &&
+          dict4descriptor.Symbol == CMapOperator.AYEotkXKef1 &&
+          dict4basefont.EKComd0G6ca(CMapOperator.o0goH5bGova) is DictionaryObject dict4type &&
+          dict4type.EKComd0G6ca(CMapOperator.waRoHApRbqa) is dweriioojUhfORH68RC5 flags &&
+          (flags.GetValue() & 32) != 0 &&
+          dict4basefont.EKComd0G6ca(CMapOperator.Encoding2) is DictionaryObject dict4encoding &&
+          dict4encoding.EKComd0G6ca(CMapOperator.nESoHowohWB) is WidthArray differences))
+          return;
+
+        // Only name entries are checked; numeric codes in the array are skipped.
+        foreach (var item in differences) {
+          if (!(item is NameObject dict4glyphName))
+            continue;
+          // Names joined by underscores, such as "f_i", are split, and every part must be a key in
+          // the table. The first unknown name fails the font and stops the scan.
+          if (!dict4glyphName.Name.Split('_').All(EntryKey.xtVoG7N9BUJ.ContainsKey)) {
+            IssueCompleted(a, Resources.CheckFailNonSymbolicTTFontContainsOnlyAdobeGlyphNames);
+            return;
+          }
+        }
+
+        IssueCompleted();
+        return;
+      } catch {
+      } finally {
+        // Recording the font in finally means a font that threw is never examined again.
+        this.checkedFonts.Add(font);
+      }
+    }
+
+    public override string Id {
+      get {
+        return "7.1-9";
+      }
+    }
+
+    public override string Caption {
+      get {
+        return Resources.CheckCaptionNonSymbolicTTFontContainsOnlyAdobeGlyphNames;
+      }
+    }
+
+    public override uint UAWeight {
+      get {
+        return 2;
+      }
+    }
+
+    public NonSymbolicFontGlyphNamesCheck() {
+      this.checkedFonts = new List<FontProgramBase>();
+    }
+  }
+}

@@ -1,0 +1,62 @@
+using Checks.Tagging;
+using ElementTypes;
+using Layout;
+
+namespace Checks.Structure.ContainerRoles
+{
+    /// <summary>
+    /// Parent-role check that, unlike the sibling bases, resolves the mapping chain of the element
+    /// itself.
+    /// </summary>
+    internal abstract class SimpleCheckBase : TagRoleVisitor
+    {
+        private readonly string m_OnElementInvalidParentStandardRoleMapMessage;
+        private readonly string m_OnElementInvalidParentStandardRoleMessage;
+        private readonly string m_OnElementInvalidParentStandardRoleInheritedFromMessage;
+        private readonly string m_OnElementInvalidParentStandardRoleInvalidStandardDerivedFromMessage;
+
+        protected override void VisitStructureElement(StructureElement element)
+        {
+            var parent = TagUtilsWrapper.GetParentElement(element, PdfRoleMap);
+            if (parent == null)
+            {
+                OnWarning(element, m_OnElementInvalidParentStandardRoleMapMessage);
+                return;
+            }
+
+            var parentRole = TagUtilsWrapper.getStandardType(parent, PdfRoleMap);
+            // Any standard parent role fails.
+            if (TagUtilsWrapper.IsStandardRoleType(parentRole))
+            {
+                OnFail(element, m_OnElementInvalidParentStandardRoleMessage);
+                return;
+            }
+
+            PlacementMode? referencedRole;
+            // A mapped standard parent passes only if the element's own chain reaches STANDARD.
+            if (TagUtilsWrapper.IsMappedStandardRoleType(parentRole))
+            {
+                referencedRole = UtilFunctions.GetRoleMapRecursivelyAsStandType(element);
+                if (!(referencedRole.HasValue && referencedRole.Value == PlacementMode.STANDARD))
+                {
+                    OnWarning(element, m_OnElementInvalidParentStandardRoleInheritedFromMessage);
+                    return;
+                }
+                OnPass();
+                return;
+            }
+            // With a custom parent, the warning fires when the element does reach STANDARD, the
+            // reverse of the mapped case; otherwise it falls through to pass.
+            if (TagUtilsWrapper.IsCustomRoleType(parentRole) || TagUtilsWrapper.IsCustomToStandardRoleMapping(parentRole))
+            {
+                referencedRole = UtilFunctions.GetRoleMapRecursivelyAsStandType(element);
+                if (referencedRole.HasValue && referencedRole.Value == PlacementMode.STANDARD)
+                {
+                    OnWarning(element, m_OnElementInvalidParentStandardRoleInvalidStandardDerivedFromMessage);
+                    return;
+                }
+            }
+            OnPass();
+        }
+    }
+}

@@ -1,0 +1,157 @@
+using ALwT9Qo1tAnj0T48cEF0;
+using App.Collections;
+using OperatorDispatch;
+using System;
+using System.IO;
+
+namespace ContentStreamReading {
+    /// <summary>
+    /// Turns a content stream into a flat list of operations, splicing inline image bytes in as an
+    /// extra operation.
+    /// </summary>
+    internal class ContentStreamReader
+    {
+        public static ItemList ReadOperations(Stream stream)
+        {
+            ItemList operations = new ItemList();
+            Decoding.ObjectDecoder decoder = new Decoding.ObjectDecoder(stream);
+            ContentOperation operation = ReadOperation(decoder);
+            // A null operation marks the end of the stream; each operation is added before any
+            // image data that follows it.
+            while (operation != null) {
+                operations.Add(operation);
+                if (Transport.Kl346hY0AJi(operation.GetName(), ResourceKeys.StringLookup.GetMessage(unchecked(-1345871030 - 697204467) ^ -2043070395), Transport.Bike))
+                    ReadInlineImage(decoder, operations);
+                operation = ReadOperation(decoder);
+            }
+            return operations;
+        }
+
+        /// <summary>
+        /// Copies raw bytes up to the next "E" followed by "I" and adds them as one operation,
+        /// followed by the operation read after them.
+        /// </summary>
+        private static void ReadInlineImage(
+            Decoding.ObjectDecoder decoder,
+            ItemList operations)
+        {
+            MemoryStream memoryStream = new MemoryStream();
+            try {
+                int current = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                // Skips the single whitespace byte that separates the operator from the image
+                // data, so it is not counted as data.
+                if (ContentLexing.ObjectReaderBase.WhitespaceTable[current])
+                    current = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                while (current != -1) {
+                    // 69 and 73 are the bytes of "E" and "I"; the pair only counts as the end if
+                    // an operation can be read right after it.
+                    if (current == 69) {
+                        long position = SelfHolder19.Kl346hY0AJi(decoder.BaseStream(), SelfHolder19.Instance03);
+                        int next = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                        if (next == 73) {
+                            try {
+                                ContentOperation following = ReadOperation(decoder);
+                                SelfHolder58.Kl346hY0AJi(memoryStream, SelfHolder58.Instance12);
+                                byte[] data = Pagination.Kl346hY0AJi(memoryStream, Pagination.First);
+                                int length = data.Length;
+                                // Drops one trailing line ending (CR, LF or CRLF) before the end
+                                // marker, e.g. 10 bytes ending in 13,10 become 8.
+                                if (data[data.Length - 1] == (byte)13)
+                                    --length;
+                                else if (data[data.Length - 1] == (byte)10) {
+                                    if (data[data.Length - 2] == (byte)13)
+                                        length -= 2;
+                                    else
+                                        --length;
+                                }
+                                if (length != data.Length)
+                                    Array.Resize(ref data, length);
+
+                                ContentOperation imageData = new ContentOperation(ResourceKeys.StringLookup.GetMessage(1299142349 ^ 1299057183));
+                                imageData.GetOperands().Add(new fAIjwXoov7DQJCL8fcQ8.IqyUaPoolPorY3ZWnRs9(data));
+                                operations.Add(imageData);
+                                if (following != null)
+                                    operations.Add(following);
+                                return;
+                            } catch (Exception) {
+                                ChecksumWriter.Kl346hY0AJi(memoryStream, (byte)current, ChecksumWriter.Instance);
+                                StreamRewinder.Kl346hY0AJi(decoder.BaseStream(), position, System.IO.SeekOrigin.Begin, StreamRewinder.byLC3vX4n02);
+                                current = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                                continue;
+                            }
+                        } else {
+                            // Both bytes are data; the second is not checked again as a possible
+                            // "E".
+                            ChecksumWriter.Kl346hY0AJi(memoryStream, (byte)current, ChecksumWriter.Instance);
+                            ChecksumWriter.Kl346hY0AJi(memoryStream, (byte)next, ChecksumWriter.Instance);
+                            current = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                        }
+                    } else {
+                        ChecksumWriter.Kl346hY0AJi(memoryStream, (byte)current, ChecksumWriter.Instance);
+                        current = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                    }
+                }
+            } finally {
+                if (memoryStream != null)
+                    SelfHolder58.Kl346hY0AJi(memoryStream, SelfHolder58.Instance09);
+            }
+        }
+
+        /// <summary>
+        /// Collects operand values until an operator keyword is read; returns null at the end of
+        /// the stream.
+        /// </summary>
+        private static ContentOperation ReadOperation(Decoding.ObjectDecoder decoder)
+        {
+            ContentOperation operation = new ContentOperation();
+            Xjo5kXobEvtkBtiTPJ7q.PdfToken token = decoder.NextToken();
+            if (token == null)
+                return null;
+            while (true) {
+                if (token == null)
+                    throw new Exception(ResourceKeys.StringLookup.GetMessage(189981970 << 2 ^ 759887186));
+                switch (token.Type) {
+                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.Keyword:
+                        string keyword = (string)token.yB5obsKmwG3();
+                        // Unknown operators and dictionary delimiters stop the whole read with an
+                        // exception instead of being skipped.
+                        if (!ContentProcessor.HasHandler(keyword))
+                            throw new Exception(ResourceKeys.StringLookup.GetMessage(-1562532477 ^ -1562590055));
+                        operation.SetName(keyword);
+                        return operation;
+                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.StartDictionary:
+                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.EndDictionary:
+                        throw new Exception(ResourceKeys.StringLookup.GetMessage(-1824035525 ^ -1824125919));
+                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.StartArray:
+                        break;
+                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.EndArray:
+                        break;
+                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.StartObject:
+                        break;
+                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.EndObject:
+                        break;
+                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.Object:
+                        break;
+                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.Last:
+                        break;
+                }
+                ObjectTypes.PdfObject value = decoder.ReadValue(token, 0U, 0U, true);
+                // Values for which this check holds are skipped and not kept as operands.
+                if (value.vey4VWMqxVp()) {
+                    token = decoder.NextToken();
+                    if (token == null) {
+                        // End of stream after only skipped values counts as no operation. Once
+                        // operands have been collected, the next pass throws for a missing
+                        // operator.
+                        if (operation.GetOperands().Count == 0)
+                            return null;
+                        continue;
+                    }
+                } else {
+                    operation.AddOperand(value);
+                    token = decoder.NextToken();
+                }
+            }
+        }
+    }
+}

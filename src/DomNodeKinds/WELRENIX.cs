@@ -1,0 +1,349 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Microsoft.Extensions.Caching.Memory;
+
+namespace DomNodeKinds
+{
+	internal enum DomNodeKind
+	{
+		Document,
+		NodeList,
+		AttributeCollection,
+		Attribut,
+		Node
+	}
+}
+namespace ColorRendering
+{
+	/// <summary>
+	/// Member order gives each intent its implicit value, from RelativeColorimetric as 0 to
+	/// Perceptual as 3. Reordering the members changes those values for any code that stores or
+	/// compares them as numbers.
+	/// </summary>
+	internal enum RenderingIntent
+	{
+		RelativeColorimetric,
+		AbsoluteColorimetric,
+		Saturation,
+		Perceptual
+	}
+}
+namespace StackOperations
+{
+	internal interface IOperandWriter
+	{
+		byte ReadByte();
+
+		bool End();
+
+		void Push();
+
+		void Swap();
+
+		void Pop();
+
+		void Dup();
+
+		void Rot();
+
+		void Negate();
+
+		void Abs();
+
+		void Sqrt();
+
+		void Sin();
+
+		void Cos();
+
+		void Tan();
+
+		void Exp();
+
+		void Log();
+
+		void Log10();
+
+		void Floor();
+
+		void Ceiling();
+
+		void Round();
+
+		void Truncate();
+
+		void Mod();
+
+		void Pow();
+
+		void Sign();
+
+		void PushInt(int value);
+
+		void Double(double d);
+
+		void Not();
+
+		void And();
+
+		void Or();
+
+		void Xor();
+
+		void Eq();
+
+		void Ne();
+
+		void Gt();
+
+		void Add();
+
+		void Sub();
+
+		void Div();
+
+		void Mul();
+
+		void LessThan();
+
+		void GreaterEqual();
+
+		void ToInt();
+
+		void ToReal();
+
+		void Copy();
+
+		void Select();
+
+		void Roll();
+
+		void If();
+
+		void IfElse();
+
+		void Exec();
+
+		void Index();
+
+		void Bind();
+
+		void Reset();
+
+		void Flush();
+
+		void Seek();
+
+		void Finish();
+	}
+}
+namespace AnnotationKinds
+{
+	/// <summary>
+	/// Implicit values follow declaration order, so new kinds belong at the end to keep existing
+	/// values stable.
+	/// </summary>
+	internal enum AnnotationType
+	{
+		Text,
+		Link,
+		FreeText,
+		Line,
+		Square,
+		Circle,
+		Polygon,
+		PolyLine,
+		Highlight,
+		Underline,
+		Squiggly,
+		StrikeOut,
+		Stamp,
+		Caret,
+		Ink,
+		Popup,
+		FileAttachment,
+		Sound,
+		Movie,
+		Widget,
+		Screen,
+		PrinterMark,
+		TrapNet,
+		Watermark,
+		ThreeD,
+		Redact
+	}
+}
+namespace PageTreeNodes
+{
+	internal interface IPageNode
+	{
+		StructureTree.IStructElementList Kids { get; }
+
+		PageDocument.IDocument Document { get; set; }
+
+		bool IsLeaf();
+	}
+}
+namespace StreamFilters
+{
+	/// <summary>
+	/// Decode and Encode take and return a ChunkedBuffer, working on the span starting at offset
+	/// and running for length bytes. As an IDisposable, a codec should be disposed once its callers
+	/// are finished with it.
+	/// </summary>
+	internal interface IStreamCodec : IDisposable
+	{
+		Chunking.ChunkedBuffer Decode(Chunking.ChunkedBuffer bytes, long offset, long length);
+
+		Chunking.ChunkedBuffer Encode(Chunking.ChunkedBuffer bytes, long offset, long length);
+	}
+}
+namespace ObjectEvents
+{
+	internal delegate void ObjectCallback(ObjectTypes.PdfObject obj);
+}
+namespace ChildTraversal
+{
+	/// <summary>
+	/// A sequence of checks that is itself a check, so nested sequences can be walked the same way
+	/// as single checks. It is IDisposable, so dispose it once enumeration ends.
+	/// </summary>
+	internal interface IChildNodeSequence : NodeTraversal.ICheck, IDisposable, IEnumerable<NodeTraversal.ICheck>, IEnumerable
+	{
+		double UAIndex { get; }
+	}
+}
+namespace TextSources
+{
+	internal interface ITextSource
+	{
+		System.Collections.Generic.IEnumerable<string> ReadLines();
+	}
+}
+namespace ResourceOwners
+{
+	internal interface IResourceHolder
+	{
+		ResourceModels.ResourceDictionary Resources { get; set; }
+	}
+}
+namespace PageEvents
+{
+	internal delegate void PageEventHandler(PageSource.PageCollection sender, PageModel.Page2 page);
+}
+namespace ErrorReporting
+{
+	internal interface IErrorInfo
+	{
+		object Obj { get; }
+
+		ErrorLevels.CheckSeverity Severity { get; }
+
+		ErrorKinds.Rectangle2 GetRectangle();
+
+		int GetCode();
+
+		string Caption { get; }
+
+		Exception GetException();
+	}
+}
+namespace ObjectReferences
+{
+	internal interface IObjectReference
+	{
+		int GetObjectNumber();
+
+		ObjectKinds.ElementCollection GetObject();
+
+		/// <summary>
+		/// Nullable, so an object with no StructParents entry can be told apart from one whose
+		/// entry is zero.
+		/// </summary>
+		int? StructParents { get; set; }
+
+		ContentNodes.IContentNode GetObjectAt(int index);
+
+		ContentNodes.IContentNode GetObjectByRef(RefModels.ContentItemReference reference);
+
+		void SetGeneration(int generation);
+
+		void SetStructParents(int? value);
+	}
+}
+namespace StructureTrees
+{
+	internal interface IStructureTree : PageTreeNodes.IPageNode, IDisposable
+	{
+		RoleMapping.RoleEntry RoleMap { get; set; }
+
+		ClassMapping.ClassEntry ClassMap { get; set; }
+
+		ParentTreeModel.ComponentBase ParentTree { get; set; }
+
+		/// <summary>
+		/// Nullable, so an absent next key is not read as zero.
+		/// </summary>
+		int? ParentTreeNextKey { get; set; }
+
+		IdTreeModel.IdTreeNode IDTree { get; set; }
+
+		RootTypes.RootNode GetRoot();
+
+		ElementTypes.StructureElement GetElement(KeyTypes.KeyValue key, int index);
+
+		/// <summary>
+		/// The element is placed at index within the children of the element at parentIndex.
+		/// </summary>
+		void InsertChild(int parentIndex, int index, ElementTypes.StructureElement element);
+
+		void RemoveChild(int parentIndex, int index);
+
+		int IndexOf(ObjectTypes.PdfObject obj);
+
+		bool Contains(int key);
+
+		ElementTypes.StructureElement FromBytes(byte[] data);
+
+		void Clear();
+	}
+}
+namespace CacheStores
+{
+	internal interface ICacheStore : IDisposable
+	{
+		ObjectTypes.PdfObject Get(CacheTypes.CacheKey key);
+
+		CacheTypes.CacheKey Load(ulong id);
+
+		MemoryCache GetMemoryCache();
+	}
+}
+namespace LengthLimits
+{
+	/// <summary>
+	/// A form field whose MaxLen can be both read and replaced.
+	/// </summary>
+	internal interface IBoundedLength : App.Fields.IFormField
+	{
+		LengthTypes.LengthValue MaxLen { get; set; }
+	}
+}
+namespace Geometry2
+{
+	/// <summary>
+	/// Two 16-bit coordinates, so each axis holds only whole values from 0 to 65535; negative or
+	/// fractional positions cannot be stored.
+	/// </summary>
+	internal struct Point2
+	{
+		public ushort X;
+
+		public ushort Y;
+	}
+}
+namespace DictionaryEvents
+{
+	internal delegate void DictionaryCallback(DictionaryTypes.DictionaryObject dictionary, KeyModels.CMapOperator key);
+}

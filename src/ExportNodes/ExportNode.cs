@@ -1,0 +1,30 @@
+using System.Xml;
+using j2ySpZ43LisKdZc8qcoO;
+
+namespace ExportNodes
+{
+    /// <summary>
+    /// Base for nodes that turn one source value into an XML element; the source is fixed at
+    /// construction.
+    /// </summary>
+    internal abstract class ExportNode<TSource> : IXmlElementFactory
+    {
+        // Protected fields
+        protected readonly TSource sourceValue;
+
+        // Abstract methods
+        public abstract XmlElement CreateElement(XmlDocument document);
+
+        // Constructor
+        protected ExportNode(TSource source)
+        {
+			sourceValue = source;
+		}
+
+		// Properties
+		public TSource Source()
+		{
+			return sourceValue;
+        }
+    }
+}

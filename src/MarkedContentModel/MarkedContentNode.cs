@@ -1,0 +1,23 @@
+namespace MarkedContentModel {
+    /// <summary>
+    /// Tree node that wraps one marked-content page item; it always reports itself as marked
+    /// content.
+    /// </summary>
+    internal class MarkedContentNode : FIs1NeoB7lV3qj7gAfIj.T7aM88oB8DVaDcCC0vW7
+    {
+        private herJpUjahYtgTvSqrxu.PageItem markedContent;
+
+        public MarkedContentNode(herJpUjahYtgTvSqrxu.PageItem item)
+        {
+            MarkedContent = item;
+        }
+
+        public herJpUjahYtgTvSqrxu.PageItem MarkedContent
+        {
+            get => this.markedContent;
+            set => this.markedContent = value;
+        }
+
+        public override bool IsMarkedContent() => true;
+    }
+}

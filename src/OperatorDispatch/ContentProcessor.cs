@@ -1,0 +1,1010 @@
+using System;
+using System.Collections.Generic;
+using App.Collections;
+using ContentOperation = ALwT9Qo1tAnj0T48cEF0.Hl8NBjo1v9Wmb8Krsily;
+using IRenderDevice = b7bRJEo1joLl5i4LQxHk.IRenderDevice;
+using CharacterCodeValue = GK3PUmo3krlGdlRuhnRg.CharacterCodeValue;
+using NameObject = qxSsJwoowx4uGZIeEMwF.NameObject;
+using PdfNameObject = nV6QpTouUvpx0Pk1wo51.PdfNameObject;
+using WidthArray = Vk5APtzjDgRPwlO5CHL.WidthArray;
+using IntegerValue = eLTaY1oo0Glqk0UdwIxr.dweriioojUhfORH68RC5;
+using OperatorException = mBlfOTRXQqJYlUHfnSi.OperatorException;
+using DecodeException = gnyBJy0gOpgETJQ8Avx.DecodeException;
+
+namespace OperatorDispatch
+{
+	/// <summary>
+	/// Checks each content-stream operator against the current drawing state, and checks its
+	/// operand count and types, before passing it to the render device. The state is a single bit
+	/// flag held in an int. The handlers set it to 1, 2, 4, 8 or 16, and each handler accepts a
+	/// mask of those bits.
+	/// </summary>
+	internal class ContentProcessor : Processing.IContentProcessor
+	{
+		// Utility delegate for processing operations
+		private delegate void OperatorHandler(
+			ContentOperation op,
+			IRenderDevice device,
+			ref int state);
+
+		/// <summary>
+		/// Maps each operator name to its handler. It is filled once in the static constructor and
+		/// only read after that, so concurrent lookups never see a partly built table.
+		/// </summary>
+		private static readonly Dictionary<string, OperatorHandler> handlers;
+		/// <summary>
+		/// The processor keeps no per-instance fields, and Process keeps its state in locals, so
+		/// one shared instance serves every caller.
+		/// </summary>
+		private static readonly ContentProcessor instance;
+
+		static ContentProcessor()
+		{
+			// The instance is created before the table is filled. This is harmless because nothing
+			// is read from the table until a caller runs Process.
+			instance = new ContentProcessor();
+
+			// Initialize the dictionary with all operation handlers
+			handlers = new Dictionary<string, OperatorHandler>();
+			// Dictionary.Add throws on a duplicate key. If two lookups ever returned the same
+			// name, the type initializer would fail and the class would be unusable.
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(43468), MoveToNextLineAndShowText);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(7180), SetSpacingAndShowText);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83324), CloseFillStrokePath);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83166), FillStrokePath);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89214), CloseFillStrokePathEvenOdd);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89222), FillStrokePathEvenOdd);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89230), BeginMarkedContentWithProperties);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89240), BeginInlineImage);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89248), BeginMarkedContent);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89258), BeginText);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89266), BeginCompatibility);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83330), CurveTo);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89274), ConcatMatrix);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89282), SetStrokeColorSpace);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(63630), SetFillColorSpace);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83336), SetDash);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89290), PaintXObject);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(64190), MarkPointWithProperties);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89298), EndInlineImage);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89306), EndMarkedContent);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89316), EndText);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89324), EndCompatibility);
+			// Two different names map to FillPath, so both operators behave the same way.
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(77328), FillPath);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(64616), FillPath);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89332), FillPathEvenOdd);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83348), SetStrokeGray);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(65658), SetFillGray);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89340), SetGraphicsState);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83354), ClosePath);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83360), SetFlatness);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(7186), BeginInlineImageData);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83366), SetLineJoin);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83172), SetLineCap);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83372), SetStrokeCmyk);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(65694), SetFillCmyk);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83378), LineTo);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83384), MoveTo);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(54844), SetMiterLimit);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89348), MarkPoint);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(77322), EndPath);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83402), SaveGraphicsState);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(67894), RestoreGraphicsState);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89356), AppendRectangle);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89364), SetStrokeRgb);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89372), SetFillRgb);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89380), SetRenderingIntent);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83408), CloseStrokePath);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(68250), StrokePath);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89388), SetStrokeColor);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89396), SetFillColor);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89404), SetStrokeColorN);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89414), SetFillColorN);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89424), PaintShading);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89432), MoveToNextLine);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89440), SetCharacterSpacing);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89448), MoveTextPosition);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(6874), MoveTextPositionSetLeading);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89456), SetFont);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89464), ShowText);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89472), ShowTextArray);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89480), SetTextLeading);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89488), SetTextMatrix);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89496), SetTextRenderingMode);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89504), SetTextRise);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89512), SetWordSpacing);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89520), SetHorizontalScaling);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83420), CurveToV);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83426), SetLineWidth);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(70000), Clip);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(89528), ClipEvenOdd);
+			handlers.Add(ResourceKeys.StringLookup.GetMessage(83432), CurveToY);
+		}
+
+		public static ContentProcessor GetInstance()
+		{
+			return instance;
+		}
+
+		/// <summary>
+		/// Lets callers ask whether a name is a known operator without running it. An unknown name
+		/// gets false.
+		/// </summary>
+		public static bool HasHandler(string a)
+		{
+			return handlers.ContainsKey(a);
+		}
+
+		#region IContentProcessor
+		/// <summary>
+		/// Runs the operators in order, starting in state 1. It stops at the first
+		/// OperatorException, and in that case the final device call at the end is never made.
+		/// </summary>
+		public void Process(ItemList content, IRenderDevice device)
+		{
+			// Bit 1 is the starting state. BeginText, BeginInlineImage, AppendRectangle, MoveTo
+			// and Clip move it to 2, 4, 8 and 16. Path painting, EndText, EndInlineImage and
+			// EndPath return it to 1.
+			int state = 1;
+			// This counts nested compatibility sections. An unknown operator is passed through
+			// only while the count is above zero.
+			int compatibilityDepth = 0;
+
+			// Loop all content
+			foreach (var operation in content)
+			{
+				if (handlers.TryGetValue(operation.jDco1Ti4pqJ(), out var handler))
+				{
+					// Delegates built from the same static method compare equal, so this finds the
+					// compatibility handlers without comparing names. The count changes before the
+					// handler runs. If the handler then throws on a bad operand count, the count
+					// has already been changed.
+					if (handler == new OperatorHandler(BeginCompatibility))
+					{
+						compatibilityDepth++;
+					}
+					else if (handler == new OperatorHandler(EndCompatibility))
+					{
+						compatibilityDepth--;
+					}
+
+					// Execute operation
+					handler(operation, device, ref state);
+					// A known operator is always handled here, even inside a compatibility
+					// section. Only names missing from the table reach the checks below.
+					continue;
+				}
+
+				// Unknown operators inside a compatibility section are forwarded to the device as
+				// they are. They are not checked and do not change the state.
+				if (compatibilityDepth > 0)
+				{
+					device.WM54IH1ffrf(operation);
+					continue;
+				}
+
+				// An unknown operator outside any compatibility section ends processing.
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89536) + operation.jDco1Ti4pqJ() + ResourceKeys.StringLookup.GetMessage(89576));
+			}
+
+			// This is reached only when every operator has been processed without an exception.
+			device.qv14IZIeiWm();
+		}
+		#endregion // IContentProcessor
+
+		#region Operations
+
+		private static void PaintShading(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 1);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(NameObject));
+			device.Pri4IVoFafo(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+		}
+
+		private static void BeginCompatibility(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			CheckOperandsCount(op, 0);
+			device.gtC4bDChKGU();
+		}
+
+		private static void EndCompatibility(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			CheckOperandsCount(op, 0);
+			device.Bj54bYQ4ohY();
+		}
+
+		private static void PaintXObject(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 1);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(NameObject));
+			device.uCk4IFSSurj(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+		}
+
+		private static void BeginMarkedContentWithProperties(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 2);
+			CheckOperandType(op, 0, typeof(NameObject));
+
+			// The second operand must satisfy one of two type tests. If it satisfies neither, the
+			// operator is rejected before the device is called. The first test decides which
+			// overload gets it.
+			if (op.eiEo1MsPyfQ()[1].H4C4V5xWlXS() == false && op.eiEo1MsPyfQ()[1].Kp44VBGQOuX() == false)
+			{
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89694) + op.jDco1Ti4pqJ() + ResourceKeys.StringLookup.GetMessage(89744));
+			}
+
+			// When the first test holds, the operand is passed as a name. Otherwise it is passed
+			// through the other accessor.
+			if (op.eiEo1MsPyfQ()[1].H4C4V5xWlXS())
+			{
+				device.sDS4b6JJTo2(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M(), op.eiEo1MsPyfQ()[1].zOpo3sVoC2M());
+			}
+			else
+			{
+				device.sDS4b6JJTo2(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M(), op.eiEo1MsPyfQ()[1].cHxo3ghHVDN());
+			}
+		}
+
+		private static void MarkPointWithProperties(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 2);
+			CheckOperandType(op, 0, typeof(NameObject));
+
+			// This uses the same two-way operand rule as BeginMarkedContentWithProperties.
+			if (op.eiEo1MsPyfQ()[1].H4C4V5xWlXS() == false && op.eiEo1MsPyfQ()[1].Kp44VBGQOuX() == false)
+			{
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89694) + op.jDco1Ti4pqJ() + ResourceKeys.StringLookup.GetMessage(89744));
+			}
+
+			if (op.eiEo1MsPyfQ()[1].H4C4V5xWlXS())
+			{
+				device.sxX4bApnpu3(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M(), op.eiEo1MsPyfQ()[1].zOpo3sVoC2M());
+			}
+			else
+			{
+				device.sxX4bApnpu3(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M(), op.eiEo1MsPyfQ()[1].cHxo3ghHVDN());
+			}
+		}
+
+		private static void MarkPoint(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(NameObject));
+			device.DAc4betmmCI(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+		}
+
+		private static void EndMarkedContent(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 0);
+			device.tAw4baavNGv();
+		}
+
+		private static void BeginMarkedContent(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(NameObject));
+			device.wM74bQVjMsL(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+		}
+
+		private static void SetStrokeCmyk(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 4);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(CharacterCodeValue));
+			CheckOperandType(op, 3, typeof(CharacterCodeValue));
+			device.cRY4I0812ON(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM());
+		}
+
+		private static void SetFillCmyk(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 4);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(CharacterCodeValue));
+			CheckOperandType(op, 3, typeof(CharacterCodeValue));
+			device.t4h4IjGWkMM(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM());
+		}
+
+		private static void SetStrokeRgb(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 3);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(CharacterCodeValue));
+			device.mOC4INHcySw(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM());
+		}
+
+		private static void SetFillRgb(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 3);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(CharacterCodeValue));
+			device.ISC4IwHHpVs(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM());
+		}
+
+		private static void SetStrokeGray(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			device.ENy4IRFeU6W(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+		}
+
+		private static void SetFillGray(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			device.pVU4Ix1FraI(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+		}
+
+		/// <summary>
+		/// The operand count is not fixed. Any number of operands is accepted, provided each one
+		/// passes the type check. With zero operands, an empty array goes to the device.
+		/// </summary>
+		private static void SetStrokeColor(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count];
+			for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
+			{
+				CheckOperandType(op, i, typeof(CharacterCodeValue));
+				args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+			}
+			device.xFc4ILxu2B0(args);
+		}
+
+		/// <summary>
+		/// There must be at least one operand, because the last index is read before anything else.
+		/// </summary>
+		private static void SetStrokeColorN(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+
+			// Check last operand
+			if (op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].H4C4V5xWlXS()) // Is PatternName?
+			{
+				var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count - 1];
+				for (int i = 0; i < op.eiEo1MsPyfQ().Count - 1; i++)
+				{
+					CheckOperandType(op, i, typeof(CharacterCodeValue));
+					args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+				}
+				device.NNG4IE4r73W(args, op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].zOpo3sVoC2M());
+			}
+			else
+			{
+				var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count];
+				for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
+				{
+					CheckOperandType(op, i, typeof(CharacterCodeValue));
+					args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+				}
+				device.NNG4IE4r73W(args);
+			}
+		}
+
+		private static void SetFillColor(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count];
+			for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
+			{
+				CheckOperandType(op, i, typeof(CharacterCodeValue));
+				args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+			}
+			device.HOy4IcDUOlo(args);
+		}
+
+		private static void SetFillColorN(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+
+			// Check last operand
+			if (op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].H4C4V5xWlXS()) // Is PatternName?
+			{
+				var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count - 1];
+				for (int i = 0; i < op.eiEo1MsPyfQ().Count - 1; i++)
+				{
+					CheckOperandType(op, i, typeof(CharacterCodeValue));
+					args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+				}
+				device.p0q4IiHUlit(args, op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].zOpo3sVoC2M());
+			}
+			else
+			{
+				var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count];
+				for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
+				{
+					CheckOperandType(op, i, typeof(CharacterCodeValue));
+					args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+				}
+				device.p0q4IiHUlit(args);
+			}
+		}
+
+		private static void SetStrokeColorSpace(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(NameObject));
+			device.EQs4ITkDHaV(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+		}
+
+		private static void SetFillColorSpace(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(NameObject));
+			device.oB14I2NOL8k(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+		}
+
+		/// <summary>
+		/// This is valid only in state 4, which only BeginInlineImage sets. After handing the data
+		/// to the device it returns the state to 1.
+		/// </summary>
+		private static void EndInlineImage(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 4);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(PdfNameObject));
+			device.Lm44c9hpWRS(op.eiEo1MsPyfQ()[0].JUoo3K5L5H8());
+			state = 1;
+		}
+
+		/// <summary>
+		/// The operands are flat key/value pairs, so an odd count cannot be paired and is rejected.
+		/// </summary>
+		private static void BeginInlineImageData(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 4);
+			if (op.eiEo1MsPyfQ().Count % 2 != 0)
+			{
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89856));
+			}
+			var setOperands = new DictionaryTypes.DictionaryObject();
+			// Keys sit at even indexes and must pass the name check. Values at odd indexes are
+			// stored without a type check. For example, 6 operands give 3 entries, keyed by
+			// operands 0, 2 and 4. The state stays 4 until EndInlineImage.
+			for (int i = 0; i < op.eiEo1MsPyfQ().Count; i += 2)
+			{
+				CheckOperandType(op, i, typeof(NameObject));
+				setOperands.RI3omF5qTLL(op.eiEo1MsPyfQ()[i].zOpo3sVoC2M().Symbol, op.eiEo1MsPyfQ()[i + 1]);
+			}
+			device.N3q4cZRMERO(setOperands);
+		}
+
+		/// <summary>
+		/// Allowed only in state 1. Moving to state 4 blocks every handler whose mask lacks bit 4
+		/// until EndInlineImage runs.
+		/// </summary>
+		private static void BeginInlineImage(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 1);
+			CheckOperandsCount(op, 0);
+			device.eGx4cHLPZbn();
+			state = 4;
+		}
+
+		private static void ShowTextArray(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			// Mask 2 means the text-showing and text-positioning handlers work only between
+			// BeginText and EndText.
+			MinCheckOperands(op, state, 2);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(WidthArray));
+			device.YRF4IQaPN7k(op.eiEo1MsPyfQ()[0].x0qo3IvGqTj());
+		}
+
+		private static void SetSpacingAndShowText(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 2);
+			CheckOperandsCount(op, 3);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(PdfNameObject));
+			device.gKE4cCgYBdv(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].JUoo3K5L5H8());
+		}
+
+		private static void MoveToNextLineAndShowText(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 2);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(PdfNameObject));
+			// The operand is cast directly because CheckOperandType has just confirmed its type.
+			device.cyC4c4xHgf2((PdfNameObject)(object)op.eiEo1MsPyfQ()[0]);
+		}
+
+		private static void ShowText(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 2);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(PdfNameObject));
+			device.Dat4I6GJOJD((PdfNameObject)(object)op.eiEo1MsPyfQ()[0]);
+		}
+
+		private static void MoveToNextLine(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 2);
+			CheckOperandsCount(op, 0);
+			device.nHQ4IsoykpY();
+		}
+
+		private static void SetTextMatrix(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 2);
+			CheckOperandsCount(op, 6);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(CharacterCodeValue));
+			CheckOperandType(op, 3, typeof(CharacterCodeValue));
+			CheckOperandType(op, 4, typeof(CharacterCodeValue));
+			CheckOperandType(op, 5, typeof(CharacterCodeValue));
+			device.vUR4IKqwnCZ(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM(), op.eiEo1MsPyfQ()[4].utpo3YVvquM(), op.eiEo1MsPyfQ()[5].utpo3YVvquM());
+		}
+
+		private static void MoveTextPositionSetLeading(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 2);
+			CheckOperandsCount(op, 2);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			device.UmO4IWEENnE(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+		}
+
+		private static void MoveTextPosition(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 2);
+			CheckOperandsCount(op, 2);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			device.EMj4IUXDIXa(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+		}
+
+		private static void SetTextRise(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			// Mask 3 allows these parameter setters both at state 1 and at state 2.
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			device.WgY4IAuKRoH(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+		}
+
+		private static void SetTextRenderingMode(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(IntegerValue));
+			device.Vqj4IGVkuX2(op.eiEo1MsPyfQ()[0].uQCo3EuPLIm());
+		}
+
+		private static void SetFont(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 2);
+			CheckOperandType(op, 0, typeof(NameObject));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			device.Mrj4IBFNwMc(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+		}
+
+		private static void SetTextLeading(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			device.Xut4IDYl2wI(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+		}
+
+		private static void SetHorizontalScaling(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			device.l7Q4IY9tJhb(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+		}
+
+		private static void SetWordSpacing(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			device.NFH4IakYiTN(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+		}
+
+		private static void SetCharacterSpacing(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			device.TOI4I1QgMEn(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+		}
+
+		private static void EndText(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 2);
+			CheckOperandsCount(op, 0);
+			device.Kcx4IhPVQkZ();
+			state = 1;
+		}
+
+		/// <summary>
+		/// Allowed only in state 1. The state stays 2 until EndText returns it to 1.
+		/// </summary>
+		private static void BeginText(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 1);
+			CheckOperandsCount(op, 0);
+			device.kUo4I3OO0ML();
+			state = 2;
+		}
+
+		/// <summary>
+		/// Clip requires state 8, so a path must already be open. It then moves to state 16, where
+		/// only the mask-24 painting handlers and EndPath can run next.
+		/// </summary>
+		private static void ClipEvenOdd(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 8);
+			CheckOperandsCount(op, 0);
+			device.h544cmwLr8s();
+			state = 16;
+		}
+
+		private static void Clip(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 8);
+			CheckOperandsCount(op, 0);
+			device.dUU4Izhhs05();
+			state = 16;
+		}
+
+		/// <summary>
+		/// This does not check the state, so it can run from any state, and it always returns the
+		/// state to 1.
+		/// </summary>
+		private static void EndPath(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			CheckOperandsCount(op, 0);
+			device.nbC4IdPn0Hj();
+			state = 1;
+		}
+
+		/// <summary>
+		/// Mask 24 accepts either an open path or a clip that is waiting. Every one of these
+		/// painting handlers returns the state to 1.
+		/// </summary>
+		private static void CloseFillStrokePathEvenOdd(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 24);
+			CheckOperandsCount(op, 0);
+			device.rLb4IvxpEEi();
+			state = 1;
+		}
+
+		private static void CloseFillStrokePath(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 24);
+			CheckOperandsCount(op, 0);
+			device.KkE4I9OH1kb();
+			state = 1;
+		}
+
+		private static void FillStrokePathEvenOdd(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 24);
+			CheckOperandsCount(op, 0);
+			device.CyT4IttdgkK();
+			state = 1;
+		}
+
+		private static void FillStrokePath(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 24);
+			CheckOperandsCount(op, 0);
+			device.Oiw4IlI2n3y();
+			state = 1;
+		}
+
+		private static void FillPathEvenOdd(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 24);
+			CheckOperandsCount(op, 0);
+			device.cwS4IfJyAkP();
+			state = 1;
+		}
+
+		private static void FillPath(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 24);
+			CheckOperandsCount(op, 0);
+			device.ePp4IPItrJ5();
+			state = 1;
+		}
+
+		private static void CloseStrokePath(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 24);
+			CheckOperandsCount(op, 0);
+			device.LBF4IbFElnZ();
+			state = 1;
+		}
+
+		private static void StrokePath(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 24);
+			CheckOperandsCount(op, 0);
+			device.JTT4IIalxBr();
+			state = 1;
+		}
+
+		/// <summary>
+		/// Mask 9 allows this at state 1 or with a path already open. It always leaves the state at
+		/// 8.
+		/// </summary>
+		private static void AppendRectangle(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 9);
+			CheckOperandsCount(op, 4);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(CharacterCodeValue));
+			CheckOperandType(op, 3, typeof(CharacterCodeValue));
+			device.jNk4I75XylH(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM());
+			state = 8;
+		}
+
+		/// <summary>
+		/// If the state check fails, the operator is skipped without an error. Its operands are
+		/// then not checked either, because the count check comes after the return.
+		/// </summary>
+		private static void ClosePath(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			try
+			{
+				MinCheckOperands(op, state, 8);
+			}
+			catch (Exception)
+			{
+				return;
+			}
+			CheckOperandsCount(op, 0);
+			device.SWZ4IpmWsX0();
+		}
+
+		private static void CurveToY(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 8);
+			CheckOperandsCount(op, 4);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(CharacterCodeValue));
+			CheckOperandType(op, 3, typeof(CharacterCodeValue));
+			device.AXC4co63MZi(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM());
+		}
+
+		private static void CurveToV(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 8);
+			CheckOperandsCount(op, 4);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(CharacterCodeValue));
+			CheckOperandType(op, 3, typeof(CharacterCodeValue));
+			device.Qof4Iet6X7H(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM());
+		}
+
+		private static void CurveTo(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 8);
+			CheckOperandsCount(op, 6);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(CharacterCodeValue));
+			CheckOperandType(op, 3, typeof(CharacterCodeValue));
+			CheckOperandType(op, 4, typeof(CharacterCodeValue));
+			CheckOperandType(op, 5, typeof(CharacterCodeValue));
+			device.YKU4IMcvB69(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM(), op.eiEo1MsPyfQ()[4].utpo3YVvquM(), op.eiEo1MsPyfQ()[5].utpo3YVvquM());
+		}
+
+		private static void LineTo(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 8);
+			CheckOperandsCount(op, 2);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			device.uPq4IX7XAP3(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+		}
+
+		private static void MoveTo(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			// Mask 9 lets this start a path from state 1, or begin a new subpath while a path is
+			// open. After it, the state is 8.
+			MinCheckOperands(op, state, 9);
+			CheckOperandsCount(op, 2);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			device.gPB4IreF9B5(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+			state = 8;
+		}
+
+		private static void ConcatMatrix(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			// Mask 1 allows this only in state 1. It is rejected inside text, inside a path, or
+			// inside inline image data.
+			MinCheckOperands(op, state, 1);
+			CheckOperandsCount(op, 6);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			CheckOperandType(op, 2, typeof(CharacterCodeValue));
+			CheckOperandType(op, 3, typeof(CharacterCodeValue));
+			CheckOperandType(op, 4, typeof(CharacterCodeValue));
+			CheckOperandType(op, 5, typeof(CharacterCodeValue));
+			device.UvA4Iu7SKfa(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM(), op.eiEo1MsPyfQ()[4].utpo3YVvquM(), op.eiEo1MsPyfQ()[5].utpo3YVvquM());
+		}
+
+		private static void RestoreGraphicsState(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 1);
+			CheckOperandsCount(op, 0);
+			device.usQ4I8QdCIf();
+		}
+
+		private static void SaveGraphicsState(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			// Mask 9 also allows this while a path is open. RestoreGraphicsState uses mask 1 and
+			// is allowed only in state 1.
+			MinCheckOperands(op, state, 9);
+			CheckOperandsCount(op, 0);
+			device.B9p4IqBZhpQ();
+		}
+
+		private static void SetGraphicsState(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(NameObject));
+			device.YqH4IORQBPJ(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+		}
+
+		private static void SetFlatness(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			device.kiQ4InT95gd(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+		}
+
+		private static void SetRenderingIntent(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(NameObject));
+			device.kbr4IgVu56D(ToRenderingIntent(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M()));
+		}
+
+		private static void SetDash(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 2);
+			CheckOperandType(op, 0, typeof(WidthArray));
+			CheckOperandType(op, 1, typeof(CharacterCodeValue));
+			device.OlO4IyI5P6n(op.eiEo1MsPyfQ()[0].x0qo3IvGqTj(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+		}
+
+		private static void SetMiterLimit(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			device.fpq4IkbavDW(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+		}
+
+		private static void SetLineJoin(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(IntegerValue));
+			device.Bti4IS6vWMF(op.eiEo1MsPyfQ()[0].uQCo3EuPLIm());
+		}
+
+		private static void SetLineCap(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			MinCheckOperands(op, state, 3);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(IntegerValue));
+			device.i8t4IJc87eK(op.eiEo1MsPyfQ()[0].uQCo3EuPLIm());
+		}
+
+		private static void SetLineWidth(ContentOperation op, IRenderDevice device, ref int state)
+		{
+			// Mask 11 allows bits 1, 2 and 8, so this setter alone is also accepted while a path
+			// is open.
+			MinCheckOperands(op, state, 11);
+			CheckOperandsCount(op, 1);
+			CheckOperandType(op, 0, typeof(CharacterCodeValue));
+			device.IlU4I5XC1B0(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+		}
+		#endregion // Operations
+
+		#region Operation utilities
+
+		/// <summary>
+		/// Passes when the state shares a bit with the mask. For example, state 8 with mask 24
+		/// gives 8 and passes. State 2 with mask 9 gives 0 and throws.
+		/// </summary>
+		private static void MinCheckOperands(ContentOperation op, int state, int allowedStateValue)
+		{
+			if ((state & allowedStateValue) == 0)
+			{
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89932) + op.jDco1Ti4pqJ() + ResourceKeys.StringLookup.GetMessage(89956));
+			}
+		}
+
+		/// <summary>
+		/// Requires an exact operand count. Handlers with a variable count skip this check.
+		/// </summary>
+		private static void CheckOperandsCount(ContentOperation op, int operandsCount)
+		{
+			if (op.eiEo1MsPyfQ().Count != operandsCount)
+			{
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(43468) +
+					op.jDco1Ti4pqJ() +
+					ResourceKeys.StringLookup.GetMessage(90170) +
+					operandsCount +
+					ResourceKeys.StringLookup.GetMessage(90216));
+			}
+		}
+
+		/// <summary>
+		/// Index must be below the operand count. Handlers call this only after a count check or
+		/// inside a loop bounded by the count. Subtypes of operandType pass. The message gives a
+		/// one-based position.
+		/// </summary>
+		private static void CheckOperandType(ContentOperation op, int index, Type operandType)
+		{
+			if (!operandType.IsInstanceOfType(op.eiEo1MsPyfQ()[index]))
+			{
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(90244) +
+					(index + 1) +
+					ResourceKeys.StringLookup.GetMessage(90264) +
+					op.jDco1Ti4pqJ() +
+					ResourceKeys.StringLookup.GetMessage(90296) +
+					operandType?.Name +
+					ResourceKeys.StringLookup.GetMessage(52752));
+			}
+		}
+
+		/// <summary>
+		/// Only four names are accepted. Any other name throws DecodeException instead of
+		/// OperatorException.
+		/// </summary>
+		private static ColorRendering.RenderingIntent ToRenderingIntent(NameObject a)
+		{
+			if (a.Symbol == KeyModels.CMapOperator.sF9ovoia9Hq)
+				return ColorRendering.RenderingIntent.RelativeColorimetric;
+			if (a.Symbol == KeyModels.CMapOperator.lRxooGjqk6U)
+				return ColorRendering.RenderingIntent.AbsoluteColorimetric;
+			if (a.Symbol == KeyModels.CMapOperator.asAovnbsFV9)
+				return ColorRendering.RenderingIntent.Saturation;
+			if (a.Symbol == KeyModels.CMapOperator.NEVoliGkUHd)
+				return ColorRendering.RenderingIntent.Perceptual;
+			throw new DecodeException(ResourceKeys.StringLookup.GetMessage(90338) + a.Name);
+		}
+
+		#endregion // Operation utilities
+	}
+}

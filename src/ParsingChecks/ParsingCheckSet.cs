@@ -1,0 +1,102 @@
+namespace ParsingChecks
+{
+    /// <summary>
+    /// Parsing set that collects the structure-tree, tag-usage and annotation checks into one
+    /// aggregate result.
+    /// </summary>
+    internal 
+class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
+{
+    public ParsingCheckSet()
+    {
+    // The parsability check is added first, before the checks that inspect the structure tree,
+    // parent tree and tags of the same document.
+    AddCheck(new PdfParsableChecks.PdfParsableCheck());
+    AddCheck(new StructParentTreeChecks.StructParentTreeCheck());
+    AddCheck(new StructureElementParentKeyChecks.StructureElementParentKeyCheck());
+    AddCheck(new PdfAccessibility.Checks.Structure.CorruptElementsCheck());
+    AddCheck(new HeadingStructureMixChecks.HeadingStructureMixCheck());
+    AddCheck(new HeadingChecks.OnlyOneHeadingPerNodeCheck());
+    AddCheck(new PTagUsageChecks.PTagUsageCheck());
+    AddCheck(new HTagChecks.HTagCheck());
+    AddCheck(new H1TagChecks.H1TagCheck());
+    AddCheck(new H2TagChecks.H2TagCheck());
+    AddCheck(new H3TagChecks.H3TagCheck());
+    AddCheck(new H4TagChecks.H4TagCheck());
+    AddCheck(new H5TagChecks.H5TagCheck());
+    AddCheck(new H6TagChecks.H6TagCheck());
+    // The document root tag check sits between the heading checks and the grouping-tag checks
+    // (Part, Art, Sect, Div); keep related tag checks together when inserting new ones.
+    AddCheck(new App.Checks.Tags.DocumentTagRootCheck());
+    AddCheck(new PartTagChecks.PartTagCheck());
+    AddCheck(new ArtTagChecks.ArtTagCheck());
+    AddCheck(new SectTagNameChecks.SectTagNameCheck());
+    AddCheck(new App.Checks.Structure.DivTagCheck());
+    AddCheck(new CaptionTagChecks.CaptionTagCheck());
+    AddCheck(new BlockQuoteTagChecks.BlockQuoteTagCheck());
+    AddCheck(new IndexTagChecks.IndexTagCheck());
+    AddCheck(new PrivateTagChecks.PrivateTagCheck());
+    AddCheck(new LinkTagChecks.LinkTagCheck());
+    AddCheck(new SpanTagNameChecks.SpanTagNameCheck());
+    AddCheck(new BibEntryTagChecks.BibEntryTagCheck());
+    AddCheck(new CodeTagChecks.CodeTagCheck());
+    AddCheck(new NoteTagChecks.NoteTagCheck());
+    AddCheck(new QuoteTagNameChecks.QuoteTagNameCheck());
+    AddCheck(new ReferenceTagNameChecks.ReferenceTagNameCheck());
+    AddCheck(new AnnotTagChecks.AnnotTagCheck());
+    AddCheck(new FormTagChecks.FormTagCheck());
+    AddCheck(new FormulaTagChecks.FormulaTagCheck());
+    AddCheck(new App.Checks.FigureTagging.FigureTagCheck());
+    // Table checks follow in the order Table, TR, TH, TD, THead, TBody, TFoot, so results for one
+    // table appear together.
+    AddCheck(new PdfAccessibility.Checks.TableTags.TableTagCheck());
+    AddCheck(new Checks.Tags.TR.TRTagCheck());
+    AddCheck(new Checks.Tags.TH.THTagCheck());
+    AddCheck(new PdfAccessibility.Checks.TdTags.TdTagCheck());
+    AddCheck(new Checks.Tags.THead.THeadTagCheck());
+    AddCheck(new PdfAccessibility.Checks.TBodyTags.TBodyTagCheck());
+    AddCheck(new Checks.Tags.TFoot.TFootTagCheck());
+    AddCheck(new LTagChecks.LTagCheck());
+    AddCheck(new ListItemTagChecks.ListItemTagCheck());
+    AddCheck(new ListBodyTagChecks.ListBodyTagCheck());
+    AddCheck(new LabelTagChecks.LabelTagCheck());
+    AddCheck(new Checks.Tags.TOC.TOCTagCheck());
+    AddCheck(new Checks.Tags.TOCI.TOCITagCheck());
+    // Ruby and Warichu checks are grouped by their parent element, base and text parts first, then
+    // punctuation or parenthesis.
+    AddCheck(new RubyTagNameChecks.RubyTagNameCheck());
+    AddCheck(new RubyBaseTagNameChecks.RubyBaseTagNameCheck());
+    AddCheck(new RubyTextTagNameChecks.RubyTextTagNameCheck());
+    AddCheck(new RubyParenthesisTagNameChecks.RubyParenthesisTagNameCheck());
+    AddCheck(new WarichuTagNameChecks.WarichuTagNameCheck());
+    AddCheck(new WarichuTextTagNameChecks.WarichuTextTagNameCheck());
+    AddCheck(new WarichuPunctuationTagNameChecks.WarichuPunctuationTagNameCheck());
+    // Annotation-related checks come after all tag-name checks.
+    AddCheck(new AnnotsTagChecks.AnnotsTagCheck());
+    AddCheck(new LinkAnnotationsChecks.LinkAnnotationsCheck());
+    AddCheck(new AnnotationsChecks.AnnotationsCheck());
+    // Note ID uniqueness is added last; it is a document-wide check rather than a per-tag one.
+    AddCheck(new NoteTagUniqueIdChecks.NoteTagUniqueIdCheck());
+    }
+
+    public override 
+string Id
+    {
+        get
+        {
+            // The lookup key is the result of this integer expression; changing any operand
+            // changes the message that is returned.
+            return ResourceKeys.StringLookup.GetMessage(-939491779 >> 1 ^ -469649194);
+        }
+    }
+
+    public override 
+string Caption
+    {
+        get
+        {
+            return FENREZA.Matterhorn.Properties.Resources.CheckSetCaptionWCAG2Parsing;
+        }
+    }
+}
+}

@@ -1,0 +1,34 @@
+namespace PdfUaContentChecks {
+    /// <summary>
+    /// Each check added here becomes a child result of this set. The last one is the whole
+    /// optional-content set, so its checks are nested one level deeper than the others.
+    /// </summary>
+    internal class PdfUaContentCheckSet : Checks.Aggregation.AggregateCheckResult {
+        public PdfUaContentCheckSet() {
+            AddResult(new R9DXrw4XiiCEBMjH7CDc.uvlRDW4XcgJpuRS6LNAT());
+            AddResult(new RNW7cu4d4wHFYT83G6rJ.BZLdiu4dooWW1xr2Igqe());
+            AddResult(new ArtifactTagChecks.ArtifactTaggedContentCheck());
+            AddResult(new UvYF0k401D5Ie2gsguXp.TvkCP240snKgfPmBLB4T());
+            AddResult(new E3IES54XQeMvCao5s8pK.Dsqqgb4X6FZjyQ03EHo4());
+            AddResult(new PdfUaOptionalContentChecks.OptionalContentCheckSet());
+        }
+
+        /// <summary>
+        /// The key is computed from an integer expression at run time. Changing either operand
+        /// looks up a different message.
+        /// </summary>
+        public override string Id {
+            get {
+                // Returns whatever the lookup yields for the computed key. No fallback is applied
+                // here.
+                return ResourceKeys.StringLookup.GetMessage(550638584 ^ 550585444);
+            }
+        }
+
+        public override string Caption {
+            get {
+                return FENREZA.Matterhorn.Properties.Resources.CheckSetCaptionPDFUAContent;
+            }
+        }
+    }
+}

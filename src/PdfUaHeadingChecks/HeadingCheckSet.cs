@@ -1,0 +1,28 @@
+namespace PdfUaHeadingChecks {
+    /// <summary>
+    /// This set holds heading checks and sits under StructureElementsCheckSet. The last check is
+    /// named for allowing only one heading per node.
+    /// </summary>
+    internal class HeadingCheckSet : Checks.Aggregation.AggregateCheckResult {
+        public HeadingCheckSet() {
+            AddResult(new VYpntc4k0HOqjaZflpnL.eaCYGR4kj02mG5FX7I7I());
+            AddResult(new Wpovxt4rrS0Ri2p2xnyV.mfv9ha4rXUj8YppNDPnG());
+            AddResult(new t9W20Q4d9Q3bjL7HImKc.uYOFuM4dZBVolatrNeLC());
+            AddResult(new HeadingChecks.OnlyOneHeadingPerNodeCheck());
+        }
+
+        public override string Id {
+            get {
+                // The key is a three-way XOR, evaluated left to right. All three operands are part
+                // of the key.
+                return ResourceKeys.StringLookup.GetMessage(-616501782 ^ -2056144707 ^ 1580338485);
+            }
+        }
+
+        public override string Caption {
+            get {
+                return FENREZA.Matterhorn.Properties.Resources.CheckSetCaptionPDFUAHeading;
+            }
+        }
+    }
+}

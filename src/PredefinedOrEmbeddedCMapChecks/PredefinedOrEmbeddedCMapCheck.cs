@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using Document.Names;
+using EXJUplYDsrBJmFBT9QY;
+using J6WqUj4nOwHOu3dXNN93;
+using KeyModels;
+using ObjectTypes;
+using PdfStreams;
+using stpfMG4hkETYiH82sqA8;
+using xpbESib5osOD4LTY0WT;
+
+namespace PredefinedOrEmbeddedCMapChecks
+{
+    /// <summary>
+    /// Passes when a composite font's encoding is a known predefined CMap name or an embedded
+    /// stream.
+    /// </summary>
+    class PredefinedOrEmbeddedCMapCheck : PdfCheckBase
+    {
+        private readonly List<FontProgramBase> checkedFonts = new List<FontProgramBase>();
+
+        public override void OnText(ColoredElement element)
+        {
+            FontProgramBase font = element.r0p4iX99rac().Font;
+
+            if (!font.iac4Eiaqjpo())
+            {
+                return;
+            }
+
+            // Each font is judged once, so a font drawn in many text runs yields at most one
+            // verdict.
+            if (checkedFonts.Contains(font))
+            {
+                return;
+            }
+
+            try
+            {
+                PdfObject encoding = font.TqAI4kmD0L().yvE4syDAW8D().EKComd0G6ca(CMapOperator.Encoding2);
+                // A missing encoding is neither predefined nor embedded, so it fails.
+                if (encoding == null)
+                {
+                    diD4hLe4Eqw(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapPredefinedOrEmbedded);
+                    return;
+                }
+
+                NameObject nameEncoding = encoding as NameObject;
+
+                if (nameEncoding != null)
+                {
+                    // Names whose symbol is NotSet or Undefined end with no verdict at all,
+                    // neither pass nor fail.
+                    if (nameEncoding.Symbol != CMapOperator.NotSet && nameEncoding.Symbol != CMapOperator.Undefined)
+                    {
+                        if (PredefinedCMapRegistry.LLg4npHLJxY(nameEncoding.Name).HasValue)
+                        {
+                            FO64hqNj3sC();
+                        }
+                        else
+                        {
+                            diD4hLe4Eqw(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapPredefinedOrEmbedded);
+                        }
+                    }
+
+                    return;
+                }
+
+                //OK if CMap is an embedded stream
+                if (encoding is PdfStream)
+                {
+                    FO64hqNj3sC();
+                }
+            }
+            catch
+            {
+            }
+            finally
+            {
+                // Runs even after an early return or a swallowed exception, so a font that threw
+                // is also never retried.
+                checkedFonts.Add(font);
+            }
+        }
+
+        public override string Id
+        {
+            get
+            {
+                return "7.20.3.3-2";
+            }
+        }
+
+        public override string Caption
+        {
+            get
+            {
+                return FENREZA.Matterhorn.Properties.Resources.CheckCaptionCMapPredefinedOrEmbedded;
+            }
+        }
+
+        public override uint UAWeight
+        {
+            get
+            {
+                return 3;
+            }
+        }
+    }
+}

@@ -1,0 +1,62 @@
+namespace PrinterMarkAnnotationChecks {
+    using GHjwun4WRD2NoBPCLrxY;
+    using System;
+    using TallComponents.PDF;
+
+    /// <summary>
+    /// This check reacts only to printer-mark annotations. Every other annotation type returns at
+    /// once without recording anything.
+    /// </summary>
+    internal class PrinterMarkAnnotationCheck : stpfMG4hkETYiH82sqA8.PdfCheckBase {
+        public override void OnAnnotation(rKg1RerDTUmByO4W1Gg.AnnotationDictionary annotation) {
+            if (annotation.Type != AnnotationKinds.AnnotationType.PrinterMark) {
+                return;
+            }
+
+            // The structure element is looked up before the try block, so a failure here skips the
+            // finally block. There is nothing to release at that point.
+            ElementTypes.StructureElement element
+                = UtilFunctions.mFE4WG5Frp9(annotation, CurrentDocument);
+
+            try {
+                // A missing element and a failed tag test take the same path. The failure message
+                // is recorded only when an element exists and passes the test.
+                if (element == null || !TagUtilsWrapper.Nqe4cV6exRN(element)) {
+                    FO64hqNj3sC();
+                    return;
+                }
+
+                fIF4hETmeM7(
+                    annotation,
+                    FENREZA.Matterhorn.Properties.Resources.CheckFailPrinterMarkAnnotationaNotTagged);
+            } finally {
+                // The finally block runs on the early return too, so a looked-up element is always
+                // handed to SelfHolder58. A null element is skipped.
+                if (element != null) {
+                    SelfHolder58.Kl346hY0AJi(element, SelfHolder58.Instance09);
+                }
+            }
+        }
+
+        public override string Id {
+            get {
+                return ResourceKeys.StringLookup.GetMessage(unchecked(-(-1471515619)) ^ 1471599111);
+            }
+        }
+
+        public override string Caption {
+            get {
+                return FENREZA.Matterhorn.Properties.Resources.CheckCaptionPrinterMarkAnnotationaNotTagged;
+            }
+        }
+
+        /// <summary>
+        /// A weight of 1, lower than the private-tag check's weight of 2.
+        /// </summary>
+        public override uint UAWeight {
+            get {
+                return 1U;
+            }
+        }
+    }
+}

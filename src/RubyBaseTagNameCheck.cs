@@ -1,0 +1,21 @@
+using ResourceKeys;
+using Properties = FENREZA.Matterhorn.Properties;
+
+// ReSharper disable once CheckNamespace
+
+/// <summary>
+/// Check standard structure type 
+/// </summary>
+class RubyBaseTagNameCheck : RoleTagNameCheckBase
+{
+
+    /// <summary>
+    /// The behaviour comes from the role-based base class, while this class supplies identity and
+    /// caption.
+    /// </summary>
+    public override string Id => StringLookup.GetMessage(219742);
+
+    public override string Caption => Properties.Resources.CheckCaptionRBTag;
+
+    public override uint UAWeight => 2u;
+}

@@ -1,0 +1,59 @@
+using RvY2bHoIrrmpJ0Ff5CQZ;
+
+namespace SourceLocations
+{
+	/// <summary>
+	/// Immutable after construction: the setters are private.
+	/// </summary>
+	internal class SourceLocation
+	{
+		private int line;
+
+		private int column;
+
+		private KoyMf1oIXkOf4arVKOJH document;
+
+		/// <summary>
+		/// Line comes first in the arguments but column is stored first; neither is range-checked.
+		/// </summary>
+		public SourceLocation (int a, int b, KoyMf1oIXkOf4arVKOJH c)
+		{
+			SetColumn(b);
+			SetLine(a);
+			Document = c;
+		}
+
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public int GetLine ()
+		{
+			return line;
+		}
+
+		[global::System.Runtime.CompilerServices.SpecialName]
+		private void SetLine (int a)
+		{
+			line = a;
+		}
+
+		[global::System.Runtime.CompilerServices.SpecialName]
+		public int GetColumn ()
+		{
+			return column;
+		}
+
+		[global::System.Runtime.CompilerServices.SpecialName]
+		private void SetColumn (int a)
+		{
+			column = a;
+		}
+
+		public KoyMf1oIXkOf4arVKOJH Document {
+			get {
+				return document;
+			}
+			private set {
+				document = value;
+			}
+		}
+	}
+}

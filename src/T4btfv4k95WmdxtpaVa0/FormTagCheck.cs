@@ -1,0 +1,36 @@
+using FENREZA.Matterhorn.Properties;
+using Checks.Structure.ContainerRoles;
+
+namespace T4btfv4k95WmdxtpaVa0
+{
+	/// <summary>
+	/// All behaviour comes from SimpleCheckBase; this class only supplies the id, caption and
+	/// weight 2.
+	/// </summary>
+	internal class FormTagCheck : SimpleCheckBase
+	{
+		public override string Id
+		{
+			get
+			{
+				return ResourceKeys.StringLookup.GetMessage(-775433806 ^ -775651328);
+			}
+		}
+
+		public override string Caption
+		{
+			get
+			{
+				return Resources.CheckCaptionFormTag;
+			}
+		}
+
+		public override uint UAWeight
+		{
+			get
+			{
+				return 2U;
+			}
+		}
+	}
+}

@@ -1,0 +1,101 @@
+namespace Validation4
+{
+    /// <summary>
+    /// Checks whether a character code lies between two bounds of the same byte length, either byte
+    /// by byte or as one little-endian number.
+    /// </summary>
+    internal sealed class RangeValidator
+    {
+        private Text2.CharacterCode lowerBound;
+        private Text2.CharacterCode upperBound;
+        private readonly uint lowerValue;
+        private readonly uint upperValue;
+
+        public RangeValidator(byte[] lower, byte[] upper)
+        {
+            // Both bounds must have the same byte count, since each byte of a code is compared
+            // with the byte at the same index in each bound.
+            if (lower.Length != upper.Length)
+            {
+                throw new System.Exception(ResourceKeys.StringLookup.GetMessage(1107297372 ^ 1107388340));
+            }
+            LowerBound = new Text2.CharacterCode(lower);
+            UpperBound = new Text2.CharacterCode(upper);
+            // The bounds are converted to numbers once here so that IsCrcInRange compares plain
+            // integers instead of building codes.
+            lowerValue = LowerBound.Decimal;
+            upperValue = UpperBound.Decimal;
+        }
+
+        public int ExpectedLength
+        {
+            get
+            {
+                return LowerBound.efQo6PgnlCj();
+            }
+        }
+
+        public Text2.CharacterCode LowerBound
+        {
+            get
+            {
+                return lowerBound;
+            }
+            private set
+            {
+                lowerBound = value;
+            }
+        }
+
+        public Text2.CharacterCode UpperBound
+        {
+            get
+            {
+                return upperBound;
+            }
+            private set
+            {
+                upperBound = value;
+            }
+        }
+
+        public bool IsWithinBounds(Text2.CharacterCode code)
+        {
+            // A code of any other length is never in range, whatever its bytes are.
+            if (code.efQo6PgnlCj() != ExpectedLength)
+            {
+                return false;
+            }
+
+            // Every byte must lie within its own bounds, so with bounds {0x20,0x20}..{0x7F,0x7F}
+            // the code {0x30,0x10} fails on its second byte.
+            for (int index = 0; index < code.vfxo6xE9pIR().Length; index++)
+            {
+                if (code.vfxo6xE9pIR()[index] >= LowerBound.vfxo6xE9pIR()[index])
+                {
+                    if (code.vfxo6xE9pIR()[index] <= UpperBound.vfxo6xE9pIR()[index])
+                    {
+                        continue;
+                    }
+                }
+                return false;
+            }
+            return true;
+        }
+
+        public bool IsCrcInRange(byte[] data, int offset, int count)
+        {
+            // This also rejects a slice that runs past the end of the array, before any read is
+            // made.
+            if (count != ExpectedLength || offset + count > data.Length)
+            {
+                return false;
+            }
+
+            // The bytes are read as little-endian, so bytes {0x01,0x02} give 0x0201 before the
+            // comparison.
+            uint value = CharacterMapping.CharacterMap.ReadUIntLittleEndian(data, offset, count);
+            return value >= lowerValue && !(value > upperValue);
+        }
+    }
+}

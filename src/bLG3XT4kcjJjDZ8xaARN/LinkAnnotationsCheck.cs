@@ -1,0 +1,35 @@
+using AnnotationTypeChecks;
+
+namespace bLG3XT4kcjJjDZ8xaARN
+{
+	/// <summary>
+	/// Behaviour comes from AnnotationTypeCheckBase; this class only sets the id, caption and
+	/// weight 3, above the link tag check.
+	/// </summary>
+	internal class LinkAnnotationsCheck : AnnotationTypeCheckBase
+	{
+		public override string Id
+		{
+			get
+			{
+				return ResourceKeys.StringLookup.GetMessage(unchecked(978487190 + 543240757) ^ 1521543885);
+			}
+		}
+
+		public override string Caption
+		{
+			get
+			{
+				return global::FENREZA.Matterhorn.Properties.Resources.CheckCaptionLinkAnnotationsInLinkTag;
+			}
+		}
+
+		public override uint UAWeight
+		{
+			get
+			{
+				return 3U;
+			}
+		}
+	}
+}

@@ -1,0 +1,62 @@
+using Checks.Tagging;
+
+namespace oaypuK4kNDqJrxY9NmB2
+{
+	/// <summary>
+	/// Checks each label element against its parent. A label with no parent gives a warning rather
+	/// than a failure.
+	/// </summary>
+	internal class LabelTagCheck : TagRoleVisitor
+	{
+		protected override void VisitStructureElement(ElementTypes.StructureElement structureElement)
+		{
+			// The parent is found through the role map, so custom roles are resolved before the
+			// test.
+			ElementTypes.StructureElement parentStructureElem = TagUtilsWrapper.mFE4WG5Frp9(structureElement, this.PdfRoleMap);
+			bool flag = parentStructureElem == null;
+			if (flag)
+			{
+				this.WarnTagAsRoot(structureElement, global::FENREZA.Matterhorn.Properties.Resources.CheckWarnLblTagAsRoot);
+			}
+			else
+			{
+				string type = TagUtilsWrapper.dcn4EZgSyXR(parentStructureElem, this.PdfRoleMap);
+				// A parent type that the helper accepts makes the label fail as invalid syntax;
+				// any other parent passes.
+				bool flag2 = TagUtilsWrapper.dBr4BRF8V2x(type);
+				if (flag2)
+				{
+					this.NYQ4hcMtjTc(structureElement, global::FENREZA.Matterhorn.Properties.Resources.CheckFailLblTagInvalidSyntax);
+				}
+				else
+				{
+					this.FO64hqNj3sC();
+				}
+			}
+		}
+
+		public override string Id
+		{
+			get
+			{
+				return ResourceKeys.StringLookup.GetMessage(1801346859 ^ 1801260489);
+			}
+		}
+
+		public override string Caption
+		{
+			get
+			{
+				return global::FENREZA.Matterhorn.Properties.Resources.CheckCaptionLblTag;
+			}
+		}
+
+		public override uint UAWeight
+		{
+			get
+			{
+				return 2U;
+			}
+		}
+	}
+}
