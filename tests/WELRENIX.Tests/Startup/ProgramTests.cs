@@ -25,6 +25,7 @@ namespace WELRENIX.Tests.Startup
                 EventHandler idle = (s, e) =>
                 {
                     var window = Application.OpenForms.OfType<ReportForm>().FirstOrDefault();
+                    
                     if (window == null)
                         return;
                     try
@@ -94,18 +95,22 @@ namespace WELRENIX.Tests.Startup
                 {
                     details = Descendants(dialog).OfType<TextBox>().Single().Text;
                     dialog.Close();
-                    window.Close();
                 }
                 else if (!thrown)
                 {
                     thrown = true;
-                    var timer = new System.Windows.Forms.Timer { Interval = 1 };
-                    timer.Tick += (s, e) =>
+                    // A resize comes as a window message, whose dispatch hands exceptions to the
+                    // program's thread-exception handler; the resize returns once the error
+                    // dialog is closed.
+                    EventHandler resize = null;
+                    resize = (s, e) =>
                     {
-                        timer.Dispose();
+                        window.Resize -= resize;
                         throw new InvalidOperationException("raised on the UI thread");
                     };
-                    timer.Start();
+                    window.Resize += resize;
+                    window.Width += 10;
+                    window.Close();
                 }
             });
             Assert.Contains("raised on the UI thread", details);
