@@ -10,7 +10,7 @@ namespace Networking
 	/// Takes each part of a System.Uri once at construction; every property afterwards returns that
 	/// stored value.
 	/// </summary>
-	class UriParts : UriModels.IUriParts
+	class UriParts : UriModel.IUriParts
 	{
 		private readonly string _password;
 		private readonly string _userName;

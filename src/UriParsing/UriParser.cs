@@ -5,7 +5,7 @@ namespace UriParsing
     /// <summary>
     /// Url的Uri类
     /// </summary>
-    internal partial class UriParser : IUriParts
+    internal partial class UriParser : UriModel.IUriParts
     {
         /// <summary>
         /// The password

@@ -1,0 +1,20 @@
+using System;
+
+internal static class ErrorCode
+{
+    internal static readonly Func<object, string> Full = target => ((Uri)target).Scheme;
+
+    internal static readonly Func<object, string> Exhausted = target => ((Uri)target).UserInfo;
+
+    internal static readonly Func<object, string> Unavailable = target => ((Uri)target).Host;
+
+    internal static readonly Func<object, string> Expired = target => ((Uri)target).AbsolutePath;
+
+    internal static readonly Func<object, string> Cancelled = target => ((Uri)target).Query;
+
+    internal static readonly Func<object, string> Duplicate = target => ((Uri)target).Fragment;
+
+    internal static readonly Func<object, string> Locked = target => ((Uri)target).Authority;
+
+    internal static string Invoke(object target, Func<object, string> call) => call(target);
+}

@@ -1,0 +1,12 @@
+using System;
+
+internal static class InstanceHolderThirtyEight
+{
+    internal static readonly Func<string, bool> Delta = string.IsNullOrEmpty;
+
+    internal static readonly Func<string, bool> Alpha = string.IsNullOrEmpty;
+
+    internal static readonly Func<string, bool> Beta = string.IsNullOrWhiteSpace;
+
+    internal static bool Invoke(string target, Func<string, bool> call) => call(target);
+}

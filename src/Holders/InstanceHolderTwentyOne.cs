@@ -1,0 +1,12 @@
+using System;
+
+internal static class InstanceHolderTwentyOne
+{
+    internal static readonly Func<object, int> Alpha = target => ((string)target).Length;
+
+    internal static readonly Func<object, int> Nu = target => ((string)target).Length;
+
+    internal static readonly Func<object, int> Xi = target => ((Uri)target).Port;
+
+    internal static int Invoke(object target, Func<object, int> call) => call(target);
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+
+internal static class PageOperators
+{
+    internal static readonly Func<object, string> Fifth = target => ((Match)target).Value;
+
+    internal static readonly CultureInfo Fourteenth = CultureInfo.InvariantCulture;
+
+    internal static string Invoke(object target, Func<object, string> call) => call(target);
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Text.RegularExpressions;
+
+internal static class SelfHolder118
+{
+    internal static readonly Func<object, bool> Instance17 = target => ((Match)target).Success;
+
+    internal static bool Invoke(object target, Func<object, bool> call) => call(target);
+}
