@@ -16,5 +16,13 @@ internal static class ErrorCode
 
     internal static readonly Func<object, string> Locked = target => ((Uri)target).Authority;
 
+    internal static readonly Func<object, string> Unknown = target => ((UriBuilder)target).Password;
+
+    internal static readonly Func<object, string> Pending2 = target => ((UriBuilder)target).UserName;
+
+    internal static readonly Func<object, string> Retry = target => ((UriBuilder)target).Host;
+
+    internal static readonly Func<object, string> Success = target => ((UriBuilder)target).Scheme;
+
     internal static string Invoke(object target, Func<object, string> call) => call(target);
 }

@@ -8,5 +8,7 @@ internal static class InstanceHolderThirtyEight
 
     internal static readonly Func<string, bool> Beta = string.IsNullOrWhiteSpace;
 
+    internal static readonly Func<string, bool> Epsilon = string.IsNullOrWhiteSpace;
+
     internal static bool Invoke(string target, Func<string, bool> call) => call(target);
 }

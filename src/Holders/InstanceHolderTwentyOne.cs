@@ -8,5 +8,9 @@ internal static class InstanceHolderTwentyOne
 
     internal static readonly Func<object, int> Xi = target => ((Uri)target).Port;
 
+    internal static readonly Func<object, int> Omicron = target => ((UriBuilder)target).Port;
+
+    internal static readonly Func<object, int> Pi = target => ((System.Text.StringBuilder)target).Length;
+
     internal static int Invoke(object target, Func<object, int> call) => call(target);
 }

@@ -5,5 +5,7 @@ internal static class SelfHolder118
 {
     internal static readonly Func<object, bool> Instance17 = target => ((Match)target).Success;
 
+    internal static readonly Func<object, bool> Instance18 = target => ((Uri)target).IsAbsoluteUri;
+
     internal static bool Invoke(object target, Func<object, bool> call) => call(target);
 }

@@ -302,8 +302,8 @@ namespace LinkNormalization
 		/// </summary>
 		internal static string ReplaceEscapes(string value, Dictionary<string, string> replacements)
 		{
-			value = StringIndexing.Invoke(value, StringIndexing.First);
-			value = StringIndexing.Invoke(value, StringIndexing.Second);
+			value = StringIndexing.Invoke(value, StringIndexing.Third);
+			value = StringIndexing.Invoke(value, StringIndexing.Fourth);
 			return ApplyReplacements(value, replacements);
 		}
 

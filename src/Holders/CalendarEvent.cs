@@ -1,0 +1,8 @@
+using System;
+
+internal static class CalendarEvent
+{
+    internal static readonly Action<object, int> Winter = (target, value) => ((UriBuilder)target).Port = value;
+
+    internal static void Invoke(object target, int value, Action<object, int> call) => call(target, value);
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Text.RegularExpressions;
+
+internal static class Transport
+{
+    internal static readonly Func<string, string, bool> Truck = Regex.IsMatch;
+
+    internal static bool Invoke(string input, string value, Func<string, string, bool> call) => call(input, value);
+}
