@@ -1,0 +1,16 @@
+using System;
+
+internal static class InstanceHolderTwentyOne
+{
+    internal static readonly Func<object, int> Alpha = target => ((string)target).Length;
+
+    internal static readonly Func<object, int> Nu = target => ((string)target).Length;
+
+    internal static readonly Func<object, int> Xi = target => ((Uri)target).Port;
+
+    internal static readonly Func<object, int> Omicron = target => ((UriBuilder)target).Port;
+
+    internal static readonly Func<object, int> Pi = target => ((System.Text.StringBuilder)target).Length;
+
+    internal static int Invoke(object target, Func<object, int> call) => call(target);
+}
