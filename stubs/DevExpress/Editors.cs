@@ -135,7 +135,9 @@ namespace DevExpress.XtraEditors
     {
         private static readonly Regex HrefPattern = new Regex("<href\\s*=\\s*([^>]*)>(.*?)</href>", RegexOptions.IgnoreCase);
 
+        private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
         private LabelAutoSizeMode autoSizeMode;
+        private string toolTip;
 
         public LabelControl()
         {
@@ -151,6 +153,12 @@ namespace DevExpress.XtraEditors
         public LabelControlImageOptions ImageOptions { get; }
 
         public bool AllowHtmlString { get; set; }
+
+        public string ToolTip
+        {
+            get { return toolTip; }
+            set { toolTip = value; tip.SetToolTip(this, value); }
+        }
 
         public new BorderStyles BorderStyle
         {
@@ -212,6 +220,15 @@ namespace DevExpress.XtraEditors
             {
                 HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = link.Groups[1].Value.Trim(), Text = link.Groups[2].Value });
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                tip.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void ApplyAppearance()

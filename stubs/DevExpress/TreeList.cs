@@ -174,6 +174,25 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public int StateImageIndex { get; set; } = -1;
 
+        /// <summary>
+        /// The tree shows one selected node, so selecting a node moves the selection to it.
+        /// </summary>
+        public bool Selected
+        {
+            get { return TreeList.View.SelectedNode == View; }
+            set
+            {
+                if (value)
+                {
+                    TreeList.View.SelectedNode = View;
+                }
+                else if (Selected)
+                {
+                    TreeList.View.SelectedNode = null;
+                }
+            }
+        }
+
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
 
         public TreeListNodes Owner => ParentNode == null ? TreeList.Nodes : ParentNode.Nodes;

@@ -1,7 +1,6 @@
 // Stand-in for Microsoft.Web.WebView2.Core: the browser runtime can't be had here, so the
 // environment and the CoreWebView2 only carry what the host form calls.
 using System;
-using System.IO;
 using System.Threading.Tasks;
 
 namespace Microsoft.Web.WebView2.Core
@@ -25,15 +24,8 @@ namespace Microsoft.Web.WebView2.Core
 
         public string UserDataFolder { get; }
 
-        /// <summary>
-        /// Creates the user data folder when one is named.
-        /// </summary>
         public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder = null, string userDataFolder = null, CoreWebView2EnvironmentOptions options = null)
         {
-            if (!string.IsNullOrEmpty(userDataFolder))
-            {
-                Directory.CreateDirectory(userDataFolder);
-            }
             return Task.FromResult(new CoreWebView2Environment(browserExecutableFolder, userDataFolder));
         }
     }

@@ -87,21 +87,13 @@ namespace Microsoft.Web.WebView2.WinForms
             {
                 return Task.CompletedTask;
             }
-            Exception failure = null;
-            try
+            if (environment == null)
             {
-                if (environment == null)
-                {
-                    environment = CoreWebView2Environment.CreateAsync(CreationProperties?.BrowserExecutableFolder, CreationProperties?.UserDataFolder).Result;
-                }
-                CoreWebView2 = new CoreWebView2(environment, Navigate);
+                environment = CoreWebView2Environment.CreateAsync(CreationProperties?.BrowserExecutableFolder, CreationProperties?.UserDataFolder).Result;
             }
-            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is AggregateException)
-            {
-                failure = e;
-            }
-            CoreWebView2InitializationCompleted?.Invoke(this, new CoreWebView2InitializationCompletedEventArgs(failure));
-            return failure == null ? Task.CompletedTask : Task.FromException(failure);
+            CoreWebView2 = new CoreWebView2(environment, Navigate);
+            CoreWebView2InitializationCompleted?.Invoke(this, new CoreWebView2InitializationCompletedEventArgs(null));
+            return Task.CompletedTask;
         }
 
         public void BeginInit()
