@@ -218,7 +218,7 @@ namespace DevExpress.XtraEditors
             Match link = AllowHtmlString ? HrefPattern.Match(Text ?? string.Empty) : Match.Empty;
             if (link.Success)
             {
-                HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = link.Groups[1].Value.Trim(), Text = link.Groups[2].Value });
+                HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = link.Groups[1].Value.Trim() });
             }
         }
 
@@ -291,6 +291,7 @@ namespace DevExpress.XtraEditors
         private bool horizontal = true;
         private int splitterPosition;
         private SplitFixedPanel fixedPanel = SplitFixedPanel.Panel1;
+        private bool placed;
 
         public SplitContainerControl()
         {
@@ -335,12 +336,16 @@ namespace DevExpress.XtraEditors
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            if (fixedPanel != SplitFixedPanel.None)
+            if (fixedPanel != SplitFixedPanel.None || !placed)
             {
                 PlaceSplitter();
             }
         }
 
+        /// <summary>
+        /// Moves the splitter once the control is large enough for the position; with no fixed
+        /// panel, later resizing keeps the proportion instead.
+        /// </summary>
         private void PlaceSplitter()
         {
             int length = horizontal ? Width : Height;
@@ -348,6 +353,7 @@ namespace DevExpress.XtraEditors
             if (distance >= Panel1MinSize && distance <= length - SplitterWidth - Panel2MinSize)
             {
                 SplitterDistance = distance;
+                placed = true;
             }
         }
     }

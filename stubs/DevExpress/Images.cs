@@ -53,15 +53,6 @@ namespace DevExpress.Utils
 
         public SvgImage this[int index] => images[index];
 
-        public SvgImage this[string key]
-        {
-            get
-            {
-                int index = keys.IndexOf(key);
-                return index < 0 ? null : images[index];
-            }
-        }
-
         public void Add(string key, SvgImage image)
         {
             keys.Add(key);

@@ -69,8 +69,6 @@ namespace DevExpress.XtraTreeList.Columns
 
         public int Width { get; set; } = 75;
 
-        public int MinWidth { get; set; }
-
         public TreeList TreeList { get; internal set; }
 
         public int AbsoluteIndex => TreeList == null ? -1 : TreeList.Columns.IndexOf(this);
@@ -103,13 +101,6 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListColumn this[int index] => columns[index];
 
         public TreeListColumn this[string fieldName] => columns.FirstOrDefault(c => c.FieldName == fieldName);
-
-        public TreeListColumn Add()
-        {
-            TreeListColumn column = new TreeListColumn();
-            Add(column);
-            return column;
-        }
 
         public void Add(TreeListColumn column)
         {
@@ -193,13 +184,9 @@ namespace DevExpress.XtraTreeList.Nodes
             }
         }
 
-        public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
-
-        public TreeListNodes Owner => ParentNode == null ? TreeList.Nodes : ParentNode.Nodes;
-
         public TreeListNode FirstNode => Nodes.FirstNode;
 
-        public TreeListNode LastNode => Nodes.LastNode;
+        private TreeListNodes Owner => ParentNode == null ? TreeList.Nodes : ParentNode.Nodes;
 
         public TreeListNode PrevNode
         {
@@ -261,12 +248,6 @@ namespace DevExpress.XtraTreeList.Nodes
             }
         }
 
-        public object this[object columnID]
-        {
-            get { return GetValue(columnID); }
-            set { SetValue(columnID, value); }
-        }
-
         public object GetValue(object columnID)
         {
             int index = TreeList.ColumnIndex(columnID);
@@ -286,15 +267,6 @@ namespace DevExpress.XtraTreeList.Nodes
             }
             values[index] = value;
             RefreshText();
-        }
-
-        public void ExpandAll()
-        {
-            Expanded = true;
-            foreach (TreeListNode child in Nodes)
-            {
-                child.ExpandAll();
-            }
         }
 
         internal void RemovePlaceholder()
@@ -340,8 +312,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode this[int index] => nodes[index];
 
         public TreeListNode FirstNode => nodes.Count > 0 ? nodes[0] : null;
-
-        public TreeListNode LastNode => nodes.Count > 0 ? nodes[nodes.Count - 1] : null;
 
         /// <summary>
         /// Adds a node holding nodeData: an array of values, one per column, or a single value for
@@ -404,8 +374,6 @@ namespace DevExpress.XtraTreeList
         public bool Editable { get; set; } = true;
 
         public bool ImmediateEditor { get; set; } = true;
-
-        public bool ReadOnly { get; set; }
     }
 
     public class TreeListOptionsView
@@ -432,12 +400,6 @@ namespace DevExpress.XtraTreeList
             get { return view.ShowRootLines; }
             set { view.ShowRootLines = value; }
         }
-
-        public bool ShowButtons
-        {
-            get { return view.ShowPlusMinus; }
-            set { view.ShowPlusMinus = value; }
-        }
     }
 
     public class TreeListOptionsSelection
@@ -445,8 +407,6 @@ namespace DevExpress.XtraTreeList
         public bool EnableAppearanceFocusedCell { get; set; } = true;
 
         public bool EnableAppearanceFocusedRow { get; set; } = true;
-
-        public bool MultiSelect { get; set; }
     }
 
     public class TreeListOptionsCustomization
@@ -456,8 +416,6 @@ namespace DevExpress.XtraTreeList
         public bool AllowFilter { get; set; } = true;
 
         public bool AllowQuickHideColumns { get; set; } = true;
-
-        public bool AllowSort { get; set; } = true;
     }
 
     public class TreeListOptionsMenu
@@ -501,21 +459,15 @@ namespace DevExpress.XtraTreeList
 
     public class TreeListHitInfo
     {
-        internal TreeListHitInfo(TreeListNode node, TreeListColumn column, HitInfoType hitInfoType, Point mousePoint)
+        internal TreeListHitInfo(TreeListNode node, HitInfoType hitInfoType)
         {
             Node = node;
-            Column = column;
             HitInfoType = hitInfoType;
-            MousePoint = mousePoint;
         }
 
         public TreeListNode Node { get; }
 
-        public TreeListColumn Column { get; }
-
         public HitInfoType HitInfoType { get; }
-
-        public Point MousePoint { get; }
     }
 
     /// <summary>
@@ -630,12 +582,6 @@ namespace DevExpress.XtraTreeList
             return nodesById.TryGetValue(nodeID, out TreeListNode node) ? node : null;
         }
 
-        public void ClearNodes()
-        {
-            Nodes.Clear();
-            nextId = 0;
-        }
-
         public void BeginUpdate()
         {
             View.BeginUpdate();
@@ -654,19 +600,6 @@ namespace DevExpress.XtraTreeList
         public void EndUnboundLoad()
         {
             View.EndUpdate();
-        }
-
-        public void ExpandAll()
-        {
-            foreach (TreeListNode node in Nodes.ToArray())
-            {
-                node.ExpandAll();
-            }
-        }
-
-        public void CollapseAll()
-        {
-            View.CollapseAll();
         }
 
         /// <summary>
@@ -699,8 +632,7 @@ namespace DevExpress.XtraTreeList
                         break;
                 }
             }
-            TreeListColumn column = type == HitInfoType.Cell && Columns.Count > 0 ? Columns[0] : null;
-            return new TreeListHitInfo(node, column, type, pt);
+            return new TreeListHitInfo(node, type);
         }
 
         public void BeginInit()

@@ -24,8 +24,6 @@ namespace DevExpress.Utils
     {
         public bool UseBackColor { get; set; }
 
-        public bool UseForeColor { get; set; }
-
         public bool UseFont { get; set; }
 
         public bool UseTextOptions { get; set; }
@@ -65,7 +63,6 @@ namespace DevExpress.Utils
     public class AppearanceObject
     {
         private Color backColor = Color.Empty;
-        private Color foreColor = Color.Empty;
         private Font font;
 
         public AppearanceObject()
@@ -83,12 +80,6 @@ namespace DevExpress.Utils
         {
             get { return backColor; }
             set { backColor = value; OnChanged(); }
-        }
-
-        public Color ForeColor
-        {
-            get { return foreColor; }
-            set { foreColor = value; OnChanged(); }
         }
 
         public Font Font
@@ -120,10 +111,6 @@ namespace DevExpress.Utils
             {
                 control.BackColor = backColor;
             }
-            if (foreColor != Color.Empty)
-            {
-                control.ForeColor = foreColor;
-            }
             if (font != null)
             {
                 control.Font = font;
@@ -134,8 +121,6 @@ namespace DevExpress.Utils
     public class HyperlinkClickEventArgs : EventArgs
     {
         public string Link { get; set; }
-
-        public string Text { get; set; }
     }
 
     public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);

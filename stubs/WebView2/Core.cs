@@ -33,30 +33,18 @@ namespace Microsoft.Web.WebView2.Core
     public class CoreWebView2Settings
     {
         public bool IsWebMessageEnabled { get; set; } = true;
-
-        public bool AreDevToolsEnabled { get; set; } = true;
-
-        public bool AreDefaultContextMenusEnabled { get; set; } = true;
     }
 
     public class CoreWebView2
     {
-        private readonly Action<Uri> navigate;
-
-        internal CoreWebView2(CoreWebView2Environment environment, Action<Uri> navigate)
+        internal CoreWebView2(CoreWebView2Environment environment)
         {
             Environment = environment;
-            this.navigate = navigate;
         }
 
         public CoreWebView2Environment Environment { get; }
 
         public CoreWebView2Settings Settings { get; } = new CoreWebView2Settings();
-
-        public void Navigate(string uri)
-        {
-            navigate(new Uri(uri));
-        }
     }
 
     public class CoreWebView2InitializationCompletedEventArgs : EventArgs
@@ -76,14 +64,8 @@ namespace Microsoft.Web.WebView2.Core
     /// </summary>
     public class CoreWebView2WebMessageReceivedEventArgs : EventArgs
     {
-        internal CoreWebView2WebMessageReceivedEventArgs(string source, string webMessageAsJson)
+        private CoreWebView2WebMessageReceivedEventArgs()
         {
-            Source = source;
-            WebMessageAsJson = webMessageAsJson;
         }
-
-        public string Source { get; }
-
-        public string WebMessageAsJson { get; }
     }
 }

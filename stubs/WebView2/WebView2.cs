@@ -76,7 +76,14 @@ namespace Microsoft.Web.WebView2.WinForms
 
         public event EventHandler<CoreWebView2InitializationCompletedEventArgs> CoreWebView2InitializationCompleted;
 
-        public event EventHandler<CoreWebView2WebMessageReceivedEventArgs> WebMessageReceived;
+        /// <summary>
+        /// Pages run no script here, so no message ever comes.
+        /// </summary>
+        public event EventHandler<CoreWebView2WebMessageReceivedEventArgs> WebMessageReceived
+        {
+            add { }
+            remove { }
+        }
 
         /// <summary>
         /// Creates the CoreWebView2 once and raises CoreWebView2InitializationCompleted.
@@ -91,7 +98,7 @@ namespace Microsoft.Web.WebView2.WinForms
             {
                 environment = CoreWebView2Environment.CreateAsync(CreationProperties?.BrowserExecutableFolder, CreationProperties?.UserDataFolder).Result;
             }
-            CoreWebView2 = new CoreWebView2(environment, Navigate);
+            CoreWebView2 = new CoreWebView2(environment);
             CoreWebView2InitializationCompleted?.Invoke(this, new CoreWebView2InitializationCompletedEventArgs(null));
             return Task.CompletedTask;
         }
