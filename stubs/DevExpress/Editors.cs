@@ -135,7 +135,9 @@ namespace DevExpress.XtraEditors
     {
         private static readonly Regex HrefPattern = new Regex("<href\\s*=\\s*([^>]*)>(.*?)</href>", RegexOptions.IgnoreCase);
 
+        private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
         private LabelAutoSizeMode autoSizeMode;
+        private string toolTip;
 
         public LabelControl()
         {
@@ -151,6 +153,12 @@ namespace DevExpress.XtraEditors
         public LabelControlImageOptions ImageOptions { get; }
 
         public bool AllowHtmlString { get; set; }
+
+        public string ToolTip
+        {
+            get { return toolTip; }
+            set { toolTip = value; tip.SetToolTip(this, value); }
+        }
 
         public new BorderStyles BorderStyle
         {
@@ -210,8 +218,17 @@ namespace DevExpress.XtraEditors
             Match link = AllowHtmlString ? HrefPattern.Match(Text ?? string.Empty) : Match.Empty;
             if (link.Success)
             {
-                HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = link.Groups[1].Value.Trim(), Text = link.Groups[2].Value });
+                HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = link.Groups[1].Value.Trim() });
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                tip.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void ApplyAppearance()
@@ -274,6 +291,7 @@ namespace DevExpress.XtraEditors
         private bool horizontal = true;
         private int splitterPosition;
         private SplitFixedPanel fixedPanel = SplitFixedPanel.Panel1;
+        private bool placed;
 
         public SplitContainerControl()
         {
@@ -318,12 +336,16 @@ namespace DevExpress.XtraEditors
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            if (fixedPanel != SplitFixedPanel.None)
+            if (fixedPanel != SplitFixedPanel.None || !placed)
             {
                 PlaceSplitter();
             }
         }
 
+        /// <summary>
+        /// Moves the splitter once the control is large enough for the position; with no fixed
+        /// panel, later resizing keeps the proportion instead.
+        /// </summary>
         private void PlaceSplitter()
         {
             int length = horizontal ? Width : Height;
@@ -331,6 +353,7 @@ namespace DevExpress.XtraEditors
             if (distance >= Panel1MinSize && distance <= length - SplitterWidth - Panel2MinSize)
             {
                 SplitterDistance = distance;
+                placed = true;
             }
         }
     }
