@@ -3,7 +3,7 @@ using System;
 namespace Asn1Values
 {
 	[System.Diagnostics.DebuggerDisplay("({Real})")]
-    internal class RealValue : GK3PUmo3krlGdlRuhnRg.CharacterCodeValue
+    internal class RealValue : CharacterCodes.CharacterCodeValue
 	{
 		private double realValue;
 
@@ -14,17 +14,21 @@ namespace Asn1Values
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public override double GetValue ()
+		public double GetValue ()
 		{
 			return realValue;
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public override void SetValue (double a)
+		public void SetValue (double a)
 		{
 			ValidateValue(a);
 			realValue = a;
 		}
+
+		public override double GetDouble() => GetValue();
+
+		public override void SetDouble(double value) => SetValue(value);
 
 		[global::System.Runtime.CompilerServices.SpecialName]
 		public override int GetIntValue ()
@@ -201,9 +205,9 @@ namespace Asn1Values
 			return a.GetValue();
 		}
 
-		public static explicit operator eLTaY1oo0Glqk0UdwIxr.dweriioojUhfORH68RC5 (RealValue a)
+		public static explicit operator eLTaY1oo0Glqk0UdwIxr.PdfInteger (RealValue a)
 		{
-			return new eLTaY1oo0Glqk0UdwIxr.dweriioojUhfORH68RC5(a.GetIntValue());
+			return new eLTaY1oo0Glqk0UdwIxr.PdfInteger(a.GetIntValue());
 		}
 
 		/// <summary>

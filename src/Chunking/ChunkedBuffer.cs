@@ -19,6 +19,15 @@ namespace Chunking
         private readonly int blockCount;
 
         /// <summary>
+        /// Block size of buffers made without one.
+        /// </summary>
+        public const int DefaultBlockSize = 65536;
+
+        public ChunkedBuffer(long length) : this(length, DefaultBlockSize)
+        {
+        }
+
+        /// <summary>
         /// Rounds the block count up so every byte has a block. For example, length 10 and block
         /// size 4 give 10 / 4 = 2 with remainder 2, so 3 blocks hold 12 bytes and the last 2 bytes
         /// are unused.

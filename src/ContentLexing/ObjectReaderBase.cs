@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Text;
+using DecodeErrors;
+using Tokens;
 
 namespace ContentLexing
 {
@@ -148,6 +150,14 @@ namespace ContentLexing
 				return ReadKeyword(num);
 			}
 		}
+
+		public PdfToken ReadToken() => NextToken();
+
+		public PdfToken GetToken() => NextSignificantToken();
+
+		public PdfToken Next() => NextSignificantToken();
+
+		internal Stream Stream => InputStream;
 
 		public PdfToken NextSignificantToken()
 		{

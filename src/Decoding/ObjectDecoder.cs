@@ -1,6 +1,15 @@
 using System;
 using System.Globalization;
 using System.IO;
+using ArrayTypes;
+using ContentLexing;
+using DecodeErrors;
+using Document.Names;
+using Document.Strings;
+using feQFtAo2ZeaKRWh9iVy2;
+using Tokens;
+using IntegerObject = eLTaY1oo0Glqk0UdwIxr.PdfInteger;
+using CharacterCodeValue = CharacterCodes.CharacterCodeValue;
 using CacheStores;
 using Chunking;
 using Asn1Values;

@@ -185,20 +185,6 @@ namespace PageTreeNodes
 		bool IsLeaf();
 	}
 }
-namespace StreamFilters
-{
-	/// <summary>
-	/// Decode and Encode take and return a ChunkedBuffer, working on the span starting at offset
-	/// and running for length bytes. As an IDisposable, a codec should be disposed once its callers
-	/// are finished with it.
-	/// </summary>
-	internal interface IStreamCodec : IDisposable
-	{
-		Chunking.ChunkedBuffer Decode(Chunking.ChunkedBuffer bytes, long offset, long length);
-
-		Chunking.ChunkedBuffer Encode(Chunking.ChunkedBuffer bytes, long offset, long length);
-	}
-}
 namespace ObjectEvents
 {
 	internal delegate void ObjectCallback(ObjectTypes.PdfObject obj);
@@ -307,17 +293,6 @@ namespace StructureTrees
 		ElementTypes.StructureElement FromBytes(byte[] data);
 
 		void Clear();
-	}
-}
-namespace CacheStores
-{
-	internal interface ICacheStore : IDisposable
-	{
-		ObjectTypes.PdfObject Get(CacheTypes.CacheKey key);
-
-		CacheTypes.CacheKey Load(ulong id);
-
-		MemoryCache GetMemoryCache();
 	}
 }
 namespace LengthLimits

@@ -19,8 +19,9 @@ namespace PdfParsing
     internal class PdfCrossReferenceReader : ObjectDecoder
     {
         #region Source constants
-        private static readonly int[] HeaderTag;
-        private static readonly int[] StartXrefTag;
+        private static readonly int[] HeaderTag = { '%', 'P', 'D', 'F', '-' };
+        // Kept backwards: FindStartXref matches it from the end of the file towards the start.
+        private static readonly int[] StartXrefTag = { 'f', 'e', 'r', 'x', 't', 'r', 'a', 't', 's' };
         #endregion
 
         private int Shift = 0;
@@ -31,6 +32,30 @@ namespace PdfParsing
         {
             this.ReadDocument(cacheStore);
         }
+
+        private (int Major, int Minor) version;
+
+        private XrefSection crossReference;
+
+        /// <summary>
+        /// Reads the header and every cross-reference section from the last one back, and hands
+        /// them to the store, which then resolves the references this reader parses.
+        /// </summary>
+        public void ReadDocument(ICacheStore cacheStore)
+        {
+            this.ObjectReferences(cacheStore);
+            this.Stream.Seek(0L, SeekOrigin.Begin);
+            this.version = this.ReadXrefSectionHeader();
+            this.crossReference = this.ReadTrailer();
+            (cacheStore as ObjectCacheStore)?.SetCrossReference(this.crossReference);
+        }
+
+        public (int Major, int Minor) GetVersion() => this.version;
+
+        /// <summary>
+        /// The newest cross-reference section; its Root is the trailer dictionary.
+        /// </summary>
+        public XrefSection GetTrailer() => this.crossReference;
 
         public (int Major, int Minor) ReadXrefSectionHeader()
         {

@@ -8,13 +8,14 @@ using Filters;
 using hBiZuTzSHSt3Tbeadkv;
 using jB7ZgEzpdUItLy7NtDo;
 using KeyModels;
-using NeGTcDoDYJ74DK0EnNov;
+using ByteSources;
 using ObjectTypes;
 using pb60Rroub40V0WXJkFDo;
-using qxSsJwoowx4uGZIeEMwF;
+using Document.Names;
 using StreamFilters;
-using Vk5APtzjDgRPwlO5CHL;
-using CacheTypes;
+using ArrayTypes;
+using LcmGIPooue2iNGGfxGlp = XhqmOVoo2ZqOpWCeAHcG.PdfReference;
+using dweriioojUhfORH68RC5 = eLTaY1oo0Glqk0UdwIxr.PdfInteger;
 
 namespace PdfStreams
 {

@@ -116,6 +116,8 @@ namespace XhqmOVoo2ZqOpWCeAHcG
 			return objectNumber;
 		}
 
+		internal ulong tRTooxcq5Z0() => GetObjectNumber();
+
 		internal void SetObjectNumber(ulong value)
 		{
 			objectNumber = value;

@@ -1,4 +1,4 @@
-using GK3PUmo3krlGdlRuhnRg;
+using CharacterCodes;
 using jB7ZgEzpdUItLy7NtDo;
 using Asn1Values;
 using hBiZuTzSHSt3Tbeadkv;
@@ -22,15 +22,19 @@ namespace eLTaY1oo0Glqk0UdwIxr
 			this.value = value;
 		}
 
-		public override int GetValue()
+		public int GetValue()
 		{
 			return value;
 		}
 
-		public override void SetValue(int value)
+		public void SetValue(int value)
 		{
 			this.value = value;
 		}
+
+		public override int GetIntValue() => GetValue();
+
+		public override void SetIntValue(int value) => SetValue(value);
 
 		public override double GetDouble()
 		{

@@ -38,7 +38,7 @@ namespace fqeLcvoQQqUDqeJ72PtG
         public BinaryStreamReader(Chunking.ChunkedBuffer buffer)
         {
             positionStack = new System.Collections.Generic.Stack<long>();
-            stream = new NeGTcDoDYJ74DK0EnNov.ByteSourceWrapper(buffer);
+            stream = new ByteSources.ByteSourceWrapper(buffer);
             ownsStream = true;
         }
 

@@ -1,0 +1,9 @@
+using System;
+using System.Text;
+
+internal static class KeyPrefixes
+{
+    internal static readonly Func<Encoding> First = () => Encoding.ASCII;
+
+    internal static Encoding Invoke(Func<Encoding> call) => call();
+}

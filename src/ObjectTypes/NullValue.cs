@@ -1,0 +1,24 @@
+using System.Text;
+using hBiZuTzSHSt3Tbeadkv;
+using jB7ZgEzpdUItLy7NtDo;
+
+namespace ObjectTypes
+{
+	internal class NullValue : PdfObject
+	{
+		public override bool IsNull() => true;
+
+		public override PdfObject Clone() => new NullValue();
+
+		public override void Write(IContentWriter writer)
+		{
+			byte[] bytes = Encoding.ASCII.GetBytes("null");
+			writer.Write(bytes, 0, bytes.Length);
+		}
+
+		public override void Accept(IVisitor visitor)
+		{
+			visitor.Visit(this);
+		}
+	}
+}

@@ -1,0 +1,202 @@
+using System;
+using ArrayTypes;
+using CharacterCodes;
+using DictionaryTypes;
+using Document.Names;
+using eLTaY1oo0Glqk0UdwIxr;
+using hBiZuTzSHSt3Tbeadkv;
+using jB7ZgEzpdUItLy7NtDo;
+using nV6QpTouUvpx0Pk1wo51;
+using PdfStreams;
+using XhqmOVoo2ZqOpWCeAHcG;
+
+namespace ObjectTypes
+{
+	/// <summary>
+	/// Base of every PDF object. The type tests look at the object itself, so an indirect
+	/// reference answers only IsIndirect; the casts resolve a reference to its target first.
+	/// Several members are known to callers under more than one name; the short aliases below
+	/// call the one real member.
+	/// </summary>
+	internal abstract class PdfObject
+	{
+		private PdfObject parent;
+
+		private bool modified;
+
+		/// <summary>
+		/// The container, or the reference that wraps this object when it is a numbered object.
+		/// </summary>
+		public PdfObject Parent
+		{
+			get
+			{
+				return parent;
+			}
+			set
+			{
+				parent = value;
+			}
+		}
+
+		public bool IsModified()
+		{
+			return modified;
+		}
+
+		/// <summary>
+		/// A direct change also marks the containers up to the enclosing numbered object; a
+		/// change seen through a reference stops at the reference.
+		/// </summary>
+		protected void SetModified(bool direct)
+		{
+			modified = true;
+			if (direct && parent != null)
+			{
+				parent.MarkDirty();
+			}
+		}
+
+		protected void ODIoMC0iFGZ(bool direct) => SetModified(direct);
+
+		protected internal virtual void MarkDirty()
+		{
+			SetModified(direct: true);
+		}
+
+		protected internal virtual void MarkAsPrimitive() => MarkDirty();
+
+		protected internal virtual void MarkAsStream() => MarkDirty();
+
+		/// <summary>
+		/// Copies the object; containers copy their entries one level deep.
+		/// </summary>
+		public virtual PdfObject Clone() => CreateCopy();
+
+		public virtual PdfObject CreateCopy() => Clone();
+
+		/// <summary>
+		/// Copies the object and everything it holds directly; references are kept, not followed.
+		/// </summary>
+		public virtual PdfObject Duplicate() => CreateDeepCopy();
+
+		public virtual PdfObject CreateDeepCopy() => Clone();
+
+		public abstract void Write(IContentWriter writer);
+
+		public abstract void Accept(IVisitor visitor);
+
+		/// <summary>
+		/// The object a reference points to; any other object is its own target.
+		/// </summary>
+		public virtual PdfObject GetTarget() => this;
+
+		public virtual PdfObject GetSelf() => GetTarget();
+
+		public PdfObject Resolve() => GetTarget();
+
+		public virtual PdfObject AsReference() => null;
+
+		public virtual bool IsIndirect() => false;
+
+		public bool r2u4VDZK1M3() => IsIndirect();
+
+		public virtual bool IsNull() => false;
+
+		public virtual bool IsBoolean() => false;
+
+		/// <summary>
+		/// True for integers.
+		/// </summary>
+		public virtual bool IsNumeric() => false;
+
+		public bool IsInt32() => IsNumeric();
+
+		public bool IsInteger() => IsNumeric();
+
+		/// <summary>
+		/// True for reals.
+		/// </summary>
+		public virtual bool IsPrimitive() => false;
+
+		public bool IsReal() => IsPrimitive();
+
+		public bool IsNumber() => IsNumeric() || IsPrimitive();
+
+		public virtual bool IsName() => false;
+
+		public bool H4C4V5xWlXS() => IsName();
+
+		/// <summary>
+		/// True for literal and hexadecimal strings.
+		/// </summary>
+		public virtual bool IsString() => false;
+
+		public virtual bool IsLiteral() => false;
+
+		public virtual bool IsHexString() => false;
+
+		public virtual bool IsArray() => false;
+
+		public virtual bool IsDictionary() => false;
+
+		public bool Kp44VBGQOuX() => IsDictionary();
+
+		/// <summary>
+		/// True for a dictionary and for a stream, which carries one.
+		/// </summary>
+		public virtual bool HasDictionary() => IsDictionary();
+
+		public virtual bool IsComment() => false;
+
+		public bool GNW4Vz0LqwR() => IsNull();
+
+		/// <summary>
+		/// True when the written form begins with a delimiter, so no space is needed before it.
+		/// </summary>
+		public virtual bool IsSimpleValue() => false;
+
+		/// <summary>
+		/// True when the written form ends with a delimiter, so no space is needed after it.
+		/// </summary>
+		public virtual bool IsTextual() => false;
+
+		public virtual bool IsConstructed() => false;
+
+		public virtual bool IsIndefinite() => false;
+
+		public NameObject AsName() => (NameObject)GetTarget();
+
+		public NameObject zOpo3sVoC2M() => AsName();
+
+		public CharacterCodeValue AsNumber() => (CharacterCodeValue)GetTarget();
+
+		public CharacterCodeValue AsCharacterCode() => AsNumber();
+
+		public CharacterCodeValue GetNumber() => AsNumber();
+
+		public double utpo3YVvquM() => AsNumber().ToDouble();
+
+		public PdfInteger AsInteger() => (PdfInteger)GetTarget();
+
+		public int GetInt32() => AsNumber().ToInt32();
+
+		public int JUoo3K5L5H8() => GetInt32();
+
+		public PdfNameObject AsString() => (PdfNameObject)GetTarget();
+
+		public PdfNameObject uQCo3EuPLIm() => AsString();
+
+		public WidthArray AsArray() => (WidthArray)GetTarget();
+
+		public WidthArray AsWidthArray() => AsArray();
+
+		public WidthArray x0qo3IvGqTj() => AsArray();
+
+		public DictionaryObject AsDictionary() => GetTarget() is PdfStream stream ? stream.GetDictionary() : (DictionaryObject)GetTarget();
+
+		public DictionaryObject cHxo3ghHVDN() => AsDictionary();
+
+		public PdfStream AsStream() => (PdfStream)GetTarget();
+	}
+}

@@ -1,0 +1,29 @@
+using System.Text;
+using Chunking;
+using DictionaryTypes;
+using feQFtAo2ZeaKRWh9iVy2;
+
+namespace PdfStreams
+{
+	internal partial class PdfStream
+	{
+		/// <summary>
+		/// A stream of the bytes as stored (after filters), with its dictionary; the encryptor is
+		/// null when the file is not encrypted.
+		/// </summary>
+		public PdfStream(DictionaryObject dictionary, ChunkedBuffer rawData, DecryptionContext encryptor)
+		{
+			streamStart = Encoding.ASCII.GetBytes("stream\r\n");
+			streamEnd = Encoding.ASCII.GetBytes("\r\nendstream");
+			this.dictionary = dictionary;
+			dictionary.Parent = this;
+			SetRawData(rawData);
+			this.encryptor = encryptor;
+		}
+
+		/// <summary>
+		/// The decoded data; null when a filter fails on it.
+		/// </summary>
+		public ChunkedBuffer CreateStream() => GetDecodedData();
+	}
+}
