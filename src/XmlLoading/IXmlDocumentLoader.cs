@@ -1,0 +1,10 @@
+using System.IO;
+using System.Xml;
+
+namespace XmlLoading
+{
+	internal interface IXmlDocumentLoader
+	{
+		XmlDocument Load(Stream stream);
+	}
+}
