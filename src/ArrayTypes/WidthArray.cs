@@ -67,7 +67,11 @@ namespace ArrayTypes
 
 		public PdfObject DTxzWIImwm(int index) => Get(index);
 
-		public DictionaryObject HuuzgbuGX9(int index) => Get(index) as DictionaryObject;
+		public PdfObject GetAt(int index) => Get(index);
+
+		public DictionaryObject GetDictionary(int index) => Get(index) as DictionaryObject;
+
+		public DictionaryObject HuuzgbuGX9(int index) => GetDictionary(index);
 
 		public NameObject ovYziPO4aH(int index) => Get(index) as NameObject;
 

@@ -175,17 +175,17 @@ namespace ObjectTypes
 
 		public CharacterCodeValue GetNumber() => AsNumber();
 
-		public double utpo3YVvquM() => AsNumber().ToDouble();
+		public CharacterCodeValue utpo3YVvquM() => AsNumber();
 
 		public PdfInteger AsInteger() => (PdfInteger)GetTarget();
 
 		public int GetInt32() => AsNumber().ToInt32();
 
-		public int JUoo3K5L5H8() => GetInt32();
-
 		public PdfNameObject AsString() => (PdfNameObject)GetTarget();
 
-		public PdfNameObject uQCo3EuPLIm() => AsString();
+		public PdfNameObject JUoo3K5L5H8() => AsString();
+
+		public PdfInteger uQCo3EuPLIm() => AsInteger();
 
 		public WidthArray AsArray() => (WidthArray)GetTarget();
 
