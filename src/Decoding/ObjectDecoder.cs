@@ -9,7 +9,7 @@ using Document.Strings;
 using feQFtAo2ZeaKRWh9iVy2;
 using Tokens;
 using IntegerObject = eLTaY1oo0Glqk0UdwIxr.PdfInteger;
-using CharacterCodeValue = CharacterCodes.CharacterCodeValue;
+using CharacterCodes;
 using CacheStores;
 using Chunking;
 using Asn1Values;
