@@ -137,6 +137,36 @@ namespace WELRENIX.Tests.Core
             }
         }
 
+        [Fact]
+        public void AnUpdateHidesTheObjectsItReplacesOrFrees()
+        {
+            var file = new MemoryStream();
+            void Put(string text) { byte[] b = Latin1(text); file.Write(b, 0, b.Length); }
+            Put("%PDF-1.4\n");
+            long first = file.Position;
+            Put($"1 0 {Obj}\n(old)\n{EndObj}\n");
+            long second = file.Position;
+            Put($"2 0 {Obj}\n(kept)\n{EndObj}\n");
+            long third = file.Position;
+            Put($"3 0 {Obj}\n(freed)\n{EndObj}\n");
+            long xref = file.Position;
+            Put($"{Xref}\n0 4\n0000000000 65535 {Free} \n{first:D10} 00000 {InUse} \n{second:D10} 00000 {InUse} \n{third:D10} 00000 {InUse} \n");
+            Put($"{Trailer}\n<< /Size 4 >>\nstartxref\n{xref}\n%%EOF\n");
+            long updated = file.Position;
+            Put($"1 0 {Obj}\n(new)\n{EndObj}\n");
+            long update = file.Position;
+            Put($"{Xref}\n1 1\n{updated:D10} 00000 {InUse} \n3 1\n0000000000 00001 {Free} \n");
+            Put($"{Trailer}\n<< /Size 4 /Prev {xref} >>\nstartxref\n{update}\n%%EOF\n");
+
+            using (var document = new PdfDocument(new MemoryStream(file.ToArray())))
+            {
+                Assert.Equal("new", document.GetObject(1).AsString().ASCIIString);
+                Assert.Equal("kept", document.GetObject(2).AsString().ASCIIString);
+                Assert.Null(document.GetObject(3));
+                Assert.Null(document.GetObject(2, 1));
+            }
+        }
+
         internal static byte[] ToArray(Chunking.ChunkedBuffer buffer)
         {
             var data = new byte[buffer.Length];
