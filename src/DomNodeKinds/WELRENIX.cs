@@ -3,17 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Microsoft.Extensions.Caching.Memory;
 
-namespace DomNodeKinds
-{
-	internal enum DomNodeKind
-	{
-		Document,
-		NodeList,
-		AttributeCollection,
-		Attribut,
-		Node
-	}
-}
 namespace ColorRendering
 {
 	/// <summary>

@@ -1,0 +1,11 @@
+namespace DomNodeKinds
+{
+	internal enum DomNodeKind
+	{
+		Document,
+		NodeList,
+		AttributeCollection,
+		Attribut,
+		Node
+	}
+}
