@@ -12,7 +12,7 @@ namespace ArrayTypes
 	/// PDF array. Get and the typed lookups resolve indirect references; enumeration gives the
 	/// items as stored.
 	/// </summary>
-	internal class WidthArray : PdfObject, IEnumerable<PdfObject>
+	internal partial class WidthArray : PdfObject, IEnumerable<PdfObject>
 	{
 		private readonly List<PdfObject> items = new List<PdfObject>();
 

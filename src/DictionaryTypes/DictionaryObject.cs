@@ -16,7 +16,7 @@ namespace DictionaryTypes
 	/// resolve indirect references; a typed lookup gives null when the entry is missing or of
 	/// another type.
 	/// </summary>
-	internal class DictionaryObject : PdfObject
+	internal partial class DictionaryObject : PdfObject
 	{
 		private readonly Dictionary<CMapOperator, PdfObject> entries = new Dictionary<CMapOperator, PdfObject>();
 

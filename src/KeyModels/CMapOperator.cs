@@ -9,7 +9,7 @@ namespace KeyModels
 	/// char per name byte (ISO 8859-1), so any name read from a file writes back unchanged.
 	/// </summary>
 	[System.Diagnostics.DebuggerDisplay("/{Name}")]
-	internal sealed class CMapOperator
+	internal sealed partial class CMapOperator
 	{
 		private static readonly ConcurrentDictionary<string, CMapOperator> symbols = new ConcurrentDictionary<string, CMapOperator>();
 

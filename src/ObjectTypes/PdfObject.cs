@@ -18,7 +18,7 @@ namespace ObjectTypes
 	/// Several members are known to callers under more than one name; the short aliases below
 	/// call the one real member.
 	/// </summary>
-	internal abstract class PdfObject
+	internal abstract partial class PdfObject
 	{
 		private PdfObject parent;
 

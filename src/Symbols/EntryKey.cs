@@ -7,7 +7,7 @@ namespace Symbols
 	/// dictionary keys. The empty name marks a code with no glyph.
 	/// </summary>
 	[System.Diagnostics.DebuggerDisplay("{Name}")]
-	internal sealed class EntryKey
+	internal sealed partial class EntryKey
 	{
 		private static readonly ConcurrentDictionary<string, EntryKey> keys = new ConcurrentDictionary<string, EntryKey>();
 

@@ -4,7 +4,7 @@ namespace feQFtAo2ZeaKRWh9iVy2
 	/// The security handler of an encrypted file. An unencrypted file has none: the parser and
 	/// the streams then hold null and leave data as read.
 	/// </summary>
-	internal abstract class DecryptionContext
+	internal abstract partial class DecryptionContext
 	{
 		/// <summary>
 		/// The number of the object whose strings are not encrypted (the encryption dictionary).
