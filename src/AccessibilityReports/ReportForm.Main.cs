@@ -3,6 +3,10 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
+using LoadingSplash;
+using Microsoft.Win32;
+using OptionPicker;
+using TermsDialogs;
 
 namespace AccessibilityReports
 {
@@ -33,6 +37,10 @@ namespace AccessibilityReports
 
         public ReportForm()
         {
+            var splash = new LoadingSplashForm();
+            splash.Show();
+            splash.Update();
+            Shown += (sender, e) => splash.Close();
             Text = Application.ProductName;
             ClientSize = new Size(1000, 640);
             buttonPanel.Dock = DockStyle.Top;
@@ -44,6 +52,31 @@ namespace AccessibilityReports
             columns.Controls.Add(CreateSide(resultsTree, fileNameEdit, titleEdit, languageEdit, tagsEdit, pagesEdit, sizeEdit, summaryLabel), 1, 0);
             Controls.Add(columns);
             Controls.Add(buttonPanel);
+            var languageButton = new SimpleButton { Text = "Language", AutoSize = true };
+            languageButton.Click += (sender, e) =>
+            {
+                using (var dialog = new ChoiceDialog())
+                    dialog.ShowDialog(this);
+            };
+            buttonPanel.Controls.Add(languageButton);
+            ShowTerms();
+        }
+
+        /// <summary>
+        /// Shows the terms before first use, until the user chooses not to see them again; that
+        /// choice is kept in the program's registry key for the user.
+        /// </summary>
+        private void ShowTerms()
+        {
+            RegistryKey settings = Application.UserAppDataRegistry;
+            if (Equals(settings.GetValue("TermsHidden"), 1))
+                return;
+            using (var terms = new TermsAcceptanceForm())
+            {
+                terms.ShowDialog();
+                if (terms.IsDontShowChecked())
+                    settings.SetValue("TermsHidden", 1);
+            }
         }
 
         /// <summary>

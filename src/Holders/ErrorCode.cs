@@ -7,6 +7,7 @@ internal static class ErrorCode
     internal static readonly Func<object, string> Failed = target => ((Control)target).Text;
     internal static readonly Func<object, string> Ok = target => target.ToString();
     internal static readonly Func<object, string> Missing = target => ((CultureInfo)target).Name;
+    internal static readonly Func<object, string> Invalid = target => ((string)target).Trim();
     internal static readonly Func<object, string> Timeout = target => ((Exception)target).Message;
     internal static readonly Func<object, string> Conflict = target => ((FileDialog)target).FileName;
     internal static readonly Func<object, string> Full = target => ((Uri)target).Scheme;

@@ -25,7 +25,7 @@ namespace OptionPicker
         public ChoiceDialog()
         {
             InitializeComponent();
-            T8CGQO3v03TQBg7cFS1.WXp2S73lfSZYyPI6AJp.B6V3t08Eqh(btnApply, new BaseButton[]{btnCancel});
+            ButtonLayoutExtensions.ButtonSizeExtensions.MatchWidth(btnApply, new BaseButton[]{btnCancel});
             RadioButton option;
             // The stored setting is read through two fallback layers; the result is compared to
             // each option's key below.

@@ -372,7 +372,7 @@ namespace DevExpress.XtraEditors
     /// Holds an SVG image; drawing SVG is not part of the stand-in, so the box shows its
     /// background only.
     /// </summary>
-    public class SvgImageBox : Control, ISupportInitialize
+    public partial class SvgImageBox : Control, ISupportInitialize
     {
         private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
         private string toolTip;

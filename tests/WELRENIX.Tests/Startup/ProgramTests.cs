@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using AccessibilityReports;
 using DevExpress.XtraTreeList;
+using TermsDialogs;
 using Xunit;
 
 namespace WELRENIX.Tests.Startup
@@ -24,8 +25,9 @@ namespace WELRENIX.Tests.Startup
             {
                 EventHandler idle = (s, e) =>
                 {
+                    // The terms shown before the main window at the first start are closed first.
+                    Application.OpenForms.OfType<TermsAcceptanceForm>().FirstOrDefault()?.Close();
                     var window = Application.OpenForms.OfType<ReportForm>().FirstOrDefault();
-                    
                     if (window == null)
                         return;
                     try
