@@ -5,6 +5,7 @@ using CrossReference;
 using DecodeErrors;
 using Decoding;
 using DictionaryTypes;
+using feQFtAo2ZeaKRWh9iVy2;
 using KeyModels;
 using ObjectTypes;
 using PdfStreams;
@@ -39,7 +40,8 @@ namespace PdfParsing
 
         /// <summary>
         /// Reads the header and every cross-reference section from the last one back, and hands
-        /// them to the store, which then resolves the references this reader parses.
+        /// them to the store, which then resolves the references this reader parses. The handler of an
+        /// encrypted file, opened with the empty user password, then decrypts what it reads.
         /// </summary>
         public void ReadDocument(ICacheStore cacheStore)
         {
@@ -48,6 +50,7 @@ namespace PdfParsing
             this.version = this.ReadXrefSectionHeader();
             this.crossReference = this.ReadTrailer();
             (cacheStore as ObjectCacheStore)?.SetCrossReference(this.crossReference);
+            this.Decryption(DecryptionContext.Open(this.crossReference.GetTrailer(), ""));
         }
 
         public (int Major, int Minor) GetVersion() => this.version;

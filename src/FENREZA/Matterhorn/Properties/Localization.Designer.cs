@@ -104,7 +104,7 @@ namespace FENREZA.Matterhorn.Properties {
 namespace EncryptionChecks {
     using FENREZA.Matterhorn;
     using FENREZA.Matterhorn.Properties;
-
+    using Security = feQFtAo2ZeaKRWh9iVy2;
 
 
     internal class EncryptionSettingsCheck : Checks.PdfCheckBase
