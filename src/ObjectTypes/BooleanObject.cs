@@ -27,7 +27,7 @@ namespace ObjectTypes
 
 		public override void Write(IContentWriter writer)
 		{
-			byte[] bytes = Encoding.ASCII.GetBytes(value ? "true" : "false");
+			byte[] bytes = Encoding.ASCII.GetBytes(ResourceKeys.StringLookup.GetMessage(value ? 1493845119 ^ 1493918623 : -794504410 ^ -794430220));
 			writer.Write(bytes, 0, bytes.Length);
 		}
 

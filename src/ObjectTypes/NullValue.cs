@@ -12,7 +12,7 @@ namespace ObjectTypes
 
 		public override void Write(IContentWriter writer)
 		{
-			byte[] bytes = Encoding.ASCII.GetBytes("null");
+			byte[] bytes = Encoding.ASCII.GetBytes(ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30477304));
 			writer.Write(bytes, 0, bytes.Length);
 		}
 

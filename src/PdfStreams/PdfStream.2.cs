@@ -13,7 +13,7 @@ namespace PdfStreams
 		/// </summary>
 		public PdfStream(DictionaryObject dictionary, ChunkedBuffer rawData, DecryptionContext encryptor)
 		{
-			streamStart = Encoding.ASCII.GetBytes("stream\r\n");
+			streamStart = Encoding.ASCII.GetBytes(ResourceKeys.StringLookup.GetMessage(70952) + "\r\n");
 			streamEnd = Encoding.ASCII.GetBytes("\r\nendstream");
 			this.dictionary = dictionary;
 			dictionary.Parent = this;
