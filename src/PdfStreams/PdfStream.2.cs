@@ -22,6 +22,15 @@ namespace PdfStreams
 		}
 
 		/// <summary>
+		/// A new stream of this decoded data, encoded under the filters when it is written.
+		/// </summary>
+		public PdfStream(ChunkedBuffer decodedData, params Filters.FilterEntry[] filters) : this(new DictionaryObject(), new ChunkedBuffer(0L), null)
+		{
+			SetFilters(filters);
+			SetDecodedData(decodedData);
+		}
+
+		/// <summary>
 		/// The decoded data; null when a filter fails on it.
 		/// </summary>
 		public ChunkedBuffer CreateStream() => GetDecodedData();

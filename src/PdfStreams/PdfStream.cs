@@ -378,7 +378,7 @@ namespace PdfStreams
 				foreach (FilterEntry n in a)
 				{
 					c.lXdz0XI2Rd(new NameObject(n.Name.Symbol));
-					d.lXdz0XI2Rd(n.GetParameters());
+					d.lXdz0XI2Rd(n.GetParameters() ?? (PdfObject)new NullValue());
 				}
 				GetDictionary().RH5omq8povi(CMapOperator.e3coHLByhIk, c);
 				GetDictionary().RH5omq8povi(CMapOperator.INboCW15XoV, d);

@@ -9,10 +9,12 @@ using DictionaryTypes;
 using Document.Names;
 using Document.Strings;
 using eLTaY1oo0Glqk0UdwIxr;
+using Filters;
 using KeyModels;
 using ObjectTypes;
 using PdfParsing;
 using PdfStreams;
+using pb60Rroub40V0WXJkFDo;
 using ResourceKeys;
 using SaveSettings;
 using Serialization;
@@ -71,21 +73,8 @@ namespace WELRENIX.Tests.Writing
 
         private static PdfStream Stream(byte[] data, params string[] filters)
         {
-            var stream = new PdfStream(new DictionaryObject(), new ChunkedBuffer(0L), null);
-            if (filters.Length > 0)
-            {
-                var names = new WidthArray();
-                foreach (string filter in filters)
-                {
-                    names.Add(new NameObject(CMapOperator.Get(filter)));
-                }
-                stream.GetDictionary().Add(CMapOperator.Filter, names);
-            }
-            stream.SetDecodedData(ArrayCodecBuffer(data));
-            return stream;
+            return new PdfStream(StreamFilters.ArrayCodec.ToBuffer(data), filters.Select(f => new FilterEntry(new vsAFVWoug65R9cbdPNbN(CMapOperator.Get(f)), null)).ToArray());
         }
-
-        private static ChunkedBuffer ArrayCodecBuffer(byte[] data) => StreamFilters.ArrayCodec.ToBuffer(data);
 
         private static byte[] Bytes(ChunkedBuffer buffer) => StreamFilters.ArrayCodec.ToArray(buffer, 0L, buffer.Length);
 
@@ -180,7 +169,7 @@ namespace WELRENIX.Tests.Writing
             var read = (PdfStream)reader.GetTrailer().GetTrailer().LookupDictionary(CMapOperator.Root).GetRaw(CMapOperator.Get("Data")).GetTarget();
             byte[] raw = Bytes(read.GetRawData());
             Assert.Contains(Encoding.GetEncoding(28591).GetString(raw) + "\r\nendstream", Encoding.GetEncoding(28591).GetString(file));
-            Assert.Equal(names, (read.GetFilters() ?? new Filters.FilterEntry[0]).Select(f => f.Name.Symbol.Name));
+            Assert.Equal(names, (read.GetFilters() ?? new FilterEntry[0]).Select(f => f.Name.Symbol.Name));
             Assert.Equal(Content, Bytes(read.GetDecodedData()));
             if (names.Length == 0)
             {
