@@ -86,7 +86,7 @@ namespace WELRENIX.Tests.Writing
         {
             var pages = Dictionary(("Type", new NameObject("Pages")), ("Count", new PdfInteger(1)));
             var page = Dictionary(("Type", new NameObject("Page")), ("Parent", Indirect(pages)),
-                ("MediaBox", new WidthArray { new PdfInteger(0), new PdfInteger(0), new Asn1Values.RealValue(612.5), new PdfInteger(792) }),
+                ("MediaBox", new WidthArray { new PdfInteger(0), new Asn1Values.RealValue(-0.25), new Asn1Values.RealValue(612.5), new PdfInteger(792) }),
                 ("Contents", Indirect(Stream(Content, "FlateDecode"))));
             var pageReference = Indirect(page);
             pages.Add(CMapOperator.Kids, new WidthArray { pageReference });
@@ -137,7 +137,7 @@ namespace WELRENIX.Tests.Writing
             DictionaryObject pages = catalog.LookupDictionary(Pages);
             DictionaryObject page = pages.LookupArray(CMapOperator.Kids).GetDictionary(0);
             Assert.Same(pages, page.LookupDictionary(CMapOperator.Parent));
-            Assert.Equal(new[] { 0, 0, 612.5, 792 }, page.LookupArray(CMapOperator.Get("MediaBox")).Select(n => n.AsNumber().ToDouble()));
+            Assert.Equal(new[] { 0, -0.25, 612.5, 792 }, page.LookupArray(CMapOperator.Get("MediaBox")).Select(n => n.AsNumber().ToDouble()));
             Assert.Equal(Content, Bytes(((PdfStream)page.GetRaw(Contents).GetTarget()).GetDecodedData()));
             DictionaryObject info = trailer.LookupDictionary(CMapOperator.Info);
             Assert.Equal("Report (1)\\", info.LookupString(Title).ASCIIString);

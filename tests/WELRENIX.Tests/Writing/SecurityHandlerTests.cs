@@ -21,7 +21,7 @@ namespace WELRENIX.Tests.Writing
         private const string AesV3 = "/CF << /StdCF << /AuthEvent /DocOpen /CFM /AESV3 /Length 32 >> >> /Filter /Standard /Length 256 /O <09da3068eca4c45cacff5b13473eefcc0ac6de096423c28c2c88f9133dcc8579ed9aabbc4d1f935cac0273bf2e9e009e> /OE <c9c728bcd4b858a2090ac65017ca555a5cc3f92e854d7528fd7b6a0edf52fe8f> /P -4 /Perms <a727aa8879b8a168cfcc8bc1bd8c3478> /R 6 /StmF /StdCF /StrF /StdCF /U <f958c8b6a6dcbbd1d2882dfd6c2eb11fe25fd88ba1cc74b41610ffcf331b7e53ce7bdc74fe87a3e4c06c06219b6b563c> /UE <194594a489d7b2ae5451a579b045ac73ace51642541c32a0cb48e2d7d3716042> /V 5";
         private const string Id = "0123456789abcdef0123456789abcdef";
 
-        internal static DictionaryObject Parse(string text)
+        private static DictionaryObject Parse(string text)
         {
             var decoder = new ObjectDecoder(new MemoryStream(Encoding.ASCII.GetBytes(text)));
             return decoder.ReadSequence(true, 0u, 0u);
