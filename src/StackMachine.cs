@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ProgramSource = AWiDL24lyYlGiP29c79h.ProgramSource;
 
 internal class StackMachine : StackOperations.IOperandWriter
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ProgramSource = AWiDL24lyYlGiP29c79h.ProgramSource;
 
 internal class TracingStackMachine : StackMachine
 {

@@ -4,7 +4,7 @@ using FENREZA.Core;
 using FENREZA.Core.Properties;
 using CharacterMapping;
 using CMapParsing;
-using gnyBJy0gOpgETJQ8Avx;
+using DecodeErrors;
 
 namespace CMapCache{
 	internal static class CMapLoader {

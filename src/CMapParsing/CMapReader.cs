@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using ResourceKeys;
+using GK3PUmo3krlGdlRuhnRg = CharacterCodes;
+using qxSsJwoowx4uGZIeEMwF = Document.Names;
+using Vk5APtzjDgRPwlO5CHL = ArrayTypes;
+using Xjo5kXobEvtkBtiTPJ7q = Tokens;
 
 namespace CMapParsing
 {

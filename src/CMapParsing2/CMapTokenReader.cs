@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using ResourceKeys;
+using Xjo5kXobEvtkBtiTPJ7q = Tokens;
 
 namespace CMapParsing2
 {
@@ -23,17 +24,17 @@ namespace CMapParsing2
 			if (flag)
 			{
 				Xjo5kXobEvtkBtiTPJ7q.PdfToken token = this.ReadToken();
-				bool flag2 = token.Type != Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.ArrayStart;
+				bool flag2 = token.Type != Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.DictionaryStart;
 				if (flag2)
 				{
-					throw new Exception(string.Concat(ArchiveReader.Instance(), StringLookup.GetMessage(-2029649068 ^ -2029558702), (object)SelfHolder19.Instance03(this.Input)));
+					throw new Exception(string.Concat(ArchiveReader.Instance(), StringLookup.GetMessage(-2029649068 ^ -2029558702), (object)SelfHolder19.Instance03(this.InputStream)));
 				}
 			}
 			DictionaryTypes.DictionaryObject dictionary = new DictionaryTypes.DictionaryObject();
 			while (true)
 			{
 				Xjo5kXobEvtkBtiTPJ7q.PdfToken token = this.ReadToken();
-				bool flag3 = token.Type == Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.ArrayEnd;
+				bool flag3 = token.Type == Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.DictionaryEnd;
 				if (flag3)
 				{
 					break;

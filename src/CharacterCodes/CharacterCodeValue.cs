@@ -6,7 +6,7 @@ namespace CharacterCodes
 	/// Base of the number objects: PdfInteger holds an int, RealValue a double, and each gives
 	/// its value in both forms.
 	/// </summary>
-	internal abstract class CharacterCodeValue : PdfObject
+	internal abstract partial class CharacterCodeValue : PdfObject
 	{
 		public abstract double GetDouble();
 

@@ -255,6 +255,10 @@ namespace CharacterMapping {
 			return false;
 		}
 
+		public bool TryMapCodeToChars( CharacterCode code, out char [] chars ) => TryDecodeCode ( code, out chars );
+		public bool TryGetChars( CharacterCode code, out char [] chars ) => TryDecodeCode ( code, out chars );
+		public bool TryReadCharacterCodes( byte [] bytes, out CharacterCode [] codes ) => TryBytesToCodes ( bytes, out codes );
+
 		public bool TryParseHexCodes( String text, out CharacterCode [] codes ) {
 			bool allMapped = true;
 			codes = new CharacterCode [ text.Length];
@@ -340,10 +344,10 @@ namespace CharacterMapping {
 			var range = new RangeValidator ( low, high );
 			// Ranges are grouped by the byte length the range reports, which IsInCodeSpace and
 			// TryBytesToCodes use as the key.
-			if( codeSpaceRanges.ContainsKey ( range.ExpectedLength (  )))  {
-				codeSpaceRanges [ range.ExpectedLength (  )].Add ( range );
+			if( codeSpaceRanges.ContainsKey ( range.ExpectedLength))  {
+				codeSpaceRanges [ range.ExpectedLength].Add ( range );
 			} else {
-				codeSpaceRanges.Add ( range.ExpectedLength (  ), new List<RangeValidator> {range});
+				codeSpaceRanges.Add ( range.ExpectedLength, new List<RangeValidator> {range});
 			}
 		}
 		internal void AddUnicodeMapping( byte [] low, byte [] high, byte [] unicode ) {

@@ -1,5 +1,5 @@
-using fGHr9SoLpBYAseChwLFI;
-using fMG7Wdo6F0WiqeO477MM;
+using BaseEncoding = FontEncodings2.BaseEncoding;
+using CharacterCode = Text2.CharacterCode;
 
 namespace Encodings
 {
@@ -7,13 +7,13 @@ namespace Encodings
     /// Single-byte code-page encoding: soft hyphen passes through, codes below 256 are remapped
     /// through the shared base encoding, and anything else yields U+FFFD.
     /// </summary>
-    internal class CodePageEncoding : BaseEncoding
+    internal partial class CodePageEncoding : BaseEncoding
     {
         private static readonly int[] baseByteMap;
         private static readonly int[] macRomanByteMap;
         private static readonly int[] alternateByteMap;
 
-        public override bool q1441CIDnte(CharacterCode a, out char[] b)
+        public override bool TryGetChars(CharacterCode a, out char[] b)
         {
             var num = a.Decimal;
             bool result;
@@ -59,7 +59,7 @@ namespace Encodings
             return result;
         }
 
-        protected override int[] GetByteMap(BaseEncoding a)
+        protected override int[] GetCodeMap(BaseEncoding a)
         {
             int[] result;
             // Matching is by reference, so only these exact shared encoding instances get a map;

@@ -4,7 +4,7 @@ namespace Filters
 	/// One filter name with its parameters and the encryptor passed on to the codec that is built
 	/// from it.
 	/// </summary>
-	internal class FilterEntry
+	internal partial class FilterEntry
 	{
 		private feQFtAo2ZeaKRWh9iVy2.DecryptionContext encryptor;
 

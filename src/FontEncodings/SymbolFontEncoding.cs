@@ -7,7 +7,7 @@ namespace FontEncodings
 	/// Symbol-font codes are turned into text by first converting them to codes of the shared glyph
 	/// list, then decoding those.
 	/// </summary>
-	internal class SymbolFontEncoding : FontEncodings2.BaseEncoding
+	internal partial class SymbolFontEncoding : FontEncodings2.BaseEncoding
 	{
 		private static readonly int[] glyphListCodeMap;
 		private static readonly int[] standardCodeMap;

@@ -8,7 +8,7 @@ namespace FontEncodings2
     /// Base for the single-byte font encodings; conversion between two encodings goes through
     /// per-encoding code maps indexed by byte value.
     /// </summary>
-    internal abstract class BaseEncoding
+    internal abstract partial class BaseEncoding
     {
         private static StandardEncodings.StandardEncoding standardEncoding;
 
@@ -39,7 +39,7 @@ namespace FontEncodings2
         /// <param name="code">The character code.</param>
         /// <param name="unicode">The Unicode characters.</param>
         /// <returns><c>true</c> if the code could be mapped; otherwise, <c>false</c>.</returns>
-        public abstract bool TryGetUnicode(CharacterCode code, out char[] unicode);
+        public abstract bool TryGetChars(CharacterCode code, out char[] unicode);
 
         /// <summary>
         /// Gets the table that maps the codes of this encoding to the codes of the specified encoding.

@@ -1,19 +1,20 @@
 using System;
 using System.Collections.Generic;
-using CmSI1ioJ7l7qNcHIUeSC;
+using PdfFont = PdFont;
 using eLTaY1oo0Glqk0UdwIxr;
 using ErrorKinds;
-using fGHr9SoLpBYAseChwLFI;
+using BaseEncoding = FontEncodings2.BaseEncoding;
 using FontEncodings.Type1;
 using JsYpfSsYtGkWerkPKlG;
 using KeyModels;
-using kpGjJuo8ZcryFNvVRaEb;
-using lcHXDHI8l38clIdaKr6;
-using qxSsJwoowx4uGZIeEMwF;
+using FontDescriptor = FontDescriptors.PdfFontDescriptor;
+using FontBoundingBox = FontBoxes.FontBoundingBox;
+using FontType = FontTypes.FontType;
+using NameObject = Document.Names.NameObject;
 using ResourceKeys;
-using rKarHVoSCWdrZPANfnpB;
+using CharCodeNumber = CharacterCodes.CharacterCodeValue;
 using Symbols;
-using Vk5APtzjDgRPwlO5CHL;
+using WidthArray = ArrayTypes.WidthArray;
 
 namespace FontMetrics2;
 
@@ -299,7 +300,7 @@ internal class EncodedFontMetrics : sH0HHyIPMCMU2gWVEnl.FontMetrics2
 	/// Symbol and ZapfDingbats are compared without alias resolution, while the other standard
 	/// names are resolved first. A base font that is not standard yields null.
 	/// </summary>
-	protected override BaseEncoding GetEncoding()
+	protected override BaseEncoding GetBaseEncoding()
 	{
 		NameObject name = ((PdfFont)(object)this.fontObject).BaseFont.AsName();
 		if (name.Symbol == CMapOperator.ZapfDingbats)

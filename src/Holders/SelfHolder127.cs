@@ -2,6 +2,8 @@ using System;
 
 internal static class SelfHolder127
 {
+    internal static readonly Func<double, double> Instance03 = value => Math.Sqrt(value);
+
     internal static readonly Func<double, double> Instance06 = value => Math.Abs(value);
 
     internal static readonly Func<double, double> Instance10 = value => Math.Log10(value);

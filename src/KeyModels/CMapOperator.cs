@@ -163,7 +163,7 @@ namespace KeyModels
 
 		public static readonly CMapOperator AutoState = Get("AutoState");
 
-		public static readonly CMapOperator WritingMode = Get("WritingMode");
+		public static readonly CMapOperator WritingMode = Get("WMode");
 
 		public static readonly CMapOperator WinAnsiEncoding = Get("WinAnsiEncoding");
 

@@ -5,7 +5,7 @@ namespace PdfCMapLoader
 	using CharacterMapping;
 	using FENREZA.Core.Properties;
 	using CMapParsing;
-	using gnyBJy0gOpgETJQ8Avx;
+	using DecodeErrors;
 
 	/// <summary>
 	/// Holds each parsed character map for the life of the process, keyed by encoding name. Each

@@ -11,6 +11,8 @@ using PdfStreams;
 using ResourceKeys;
 using Symbols;
 using Text2;
+using ByteSourceWrapper = ByteSources.ByteSourceWrapper;
+using FontDictionary = PdFont;
 
 namespace PdfFontEncoding
 {

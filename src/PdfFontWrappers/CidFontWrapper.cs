@@ -11,11 +11,10 @@ using Encodings;
 using ErrorKinds;
 using FontBoxes;
 using FontDescriptors;
-using FontPrograms;
 using FontTypes;
 using KeyModels;
-using PdfArrays;
-using PdfFontSources;
+using WidthArray = ArrayTypes.WidthArray;
+using PdfFontSource = PdFont;
 using ResourceKeys;
 using Text2;
 
@@ -197,13 +196,13 @@ namespace PdfFontWrappers
             return characterMap.TryReadCharacterCodes(bytes, out codes);
         }
 
-        public override bool TryUintsToCharCodes(uint[] cids, out CharacterCode[] codes)
+        public override bool TryUIntsToCharCodes(uint[] cids, out CharacterCode[] codes)
         {
             EnsureCharacterMap();
             return characterMap.TryGetCharacterCodes(cids, out codes);
         }
 
-        public override bool TryUintToCharCode(uint cid, out CharacterCode code)
+        public override bool TryUIntToCharCode(uint cid, out CharacterCode code)
         {
             EnsureCharacterMap();
             return characterMap.TryGetCharacterCode(cid, out code);
@@ -280,13 +279,13 @@ namespace PdfFontWrappers
             return characterMap.TryEncodeCode(code, out bytes);
         }
 
-        public override bool TryCharCodesToUints(CharacterCode[] codes, out uint[] cids)
+        public override bool TryCharCodesToUInts(CharacterCode[] codes, out uint[] cids)
         {
             EnsureCharacterMap();
             return characterMap.TryGetCids(codes, out cids);
         }
 
-        public override bool TryCharCodeToUint(CharacterCode code, out uint cid)
+        public override bool TryCharCodeToUInt(CharacterCode code, out uint cid)
         {
             EnsureCharacterMap();
             return characterMap.TryGetCid(code, out cid);
@@ -345,13 +344,13 @@ namespace PdfFontWrappers
             return false;
         }
 
-        public override bool TryUintsToBytes(uint[] cids, out byte[] bytes)
+        public override bool TryUIntsToBytes(uint[] cids, out byte[] bytes)
         {
             EnsureCharacterMap();
             return characterMap.TryCidsToBytes(cids, out bytes);
         }
 
-        public override bool TryUintToBytes(uint cid, out byte[] bytes)
+        public override bool TryUIntToByte(uint cid, out byte[] bytes)
         {
             EnsureCharacterMap();
             return characterMap.TryCidToBytes(cid, out bytes);
@@ -361,41 +360,41 @@ namespace PdfFontWrappers
         /// The composite conversions run both steps regardless of the first result, so the out
         /// value is always set; the result is true only if both succeed.
         /// </summary>
-        public override bool TryUintsToString(uint[] cids, out string text)
+        public override bool TryUIntsToString(uint[] cids, out string text)
         {
             CharacterCode[] codes;
-            bool converted = TryUintsToCharCodes(cids, out codes);
+            bool converted = TryUIntsToCharCodes(cids, out codes);
             bool decoded = TryCharCodesToString(codes, out text);
             return converted & decoded;
         }
 
-        public override bool TryUintToChars(uint cid, out char[] chars)
+        public override bool TryUIntToChars(uint cid, out char[] chars)
         {
             CharacterCode code;
-            bool converted = TryUintToCharCode(cid, out code);
+            bool converted = TryUIntToCharCode(cid, out code);
             bool decoded = TryCharCodeToChars(code, out chars);
             return converted & decoded;
         }
 
-        public override bool TryBytesToUints(byte[] bytes, out uint[] cids)
+        public override bool TryBytesToUInts(byte[] bytes, out uint[] cids)
         {
             EnsureCharacterMap();
             return characterMap.TryBytesToCids(bytes, out cids);
         }
 
-        public override bool TryStringToUints(string text, out uint[] cids)
+        public override bool TryStringToUInts(string text, out uint[] cids)
         {
             CharacterCode[] codes;
             bool converted = TryStringToCharCodes(text, out codes);
-            bool mapped = TryCharCodesToUints(codes, out cids);
+            bool mapped = TryCharCodesToUInts(codes, out cids);
             return converted & mapped;
         }
 
-        public override bool TryCharToUint(char character, out uint cid)
+        public override bool TryCharToUInt(char character, out uint cid)
         {
             CharacterCode code;
             bool converted = TryCharToCharCode(character, out code);
-            bool mapped = TryCharCodeToUint(code, out cid);
+            bool mapped = TryCharCodeToUInt(code, out cid);
             return converted & mapped;
         }
 

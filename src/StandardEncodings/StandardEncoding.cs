@@ -2,7 +2,7 @@ namespace StandardEncodings
 {
     using CharacterCode = Text2.CharacterCode;
 
-    internal class StandardEncoding : FontEncodings2.BaseEncoding
+    internal partial class StandardEncoding : FontEncodings2.BaseEncoding
     {
         private static readonly int[] GlyphListMap;
 
@@ -40,7 +40,7 @@ namespace StandardEncodings
         /// <param name="code">The character code.</param>
         /// <param name="unicode">The Unicode characters, or the replacement character when the code is unknown.</param>
         /// <returns><c>true</c> if the code could be mapped; otherwise, <c>false</c>.</returns>
-        public override bool TryGetUnicode(CharacterCode code,
+        public override bool TryGetChars(CharacterCode code,
             out char[] unicode)
         {
             // Only single-byte codes are looked up; anything from 256 up, or a code with no

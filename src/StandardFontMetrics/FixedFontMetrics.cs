@@ -1,16 +1,17 @@
 using System;
-using CmSI1ioJ7l7qNcHIUeSC;
+using PdfFont = PdFont;
 using eLTaY1oo0Glqk0UdwIxr;
 using ErrorKinds;
-using fGHr9SoLpBYAseChwLFI;
-using JtNnuHoJImIDKng8he22;
+using BaseEncoding = FontEncodings2.BaseEncoding;
+using FontDictionary = PdFont;
 using KeyModels;
-using kpGjJuo8ZcryFNvVRaEb;
-using lcHXDHI8l38clIdaKr6;
-using qxSsJwoowx4uGZIeEMwF;
+using FontDescriptor = FontDescriptors.PdfFontDescriptor;
+using FontBoundingBox = FontBoxes.FontBoundingBox;
+using FontType = FontTypes.FontType;
+using NameObject = Document.Names.NameObject;
 using ResourceKeys;
-using rKarHVoSCWdrZPANfnpB;
-using Vk5APtzjDgRPwlO5CHL;
+using CharCodeNumber = CharacterCodes.CharacterCodeValue;
+using WidthArray = ArrayTypes.WidthArray;
 
 namespace StandardFontMetrics;
 
@@ -121,7 +122,7 @@ internal class FixedFontMetrics : sH0HHyIPMCMU2gWVEnl.FontMetrics2
 	/// Only Symbol and ZapfDingbats get their own encodings; every other base font falls back to
 	/// the standard encoding.
 	/// </summary>
-	protected override BaseEncoding GetEncoding()
+	protected override BaseEncoding GetBaseEncoding()
 	{
 		NameObject name = ((PdfFont)(object)this.fontObject).BaseFont.AsName();
 		if (name.Symbol == CMapOperator.ZapfDingbats)

@@ -26,8 +26,6 @@ namespace Symbols
 
 		public static EntryKey Get(string name) => Create(name);
 
-		public static EntryKey FromGlyphName(string name) => Create(name);
-
 		public static EntryKey Empty() => empty;
 
 		public bool IsEmpty() => name.Length == 0;

@@ -10,7 +10,7 @@ namespace FontEncodings.Type1
 	/// <summary>
 	/// One-byte encoding backed by static tables shared across all instances.
 	/// </summary>
-	internal class Type1FontEncoding : FontEncodings2.BaseEncoding
+	internal partial class Type1FontEncoding : FontEncodings2.BaseEncoding
 	{
 		private static readonly int[] macRomanCodeMap;
 		private static readonly int[] standardCodeMap;

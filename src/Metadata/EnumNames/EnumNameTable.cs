@@ -46,6 +46,10 @@ namespace Metadata.EnumNames
 			return result;
 		}
 
+		public string NameAt(ushort a) => GetName(a);
+
+		public string GetGlyphName(ushort a) => GetName(a);
+
 		public ushort? FindCode(string a)
 		{
 			// This is a linear scan. If a name appears under several codes, the first one

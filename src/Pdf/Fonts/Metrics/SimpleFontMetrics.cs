@@ -1,10 +1,10 @@
 namespace Pdf.Fonts.Metrics
 {
     using System;
-    using fGHr9SoLpBYAseChwLFI;
-    using GW2D4eoJPtUe1Uhnj2SG;
-    using gnyBJy0gOpgETJQ8Avx;
-    using lcHXDHI8l38clIdaKr6;
+    using BaseEncoding = FontEncodings2.BaseEncoding;
+    using IPdfFont = PdFont;
+    using DecodeErrors;
+    using FontType = FontTypes.FontType;
     using sH0HHyIPMCMU2gWVEnl;
 
     internal class SimpleFontMetrics : FontMetrics2
@@ -110,7 +110,7 @@ namespace Pdf.Fonts.Metrics
             return this.missingWidth;
         }
 
-        protected override BaseEncoding GetFontFile()
+        protected override BaseEncoding GetBaseEncoding()
         {
             return null;
         }

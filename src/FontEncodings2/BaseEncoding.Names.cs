@@ -1,0 +1,33 @@
+namespace FontEncodings2
+{
+    using CharacterCode = Text2.CharacterCode;
+    using EntryKey = Symbols.EntryKey;
+    using Type1FontEncoding = FontEncodings.Type1.Type1FontEncoding;
+
+    internal abstract partial class BaseEncoding
+    {
+        public bool TryGetUnicode(CharacterCode code, out char[] unicode) => TryGetChars(code, out unicode);
+
+        public bool q1441CIDnte(CharacterCode code, out char[] unicode) => TryGetChars(code, out unicode);
+
+        public int MapCode(BaseEncoding target, ushort code) => ConvertCode(target, code);
+
+        public int bF2oLSkkB3Z(BaseEncoding target, ushort code) => ConvertCode(target, code);
+
+        public int IndexOf(EntryKey characterName) => GetCode2(characterName);
+
+        public EntryKey GetName(ushort code) => GetCharacterName(code);
+
+        public static Type1FontEncoding GetUnicode() => GetGlyphList();
+
+        public static Type1FontEncoding QxZoLqHKx9k() => GetGlyphList();
+
+        public static StandardEncodings.StandardEncoding GetStandard() => GetStandardEncoding();
+
+        public static StandardEncodings.StandardEncoding TN4oLJPnCF2() => GetStandardEncoding();
+
+        public static LookupTables.SymbolTable GetSymbol() => GetSymbolEncoding();
+
+        public static Text.Tables.StringIndexTable GetZapfDingbats() => GetZapfDingbatsEncoding();
+    }
+}

@@ -1,0 +1,14 @@
+namespace StandardEncodings
+{
+    using LatinCharacterSet = FontEncodings2.LatinCharacterSet;
+
+    internal partial class StandardEncoding
+    {
+        static StandardEncoding()
+        {
+            GlyphListMap = LatinCharacterSet.CodeMap(LatinCharacterSet.Standard, LatinCharacterSet.PdfDoc);
+            MacRomanMap = LatinCharacterSet.CodeMap(LatinCharacterSet.Standard, LatinCharacterSet.MacRoman);
+            WinAnsiMap = LatinCharacterSet.CodeMap(LatinCharacterSet.Standard, LatinCharacterSet.WinAnsi);
+        }
+    }
+}

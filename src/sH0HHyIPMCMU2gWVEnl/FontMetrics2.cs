@@ -1,0 +1,33 @@
+namespace sH0HHyIPMCMU2gWVEnl
+{
+    using EnumNameTable = Metadata.EnumNames.EnumNameTable;
+    using PdFontObject = PdFont;
+    using Rectangle2 = ErrorKinds.Rectangle2;
+
+    /// <summary>
+    /// Metrics of a simple font: 256 widths indexed by byte code, the font bounding box, and the
+    /// width of codes the font gives none.
+    /// </summary>
+    internal abstract class FontMetrics2 : PdfFontEncoding.FontMetrics2
+    {
+        protected PdFontObject fontObject { get => Source; set => Source = value; }
+
+        protected PdFontObject pdfFont { get => Source; set => Source = value; }
+
+        protected double[] widths { get => GlyphWidths; set => GlyphWidths = value; }
+
+        protected double[] charWidths { get => GlyphWidths; set => GlyphWidths = value; }
+
+        protected Rectangle2 boundingBox { get => FontBox; set => FontBox = value; }
+
+        protected Rectangle2 fontBox { get => FontBox; set => FontBox = value; }
+
+        protected abstract void SetVertical(bool vertical);
+
+        public abstract double GetMissingWidth();
+
+        public override double DefaultWidth => GetMissingWidth();
+
+        protected EnumNameTable GetDifferences() => GetGlyphNameMap();
+    }
+}
