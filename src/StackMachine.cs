@@ -341,12 +341,12 @@ internal class StackMachine : StackOperations.IOperandWriter
         }
         int offs = StackCount() - 1;
 
+        double[] rolled = new double[n];
         for (int k = 0; k != n; ++k)
         {
-            double num = stack[offs - k];
-            stack[offs - k] = stack[offs - (k + i) % n];
-            stack[offs - (k + i) % n] = num;
+            rolled[(k + i) % n] = stack[offs - n + 1 + k];
         }
+        Array.Copy(rolled, 0, stack, offs - n + 1, n);
     }
     public virtual void Reset()
     {

@@ -2,7 +2,7 @@ namespace Validation4
 {
     /// <summary>
     /// Checks whether a character code lies between two bounds of the same byte length, either byte
-    /// by byte or as one little-endian number.
+    /// by byte or as one number.
     /// </summary>
     internal sealed class RangeValidator
     {
@@ -92,9 +92,9 @@ namespace Validation4
                 return false;
             }
 
-            // The bytes are read as little-endian, so bytes {0x01,0x02} give 0x0201 before the
-            // comparison.
-            uint value = CharacterMapping.CharacterMap.ReadUIntLittleEndian(data, offset, count);
+            // The bytes are read most significant first, as the bounds are, so bytes {0x01,0x02}
+            // give 0x0102 before the comparison.
+            uint value = new Text2.CharacterCode(data, offset, count).Decimal;
             return value >= lowerValue && !(value > upperValue);
         }
     }
