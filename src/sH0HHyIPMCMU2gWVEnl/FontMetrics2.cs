@@ -1,5 +1,6 @@
 namespace sH0HHyIPMCMU2gWVEnl
 {
+    using CMapOperator = KeyModels.CMapOperator;
     using EnumNameTable = Metadata.EnumNames.EnumNameTable;
     using PdFontObject = PdFont;
     using Rectangle2 = ErrorKinds.Rectangle2;
@@ -21,6 +22,21 @@ namespace sH0HHyIPMCMU2gWVEnl
         protected Rectangle2 boundingBox { get => FontBox; set => FontBox = value; }
 
         protected Rectangle2 fontBox { get => FontBox; set => FontBox = value; }
+
+        /// <summary>
+        /// A simple font is embedded when its descriptor holds a font file.
+        /// </summary>
+        public override bool IsEmbedded
+        {
+            get
+            {
+                var descriptor = Source.FontDescriptor?.GetPdfObject();
+                return descriptor != null && (descriptor.ContainsKey(CMapOperator.FontFile) || descriptor.ContainsKey(CMapOperator.FontFile2) || descriptor.ContainsKey(CMapOperator.FontFile3));
+            }
+            protected set
+            {
+            }
+        }
 
         protected abstract void SetVertical(bool vertical);
 

@@ -14,7 +14,7 @@ namespace WELRENIX.Tests.Fonts
         public void SimpleFontGivesTextAndWidthsOfItsCodes()
         {
             PdfObjectFont font = Font("<< /Type /Font /Subtype /TrueType /BaseFont /MyFont /FirstChar 65 /LastChar 67 /Widths [722 667 611] " +
-                "/FontDescriptor << /FontBBox [-100 -200 1000 900] /MissingWidth 250 >> " +
+                "/FontDescriptor << /FontBBox [-100 -200 1000 900] /MissingWidth 250 /FontFile2 << >> >> " +
                 "/Encoding << /BaseEncoding /WinAnsiEncoding /Differences [66 /eacute] >> >>");
 
             Assert.True(font.Program.TryBytesToString(new byte[] { 0x41, 0x42, 0x80 }, out string text));
@@ -22,6 +22,7 @@ namespace WELRENIX.Tests.Fonts
             Assert.Equal(0.667, font.Program.GetWidth(new CharacterCode(0x42u, 1)));
             Assert.Equal(0.25, font.Program.GetWidth(new CharacterCode(0x30u, 1)));
             Assert.Equal(-0.2, font.Program.FontBox.GetBottom());
+            Assert.True(font.Program.IsEmbedded);
         }
 
         [Fact]
