@@ -106,6 +106,10 @@ internal abstract class FontProgramBase
 
 	public bool DecodeCharacters(byte[] bytes, out CharacterCode[] codes) => TryBytesToCharCodes(bytes, out codes);
 
+	public bool TryGetUnicode(byte[] bytes, out string text) => TryBytesToString(bytes, out text);
+
+	public bool ToUnicode(CharacterCode[] codes, out string text) => TryCharCodesToString(codes, out text);
+
 	public abstract bool TryBytesToCharCodes(byte[] bytes, out CharacterCode[] codes);
 
 	public abstract bool TryUIntsToCharCodes(uint[] values, out CharacterCode[] codes);
