@@ -43,8 +43,8 @@ internal abstract class FontProgramBase
 
 	/// <summary>
 	/// The wrapper for a font dictionary: a CID font wrapper for a composite font, Type 3 metrics
-	/// for a Type 3 font, the built-in metrics for an unembedded standard font, and the font's
-	/// own widths otherwise. Each font dictionary gets one wrapper.
+	/// for a Type 3 font, the built-in metrics for a standard font that leaves out its widths or
+	/// descriptor, and the font's own widths otherwise. Each font dictionary gets one wrapper.
 	/// </summary>
 	public static FontProgramBase FromPdFont(PdFont font)
 	{
@@ -56,7 +56,7 @@ internal abstract class FontProgramBase
 		{
 			return StandardFontMetrics.FixedFontMetrics.GetInstance(font);
 		}
-		if (font.Widths == null && font.BaseFont != null && font.BaseFont.IsName())
+		if (font.Widths == null || font.FontDescriptor == null)
 		{
 			return FontMetrics2.EncodedFontMetrics.GetInstance(font);
 		}

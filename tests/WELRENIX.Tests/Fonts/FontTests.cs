@@ -58,6 +58,14 @@ namespace WELRENIX.Tests.Fonts
             Assert.Equal(width, metrics.GetWidth(new CharacterCode((uint)code, 1)), 3);
         }
 
+        [Fact]
+        public void StandardFontWithoutDescriptorUsesBuiltInWidths()
+        {
+            PdfObjectFont font = Font("<< /Type /Font /Subtype /Type1 /BaseFont /Arial,Bold /FirstChar 32 /LastChar 32 /Widths [100] >>");
+
+            Assert.Equal(0.722, font.Program.GetWidth(new CharacterCode(0x41u, 1)), 3);
+        }
+
         [Theory]
         [InlineData("/uni00410042", "AB")]
         [InlineData("/u1F600", "\U0001F600")]
