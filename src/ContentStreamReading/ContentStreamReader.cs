@@ -1,8 +1,9 @@
-using ALwT9Qo1tAnj0T48cEF0;
+using ContentOperations;
 using App.Collections;
 using OperatorDispatch;
 using System;
 using System.IO;
+using Xjo5kXobEvtkBtiTPJ7q = Tokens;
 
 namespace ContentStreamReading {
     /// <summary>
@@ -20,7 +21,7 @@ namespace ContentStreamReading {
             // image data that follows it.
             while (operation != null) {
                 operations.Add(operation);
-                if (Transport.Kl346hY0AJi(operation.GetName(), ResourceKeys.StringLookup.GetMessage(unchecked(-1345871030 - 697204467) ^ -2043070395), Transport.Bike))
+                if (Transport.Kl346hY0AJi(operation.GetOperatorName(), ResourceKeys.StringLookup.GetMessage(unchecked(-1345871030 - 697204467) ^ -2043070395), Transport.Bike))
                     ReadInlineImage(decoder, operations);
                 operation = ReadOperation(decoder);
             }
@@ -68,7 +69,7 @@ namespace ContentStreamReading {
                                     Array.Resize(ref data, length);
 
                                 ContentOperation imageData = new ContentOperation(ResourceKeys.StringLookup.GetMessage(1299142349 ^ 1299057183));
-                                imageData.GetOperands().Add(new fAIjwXoov7DQJCL8fcQ8.IqyUaPoolPorY3ZWnRs9(data));
+                                imageData.GetOperands().Add(new Document.Strings.BinaryOperand(data));
                                 operations.Add(imageData);
                                 if (following != null)
                                     operations.Add(following);
@@ -113,26 +114,19 @@ namespace ContentStreamReading {
                 switch (token.Type) {
                     case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.Keyword:
                         string keyword = (string)token.yB5obsKmwG3();
-                        // Unknown operators and dictionary delimiters stop the whole read with an
-                        // exception instead of being skipped.
+                        // Unknown operators and a stray dictionary end stop the whole read with an
+                        // exception instead of being skipped; a dictionary start is read as a value.
                         if (!ContentProcessor.HasHandler(keyword))
                             throw new Exception(ResourceKeys.StringLookup.GetMessage(-1562532477 ^ -1562590055));
-                        operation.SetName(keyword);
+                        operation.SetOperatorName(keyword);
                         return operation;
                     case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.StartDictionary:
+                        break;
                     case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.EndDictionary:
                         throw new Exception(ResourceKeys.StringLookup.GetMessage(-1824035525 ^ -1824125919));
                     case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.StartArray:
                         break;
                     case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.EndArray:
-                        break;
-                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.StartObject:
-                        break;
-                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.EndObject:
-                        break;
-                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.Object:
-                        break;
-                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.Last:
                         break;
                 }
                 ObjectTypes.PdfObject value = decoder.ReadValue(token, 0U, 0U, true);

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using App.Collections;
-using ContentOperation = ALwT9Qo1tAnj0T48cEF0.Hl8NBjo1v9Wmb8Krsily;
+using ContentOperation = ContentOperations.ContentOperation;
 using IRenderDevice = b7bRJEo1joLl5i4LQxHk.IRenderDevice;
-using CharacterCodeValue = GK3PUmo3krlGdlRuhnRg.CharacterCodeValue;
-using NameObject = qxSsJwoowx4uGZIeEMwF.NameObject;
+using CharacterCodeValue = CharacterCodes.CharacterCodeValue;
+using NameObject = Document.Names.NameObject;
 using PdfNameObject = nV6QpTouUvpx0Pk1wo51.PdfNameObject;
-using WidthArray = Vk5APtzjDgRPwlO5CHL.WidthArray;
-using IntegerValue = eLTaY1oo0Glqk0UdwIxr.dweriioojUhfORH68RC5;
+using WidthArray = ArrayTypes.WidthArray;
+using IntegerValue = eLTaY1oo0Glqk0UdwIxr.PdfInteger;
 using OperatorException = mBlfOTRXQqJYlUHfnSi.OperatorException;
-using DecodeException = gnyBJy0gOpgETJQ8Avx.DecodeException;
+using DecodeException = DecodeErrors.DecodeException;
 
 namespace OperatorDispatch
 {

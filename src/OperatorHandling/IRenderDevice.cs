@@ -1,4 +1,4 @@
-namespace OperatorHandling
+namespace b7bRJEo1joLl5i4LQxHk
 {
     /// <summary>
     /// Interface defining content handling events.
@@ -8,141 +8,85 @@ namespace OperatorHandling
     {
         /// <summary>
         /// Receives one callback per interpreted content-stream operator, so a drawing device can
-        /// follow the page without parsing the stream itself.
+        /// follow the page without parsing the stream itself. The members carry the names
+        /// ContentProcessor calls them by, in the order of its handlers; the last two take an
+        /// operator unknown inside a compatibility section and the end of the content.
         /// </summary>
-        void BeginText();
-        void EndText();
-        /// <summary>
-        /// SaveState and RestoreState are separate callbacks, so an implementation that tracks
-        /// graphics state has to keep its own stack between them.
-        /// </summary>
-        void SaveState();
-        void RestoreState();
-
-        void SetFontOperator(Document.Names.NameObject p0, DictionaryTypes.DictionaryObject p1);
-        void SetFontOperands(Document.Names.NameObject p0, Document.Names.NameObject p1);
-        void EndPath();
-        void SetLineWidth(Document.Names.NameObject p0);
-        void ClosePath();
-        void Stroke();
-
-        /// <summary>
-        /// The six values follow the six numbers of a PDF matrix, in the order a b c d e f.
-        /// </summary>
-        void SetTransformMatrix(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3, CharacterCodes.CharacterCodeValue p4, CharacterCodes.CharacterCodeValue p5);
-        /// <summary>
-        /// Takes the same six values as SetTransformMatrix, but as a separate callback, so
-        /// implementations can tell concatenation apart from replacement.
-        /// </summary>
-        void ConcatTransformMatrix(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3, CharacterCodes.CharacterCodeValue p4, CharacterCodes.CharacterCodeValue p5);
-
-        void SetDashPattern(Document.Names.NameObject p0);
-        void SetLineCap(Document.Names.NameObject p0);
-
-        void SetColorSpace(Widths.WidthArray p0, CharacterCodes.CharacterCodeValue p1);
-
-        void CurveTo(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
-        void CurveToFull(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3, CharacterCodes.CharacterCodeValue p4, CharacterCodes.CharacterCodeValue p5);
-        void SetLineJoin(Document.Names.NameObject p0);
-
-        void SetExtGState(Document.Names.NameObject p0, DictionaryTypes.DictionaryObject p1);
-        void SetExtGStateValue(Document.Names.NameObject p0, Document.Names.NameObject p1);
-        void ShowTextArray(PdfNames.PdfNameObject p0);
-        void EndTextBlock();
-        void FillPath();
-        void FillEvenOddPath();
-        void StrokeAndFill();
-        void CloseAndStroke();
-        void MoveTo(CharacterCodes.CharacterCodeValue p0);
-
-        void LineTo(CharacterCodes.CharacterCodeValue p0);
-
-        void SetRenderingIntent(Document.Names.NameObject p0);
-        void ClipNonZero();
-        void ApplyGraphicsState(DictionaryTypes.DictionaryObject p0);
-        void SetGrayFill(CharacterCodes.CharacterCodeValue p0);
-
-        void SetCharacterSpacing(eLTaY1oo0Glqk0UdwIxr.SpacingValue p0);
-
-        void SetWordSpacing(eLTaY1oo0Glqk0UdwIxr.SpacingValue p0);
-
-        void SetColorCmyk(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3);
-        void SetColorCmykStroke(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3);
-        void MoveToRelative(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
-        void LineToRelative(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
-        void SetLeading(CharacterCodes.CharacterCodeValue p0);
-
-        void DrawXObject(Document.Names.NameObject p0);
-
-        void NextLine();
-        void BeginMarkedContent();
-        void EndMarkedContent();
-
-        /// <summary>
-        /// Takes four values, while SetColorRgbStroke takes three.
-        /// </summary>
-        void SetColorRgb(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3);
-
-        void SetColorRgbStroke(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2);
-        /// <summary>
-        /// Takes three values, while AppendRectangle takes four.
-        /// </summary>
-        void SetRectangle(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2);
-        void DrawInlineImage(ColorRendering.RenderingIntent p0);
-        /// <summary>
-        /// BeginInlineImage, DrawInlineImage and EndInlineImage are separate callbacks that bracket
-        /// one inline image.
-        /// </summary>
-        void BeginInlineImage();
-        void EndInlineImage();
-        void ShowText(CharacterCodes.CharacterCodeValue[] p0);
-        void SetFillColor(CharacterCodes.CharacterCodeValue[] p0);
-        /// <summary>
-        /// Overload that also passes a name with the colour values.
-        /// </summary>
-        void SetFillColor(CharacterCodes.CharacterCodeValue[] p0, Document.Names.NameObject p1);
-        void ShowTextAdjusted(CharacterCodes.CharacterCodeValue[] p0);
-        void ShowTextGlyphs(CharacterCodes.CharacterCodeValue[] p0);
-        void ShowTextGlyphsSpaced(CharacterCodes.CharacterCodeValue[] p0, Document.Names.NameObject p1);
-
-        void HandleNameOperand(Document.Names.NameObject p0);
-        void EndClip();
-        void SetTextRise(CharacterCodes.CharacterCodeValue p0);
-
-        void MoveTextPosition(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
-
-        void MoveTextPositionAndSetLeading(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
-
-        void SetTextFont(Document.Names.NameObject p0, CharacterCodes.CharacterCodeValue p1);
-
-        void ShowTextWithSpacing(PdfNames.PdfNameObject p0);
-
-        void SetStrokeColorSpace(Widths.WidthArray p0);
-        void SetGrayStroke(CharacterCodes.CharacterCodeValue p0);
-        void SetTransformFull(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3, CharacterCodes.CharacterCodeValue p4, CharacterCodes.CharacterCodeValue p5);
-        void SetHorizontalScale(eLTaY1oo0Glqk0UdwIxr.SpacingValue p0);
-        void SetLineWidthValue(CharacterCodes.CharacterCodeValue p0);
-        void SetMiterLimit(CharacterCodes.CharacterCodeValue p0);
-        void SetFlatness(CharacterCodes.CharacterCodeValue p0);
-
-        void SetMatrix(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3);
-        void SetCharacterWidth(CharacterCodes.CharacterCodeValue p0);
-        /// <summary>
-        /// BeginCompatibility and EndCompatibility are separate callbacks that bracket a section of
-        /// content.
-        /// </summary>
-        void BeginCompatibility();
-        void EndCompatibility();
-        void AppendRectangle(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3);
-
-        void ShowTextWithPositioning(PdfNames.PdfNameObject p0);
-        void SetDeviceColor(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, PdfNames.PdfNameObject p2);
-
-        /// <summary>
-        /// SetShading receives the pattern data, while ShadingFill takes no arguments.
-        /// </summary>
-        void SetShading(ALwT9Qo1tAnj0T48cEF0.ShadingPattern p0);
-        void ShadingFill();
-
+        void Pri4IVoFafo(Document.Names.NameObject p0);
+        void gtC4bDChKGU();
+        void Bj54bYQ4ohY();
+        void uCk4IFSSurj(Document.Names.NameObject p0);
+        void sDS4b6JJTo2(Document.Names.NameObject p0, Document.Names.NameObject p1);
+        void sDS4b6JJTo2(Document.Names.NameObject p0, DictionaryTypes.DictionaryObject p1);
+        void sxX4bApnpu3(Document.Names.NameObject p0, Document.Names.NameObject p1);
+        void sxX4bApnpu3(Document.Names.NameObject p0, DictionaryTypes.DictionaryObject p1);
+        void DAc4betmmCI(Document.Names.NameObject p0);
+        void tAw4baavNGv();
+        void wM74bQVjMsL(Document.Names.NameObject p0);
+        void cRY4I0812ON(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3);
+        void t4h4IjGWkMM(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3);
+        void mOC4INHcySw(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2);
+        void ISC4IwHHpVs(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2);
+        void ENy4IRFeU6W(CharacterCodes.CharacterCodeValue p0);
+        void pVU4Ix1FraI(CharacterCodes.CharacterCodeValue p0);
+        void xFc4ILxu2B0(CharacterCodes.CharacterCodeValue[] p0);
+        void NNG4IE4r73W(CharacterCodes.CharacterCodeValue[] p0, Document.Names.NameObject p1);
+        void NNG4IE4r73W(CharacterCodes.CharacterCodeValue[] p0);
+        void HOy4IcDUOlo(CharacterCodes.CharacterCodeValue[] p0);
+        void p0q4IiHUlit(CharacterCodes.CharacterCodeValue[] p0, Document.Names.NameObject p1);
+        void p0q4IiHUlit(CharacterCodes.CharacterCodeValue[] p0);
+        void EQs4ITkDHaV(Document.Names.NameObject p0);
+        void oB14I2NOL8k(Document.Names.NameObject p0);
+        void Lm44c9hpWRS(nV6QpTouUvpx0Pk1wo51.PdfNameObject p0);
+        void N3q4cZRMERO(DictionaryTypes.DictionaryObject p0);
+        void eGx4cHLPZbn();
+        void YRF4IQaPN7k(ArrayTypes.WidthArray p0);
+        void gKE4cCgYBdv(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, nV6QpTouUvpx0Pk1wo51.PdfNameObject p2);
+        void cyC4c4xHgf2(nV6QpTouUvpx0Pk1wo51.PdfNameObject p0);
+        void Dat4I6GJOJD(nV6QpTouUvpx0Pk1wo51.PdfNameObject p0);
+        void nHQ4IsoykpY();
+        void vUR4IKqwnCZ(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3, CharacterCodes.CharacterCodeValue p4, CharacterCodes.CharacterCodeValue p5);
+        void UmO4IWEENnE(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
+        void EMj4IUXDIXa(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
+        void WgY4IAuKRoH(CharacterCodes.CharacterCodeValue p0);
+        void Vqj4IGVkuX2(eLTaY1oo0Glqk0UdwIxr.PdfInteger p0);
+        void Mrj4IBFNwMc(Document.Names.NameObject p0, CharacterCodes.CharacterCodeValue p1);
+        void Xut4IDYl2wI(CharacterCodes.CharacterCodeValue p0);
+        void l7Q4IY9tJhb(CharacterCodes.CharacterCodeValue p0);
+        void NFH4IakYiTN(CharacterCodes.CharacterCodeValue p0);
+        void TOI4I1QgMEn(CharacterCodes.CharacterCodeValue p0);
+        void Kcx4IhPVQkZ();
+        void kUo4I3OO0ML();
+        void h544cmwLr8s();
+        void dUU4Izhhs05();
+        void nbC4IdPn0Hj();
+        void rLb4IvxpEEi();
+        void KkE4I9OH1kb();
+        void CyT4IttdgkK();
+        void Oiw4IlI2n3y();
+        void cwS4IfJyAkP();
+        void ePp4IPItrJ5();
+        void LBF4IbFElnZ();
+        void JTT4IIalxBr();
+        void jNk4I75XylH(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3);
+        void SWZ4IpmWsX0();
+        void AXC4co63MZi(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3);
+        void Qof4Iet6X7H(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3);
+        void YKU4IMcvB69(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3, CharacterCodes.CharacterCodeValue p4, CharacterCodes.CharacterCodeValue p5);
+        void uPq4IX7XAP3(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
+        void gPB4IreF9B5(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
+        void UvA4Iu7SKfa(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3, CharacterCodes.CharacterCodeValue p4, CharacterCodes.CharacterCodeValue p5);
+        void usQ4I8QdCIf();
+        void B9p4IqBZhpQ();
+        void YqH4IORQBPJ(Document.Names.NameObject p0);
+        void kiQ4InT95gd(CharacterCodes.CharacterCodeValue p0);
+        void kbr4IgVu56D(ColorRendering.RenderingIntent p0);
+        void OlO4IyI5P6n(ArrayTypes.WidthArray p0, CharacterCodes.CharacterCodeValue p1);
+        void fpq4IkbavDW(CharacterCodes.CharacterCodeValue p0);
+        void Bti4IS6vWMF(eLTaY1oo0Glqk0UdwIxr.PdfInteger p0);
+        void i8t4IJc87eK(eLTaY1oo0Glqk0UdwIxr.PdfInteger p0);
+        void IlU4I5XC1B0(CharacterCodes.CharacterCodeValue p0);
+        void WM54IH1ffrf(ContentOperations.ContentOperation p0);
+        void qv14IZIeiWm();
     }
 }

@@ -256,14 +256,6 @@ namespace Attributes
     }
 }
 
-namespace Processing
-{
-    internal interface IContentProcessor
-    {
-        void Process(App.Collections.ItemList content, b7bRJEo1joLl5i4LQxHk.IRenderDevice device);
-    }
-}
-
 namespace Handlers
 {
     /// <summary>

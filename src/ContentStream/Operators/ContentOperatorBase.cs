@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using ArrayTypes;
-using BooleanTypes;
 using CanvasStates;
 using Chunking;
 using ClipElements;
@@ -12,8 +11,8 @@ using ColorRendering;
 using Colors;
 using ColorSpaceKeys;
 using ColorSpaces;
-using Context;
-using Decryption;
+using ContextHolder = Shadings.PatternResource;
+using feQFtAo2ZeaKRWh9iVy2;
 using DictionaryTypes;
 using Elements;
 using ExtGStates;
@@ -25,13 +24,12 @@ using GraphicsStates;
 using ImageElements;
 using Images;
 using ImageStreams;
-using IntegerTypes;
+using eLTaY1oo0Glqk0UdwIxr;
 using KeyModels;
 using LineStyles;
-using MarkedContent;
-using NameObjects;
-using NumberTypes;
-using ObjectReferences;
+using MarkedContentProperties = ContentOperations.ContentOperation;
+using Document.Names;
+using CharacterCodes;
 using ObjectTypes;
 using Painting;
 using PathBuilding;
@@ -46,7 +44,7 @@ using ResourceKeys;
 using ResourceModels;
 using ShadingElements;
 using Shadings;
-using StringObjects;
+using nV6QpTouUvpx0Pk1wo51;
 using Text2;
 using TextElements;
 using TextLayout;
@@ -60,7 +58,7 @@ namespace ContentStream.Operators
     /// inline-image state between operators and passes finished elements to abstract device methods
     /// that subclasses implement.
     /// </summary>
-    internal abstract class ContentOperatorBase : IRenderDevice
+    internal abstract partial class ContentOperatorBase : b7bRJEo1joLl5i4LQxHk.IRenderDevice
     {
         protected CanvasState canvasState;
         protected Matrix currentMatrix;
@@ -727,7 +725,7 @@ namespace ContentStream.Operators
             // The transform and the text matrix are copied into new Matrix instances, so the
             // element keeps the position it was drawn at even after the text matrix advances
             // below.
-            ColoredElement element = new ColoredElement((IObjectReference)documentContext, new Matrix(canvasState.GetCurrentState().GetTransform()), canvasState.GetCurrentState().GetClip(), glyphRun, new Matrix(canvasState.GetCurrentState().GetTextMatrix()), canvasState.GetCurrentState().GetTextPaint());
+            ColoredElement element = new ColoredElement(documentContext, new Matrix(canvasState.GetCurrentState().GetTransform()), canvasState.GetCurrentState().GetClip(), glyphRun, new Matrix(canvasState.GetCurrentState().GetTextMatrix()), canvasState.GetCurrentState().GetTextPaint());
             if (addsToClip)
             {
                 textClipElements.Add(element);

@@ -1,0 +1,17 @@
+using Text2;
+
+namespace Glyphs
+{
+    /// <summary>
+    /// The character codes of one shown string, in order.
+    /// </summary>
+    internal class GlyphRun
+    {
+        public GlyphRun(CharacterCode[] codes)
+        {
+            Codes = codes;
+        }
+
+        public CharacterCode[] Codes { get; }
+    }
+}

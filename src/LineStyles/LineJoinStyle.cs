@@ -1,0 +1,9 @@
+namespace LineStyles
+{
+    internal enum LineJoinStyle
+    {
+        Miter,
+        Round,
+        Bevel
+    }
+}
