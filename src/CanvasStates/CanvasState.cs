@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ClipElements;
 using Colors;
 using ExtGStates;
-using Fonts;
 using Geometry;
 using GraphicsStates;
 using LineStyles;

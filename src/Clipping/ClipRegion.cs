@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ClipElements;
 using ErrorKinds;
+using Geometry;
 
 namespace Clipping
 {
@@ -48,7 +49,7 @@ namespace Clipping
                 Rectangle2 clipBounds = clip.GetBounds();
                 if (clipBounds == null)
                     continue;
-                bounds = bounds == null ? clipBounds : bounds.Intersect(clipBounds) ?? new Rectangle2(clipBounds.GetLeft(), clipBounds.GetTop(), clipBounds.GetLeft(), clipBounds.GetTop());
+                bounds = bounds == null ? clipBounds : bounds.Intersect(clipBounds) ?? new Rectangle2(clipBounds.GetLeft(), clipBounds.GetBottom(), clipBounds.GetLeft(), clipBounds.GetBottom());
             }
             return bounds;
         }

@@ -1,51 +1,36 @@
 namespace ErrorKinds
 {
-    /// <summary>
-    /// A rectangle by two corners (x1, y1) and (x2, y2), as a PDF array holds them; Width and
-    /// Height are negative when the corners come in reverse order.
-    /// </summary>
-    internal class Rectangle2
-    {
-        private readonly double left;
-        private readonly double top;
-        private readonly double right;
-        private readonly double bottom;
+	/// <summary>
+	/// A rectangle given by its lower-left and upper-right corners, as a PDF rectangle is.
+	/// </summary>
+	internal class Rectangle2
+	{
+		private readonly double left;
 
-        public Rectangle2(double left, double top, double right, double bottom)
-        {
-            this.left = left;
-            this.top = top;
-            this.right = right;
-            this.bottom = bottom;
-        }
+		private readonly double bottom;
 
-        public double Width => right - left;
+		private readonly double right;
 
-        public double Height => bottom - top;
+		private readonly double top;
 
-        public double GetLeft() => left;
+		public Rectangle2(double left, double bottom, double right, double top)
+		{
+			this.left = left;
+			this.bottom = bottom;
+			this.right = right;
+			this.top = top;
+		}
 
-        public double GetTop() => top;
+		public double Width => right - left;
 
-        public double GetRight() => right;
+		public double Height => top - bottom;
 
-        public double GetBottom() => bottom;
+		public double GetLeft() => left;
 
-        /// <summary>
-        /// The common part of two normalized rectangles, or null when they do not overlap.
-        /// </summary>
-        public Rectangle2 Intersect(Rectangle2 other)
-        {
-            double l = System.Math.Max(left, other.left);
-            double t = System.Math.Max(top, other.top);
-            double r = System.Math.Min(right, other.right);
-            double b = System.Math.Min(bottom, other.bottom);
-            return l <= r && t <= b ? new Rectangle2(l, t, r, b) : null;
-        }
+		public double GetBottom() => bottom;
 
-        public Rectangle2 Union(Rectangle2 other)
-        {
-            return new Rectangle2(System.Math.Min(left, other.left), System.Math.Min(top, other.top), System.Math.Max(right, other.right), System.Math.Max(bottom, other.bottom));
-        }
-    }
+		public double GetRight() => right;
+
+		public double GetTop() => top;
+	}
 }

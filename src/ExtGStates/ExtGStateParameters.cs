@@ -1,7 +1,6 @@
 using System;
 using ArrayTypes;
 using DictionaryTypes;
-using Fonts;
 using KeyModels;
 using LineStyles;
 using ObjectTypes;

@@ -2,7 +2,6 @@ using Clipping;
 using Colors;
 using ColorSpaces;
 using ExtGStates;
-using Fonts;
 using Geometry;
 using LineStyles;
 using ObjectTypes;

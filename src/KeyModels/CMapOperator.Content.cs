@@ -31,8 +31,6 @@ namespace KeyModels
 
 		public static CMapOperator ExtGState => Get("ExtGState");
 
-		public static CMapOperator FirstChar => Get("FirstChar");
-
 		public static CMapOperator FL => Get("FL");
 
 		public static CMapOperator Form => Get("Form");
@@ -54,8 +52,6 @@ namespace KeyModels
 		public static CMapOperator LW => Get("LW");
 
 		public static CMapOperator Matrix => Get("Matrix");
-
-		public static CMapOperator MissingWidth => Get("MissingWidth");
 
 		public static CMapOperator ML => Get("ML");
 
@@ -94,8 +90,6 @@ namespace KeyModels
 		public static CMapOperator UCR => Get("UCR");
 
 		public static CMapOperator UCR2 => Get("UCR2");
-
-		public static CMapOperator Widths => Get("Widths");
 
 		public static CMapOperator XObject => Get("XObject");
 	}

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using ElementChildren;
 using ErrorKinds;
+using Geometry;
 using RenderContexts;
 
 namespace ObjectKinds

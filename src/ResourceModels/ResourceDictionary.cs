@@ -3,7 +3,6 @@ using ColorSpaceKeys;
 using ColorSpaces;
 using DictionaryTypes;
 using ExtGStates;
-using Fonts;
 using KeyModels;
 using ObjectTypes;
 using Shadings;
@@ -35,7 +34,7 @@ namespace ResourceModels
                 DictionaryObject fontDictionary = Entry(CMapOperator.Font, name)?.AsDictionary();
                 if (fontDictionary == null)
                     return null;
-                font = FontProgramBase.FromPdFont(fontDictionary);
+                font = LoadFont(fontDictionary);
                 fonts[name] = font;
             }
             return font;
@@ -62,7 +61,7 @@ namespace ResourceModels
         public ExtGStateParameters GetGraphicsState(CMapOperator name)
         {
             DictionaryObject state = Entry(CMapOperator.ExtGState, name)?.AsDictionary();
-            return state == null ? null : new ExtGStateParameters(state, FontProgramBase.FromPdFont);
+            return state == null ? null : new ExtGStateParameters(state, LoadFont);
         }
 
         public ColorSpace GetColorSpace(CMapOperator name)
@@ -75,6 +74,8 @@ namespace ResourceModels
         /// A named property list of the Properties category, for BDC and DP.
         /// </summary>
         public DictionaryObject GetProperties(CMapOperator name) => Entry(CMapOperator.Properties, name)?.AsDictionary();
+
+        private static FontProgramBase LoadFont(DictionaryObject font) => FontProgramBase.FromPdFont(PdFont.CreateFromPOS(font));
 
         private PdfObject Entry(CMapOperator category, CMapOperator name) => dictionary.LookupDictionary(category)?.Get(name);
     }

@@ -55,7 +55,7 @@ namespace TextElements
             for (int index = 0; index < bounds.Length; index++)
             {
                 CharacterCode code = Glyphs.Codes[index];
-                double width = textState.Font.GetGlyphWidth(code) / 1000d * size * scale;
+                double width = textState.Font.GetWidth(code) * size * scale;
                 bounds[index] = toUser.Transform(new Rectangle2(x, bottom, x + width, top));
                 x += width + textState.CharSpacing * scale;
                 if (code.Length == 1 && code.Decimal == 32)

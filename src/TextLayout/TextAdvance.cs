@@ -1,4 +1,3 @@
-using Fonts;
 using Text2;
 
 namespace TextLayout
@@ -7,7 +6,7 @@ namespace TextLayout
     {
         /// <summary>
         /// The horizontal move after showing the codes, in text space (PDF 9.4.4): each glyph
-        /// adds its width times the font size plus the character spacing, and the word spacing
+        /// adds its width (in em) times the font size plus the character spacing, and the word spacing
         /// when it is the single-byte code 32; the adjustment (thousandths, as in TJ) is taken
         /// off once; the sum is scaled by the horizontal scaling.
         /// </summary>
@@ -16,7 +15,7 @@ namespace TextLayout
             double advance = -adjustment / 1000d * fontSize;
             foreach (CharacterCode code in codes)
             {
-                advance += font.GetGlyphWidth(code) / 1000d * fontSize + charSpacing;
+                advance += font.GetWidth(code) * fontSize + charSpacing;
                 if (code.Length == 1 && code.Decimal == 32)
                     advance += wordSpacing;
             }

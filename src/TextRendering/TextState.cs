@@ -1,4 +1,3 @@
-using Fonts;
 using GraphicsStates;
 using Painting;
 

@@ -16,7 +16,6 @@ using feQFtAo2ZeaKRWh9iVy2;
 using DictionaryTypes;
 using Elements;
 using ExtGStates;
-using Fonts;
 using FormElements;
 using Geometry;
 using Glyphs;

@@ -52,8 +52,17 @@ namespace WELRENIX.Tests.Content
         private static DictionaryObject Resources()
         {
             var font = new DictionaryObject();
+            font.Add(CMapOperator.Subtype, new NameObject(CMapOperator.Get("Type1")));
+            font.Add(CMapOperator.BaseFont, new NameObject(CMapOperator.Get("Test")));
             font.Add(CMapOperator.FirstChar, new PdfInteger(65));
+            font.Add(CMapOperator.LastChar, new PdfInteger(66));
+            font.Add(CMapOperator.Get("Encoding"), new NameObject(CMapOperator.WinAnsiEncoding));
             font.Add(CMapOperator.Widths, new WidthArray { new PdfInteger(500), new PdfInteger(600) });
+            var descriptor = new DictionaryObject();
+            descriptor.Add(CMapOperator.Get("FontBBox"), new WidthArray { new PdfInteger(0), new PdfInteger(-200), new PdfInteger(1000), new PdfInteger(800) });
+            descriptor.Add(CMapOperator.Get("Ascent"), new PdfInteger(800));
+            descriptor.Add(CMapOperator.Get("Descent"), new PdfInteger(-200));
+            font.Add(CMapOperator.FontDescriptor, descriptor);
             var fonts = new DictionaryObject();
             fonts.Add(CMapOperator.Get("F1"), font);
             var image = new DictionaryObject();
@@ -70,7 +79,7 @@ namespace WELRENIX.Tests.Content
 
         private static void AssertBounds(double left, double bottom, double right, double top, Rectangle2 bounds)
         {
-            Assert.Equal(new[] { left, bottom, right, top }, new[] { bounds.GetLeft(), bounds.GetTop(), bounds.GetRight(), bounds.GetBottom() }.Select(value => Math.Round(value, 6)));
+            Assert.Equal(new[] { left, bottom, right, top }, new[] { bounds.GetLeft(), bounds.GetBottom(), bounds.GetRight(), bounds.GetTop() }.Select(value => Math.Round(value, 6)));
         }
 
         [Fact]
@@ -86,8 +95,8 @@ namespace WELRENIX.Tests.Content
             ColoredElement text = Assert.IsType<ColoredElement>(Assert.Single(marked));
             Assert.Equal("AB", text.GetText());
             Assert.Equal(12d, text.TextState().FontSize);
-            AssertBounds(106, 700, 113.2, 712, text.GetGlyphBounds()[1]);
-            AssertBounds(100, 700, 113.2, 712, text.GetBounds());
+            AssertBounds(106, 697.6, 113.2, 709.6, text.GetGlyphBounds()[1]);
+            AssertBounds(100, 697.6, 113.2, 709.6, text.GetBounds());
             PathElement path = Assert.IsType<PathElement>(top[1]);
             Assert.Equal(new[] { 0d, 0d, 1d }, path.Paint.FillColor.GetComponents());
             AssertBounds(10, 20, 40, 60, path.GetBounds());
@@ -140,10 +149,10 @@ namespace WELRENIX.Tests.Content
 
             ColoredElement[] runs = page.GetObject().Cast<ColoredElement>().ToArray();
             Assert.Equal(4, runs.Length);
-            AssertBounds(50, 50, 60, 70, runs[0].GetBounds());
-            AssertBounds(50, 30, 62, 50, runs[1].GetBounds());
-            AssertBounds(50, 6, 60, 26, runs[2].GetBounds());
-            AssertBounds(80, 6, 92, 26, runs[3].GetBounds());
+            AssertBounds(50, 46, 60, 66, runs[0].GetBounds());
+            AssertBounds(50, 26, 62, 46, runs[1].GetBounds());
+            AssertBounds(50, 2, 60, 22, runs[2].GetBounds());
+            AssertBounds(80, 2, 92, 22, runs[3].GetBounds());
         }
 
         [Fact]
