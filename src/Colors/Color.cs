@@ -25,6 +25,8 @@ namespace Colors
         public GrayColor(double gray) : base(ColorSpace.DeviceGray, new[] { gray })
         {
         }
+
+        public double G => GetComponents()[0];
     }
 
     internal class RgbColor : Color
@@ -32,6 +34,12 @@ namespace Colors
         public RgbColor(double red, double green, double blue) : base(ColorSpace.DeviceRGB, new[] { red, green, blue })
         {
         }
+
+        public double R => GetComponents()[0];
+
+        public double G => GetComponents()[1];
+
+        public double B => GetComponents()[2];
     }
 
     internal class CmykColor : Color
@@ -39,6 +47,14 @@ namespace Colors
         public CmykColor(double cyan, double magenta, double yellow, double black) : base(ColorSpace.DeviceCMYK, new[] { cyan, magenta, yellow, black })
         {
         }
+
+        public double C => GetComponents()[0];
+
+        public double M => GetComponents()[1];
+
+        public double Y => GetComponents()[2];
+
+        public double K => GetComponents()[3];
     }
 
     /// <summary>

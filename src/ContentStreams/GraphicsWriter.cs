@@ -1,6 +1,16 @@
 using System;
 
 using System.Collections.Generic;
+using BinaryTypes = Document.Strings;
+using CmykModel = Colors;
+using Geometry;
+using GrayModel = Colors;
+using NameTypes = Document.Names;
+using NumberTypes = CharacterCodes;
+using Operations = ContentOperations;
+using RgbModel = Colors;
+using TextModes = TextRendering;
+using Transforms = Geometry;
 
 namespace ContentStreams {
     /// <summary>
@@ -230,7 +240,7 @@ namespace ContentStreams {
         {
             Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(-1612125728 ^ -1612075962), new ObjectTypes.PdfObject[]
             {
-                new IntegerTypes.IntegerObject((int)a)
+                new eLTaY1oo0Glqk0UdwIxr.PdfInteger((int)a)
             }));
         }
 
@@ -238,11 +248,11 @@ namespace ContentStreams {
         /// Writes the enum's underlying integer, so renumbering the enum members changes the
         /// output.
         /// </summary>
-        public void SetLineJoin(LineStyles.LineJoin a)
+        public void SetLineJoin(LineStyles.LineJoinStyle a)
         {
             Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498587954), new ObjectTypes.PdfObject[]
             {
-                new IntegerTypes.IntegerObject((int)a)
+                new eLTaY1oo0Glqk0UdwIxr.PdfInteger((int)a)
             }));
         }
 
@@ -625,7 +635,7 @@ namespace ContentStreams {
         {
             Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(899363975 ^ 899311903), new ObjectTypes.PdfObject[]
             {
-                new IntegerTypes.IntegerObject(a)
+                new eLTaY1oo0Glqk0UdwIxr.PdfInteger(a)
             }));
         }
 
@@ -735,7 +745,7 @@ namespace ContentStreams {
             {
                 // The cast to int truncates, and it does not check the range. A whole value
                 // outside the int range takes this branch without any error.
-                result = new IntegerTypes.IntegerObject((int)a);
+                result = new eLTaY1oo0Glqk0UdwIxr.PdfInteger((int)a);
             }
             else
             {

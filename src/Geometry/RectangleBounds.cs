@@ -4,6 +4,10 @@ namespace Geometry
 {
     internal static class RectangleBounds
     {
+        public static double GetX(this Rectangle2 rect) => rect.GetLeft();
+
+        public static double GetY(this Rectangle2 rect) => rect.GetBottom();
+
         /// <summary>
         /// The common part of two normalized rectangles, or null when they do not overlap.
         /// </summary>

@@ -3,6 +3,8 @@ using System.Text.RegularExpressions;
 
 internal static class SelfHolder118
 {
+    internal static readonly Func<object, bool> Instance16 = target => ((System.Collections.IEnumerator)target).MoveNext();
+
     internal static readonly Func<object, bool> Instance17 = target => ((Match)target).Success;
 
     internal static readonly Func<object, bool> Instance18 = target => ((Uri)target).IsAbsoluteUri;

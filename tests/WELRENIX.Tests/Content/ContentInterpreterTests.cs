@@ -9,6 +9,7 @@ using Colors;
 using ContentOperations;
 using ContentStream.Operators;
 using ContentStreamReading;
+using ContentStreams;
 using DictionaryTypes;
 using Document.Names;
 using eLTaY1oo0Glqk0UdwIxr;
@@ -104,6 +105,25 @@ namespace WELRENIX.Tests.Content
             Assert.Equal(1, image.Image.Width);
             AssertBounds(200, 300, 250, 325, image.GetBounds());
             Assert.Null(page.GetObjectAt(1));
+        }
+
+        [Fact]
+        public void WrittenOperationsRunThroughTheInterpreter()
+        {
+            // The writer's method names need not name the operator it writes: ClipPathEvenOdd
+            // writes the key of F.
+            var writer = new GraphicsWriter();
+            writer.Transform(new Geometry.Matrix(2, 0, 0, 2, 10, 10));
+            writer.SetFillRgb(new RgbColor(1, 0, 0));
+            writer.AppendRectangle(new Rectangle2(0, 0, 5, 5));
+            writer.ClipPathEvenOdd();
+            var builder = new ElementTreeBuilder(new ResourceDictionary(null), null);
+
+            ContentProcessor.GetInstance().Process(writer.Sink(), builder);
+
+            PathElement path = Assert.IsType<PathElement>(Assert.Single(builder.Context.GetObject()));
+            Assert.Equal(new[] { 1d, 0d, 0d }, path.Paint.FillColor.GetComponents());
+            AssertBounds(10, 10, 20, 20, path.GetBounds());
         }
 
         [Theory]
