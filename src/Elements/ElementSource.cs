@@ -31,6 +31,18 @@ namespace Elements
             Rectangle2 clip = Clip.GetBounds();
             return bounds == null || clip == null ? bounds : bounds.Intersect(clip);
         }
+
+        public TextElements.ColoredElement GetText() => (TextElements.ColoredElement)this;
+
+        public PathElements.PathElement GetPath() => (PathElements.PathElement)this;
+
+        public ImageElements.ImageElement GetImage() => (ImageElements.ImageElement)this;
+
+        public ShadingElements.ShadingElement GetShading() => (ShadingElements.ShadingElement)this;
+
+        public PostScriptElements.PostScriptElement GetPostScript() => (PostScriptElements.PostScriptElement)this;
+
+        public FormElements.WatermarkPainter GetFormXObject() => (FormElements.WatermarkPainter)this;
     }
 
     /// <summary>

@@ -28,5 +28,7 @@ namespace PageItems
         public int? MCID => Properties?.GetInteger(CMapOperator.MCID)?.ToInt32();
 
         public override bool IsMarkedContent() => true;
+
+        public override bool IsArtifact() => Tag == "Artifact";
     }
 }

@@ -22,6 +22,8 @@ namespace RenderContexts
 
         public ElementCollection GetObject() => elements;
 
+        public ElementCollection GetContentItems() => GetObject();
+
         /// <summary>
         /// The marked content with this MCID, searched in drawing order; null when none has it.
         /// </summary>
@@ -33,7 +35,7 @@ namespace RenderContexts
             {
                 if (child is PageItem item && item.MCID == mcid)
                     return item;
-                if (child is ElementCollection inner && !inner.IsForm())
+                if (child is ElementCollection inner)
                 {
                     PageItem found = Find(inner, mcid);
                     if (found != null)

@@ -37,7 +37,7 @@ namespace TextElements
         /// <summary>
         /// The Unicode text of the codes as the font maps them; null when it can't.
         /// </summary>
-        public string GetText() => textState.Font.TryCharCodesToString(Glyphs.Codes, out string text) ? text : null;
+        public string UnicodeText => textState.Font.TryCharCodesToString(Glyphs.Codes, out string text) ? text : null;
 
         /// <summary>
         /// Each glyph's box in user space: its advance across, from the font's descent to its

@@ -23,8 +23,8 @@ namespace ContentStream.Operators
 {
     /// <summary>
     /// The device that turns a content stream into its element tree: each element goes into the
-    /// innermost open marked-content sequence, and a form XObject's content is read into the
-    /// form's element with the state it was drawn in.
+    /// innermost open marked-content sequence, and a form XObject's content is read, with the
+    /// state it was drawn in, into a context of its own under the form's element.
     /// </summary>
     internal class ElementTreeBuilder : ContentOperatorBase
     {
@@ -35,9 +35,9 @@ namespace ContentStream.Operators
             containers.Push(documentContext.GetObject());
         }
 
-        private ElementTreeBuilder(ResourceDictionary resources, int? structParents, GraphicsState initialState, ElementCollection target) : base(resources, structParents, initialState)
+        private ElementTreeBuilder(ResourceDictionary resources, int? structParents, GraphicsState initialState) : base(resources, structParents, initialState)
         {
-            containers.Push(target);
+            containers.Push(documentContext.GetObject());
         }
 
         public RenderContext Context => documentContext;
@@ -132,8 +132,9 @@ namespace ContentStream.Operators
             GraphicsState state = painter.GroupState;
             state.Transform = painter.Form.GetMatrix() * state.Transform;
             DictionaryObject formResources = painter.Form.GetResources();
-            ElementTreeBuilder form = new ElementTreeBuilder(formResources == null ? resources : new ResourceDictionary(formResources), painter.Form.GetStructParents(), state, painter);
+            ElementTreeBuilder form = new ElementTreeBuilder(formResources == null ? resources : new ResourceDictionary(formResources), painter.Form.GetStructParents(), state);
             ContentProcessor.GetInstance().Process(ContentStreamReader.ReadOperations(painter.Form.Stream.GetDecodedStream()), form);
+            painter.SetKeyObject(form.Context);
         }
 
         private void Open(PageItem item)

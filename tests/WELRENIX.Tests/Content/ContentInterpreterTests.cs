@@ -94,7 +94,7 @@ namespace WELRENIX.Tests.Content
             Assert.Same(marked, page.GetObjectAt(0));
             Assert.Equal(3, page.StructParents);
             ColoredElement text = Assert.IsType<ColoredElement>(Assert.Single(marked));
-            Assert.Equal("AB", text.GetText());
+            Assert.Equal("AB", text.UnicodeText);
             Assert.Equal(12d, text.TextState().FontSize);
             AssertBounds(106, 697.6, 113.2, 709.6, text.GetGlyphBounds()[1]);
             AssertBounds(100, 697.6, 113.2, 709.6, text.GetBounds());
@@ -173,6 +173,31 @@ namespace WELRENIX.Tests.Content
             AssertBounds(50, 26, 62, 46, runs[1].GetBounds());
             AssertBounds(50, 2, 60, 22, runs[2].GetBounds());
             AssertBounds(80, 2, 92, 22, runs[3].GetBounds());
+        }
+
+        [Fact]
+        public void FormContentIsReadUnderItsOwnContext()
+        {
+            byte[] content = Encoding.ASCII.GetBytes(Ops("/P <</MCID 4>> BDC 0 0 10 10 re f EMC"));
+            var buffer = new ChunkedBuffer(content.Length);
+            ChunkedBuffer.CopyFromArray(content, 0, buffer, 0, content.Length);
+            var form = new DictionaryObject();
+            form.Add(CMapOperator.Subtype, new NameObject(CMapOperator.Form));
+            form.Add(CMapOperator.Matrix, new WidthArray { new PdfInteger(1), new PdfInteger(0), new PdfInteger(0), new PdfInteger(1), new PdfInteger(5), new PdfInteger(5) });
+            form.Add(CMapOperator.StructParents, new PdfInteger(7));
+            DictionaryObject resources = Resources();
+            resources.LookupDictionary(CMapOperator.XObject).Add(CMapOperator.Get("Fm1"), new PdfStream(form, buffer, null));
+
+            RenderContext page = Run("q 2 0 0 2 0 0 cm /Fm1 Do Q 0 0 1 1 re f", resources);
+
+            ElementChild drawn = page.GetObject().First();
+            Assert.True(drawn.IsContentItem() && drawn.AsContentItem().IsFormXObject());
+            RenderContext formContent = drawn.AsContentItem().GetFormXObject().GetKeyObject();
+            Assert.Equal(7, formContent.StructParents);
+            Assert.Null(page.GetObjectAt(4));
+            PathElement path = Assert.IsType<PathElement>(Assert.Single(formContent.GetObjectAt(4)));
+            AssertBounds(10, 10, 30, 30, path.GetBounds());
+            AssertBounds(0, 0, 1, 1, page.GetObject().Last().GetBounds());
         }
 
         [Fact]
