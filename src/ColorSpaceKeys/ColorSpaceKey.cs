@@ -23,5 +23,15 @@ namespace ColorSpaceKeys
         public KeyModels.CMapOperator GetFamily() => definition.IsName() ? definition.AsName().Symbol : definition.AsArray().Get(0).AsName().Symbol;
 
         public PdfObject ToPdfObject() => definition;
+
+        /// <summary>
+        /// The alternate space of a Separation or DeviceN space: the third entry.
+        /// </summary>
+        public ColorSpaceKey Alternate => CreateFromPOS(definition.AsArray().Get(2));
+
+        /// <summary>
+        /// The tint transform of a Separation or DeviceN space: the fourth entry.
+        /// </summary>
+        public PdfObject GetSource() => definition.AsArray().Get(3);
     }
 }

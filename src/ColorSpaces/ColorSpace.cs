@@ -8,7 +8,9 @@ namespace ColorSpaces
 {
     /// <summary>
     /// A colour space by its family and number of components. Its initial colour is black for
-    /// the device, CIE and ICC spaces and index 0, and full tint for Separation and DeviceN.
+    /// the device, CIE and ICC spaces and index 0, and full tint for DeviceN; a Separation space
+    /// is a ScalarFunction. Derivative gives the initial colour, Apply a colour from components
+    /// and Arity the number of components.
     /// </summary>
     internal class ColorSpace
     {
@@ -21,10 +23,20 @@ namespace ColorSpaces
         protected ColorSpace(ColorSpaceKey definition, int componentCount)
         {
             this.definition = definition;
-            ComponentCount = componentCount;
+            this.componentCount = componentCount;
         }
 
-        public int ComponentCount { get; }
+        protected ColorSpace(ColorSpaceKey definition) : this(definition, 0)
+        {
+        }
+
+        private readonly int componentCount;
+
+        public int ComponentCount => Arity();
+
+        public virtual int Arity() => componentCount;
+
+        public virtual bool IsScalar() => false;
 
         public CMapOperator Family => definition.GetFamily();
 
@@ -36,7 +48,9 @@ namespace ColorSpaces
         public static ColorSpace FromKey(ColorSpaceKey key)
         {
             CMapOperator family = key.GetFamily();
-            if (family == CMapOperator.DeviceGray || family == CMapOperator.CalGray || family == CMapOperator.Indexed || family == CMapOperator.Separation)
+            if (family == CMapOperator.Separation)
+                return new ScalarFunctions.ScalarFunction(key);
+            if (family == CMapOperator.DeviceGray || family == CMapOperator.CalGray || family == CMapOperator.Indexed)
                 return key.ToPdfObject().IsName() && family == CMapOperator.DeviceGray ? DeviceGray : new ColorSpace(key, 1);
             if (family == CMapOperator.DeviceRGB || family == CMapOperator.CalRGB || family == CMapOperator.Lab)
                 return key.ToPdfObject().IsName() && family == CMapOperator.DeviceRGB ? DeviceRGB : new ColorSpace(key, 3);
@@ -51,16 +65,22 @@ namespace ColorSpaces
             throw new NotSupportedException(family.Name);
         }
 
-        public virtual Color CreateInitialColor()
+        public static ColorSpace FromDefinition(ColorSpaceKey key) => FromKey(key);
+
+        public Color CreateInitialColor() => Derivative();
+
+        public virtual Color Derivative()
         {
-            double initial = Family == CMapOperator.Separation || Family == CMapOperator.DeviceN ? 1d : 0d;
+            double initial = Family == CMapOperator.DeviceN ? 1d : 0d;
             double[] values = new double[ComponentCount];
             for (int index = 0; index < values.Length; index++)
                 values[index] = initial;
             return CreateColor(values);
         }
 
-        public virtual Color CreateColor(double[] values) => new Color(this, values);
+        public Color CreateColor(double[] values) => Apply(values);
+
+        public virtual Color Apply(double[] values) => new Color(this, values);
 
         public bool IsPattern() => this is PatternColorSpace;
 
@@ -77,7 +97,7 @@ namespace ColorSpaces
         {
         }
 
-        public override Color CreateInitialColor() => new PatternColor(this, new double[0], null);
+        public override Color Derivative() => new PatternColor(this, new double[0], null);
 
         public PatternColor CreatePatternColor(double[] values, Shadings.PatternResource pattern) => new PatternColor(this, values, pattern);
     }

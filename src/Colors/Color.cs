@@ -58,6 +58,16 @@ namespace Colors
     }
 
     /// <summary>
+    /// A Separation colour: one tint, from 0 (none) to 1 (full).
+    /// </summary>
+    internal class TintColor : Color
+    {
+        public TintColor(double tint, ColorSpace colorSpace) : base(colorSpace, new[] { tint })
+        {
+        }
+    }
+
+    /// <summary>
     /// A pattern with, for an uncoloured pattern, the components of its underlying space.
     /// </summary>
     internal class PatternColor : Color

@@ -1,6 +1,10 @@
 using System;
 using System.Globalization;
 using ResourceKeys;
+using ColorList = Colors.Color;
+using FunctionBase = ColorSpaces.ColorSpace;
+using FunctionDefinition = ColorSpaceKeys.ColorSpaceKey;
+using FunctionTerm = Colors.TintColor;
 
 namespace ScalarFunctions
 {

@@ -36,7 +36,7 @@ namespace WELRENIX.Tests.Content
         // with what GetMessage gives for each handler's key.
         private static readonly Dictionary<string, int> Keys = new Dictionary<string, int>
         {
-            ["BDC"] = 89230, ["BI"] = 89240, ["BMC"] = 89248, ["BT"] = 89258, ["BX"] = 89266, ["cm"] = 89274,
+            ["BDC"] = 89230, ["BI"] = 89240, ["BMC"] = 89248, ["BT"] = 89258, ["BX"] = 89266, ["cm"] = 89274, ["cs"] = 63630, ["sc"] = 89396,
             ["Do"] = 89290, ["EI"] = 89298, ["EMC"] = 89306, ["ET"] = 89316, ["EX"] = 89324, ["f"] = 64616,
             ["ID"] = 7186, ["l"] = 83378, ["m"] = 83384, ["n"] = 77322, ["q"] = 83402, ["Q"] = 67894,
             ["re"] = 89356, ["rg"] = 89372, ["T*"] = 89432, ["Td"] = 89448, ["Tf"] = 89456, ["Tj"] = 89464,
@@ -198,6 +198,24 @@ namespace WELRENIX.Tests.Content
             PathElement path = Assert.IsType<PathElement>(Assert.Single(formContent.GetObjectAt(4)));
             AssertBounds(10, 10, 30, 30, path.GetBounds());
             AssertBounds(0, 0, 1, 1, page.GetObject().Last().GetBounds());
+        }
+
+        [Fact]
+        public void SeparationSpacesStartAtFullTintAndTakeOneComponent()
+        {
+            var separation = new WidthArray { new NameObject(CMapOperator.Separation), new NameObject(CMapOperator.Get("Spot")), new NameObject(CMapOperator.DeviceCMYK), new DictionaryObject() };
+            var colorSpaces = new DictionaryObject();
+            colorSpaces.Add(CMapOperator.Get("CS1"), separation);
+            DictionaryObject resources = Resources();
+            resources.Add(CMapOperator.ColorSpace, colorSpaces);
+
+            RenderContext page = Run("/CS1 cs 0 0 1 1 re f 0.25 sc 0 0 1 1 re f", resources);
+
+            PathElement[] paths = page.GetObject().Cast<PathElement>().ToArray();
+            Assert.Equal(new[] { 1d }, paths[0].Paint.FillColor.GetComponents());
+            Assert.Equal(new[] { 0.25d }, paths[1].Paint.FillColor.GetComponents());
+            Assert.True(paths[1].Paint.FillColor.ColorSpace.IsScalar());
+            Assert.Throws<Exception>(() => Run("/CS1 cs 0.1 0.2 sc", resources));
         }
 
         [Fact]
