@@ -37,7 +37,7 @@ namespace WELRENIX.Tests.Content
         private static readonly Dictionary<string, int> Keys = new Dictionary<string, int>
         {
             ["BDC"] = 89230, ["BI"] = 89240, ["BMC"] = 89248, ["BT"] = 89258, ["BX"] = 89266, ["cm"] = 89274, ["cs"] = 63630, ["sc"] = 89396,
-            ["Do"] = 89290, ["EI"] = 89298, ["EMC"] = 89306, ["ET"] = 89316, ["EX"] = 89324, ["f"] = 64616,
+            ["Do"] = 89290, ["EI"] = 89298, ["EMC"] = 89306, ["ET"] = 89316, ["EX"] = 89324, ["f"] = 64616, ["gs"] = 89340,
             ["ID"] = 7186, ["l"] = 83378, ["m"] = 83384, ["n"] = 77322, ["q"] = 83402, ["Q"] = 67894,
             ["re"] = 89356, ["rg"] = 89372, ["T*"] = 89432, ["Td"] = 89448, ["Tf"] = 89456, ["Tj"] = 89464,
             ["TJ"] = 89472, ["TL"] = 89480, ["Tm"] = 89488, ["W"] = 70000, ["w"] = 83426, ["h"] = 83354,
@@ -160,6 +160,27 @@ namespace WELRENIX.Tests.Content
             Assert.Equal(1d, paths[0].Paint.LineWidth);
             AssertBounds(0, 0, 10, 10, paths[1].GetBounds());
             Assert.Throws<InvalidOperationException>(() => Run("q Q Q"));
+        }
+
+        [Fact]
+        public void GraphicsStateDictionarySetsOnlyItsEntries()
+        {
+            var state = new DictionaryObject();
+            state.Add(CMapOperator.LW, new PdfInteger(3));
+            state.Add(CMapOperator.ca, new Asn1Values.RealValue(0.5));
+            state.Add(CMapOperator.D, new WidthArray { new WidthArray { new PdfInteger(2), new PdfInteger(1) }, new PdfInteger(0) });
+            var states = new DictionaryObject();
+            states.Add(CMapOperator.Get("GS1"), state);
+            DictionaryObject resources = Resources();
+            resources.Add(CMapOperator.ExtGState, states);
+
+            RenderContext page = Run("0.25 w /GS1 gs 0 0 1 1 re f", resources);
+
+            PathElement path = Assert.IsType<PathElement>(Assert.Single(page.GetObject()));
+            Assert.Equal(3d, path.Paint.LineWidth);
+            Assert.Equal(0.5d, path.Paint.FillAlpha);
+            Assert.Equal(1d, path.Paint.StrokeAlpha);
+            Assert.Equal(new[] { 2d, 1d }, path.Paint.DashLengths);
         }
 
         [Fact]
