@@ -11,7 +11,14 @@ namespace KeyModels
 	[System.Diagnostics.DebuggerDisplay("/{Name}")]
 	internal sealed partial class CMapOperator
 	{
-		private static readonly ConcurrentDictionary<string, CMapOperator> symbols = new ConcurrentDictionary<string, CMapOperator>();
+		/// <summary>
+		/// Held apart so that it exists before any static name of any partial file is interned,
+		/// whatever order the files' initializers run in.
+		/// </summary>
+		private static class SymbolTable
+		{
+			internal static readonly ConcurrentDictionary<string, CMapOperator> Symbols = new ConcurrentDictionary<string, CMapOperator>();
+		}
 
 		private static readonly Encoding latin1 = Encoding.GetEncoding(28591);
 
@@ -26,7 +33,7 @@ namespace KeyModels
 
 		public static CMapOperator Get(string name)
 		{
-			return symbols.GetOrAdd(name, text => new CMapOperator(text));
+			return SymbolTable.Symbols.GetOrAdd(name, text => new CMapOperator(text));
 		}
 
 		public static CMapOperator g6OooLZHCnT(string name) => Get(name);
