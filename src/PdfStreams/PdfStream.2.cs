@@ -13,12 +13,21 @@ namespace PdfStreams
 		/// </summary>
 		public PdfStream(DictionaryObject dictionary, ChunkedBuffer rawData, DecryptionContext encryptor)
 		{
-			streamStart = Encoding.ASCII.GetBytes("stream\r\n");
+			streamStart = Encoding.ASCII.GetBytes(ResourceKeys.StringLookup.GetMessage(70952) + "\r\n");
 			streamEnd = Encoding.ASCII.GetBytes("\r\nendstream");
 			this.dictionary = dictionary;
 			dictionary.Parent = this;
 			SetRawData(rawData);
 			this.encryptor = encryptor;
+		}
+
+		/// <summary>
+		/// A new stream of this decoded data, encoded under the filters when it is written.
+		/// </summary>
+		public PdfStream(ChunkedBuffer decodedData, params Filters.FilterEntry[] filters) : this(new DictionaryObject(), new ChunkedBuffer(0L), null)
+		{
+			SetFilters(filters);
+			SetDecodedData(decodedData);
 		}
 
 		/// <summary>
