@@ -37,6 +37,8 @@ namespace AccessibilityReports
 
         public ReportForm()
         {
+            // The splash stays up while the window is built and the terms are answered, until
+            // the window appears.
             var splash = new LoadingSplashForm();
             splash.Show();
             splash.Update();
