@@ -163,17 +163,7 @@ namespace AnnotationKinds
 		Redact
 	}
 }
-namespace PageTreeNodes
-{
-	internal interface IPageNode
-	{
-		StructureTree.IStructElementList Kids { get; }
 
-		PageDocument.IDocument Document { get; set; }
-
-		bool IsLeaf();
-	}
-}
 namespace ObjectEvents
 {
 	internal delegate void ObjectCallback(ObjectTypes.PdfObject obj);

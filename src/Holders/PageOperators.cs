@@ -16,6 +16,8 @@ internal static class PageOperators
 
     internal static readonly Func<object, string> Sixth = target => ((string)target).Trim();
 
+    internal static readonly Func<object, string> Ninth = target => ((string)target).ToLowerInvariant();
+
     internal static readonly CultureInfo Fourteenth = CultureInfo.InvariantCulture;
 
     internal static string Invoke(object target, Func<object, string> call) => call(target);

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using ParentTreeModel;
+using NameTypes = Document.Names;
+using Reference = ReferenceModels.Reference;
 
 namespace Numerals
 {
@@ -9,7 +11,7 @@ namespace Numerals
     /// </summary>
     class NumberFormatter : ComponentBase
     {
-        private static readonly char[] Letters;
+        private static readonly char[] Letters = "ZABCDEFGHIJKLMNOPQRSTUVWXY".ToCharArray();
 
         /// <summary>
         /// Creates the formatter on first use and caches it on the document, so later calls return

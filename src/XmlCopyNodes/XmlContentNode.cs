@@ -4,7 +4,7 @@ using System.Xml;
 using Chunking;
 using DSTmbgiGgttGXDRQWDb;
 using ExportNodes;
-using NeGTcDoDYJ74DK0EnNov;
+using ByteSources;
 
 namespace XmlCopyNodes
 {
@@ -34,9 +34,9 @@ namespace XmlCopyNodes
                 {
                     XmlNode xmlNode = (XmlNode) enumerator.Current;
 
-                    // Processing instructions such as the XML declaration are dropped, since they
+                    // Processing instructions and the XML declaration are dropped, since they
                     // cannot sit inside an element.
-                    if (xmlNode.NodeType != XmlNodeType.ProcessingInstruction)
+                    if (xmlNode.NodeType != XmlNodeType.ProcessingInstruction && xmlNode.NodeType != XmlNodeType.XmlDeclaration)
                     {
                         // Nodes must be imported into the target document before they can be
                         // appended.

@@ -1,0 +1,84 @@
+using System;
+using DictionaryTypes;
+using KeyModels;
+using ObjectTypes;
+
+namespace CTqJRwN9Te59WnyNHSR
+{
+	/// <summary>
+	/// The document information dictionary of the trailer; each text entry is a decoded text
+	/// string, null when absent.
+	/// </summary>
+	internal class DocumentInfo
+	{
+		private readonly DictionaryObject dictionary;
+
+		public DocumentInfo(DictionaryObject dictionary)
+		{
+			this.dictionary = dictionary;
+		}
+
+		public DictionaryObject GetDictionary() => dictionary;
+
+		public string Title
+		{
+			get { return GetText(CMapOperator.Title); }
+			set { SetText(CMapOperator.Title, value); }
+		}
+
+		public string Author
+		{
+			get { return GetText(CMapOperator.Author); }
+			set { SetText(CMapOperator.Author, value); }
+		}
+
+		public string Subject
+		{
+			get { return GetText(CMapOperator.Subject); }
+			set { SetText(CMapOperator.Subject, value); }
+		}
+
+		public string Keywords
+		{
+			get { return GetText(CMapOperator.Keywords); }
+			set { SetText(CMapOperator.Keywords, value); }
+		}
+
+		public string Creator
+		{
+			get { return GetText(CMapOperator.Creator); }
+			set { SetText(CMapOperator.Creator, value); }
+		}
+
+		public string Producer
+		{
+			get { return GetText(CMapOperator.Producer); }
+			set { SetText(CMapOperator.Producer, value); }
+		}
+
+		private string GetText(CMapOperator key)
+		{
+			nV6QpTouUvpx0Pk1wo51.PdfNameObject text = dictionary.LookupString(key);
+			return text == null ? null : Evaluation.Evaluator.Decode(text.GetBytes());
+		}
+
+		/// <summary>
+		/// Text is stored as UTF-16BE with its byte order mark, which holds any character; null
+		/// removes the entry.
+		/// </summary>
+		private void SetText(CMapOperator key, string value)
+		{
+			if (value == null)
+			{
+				dictionary.Set(key, null);
+				return;
+			}
+			byte[] text = System.Text.Encoding.BigEndianUnicode.GetBytes(value);
+			byte[] data = new byte[text.Length + 2];
+			data[0] = 0xFE;
+			data[1] = 0xFF;
+			Array.Copy(text, 0, data, 2, text.Length);
+			dictionary.Set(key, new Document.Strings.BinaryOperand(data));
+		}
+	}
+}

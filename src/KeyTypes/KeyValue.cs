@@ -1,0 +1,165 @@
+using System.Collections.Generic;
+using ArrayTypes;
+using DictionaryTypes;
+using ErrorKinds;
+using KeyModels;
+using ObjectTypes;
+using eLTaY1oo0Glqk0UdwIxr;
+using XhqmOVoo2ZqOpWCeAHcG;
+
+namespace KeyTypes
+{
+	/// <summary>
+	/// One page of the native document: its page dictionary, with the boxes, rotation and
+	/// resources it inherits from the page tree.
+	/// </summary>
+	internal class KeyValue
+	{
+		private readonly DictionaryObject dictionary;
+
+		private PageDocument.IDocument document;
+
+		public KeyValue(DictionaryObject dictionary)
+		{
+			this.dictionary = dictionary;
+		}
+
+		/// <summary>
+		/// A new page of the given size, its dictionary held by an indirect reference.
+		/// </summary>
+		public static KeyValue Create(Rectangle2 mediaBox)
+		{
+			DictionaryObject dictionary = new DictionaryObject();
+			new PdfReference(null, dictionary);
+			dictionary.Set(CMapOperator.Type, new Document.Names.NameObject(CMapOperator.Page));
+			dictionary.Set(CMapOperator.MediaBox, mediaBox.ToArray());
+			dictionary.Set(CMapOperator.Resources, new DictionaryObject());
+			return new KeyValue(dictionary);
+		}
+
+		public DictionaryObject GetDictionary() => dictionary;
+
+		public PageDocument.IDocument Document
+		{
+			get { return document; }
+			set { document = value; }
+		}
+
+		/// <summary>
+		/// The zero-based position of the page in its document; -1 when it belongs to none.
+		/// </summary>
+		public int Index => document == null ? -1 : document.Pages.IndexOf(this);
+
+		public Rectangle2 MediaBox
+		{
+			get { return GetBox(CMapOperator.MediaBox, true); }
+			set { SetBox(CMapOperator.MediaBox, value); }
+		}
+
+		/// <summary>
+		/// CropBox falls back to MediaBox; the other boxes fall back to CropBox.
+		/// </summary>
+		public Rectangle2 CropBox
+		{
+			get { return GetBox(CMapOperator.CropBox, true) ?? MediaBox; }
+			set { SetBox(CMapOperator.CropBox, value); }
+		}
+
+		public Rectangle2 BleedBox
+		{
+			get { return GetBox(CMapOperator.BleedBox, false) ?? CropBox; }
+			set { SetBox(CMapOperator.BleedBox, value); }
+		}
+
+		public Rectangle2 TrimBox
+		{
+			get { return GetBox(CMapOperator.TrimBox, false) ?? CropBox; }
+			set { SetBox(CMapOperator.TrimBox, value); }
+		}
+
+		public Rectangle2 ArtBox
+		{
+			get { return GetBox(CMapOperator.ArtBox, false) ?? CropBox; }
+			set { SetBox(CMapOperator.ArtBox, value); }
+		}
+
+		public int Rotate
+		{
+			get
+			{
+				PdfObject rotate = GetInherited(CMapOperator.Rotate);
+				return rotate != null && rotate.IsNumber() ? rotate.AsNumber().ToInt32() : 0;
+			}
+			set { dictionary.Set(CMapOperator.Rotate, new PdfInteger(value)); }
+		}
+
+		public DictionaryObject Resources
+		{
+			get { return GetInherited(CMapOperator.Resources) as DictionaryObject; }
+			set { dictionary.Set(CMapOperator.Resources, value); }
+		}
+
+		/// <summary>
+		/// The key of the page's entry in the structure parent tree; null when it has none.
+		/// </summary>
+		public int? StructParents
+		{
+			get { return dictionary.GetInteger(CMapOperator.StructParents)?.GetValue(); }
+			set { dictionary.Set(CMapOperator.StructParents, value.HasValue ? new PdfInteger(value.Value) : null); }
+		}
+
+		/// <summary>
+		/// The tab order name (R, C, S), or null when the page gives none.
+		/// </summary>
+		public string Tabs => dictionary.LookupName(CMapOperator.Tabs)?.Name;
+
+		/// <summary>
+		/// The annotation dictionaries of the page, in the order of its Annots array.
+		/// </summary>
+		public List<DictionaryObject> GetAnnotations()
+		{
+			List<DictionaryObject> annotations = new List<DictionaryObject>();
+			WidthArray array = dictionary.LookupArray(CMapOperator.Annots);
+			if (array == null)
+			{
+				return annotations;
+			}
+			for (int i = 0; i < array.Count; i++)
+			{
+				DictionaryObject annotation = array.GetDictionary(i);
+				if (annotation != null)
+				{
+					annotations.Add(annotation);
+				}
+			}
+			return annotations;
+		}
+
+		internal PdfObject GetInherited(CMapOperator key)
+		{
+			DictionaryObject node = dictionary;
+			// The page tree is followed up through Parent; a loop of parents ends after 64 levels.
+			for (int depth = 0; node != null && depth < 64; depth++)
+			{
+				PdfObject value = node.Get(key);
+				if (value != null)
+				{
+					return value;
+				}
+				node = node.LookupDictionary(CMapOperator.Parent);
+			}
+			return null;
+		}
+
+		private Rectangle2 GetBox(CMapOperator key, bool inherited)
+		{
+			WidthArray box = (inherited ? GetInherited(key) : dictionary.Get(key)) as WidthArray;
+			return box != null && box.Count == 4 ? new Rectangle2(box) : null;
+		}
+
+		private void SetBox(CMapOperator key, Rectangle2 box)
+		{
+			dictionary.Set(key, box?.ToArray());
+		}
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using DictionaryTypes;
+
+namespace PageDocument
+{
+	/// <summary>
+	/// The native document: its catalog and what the catalog holds.
+	/// </summary>
+	internal interface IDocument : IDisposable
+	{
+		DictionaryObject GetTrailer();
+
+		DictionaryObject GetCatalog();
+
+		PdfVersions.PdfVersion Version { get; set; }
+
+		/// <summary>
+		/// The pages in page-tree order; adding or removing one changes the page tree.
+		/// </summary>
+		IList<KeyTypes.KeyValue> Pages { get; }
+
+		KeyTypes.KeyValue GetPage(DictionaryObject pageDictionary);
+
+		ContentRoots.PageContent GetStructureRoot();
+
+		ContentRoots.PageContent GetStructureTree();
+
+		ContentRoots.PageContent GetStructTreeRoot();
+
+		ContentRoots.PageContent GMn4iU1QfM2();
+
+		void SetStructureRoot(ContentRoots.PageContent root);
+
+		MarkInfos.MarkInfoFactory MarkInfo { get; set; }
+
+		ViewerPreferenceDictionaries.ViewerPreferencesDictionary ViewerPreferences { get; }
+
+		DSTmbgiGgttGXDRQWDb.DocumentMetadata Metadata { get; }
+
+		CTqJRwN9Te59WnyNHSR.DocumentInfo Info { get; }
+
+		MenuDefinitions.MenuDefinition Outlines { get; set; }
+
+		string Lang { get; set; }
+	}
+}

@@ -1,0 +1,279 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using AnnotationModels;
+using App.Menus.Xml;
+using ArrayTypes;
+using Chunking;
+using ContentRoots;
+using DictionaryTypes;
+using Document.Names;
+using Document.Strings;
+using ElementTypes;
+using ErrorKinds;
+using Evaluation;
+using KeyModels;
+using KeyTypes;
+using MenuDefinitions;
+using MenuItems;
+using NativeDocuments;
+using Numerals;
+using PageElements;
+using PdfStreams;
+using RefModels;
+using ResourceKeys;
+using XmlCopyNodes;
+using Xunit;
+using eLTaY1oo0Glqk0UdwIxr;
+
+namespace WELRENIX.Tests.Document
+{
+    public class DocumentModelTests
+    {
+        // Keywords the parser compares with hidden strings: the test writes what those calls give.
+        private static readonly string Obj = StringLookup.GetMessage(70834);
+        private static readonly string EndObj = StringLookup.GetMessage(70896);
+        private static readonly string R = StringLookup.GetMessage(54752);
+        private static readonly string True = StringLookup.GetMessage(1493845119 ^ 1493918623);
+        private static readonly string Xref = StringLookup.GetMessage(1410085979 ^ 1410146149);
+        private static readonly string Trailer = StringLookup.GetMessage(1795043136 ^ 1795097832);
+        private static readonly string InUse = StringLookup.GetMessage(-1824035525 ^ -1824111823);
+        private static readonly string Free = StringLookup.GetMessage(65565121 ^ 65626065);
+
+        private static byte[] BuildFile(params string[] objects)
+        {
+            var file = new MemoryStream();
+            var offsets = new List<long>();
+            void Put(string text) { byte[] b = Encoding.GetEncoding(28591).GetBytes(text); file.Write(b, 0, b.Length); }
+            Put("%PDF-1.4\n");
+            for (int i = 0; i < objects.Length; i++)
+            {
+                offsets.Add(file.Position);
+                Put($"{i + 1} 0 {Obj}\n{objects[i]}\n{EndObj}\n");
+            }
+            long xref = file.Position;
+            Put($"{Xref}\n0 {objects.Length + 1}\n0000000000 65535 {Free} \n");
+            foreach (long offset in offsets)
+            {
+                Put($"{offset:D10} 00000 {InUse} \n");
+            }
+            Put($"{Trailer}\n<< /Size {objects.Length + 1} /Root 1 0 {R} /Info 12 0 {R} >>\nstartxref\n{xref}\n%%EOF\n");
+            return file.ToArray();
+        }
+
+        [Fact]
+        public void OpensATaggedDocumentWithItsPagesTagTreeAnnotationsAndOutlines()
+        {
+            byte[] bytes = BuildFile(
+                $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 5 0 {R} /MarkInfo << /Marked {True} >> /Lang (en-US) /Outlines 9 0 {R} /Version /1.7 >>",
+                $"<< /Type /Pages /Kids [3 0 {R} 4 0 {R}] /Count 2 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} /StructParents 0 >>",
+                $"<< /Type /Page /Parent 2 0 {R} /Rotate 90 /MediaBox [0 0 200 100] /Annots [8 0 {R}] /Tabs /S >>",
+                $"<< /Type /StructTreeRoot /K 6 0 {R} /RoleMap << /Heading /H1 >> /ParentTree 10 0 {R} >>",
+                $"<< /Type /StructElem /S /Document /P 5 0 {R} /Pg 3 0 {R} /K [7 0 {R} << /Type /OBJR /Obj 8 0 {R} /Pg 4 0 {R} >>] >>",
+                $"<< /Type /StructElem /S /Heading /P 6 0 {R} /Pg 3 0 {R} /K [0 << /Type /MCR /Pg 4 0 {R} /MCID 1 >>] /Alt <FEFF00480069> /ID (h1) >>",
+                $"<< /Type /Annot /Subtype /Link /Rect [0 0 10 10] /StructParent 1 >>",
+                $"<< /Type /Outlines /First 11 0 {R} /Last 11 0 {R} /Count 1 >>",
+                $"<< /Nums [0 [7 0 {R} 7 0 {R}] 1 6 0 {R}] >>",
+                $"<< /Title (Intro) /Parent 9 0 {R} >>",
+                $"<< /Title (Report \\200 1) >>");
+
+            using (var document = NativeDocumentFactory.Load(new MemoryStream(bytes)))
+            {
+                Assert.Equal("1.7", document.Version.ToString());
+                Assert.Equal(2, document.Pages.Count);
+                Assert.Equal(612, document.Pages[0].MediaBox.Width);
+                Assert.Equal(100, document.Pages[1].CropBox.Height);
+                Assert.Equal(90, document.Pages[1].Rotate);
+                Assert.Equal("S", document.Pages[1].Tabs);
+                Assert.Equal(CMapOperator.Get("Link"), document.Pages[1].GetAnnotations().Single().LookupName(CMapOperator.Subtype).Symbol);
+
+                PageContent root = document.GetStructureRoot();
+                Assert.Equal("H1", root.RoleMap.GetRoleMap()["Heading"]);
+                Assert.Equal(new List<int> { 0, 1 }, root.ParentTree.GetKeys());
+                var top = (StructureElement)root.Kids.Single();
+                Assert.Equal("Document", top.GetStructureType());
+                Assert.Same(root, top.Parent);
+                var holder = (AnnotationHolder)top.Kids[1];
+                Assert.True(holder.IsInline());
+                Assert.Equal(1, holder.Page.Index);
+                Assert.Same(document.Pages[1].GetAnnotations()[0], holder.GetAnnotation());
+
+                var heading = (StructureElement)top.Kids[0];
+                Assert.Equal("Hi", heading.GetAlternateText());
+                Assert.Equal("h1", Encoding.ASCII.GetString(heading.ID));
+                var first = (ContentItemReference)heading.Kids[0];
+                var second = (ContentItemReference)heading.Kids[1];
+                Assert.Equal(new[] { 0, 0 }, new[] { first.ID, first.Page.Index });
+                Assert.Equal(new[] { 1, 1 }, new[] { second.ID, second.Page.Index });
+
+                Assert.Equal("Report \u2022 1", document.Info.Title);
+                Assert.Equal("en-US", document.Lang);
+                Assert.True(document.MarkInfo.Marked);
+                Assert.Equal("Intro", document.Outlines.First.Title);
+                Assert.Null(document.Outlines.First.Next);
+            }
+        }
+
+        [Fact]
+        public void NewDocumentWritesItsTagTreeAndRebuildsTheParentTree()
+        {
+            using (var document = NativeDocumentFactory.CreateNew())
+            {
+                document.Pages.Add(KeyValue.Create(new Rectangle2(0, 0, 612, 792)));
+                document.Pages.Add(KeyValue.Create(new Rectangle2(0, 0, 612, 792)));
+                KeyValue second = document.Pages[1];
+                var annotation = new DictionaryObject();
+                annotation.Set(CMapOperator.Subtype, new NameObject("Link"));
+                var annots = new WidthArray();
+                annots.Add(annotation);
+                second.GetDictionary().Set(CMapOperator.Annots, annots);
+
+                PageContent root = PageContent.Create(document);
+                document.SetStructureRoot(root);
+                StructureElement sect = StructureElement.Create("Sect");
+                root.Kids.Add(sect);
+                StructureElement paragraph = StructureElement.Create("P");
+                sect.Kids.Add(paragraph);
+                paragraph.Kids.Add(new ContentItemReference(0, document.Pages[0]));
+                paragraph.Kids.Add(new ContentItemReference(3, second));
+                StructureElement link = StructureElement.Create("Link");
+                sect.Kids.Add(link);
+                link.Kids.Add(AnnotationHolder.Create(annotation, second));
+
+                root.FixChildParents();
+                root.ParentTree.Rebuild();
+
+                Assert.Equal(2, document.GetCatalog().LookupDictionary(CMapOperator.Pages).LookupNumber(CMapOperator.Count).ToInt32());
+                Assert.Same(sect.GetDictionary(), paragraph.GetDictionary().LookupDictionary(CMapOperator.P));
+                WidthArray kids = paragraph.GetDictionary().LookupArray(CMapOperator.K);
+                Assert.Equal(3, kids.GetDictionary(1).GetInteger(CMapOperator.MCID).GetValue());
+                Assert.Equal(0, document.Pages[0].StructParents);
+                Assert.Equal(1, second.StructParents);
+                Assert.Equal(2, annotation.GetInteger(CMapOperator.StructParent).GetValue());
+                Assert.Equal(3, root.ParentTreeNextKey);
+                WidthArray owners = root.ParentTree.GetEntry(1).AsArray();
+                Assert.Equal(4, owners.Count);
+                Assert.True(owners.Get(0).IsNull());
+                Assert.Same(paragraph.GetDictionary(), owners.GetDictionary(3));
+                Assert.Same(link.GetDictionary(), root.ParentTree.GetEntry(2));
+            }
+        }
+
+        [Fact]
+        public void MarkedContentIsFoundByIdAndPageAndTheTreeWalksInPreOrder()
+        {
+            using (var document = NativeDocumentFactory.CreateNew())
+            {
+                document.Pages.Add(KeyValue.Create(new Rectangle2(0, 0, 10, 10)));
+                document.Pages.Add(KeyValue.Create(new Rectangle2(0, 0, 10, 10)));
+                PageContent root = PageContent.Create(document);
+                StructureElement part = StructureElement.Create("Part");
+                StructureElement span = StructureElement.Create("Span");
+                var onFirst = new ContentItemReference(2, document.Pages[0]);
+                var onSecond = new ContentItemReference(2, document.Pages[1]);
+                root.Kids.Add(part);
+                part.Kids.Add(onFirst);
+                part.Kids.Add(span);
+                span.Kids.Add(onSecond);
+
+                Assert.Same(onFirst, part.Kids.GetKidByMCID(2));
+                Assert.Null(part.Kids.GetKidByMCID(5));
+                Assert.Same(onSecond, span.Kids.GetMCID(document.Pages[1], 2));
+                Assert.Null(span.Kids.GetMCID(document.Pages[0], 2));
+                Assert.False(root.Kids.HasMarkedContentReferences());
+
+                var walked = new List<IPageElement>();
+                var walker = root.Kids.GetDepthFirstPreOrderEnumerator();
+                while (walker.MoveNext())
+                {
+                    walked.Add(walker.Current);
+                }
+                Assert.Equal(new IPageElement[] { part, onFirst, span, onSecond }, walked);
+            }
+        }
+
+        [Fact]
+        public void PageLabelsFollowTheirRanges()
+        {
+            using (var document = NativeDocumentFactory.CreateNew())
+            {
+                Assert.Equal("4", NumberFormatter.Instance((Documents.DocumentModel)document).Format(3));
+            }
+            using (var document = NativeDocumentFactory.CreateNew())
+            {
+                var decimals = new DictionaryObject();
+                decimals.Set(CMapOperator.Style, new NameObject(StringLookup.GetMessage(-836421526 ^ -836402078)));
+                var letters = new DictionaryObject();
+                letters.Set(CMapOperator.Style, new NameObject(StringLookup.GetMessage(-2029649068 ^ -2029594952)));
+                letters.Set(CMapOperator.Prefix, new BinaryOperand(Encoding.ASCII.GetBytes("x-")));
+                letters.Set(CMapOperator.Start, new PdfInteger(27));
+                var cover = new DictionaryObject();
+                cover.Set(CMapOperator.Prefix, new BinaryOperand(Encoding.ASCII.GetBytes("Cover")));
+                var nums = new WidthArray();
+                foreach (var entry in new (int, DictionaryObject)[] { (0, decimals), (2, letters), (4, cover) })
+                {
+                    nums.Add(new PdfInteger(entry.Item1));
+                    nums.Add(entry.Item2);
+                }
+                var labels = new DictionaryObject();
+                labels.Set(CMapOperator.Nums, nums);
+                document.GetCatalog().Set(CMapOperator.PageLabels, labels);
+
+                NumberFormatter formatter = NumberFormatter.Instance((Documents.DocumentModel)document);
+                Assert.Same(formatter, NumberFormatter.Instance((Documents.DocumentModel)document));
+                Assert.Equal(new[] { "1", "2", "x-AA", "x-BB", "Cover", "Cover" }, Enumerable.Range(0, 6).Select(formatter.Format));
+            }
+        }
+
+        [Fact]
+        public void OutlineItemsChainAndWalkIntoXml()
+        {
+            using (var document = NativeDocumentFactory.CreateNew())
+            {
+                var outline = new MenuDefinition((NativeDocumentFactory)document);
+                var report = new MenuItem("Report");
+                outline.Add(report);
+                report.AddChild(new MenuItem("Document"));
+                report.AddChild(new MenuItem("Result"));
+                outline.Add(new MenuItem("About"));
+                document.Outlines = outline;
+
+                Assert.Equal(new[] { "Report", "About" }, new[] { document.Outlines.First.Title, document.Outlines.First.Next.Title });
+                Assert.Equal("Result", report.First.Next.Title);
+                Assert.Equal(4, outline.GetDictionary().GetInteger(CMapOperator.Count).GetValue());
+                report.SetExpanded(false);
+                Assert.Equal(-2, report.GetDictionary().GetInteger(CMapOperator.Count).GetValue());
+
+                XmlElement xml = new MenuXmlWriter(document.Outlines).CreateElement(new XmlDocument());
+                Assert.Equal(new[] { 2, 0 }, xml.ChildNodes.Cast<XmlNode>().Select(item => item.ChildNodes.Count));
+                Assert.Equal(0, new MenuXmlWriter(null).CreateElement(new XmlDocument()).ChildNodes.Count);
+            }
+        }
+
+        [Theory]
+        [InlineData(new byte[] { 0x41, 0x80, 0xA0, 0x18, 0xAD }, "A\u2022\u20AC\u02D8")]
+        [InlineData(new byte[] { 0xFE, 0xFF, 0x00, 0xE9, 0x4E, 0x2D }, "\u00E9\u4E2D")]
+        [InlineData(new byte[] { 0xEF, 0xBB, 0xBF, 0xC3, 0xA9 }, "\u00E9")]
+        public void TextStringsDecode(byte[] data, string expected)
+        {
+            Assert.Equal(expected, Evaluator.Decode(data));
+        }
+
+        [Fact]
+        public void MetadataWithAnXmlDeclarationIsCopied()
+        {
+            byte[] packet = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"UTF-8\"?><?xpacket begin=\"\"?><x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><a/></x:xmpmeta>");
+            var data = new ChunkedBuffer(packet.Length);
+            ChunkedBuffer.CopyFromArray(packet, 0, data, 0, packet.Length);
+            using (var document = NativeDocumentFactory.CreateNew())
+            {
+                document.GetCatalog().Set(CMapOperator.Metadata, new PdfStream(new DictionaryObject(), data, null));
+                XmlElement xml = new XmlContentNode(document.Metadata).CreateElement(new XmlDocument());
+                Assert.Equal("xmpmeta", xml.ChildNodes.Cast<XmlNode>().Single().LocalName);
+            }
+        }
+    }
+}
