@@ -47,8 +47,6 @@ namespace KeyModels
 
 		public static readonly CMapOperator Metadata = Get("Metadata");
 
-		public static readonly CMapOperator Info = Get("Info");
-
 		public static readonly CMapOperator Outlines = Get("Outlines");
 
 		public static readonly CMapOperator AcroForm = Get("AcroForm");
@@ -92,8 +90,6 @@ namespace KeyModels
 		public static readonly CMapOperator ActualText = Get("ActualText");
 
 		public static readonly CMapOperator E = Get("E");
-
-		public static readonly CMapOperator ID = Get("ID");
 
 		public static readonly CMapOperator Pg = Get("Pg");
 
