@@ -23,6 +23,8 @@ using Numerals;
 using PageElements;
 using PdfStreams;
 using RefModels;
+using Serialization;
+using Writing;
 using ResourceKeys;
 using XmlCopyNodes;
 using Xunit;
@@ -128,7 +130,7 @@ namespace WELRENIX.Tests.Document
                 var annotation = new DictionaryObject();
                 annotation.Set(CMapOperator.Subtype, new NameObject("Link"));
                 var annots = new WidthArray();
-                annots.Add(annotation);
+                annots.Add(new XhqmOVoo2ZqOpWCeAHcG.PdfReference(null, annotation));
                 second.GetDictionary().Set(CMapOperator.Annots, annots);
 
                 PageContent root = PageContent.Create(document);
@@ -159,6 +161,12 @@ namespace WELRENIX.Tests.Document
                 Assert.True(owners.Get(0).IsNull());
                 Assert.Same(paragraph.GetDictionary(), owners.GetDictionary(3));
                 Assert.Same(link.GetDictionary(), root.ParentTree.GetEntry(2));
+
+                var saved = new MemoryStream();
+                new DocumentSerializer(new WriteContext()).Write(document, saved);
+                string text = Encoding.GetEncoding(28591).GetString(saved.ToArray());
+                Assert.Equal(3, text.Split(new[] { "/Type/StructElem" }, System.StringSplitOptions.None).Length - 1);
+                Assert.Single(text.Split(new[] { "/Subtype/Link" }, System.StringSplitOptions.None).Skip(1));
             }
         }
 
