@@ -3,8 +3,7 @@ using ArrayTypes;
 namespace ErrorKinds
 {
 	/// <summary>
-	/// A rectangle in user space, given by its lower-left and upper-right corners; a PDF rectangle
-	/// array may list the corners in either order, so they are put in order.
+	/// A rectangle given by its lower-left and upper-right corners, as a PDF rectangle is.
 	/// </summary>
 	internal class Rectangle2
 	{
@@ -18,16 +17,24 @@ namespace ErrorKinds
 
 		public Rectangle2(double left, double bottom, double right, double top)
 		{
-			this.left = System.Math.Min(left, right);
-			this.bottom = System.Math.Min(bottom, top);
-			this.right = System.Math.Max(left, right);
-			this.top = System.Math.Max(bottom, top);
+			this.left = left;
+			this.bottom = bottom;
+			this.right = right;
+			this.top = top;
 		}
 
+		/// <summary>
+		/// A PDF rectangle array, whose corners may come in either order.
+		/// </summary>
 		public Rectangle2(WidthArray array)
-			: this(array.Get(0).AsNumber().ToDouble(), array.Get(1).AsNumber().ToDouble(), array.Get(2).AsNumber().ToDouble(), array.Get(3).AsNumber().ToDouble())
+			: this(System.Math.Min(array.Get(0).AsNumber().ToDouble(), array.Get(2).AsNumber().ToDouble()), System.Math.Min(array.Get(1).AsNumber().ToDouble(), array.Get(3).AsNumber().ToDouble()),
+				System.Math.Max(array.Get(0).AsNumber().ToDouble(), array.Get(2).AsNumber().ToDouble()), System.Math.Max(array.Get(1).AsNumber().ToDouble(), array.Get(3).AsNumber().ToDouble()))
 		{
 		}
+
+		public double Width => right - left;
+
+		public double Height => top - bottom;
 
 		public double GetLeft() => left;
 
@@ -36,10 +43,6 @@ namespace ErrorKinds
 		public double GetRight() => right;
 
 		public double GetTop() => top;
-
-		public double Width => right - left;
-
-		public double Height => top - bottom;
 
 		public WidthArray ToArray()
 		{
