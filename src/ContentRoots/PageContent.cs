@@ -11,7 +11,7 @@ namespace ContentRoots
 	/// <summary>
 	/// The structure tree root: the top kids of the tag tree, its role map and its parent tree.
 	/// </summary>
-	internal class PageContent : PageTreeNodes.IPageNode
+	internal class PageContent : StructureTrees.IStructureTree
 	{
 		private readonly DictionaryObject dictionary;
 
@@ -27,13 +27,18 @@ namespace ContentRoots
 		}
 
 		/// <summary>
-		/// A new, empty root, its dictionary held by an indirect reference.
+		/// A new, empty root with an empty parent tree, its dictionary held by an indirect
+		/// reference.
 		/// </summary>
 		public static PageContent Create(PageDocument.IDocument document)
 		{
 			DictionaryObject dictionary = new DictionaryObject();
 			new PdfReference(null, dictionary);
 			dictionary.Set(CMapOperator.Type, new Document.Names.NameObject(CMapOperator.StructTreeRoot));
+			DictionaryObject parentTree = new DictionaryObject();
+			new PdfReference(null, parentTree);
+			parentTree.Set(CMapOperator.Nums, new ArrayTypes.WidthArray());
+			dictionary.Set(CMapOperator.ParentTree, parentTree.Parent);
 			return new PageContent(dictionary, document);
 		}
 
@@ -59,24 +64,28 @@ namespace ContentRoots
 		}
 
 		/// <summary>
-		/// The parent tree; a root without one gets an empty one, which saving fills.
+		/// The parent tree, or null when the root has none; null removes it.
 		/// </summary>
 		public ParentTreeModel.ComponentBase ParentTree
 		{
 			get
 			{
-				if (parentTree == null)
+				DictionaryObject root = dictionary.LookupDictionary(CMapOperator.ParentTree);
+				if (root == null)
 				{
-					DictionaryObject root = dictionary.LookupDictionary(CMapOperator.ParentTree);
-					if (root == null)
-					{
-						root = new DictionaryObject();
-						new PdfReference(null, root);
-						dictionary.Set(CMapOperator.ParentTree, root.Parent);
-					}
+					return null;
+				}
+				if (parentTree == null || parentTree.GetRoot() != root)
+				{
 					parentTree = new ParentTreeModel.ParentTree(root, this);
 				}
 				return parentTree;
+			}
+			set
+			{
+				DictionaryObject root = value?.GetRoot();
+				parentTree = null;
+				dictionary.Set(CMapOperator.ParentTree, root == null ? null : root.Parent as PdfReference ?? (PdfObject)root);
 			}
 		}
 
@@ -84,6 +93,138 @@ namespace ContentRoots
 		{
 			get { return dictionary.GetInteger(CMapOperator.ParentTreeNextKey)?.GetValue(); }
 			set { dictionary.Set(CMapOperator.ParentTreeNextKey, value.HasValue ? new PdfInteger(value.Value) : null); }
+		}
+
+		public ClassMapping.ClassEntry ClassMap
+		{
+			get
+			{
+				DictionaryObject classMap = dictionary.LookupDictionary(CMapOperator.ClassMap);
+				return classMap == null ? null : new ClassMapping.ClassEntry(classMap);
+			}
+			set { dictionary.Set(CMapOperator.ClassMap, value?.GetDictionary()); }
+		}
+
+		public IdTreeModel.IdTreeNode IDTree
+		{
+			get
+			{
+				DictionaryObject idTree = dictionary.LookupDictionary(CMapOperator.IDTree);
+				return idTree == null ? null : new IdTreeModel.IdTreeNode(idTree);
+			}
+			set { dictionary.Set(CMapOperator.IDTree, value?.GetDictionary()); }
+		}
+
+		public RootTypes.RootNode GetRoot() => new RootTypes.RootNode(Document.GetCatalog());
+
+		/// <summary>
+		/// The element that owns the marked-content id on the page, as the parent tree gives it;
+		/// null when the page or the id has no entry.
+		/// </summary>
+		public StructureElement GetElement(KeyTypes.KeyValue key, int index)
+		{
+			if (key?.StructParents == null || ParentTree == null)
+			{
+				return null;
+			}
+			ArrayTypes.WidthArray owners = ParentTree.GetEntry(key.StructParents.Value) as ArrayTypes.WidthArray;
+			if (owners == null || index < 0 || index >= owners.Count)
+			{
+				return null;
+			}
+			return Find(owners.GetDictionary(index));
+		}
+
+		/// <summary>
+		/// The element of the tree with this ID, found through the ID tree, else by walking the
+		/// tree.
+		/// </summary>
+		public StructureElement FromBytes(byte[] data)
+		{
+			DictionaryObject filed = IDTree?.Find(data);
+			if (filed != null)
+			{
+				return Find(filed);
+			}
+			lqQStgWWVqnHmYr2odu.gpw0lCWU6r1yHWqwbuf walker = kids.GetDepthFirstPreOrderEnumerator();
+			while (walker.MoveNext())
+			{
+				if (walker.Current is StructureElement element && element.ID != null && System.Linq.Enumerable.SequenceEqual(element.ID, data))
+				{
+					return element;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The element of the tree read from this dictionary, so it keeps its parent; null for
+		/// none.
+		/// </summary>
+		private StructureElement Find(DictionaryObject elementDictionary)
+		{
+			if (elementDictionary == null)
+			{
+				return null;
+			}
+			lqQStgWWVqnHmYr2odu.gpw0lCWU6r1yHWqwbuf walker = kids.GetDepthFirstPreOrderEnumerator();
+			while (walker.MoveNext())
+			{
+				if (walker.Current is StructureElement element && element.GetDictionary() == elementDictionary)
+				{
+					return element;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The element is placed at index among the kids of the root kid at parentIndex.
+		/// </summary>
+		public void InsertChild(int parentIndex, int index, StructureElement element)
+		{
+			((StructureElement)kids[parentIndex]).Kids.Insert(index, element);
+		}
+
+		public void RemoveChild(int parentIndex, int index)
+		{
+			((StructureElement)kids[parentIndex]).Kids.RemoveKidAt(index);
+		}
+
+		/// <summary>
+		/// The position of the root kid made from this object, or -1.
+		/// </summary>
+		public int IndexOf(PdfObject obj)
+		{
+			PdfObject target = obj?.GetTarget();
+			for (int i = 0; i < kids.Count; i++)
+			{
+				if ((kids[i] as StructureElement)?.GetDictionary() == target)
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// Whether the parent tree has an entry under the key.
+		/// </summary>
+		public bool Contains(int key)
+		{
+			return ParentTree != null && ParentTree.GetKeys().Contains(key);
+		}
+
+		public void Clear()
+		{
+			kids.DeleteKids();
+		}
+
+		/// <summary>
+		/// The root holds no resources of its own: the document that read it does.
+		/// </summary>
+		public void Dispose()
+		{
 		}
 
 		/// <summary>

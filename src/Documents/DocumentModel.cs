@@ -119,11 +119,11 @@ namespace Documents
 			return structureRoot;
 		}
 
-		public ContentRoots.PageContent GetStructureTree() => GetStructureRoot();
+		public StructureTrees.IStructureTree GetStructureTree() => GetStructureRoot();
 
-		public ContentRoots.PageContent GetStructTreeRoot() => GetStructureRoot();
+		public StructureTrees.IStructureTree GetStructTreeRoot() => GetStructureRoot();
 
-		public ContentRoots.PageContent GMn4iU1QfM2() => GetStructureRoot();
+		public StructureTrees.IStructureTree GMn4iU1QfM2() => GetStructureRoot();
 
 		public void SetStructureRoot(ContentRoots.PageContent root)
 		{

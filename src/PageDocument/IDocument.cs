@@ -24,11 +24,11 @@ namespace PageDocument
 
 		ContentRoots.PageContent GetStructureRoot();
 
-		ContentRoots.PageContent GetStructureTree();
+		StructureTrees.IStructureTree GetStructureTree();
 
-		ContentRoots.PageContent GetStructTreeRoot();
+		StructureTrees.IStructureTree GetStructTreeRoot();
 
-		ContentRoots.PageContent GMn4iU1QfM2();
+		StructureTrees.IStructureTree GMn4iU1QfM2();
 
 		void SetStructureRoot(ContentRoots.PageContent root);
 

@@ -82,6 +82,8 @@ namespace ParentTreeModel
 			return Entries.TryGetValue(key, out value) ? value?.GetTarget() : null;
 		}
 
+		public PdfObject Lookup(int key) => GetEntry(key);
+
 		/// <summary>
 		/// Writes the entries back as one Nums array of the root, in key order.
 		/// </summary>

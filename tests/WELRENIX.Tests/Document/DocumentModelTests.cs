@@ -110,6 +110,10 @@ namespace WELRENIX.Tests.Document
                 var second = (ContentItemReference)heading.Kids[1];
                 Assert.Equal(new[] { 0, 0 }, new[] { first.ID, first.Page.Index });
                 Assert.Equal(new[] { 1, 1 }, new[] { second.ID, second.Page.Index });
+                Assert.Same(heading, root.GetElement(document.Pages[0], 1));
+                Assert.Null(root.GetElement(document.Pages[1], 0));
+                Assert.Same(heading, root.FromBytes(Encoding.ASCII.GetBytes("h1")));
+                Assert.True(root.Contains(1));
 
                 Assert.Equal("Report \u2022 1", document.Info.Title);
                 Assert.Equal("en-US", document.Lang);
