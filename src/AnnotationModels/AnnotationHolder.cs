@@ -38,12 +38,23 @@ namespace AnnotationModels
 			return new AnnotationHolder(dictionary, page, page?.Document);
 		}
 
-		public DictionaryObject GetDictionary() => dictionary;
+		/// <summary>
+		/// The OBJR dictionary itself.
+		/// </summary>
+		public DictionaryObject GetObjectReference() => dictionary;
 
 		/// <summary>
-		/// The referenced object's dictionary.
+		/// The referenced object: an annotation, or the stream of an XObject.
 		/// </summary>
-		public DictionaryObject GetAnnotation() => dictionary.Get(CMapOperator.Obj)?.AsDictionary();
+		public object GetAnnotation()
+		{
+			PdfObject target = dictionary.Get(CMapOperator.Obj);
+			return target is DictionaryObject annotation ? new AnnotationDictionaries.AnnotationDictionary(annotation) : (object)target;
+		}
+
+		public object GetDictionary() => GetAnnotation();
+
+		public object GetReference() => GetAnnotation();
 
 		public KeyValue Page => page;
 

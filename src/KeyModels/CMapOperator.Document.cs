@@ -125,6 +125,8 @@ namespace KeyModels
 
 		public static readonly CMapOperator FT = Get("FT");
 
+		public static readonly CMapOperator F = Get("F");
+
 		public static readonly CMapOperator DisplayDocTitle = Get("DisplayDocTitle");
 	}
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using ArrayTypes;
 using DictionaryTypes;
 using ErrorKinds;
@@ -114,26 +113,9 @@ namespace KeyTypes
 		public string Tabs => dictionary.LookupName(CMapOperator.Tabs)?.Name;
 
 		/// <summary>
-		/// The annotation dictionaries of the page, in the order of its Annots array.
+		/// The annotations of the page, in the order of its Annots array.
 		/// </summary>
-		public List<DictionaryObject> GetAnnotations()
-		{
-			List<DictionaryObject> annotations = new List<DictionaryObject>();
-			WidthArray array = dictionary.LookupArray(CMapOperator.Annots);
-			if (array == null)
-			{
-				return annotations;
-			}
-			for (int i = 0; i < array.Count; i++)
-			{
-				DictionaryObject annotation = array.GetDictionary(i);
-				if (annotation != null)
-				{
-					annotations.Add(annotation);
-				}
-			}
-			return annotations;
-		}
+		public AnnotationLists.AnnotationList GetAnnotations() => new AnnotationLists.AnnotationList(dictionary);
 
 		internal PdfObject GetInherited(CMapOperator key)
 		{

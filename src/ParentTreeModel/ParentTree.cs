@@ -102,9 +102,9 @@ namespace ParentTreeModel
 					}
 					pages[reference.Page][reference.ID] = owner;
 				}
-				else if (kid is AnnotationHolder holder && holder.GetAnnotation() != null)
+				else if (kid is AnnotationHolder holder && holder.GetAnnotation() is AnnotationDictionaries.AnnotationDictionary annotation)
 				{
-					objects.Add(new KeyValuePair<DictionaryObject, PdfObject>(holder.GetAnnotation(), owner));
+					objects.Add(new KeyValuePair<DictionaryObject, PdfObject>(annotation.GetDictionary(), owner));
 				}
 			}
 		}

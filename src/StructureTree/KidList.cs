@@ -137,7 +137,7 @@ namespace StructureTree
 			{
 				return reference.ToKid(OwnerPage);
 			}
-			return ((AnnotationHolder)kid).GetDictionary();
+			return ((AnnotationHolder)kid).GetObjectReference();
 		}
 
 		public bool IsChildrenChangedRegistered(Delegate handler)

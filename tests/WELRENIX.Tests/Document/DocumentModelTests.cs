@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml;
+using AnnotationDictionaries;
+using AnnotationKinds;
 using AnnotationModels;
 using App.Menus.Xml;
 using ArrayTypes;
@@ -90,7 +92,7 @@ namespace WELRENIX.Tests.Document
                 Assert.Equal(100, document.Pages[1].CropBox.Height);
                 Assert.Equal(90, document.Pages[1].Rotate);
                 Assert.Equal("S", document.Pages[1].Tabs);
-                Assert.Equal(CMapOperator.Get("Link"), document.Pages[1].GetAnnotations().Single().LookupName(CMapOperator.Subtype).Symbol);
+                Assert.Equal(AnnotationType.Link, document.Pages[1].GetAnnotations().Single().Type);
 
                 PageContent root = document.GetStructureRoot();
                 Assert.Equal("H1", root.RoleMap.GetRoleMap()["Heading"]);
@@ -101,7 +103,7 @@ namespace WELRENIX.Tests.Document
                 var holder = (AnnotationHolder)top.Kids[1];
                 Assert.True(holder.IsInline());
                 Assert.Equal(1, holder.Page.Index);
-                Assert.Same(document.Pages[1].GetAnnotations()[0], holder.GetAnnotation());
+                Assert.Equal(document.Pages[1].GetAnnotations()[0], holder.GetAnnotation());
 
                 var heading = (StructureElement)top.Kids[0];
                 Assert.Equal("Hi", heading.GetAlternateText());
@@ -263,6 +265,20 @@ namespace WELRENIX.Tests.Document
                 Assert.Equal(new[] { 2, 0 }, xml.ChildNodes.Cast<XmlNode>().Select(item => item.ChildNodes.Count));
                 Assert.Equal(0, new MenuXmlWriter(null).CreateElement(new XmlDocument()).ChildNodes.Count);
             }
+        }
+
+        [Theory]
+        [InlineData("Link", 0, "Link", false)]
+        [InlineData("3D", 2, "ThreeD", true)]
+        [InlineData("Form", 6, null, true)]
+        public void AnnotationKindAndHiddenFlagAreRead(string subtype, int flags, string type, bool hidden)
+        {
+            var dictionary = new DictionaryObject();
+            dictionary.Set(CMapOperator.Subtype, new NameObject(subtype));
+            dictionary.Set(CMapOperator.F, new PdfInteger(flags));
+            var annotation = new AnnotationDictionary(dictionary);
+            Assert.Equal(type, annotation.Type?.ToString());
+            Assert.Equal(hidden, annotation.IsHidden());
         }
 
         [Theory]

@@ -1,0 +1,72 @@
+using System;
+using ArrayTypes;
+using DictionaryTypes;
+using KeyModels;
+using AnnotationKinds;
+
+namespace AnnotationDictionaries
+{
+	/// <summary>
+	/// An annotation of a page, read from its dictionary. Two annotations are equal when they stand
+	/// for the same dictionary.
+	/// </summary>
+	internal class AnnotationDictionary
+	{
+		private readonly DictionaryObject dictionary;
+
+		public AnnotationDictionary(DictionaryObject dictionary)
+		{
+			this.dictionary = dictionary;
+		}
+
+		public DictionaryObject GetDictionary() => dictionary;
+
+		/// <summary>
+		/// The kind its Subtype names; null for a subtype that is no annotation kind.
+		/// </summary>
+		public AnnotationType? Type
+		{
+			get
+			{
+				string subtype = dictionary.LookupName(CMapOperator.Subtype)?.Name;
+				AnnotationType type;
+				if (subtype == "3D")
+				{
+					return AnnotationType.ThreeD;
+				}
+				return subtype != null && subtype != "ThreeD" && Enum.TryParse(subtype, false, out type) ? type : (AnnotationType?)null;
+			}
+		}
+
+		public string Contents
+		{
+			get
+			{
+				nV6QpTouUvpx0Pk1wo51.PdfNameObject contents = dictionary.LookupString(CMapOperator.Contents);
+				return contents == null ? null : Evaluation.Evaluator.Decode(contents.GetBytes());
+			}
+		}
+
+		public WidthArray GetRect() => dictionary.LookupArray(CMapOperator.Rect);
+
+		/// <summary>
+		/// Whether the Hidden flag (bit 2 of F) is set.
+		/// </summary>
+		public bool IsHidden()
+		{
+			return ((dictionary.GetInteger(CMapOperator.F)?.GetValue() ?? 0) & 2) != 0;
+		}
+
+		/// <summary>
+		/// The key of its entry in the structure parent tree; null when it has none.
+		/// </summary>
+		public int? StructParent => dictionary.GetInteger(CMapOperator.StructParent)?.GetValue();
+
+		public override bool Equals(object obj)
+		{
+			return obj is AnnotationDictionary other && other.dictionary == dictionary;
+		}
+
+		public override int GetHashCode() => dictionary.GetHashCode();
+	}
+}
