@@ -103,8 +103,6 @@ namespace KeyModels
 
 		public static readonly CMapOperator StructParent = Get("StructParent");
 
-		public static readonly CMapOperator StructParents = Get("StructParents");
-
 		public static readonly CMapOperator Version = Get("Version");
 
 		public static readonly CMapOperator Fields = Get("Fields");
