@@ -56,6 +56,30 @@ namespace CTqJRwN9Te59WnyNHSR
 			set { SetText(CMapOperator.Producer, value); }
 		}
 
+		public DateTimeOffset? CreationDate => GetDate(CMapOperator.CreationDate);
+
+		public DateTimeOffset? ModDate => GetDate(CMapOperator.ModDate);
+
+		/// <summary>
+		/// Sets both the creation and the modification date; null removes them.
+		/// </summary>
+		public void SetDate(DateTimeOffset? date)
+		{
+			foreach (CMapOperator key in new[] { CMapOperator.CreationDate, CMapOperator.ModDate })
+			{
+				dictionary.Set(key, date.HasValue ? new Document.Strings.BinaryOperand(TimestampValues.DateStamp.FromDateTimeOffset(date.Value).Source().GetBytes()) : null);
+			}
+		}
+
+		/// <summary>
+		/// The date read from a PDF date string; a malformed one throws.
+		/// </summary>
+		private DateTimeOffset? GetDate(CMapOperator key)
+		{
+			PdfObject date = dictionary.LookupString(key);
+			return date == null ? (DateTimeOffset?)null : TimestampValues.DateStamp.GetOrCreate(ReferenceModels.Reference.CreateFromPOS(date)).Timestamp();
+		}
+
 		private string GetText(CMapOperator key)
 		{
 			nV6QpTouUvpx0Pk1wo51.PdfNameObject text = dictionary.LookupString(key);

@@ -36,6 +36,11 @@ namespace ReferenceModels
 
 		public byte[] GetBytes() => value.GetBytes();
 
+		/// <summary>
+		/// The decoded text of the string.
+		/// </summary>
+		public string AsString() => Evaluation.Evaluator.Decode(value.GetBytes());
+
 		public PdfNameObject GetStream() => value;
 
 		public object GetTag() => tag;

@@ -3,6 +3,8 @@ using System.Globalization;
 using System.Text;
 using Iso8601;
 using ResourceKeys;
+using Evaluator = Evaluation.Evaluator;
+using Reference = ReferenceModels.Reference;
 
 namespace TimestampValues
 {

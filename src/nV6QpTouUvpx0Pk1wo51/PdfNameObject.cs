@@ -7,7 +7,7 @@ namespace nV6QpTouUvpx0Pk1wo51
 	/// Base of the literal and hexadecimal strings: both hold raw bytes and differ only in how
 	/// they are written.
 	/// </summary>
-	internal abstract class PdfNameObject : PdfObject
+	internal abstract partial class PdfNameObject : PdfObject
 	{
 		private byte[] data;
 

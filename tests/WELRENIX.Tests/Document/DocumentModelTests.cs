@@ -82,7 +82,7 @@ namespace WELRENIX.Tests.Document
                 $"<< /Type /Outlines /First 11 0 {R} /Last 11 0 {R} /Count 1 >>",
                 $"<< /Nums [0 [7 0 {R} 7 0 {R}] 1 6 0 {R}] >>",
                 $"<< /Title (Intro) /Parent 9 0 {R} >>",
-                $"<< /Title (Report \\200 1) >>");
+                $"<< /Title (Report \\200 1) /CreationDate (D:20200101120000Z) >>");
 
             using (var document = NativeDocumentFactory.Load(new MemoryStream(bytes)))
             {
@@ -118,6 +118,7 @@ namespace WELRENIX.Tests.Document
                 Assert.True(root.Contains(1));
 
                 Assert.Equal("Report \u2022 1", document.Info.Title);
+                Assert.Equal(new System.DateTimeOffset(2020, 1, 1, 12, 0, 0, System.TimeSpan.Zero), document.Info.CreationDate);
                 Assert.Equal("en-US", document.Lang);
                 Assert.True(document.MarkInfo.Marked);
                 Assert.Equal("Intro", document.Outlines.First.Title);
