@@ -87,6 +87,8 @@ namespace ElementTypes
 
 		public string GetAlternateText() => GetText(CMapOperator.Alt);
 
+		public string GetAlt() => GetAlternateText();
+
 		public string ActualText => GetText(CMapOperator.ActualText);
 
 		public string ExpansionText => GetText(CMapOperator.E);
@@ -111,7 +113,18 @@ namespace ElementTypes
 
 		public bool IsBlock() => false;
 
-		public Attributes.IMarkupFlags GetAttributes() => null;
+		/// <summary>
+		/// The Layout and Table attributes of the element; null when it has no A entry.
+		/// </summary>
+		public ElementAttributes GetAttributes()
+		{
+			PdfObject attributes = dictionary.Get(CMapOperator.A);
+			return attributes == null ? null : new ElementAttributes(attributes);
+		}
+
+		public ElementAttributes GetAnnotations() => GetAttributes();
+
+		Attributes.IMarkupFlags PageElements.IPageElement.GetAttributes() => GetAttributes();
 
 		private string GetText(CMapOperator key)
 		{

@@ -125,6 +125,16 @@ namespace KeyModels
 
 		public static readonly CMapOperator F = Get("F");
 
+		public static readonly CMapOperator Placement = Get("Placement");
+
+		public static readonly CMapOperator RowSpan = Get("RowSpan");
+
+		public static readonly CMapOperator ColSpan = Get("ColSpan");
+
+		public static readonly CMapOperator Headers = Get("Headers");
+
+		public static readonly CMapOperator Scope = Get("Scope");
+
 		public static readonly CMapOperator DisplayDocTitle = Get("DisplayDocTitle");
 	}
 }

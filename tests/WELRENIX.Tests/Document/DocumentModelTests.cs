@@ -268,6 +268,41 @@ namespace WELRENIX.Tests.Document
             }
         }
 
+        [Fact]
+        public void AttributesTakeTheFirstLayoutAndTableObjects()
+        {
+            DictionaryObject Owner(string owner)
+            {
+                var attributes = new DictionaryObject();
+                attributes.Set(CMapOperator.O, new NameObject(owner));
+                return attributes;
+            }
+            DictionaryObject layout = Owner("Layout"), later = Owner("Layout"), table = Owner("Table");
+            layout.Set(CMapOperator.Placement, new NameObject("Start"));
+            layout.Set(CMapOperator.BBox, new Rectangle2(10, 20, 0, 0).ToArray());
+            later.Set(CMapOperator.Placement, new NameObject("Block"));
+            var headers = new WidthArray();
+            headers.Add(new BinaryOperand(Encoding.ASCII.GetBytes("th1")));
+            table.Set(CMapOperator.Headers, headers);
+            table.Set(CMapOperator.Scope, new NameObject("Both"));
+            var list = new WidthArray();
+            foreach (var item in new ObjectTypes.PdfObject[] { layout, new PdfInteger(0), table, later })
+            {
+                list.Add(item);
+            }
+            StructureElement cell = StructureElement.Create("TD");
+            cell.GetDictionary().Set(CMapOperator.A, list);
+
+            ElementAttributes attributes = cell.GetAttributes();
+            Assert.True(attributes.IsFloating());
+            Assert.False(attributes.IsBlock());
+            Assert.Equal(10, attributes.Layout.GetBBox().GetRight());
+            Assert.True(attributes.IsHeading());
+            Assert.Equal("th1", Encoding.ASCII.GetString(attributes.Table.Headers.Single()));
+            Assert.Null(attributes.Table.ColSpan);
+            Assert.Null(StructureElement.Create("P").GetAttributes());
+        }
+
         [Theory]
         [InlineData("Link", 0, "Link", false)]
         [InlineData("3D", 2, "ThreeD", true)]

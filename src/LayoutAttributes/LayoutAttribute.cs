@@ -1,0 +1,51 @@
+using ArrayTypes;
+using DictionaryTypes;
+using KeyModels;
+
+namespace LayoutAttributes
+{
+	/// <summary>
+	/// Where an element is placed in its reference area.
+	/// </summary>
+	internal enum PlacementMode
+	{
+		Block,
+		Inline,
+		Before,
+		Start,
+		End,
+		After
+	}
+
+	/// <summary>
+	/// The Layout attribute object of a structure element.
+	/// </summary>
+	internal class LayoutAttribute
+	{
+		private readonly DictionaryObject dictionary;
+
+		public LayoutAttribute(DictionaryObject dictionary)
+		{
+			this.dictionary = dictionary;
+		}
+
+		/// <summary>
+		/// The Placement name; null when absent or no placement.
+		/// </summary>
+		public PlacementMode? Placement
+		{
+			get
+			{
+				PlacementMode placement;
+				string name = dictionary.LookupName(CMapOperator.Placement)?.Name;
+				return name != null && System.Enum.TryParse(name, false, out placement) ? placement : (PlacementMode?)null;
+			}
+		}
+
+		public ErrorKinds.Rectangle2 GetBBox()
+		{
+			WidthArray box = dictionary.LookupArray(CMapOperator.BBox);
+			return box != null && box.Count == 4 ? new ErrorKinds.Rectangle2(box) : null;
+		}
+	}
+}
