@@ -1,8 +1,11 @@
+using System.IO;
 using ArrayTypes;
+using Chunking;
 using DictionaryTypes;
 using ErrorKinds;
 using KeyModels;
 using ObjectTypes;
+using PdfStreams;
 using eLTaY1oo0Glqk0UdwIxr;
 using XhqmOVoo2ZqOpWCeAHcG;
 
@@ -116,6 +119,29 @@ namespace KeyTypes
 		/// The annotations of the page, in the order of its Annots array.
 		/// </summary>
 		public AnnotationLists.AnnotationList GetAnnotations() => new AnnotationLists.AnnotationList(dictionary);
+
+		/// <summary>
+		/// The page's content as the content layer reads it: its Contents streams, decoded and read
+		/// as one, with the page's resources. Each call reads them anew.
+		/// </summary>
+		public RenderContexts.RenderContext GetKeyObject()
+		{
+			MemoryStream content = new MemoryStream();
+			PdfObject contents = dictionary.Get(CMapOperator.Contents);
+			WidthArray streams = contents as WidthArray;
+			for (int i = 0; i < (streams?.Count ?? 1); i++)
+			{
+				ChunkedBuffer data = ((streams == null ? contents : streams.Get(i)) as PdfStream)?.CreateStream();
+				if (data != null)
+				{
+					data.WriteTo(content, 0, data.Length);
+					// Streams are joined with whitespace, so no token runs on into the next stream.
+					content.WriteByte(10);
+				}
+			}
+			content.Position = 0;
+			return ContentStream.Operators.ElementTreeBuilder.Interpret(content, new ResourceModels.ResourceDictionary(Resources ?? new DictionaryObject()), StructParents);
+		}
 
 		internal PdfObject GetInherited(CMapOperator key)
 		{

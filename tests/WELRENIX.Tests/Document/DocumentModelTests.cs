@@ -207,6 +207,15 @@ namespace WELRENIX.Tests.Document
                     walked.Add(walker.Current);
                 }
                 Assert.Equal(new IPageElement[] { part, onFirst, span, onSecond }, walked);
+
+                // BDC and EMC are the hidden operator names the content reader compares with.
+                string bdc = StringLookup.GetMessage(89230), emc = StringLookup.GetMessage(89306);
+                byte[] content = Encoding.ASCII.GetBytes($"/P <</MCID 0>> {bdc} {emc} /Span <</MCID 2>> {bdc} {emc}");
+                var data = new ChunkedBuffer(content.Length);
+                ChunkedBuffer.CopyFromArray(content, 0, data, 0, content.Length);
+                document.Pages[1].GetDictionary().Set(CMapOperator.Contents, new PdfStream(new DictionaryObject(), data, null));
+                Assert.Equal("Span", document.Pages[1].GetKeyObject().GetObjectAt(onSecond.ID).Tag);
+                Assert.Null(document.Pages[0].GetKeyObject().GetObjectAt(onFirst.ID));
             }
         }
 
