@@ -41,6 +41,24 @@ namespace MenuItems
 			set { new CTqJRwN9Te59WnyNHSR.DocumentInfo(dictionary).Title = value; }
 		}
 
+		/// <summary>
+		/// The action of the item (its A entry); null when it has none.
+		/// </summary>
+		public Actions.PdfAction Action
+		{
+			get { return Actions.PdfAction.FromDictionary(dictionary.LookupDictionary(CMapOperator.A)); }
+			set { dictionary.Set(CMapOperator.A, value?.GetDictionary()); }
+		}
+
+		/// <summary>
+		/// The style flags (F): 1 italic, 2 bold.
+		/// </summary>
+		public int Style
+		{
+			get { return dictionary.GetInteger(CMapOperator.F)?.GetValue() ?? 0; }
+			set { dictionary.Set(CMapOperator.F, new PdfInteger(value)); }
+		}
+
 		public MenuItem First => Wrap(dictionary.LookupDictionary(CMapOperator.First));
 
 		public MenuItem Next => Wrap(dictionary.LookupDictionary(CMapOperator.Next));

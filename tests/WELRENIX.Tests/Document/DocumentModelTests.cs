@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml;
+using Actions;
 using AnnotationDictionaries;
 using AnnotationKinds;
 using AnnotationModels;
@@ -14,6 +15,7 @@ using DictionaryTypes;
 using Document.Names;
 using Document.Strings;
 using ElementTypes;
+using Destinations;
 using ErrorKinds;
 using Evaluation;
 using KeyModels;
@@ -253,7 +255,7 @@ namespace WELRENIX.Tests.Document
         }
 
         [Fact]
-        public void OutlineItemsChainAndWalkIntoXml()
+        public void OutlineItemsChainWithTheirActionsAndWalkIntoXml()
         {
             using (var document = NativeDocumentFactory.CreateNew())
             {
@@ -270,6 +272,14 @@ namespace WELRENIX.Tests.Document
                 Assert.Equal(4, outline.GetDictionary().GetInteger(CMapOperator.Count).GetValue());
                 report.SetExpanded(false);
                 Assert.Equal(-2, report.GetDictionary().GetInteger(CMapOperator.Count).GetValue());
+
+                document.Pages.Add(KeyValue.Create(new Rectangle2(0, 0, 612, 792)));
+                report.Action = ActionSequence.Create(GoToAction.Create(XyzDestination.Create(document.Pages[0], 72, 700, 0)), GoToAction.Create(new NameObject("Result")));
+                var goTo = Assert.IsType<GoToAction>(document.Outlines.First.Action);
+                Assert.Equal(ActionType.GoTo, goTo.Type);
+                Assert.Same(document.Pages[0].GetDictionary(), goTo.GetDestination().AsArray().GetDictionary(0));
+                Assert.Equal("Result", ((GoToAction)goTo.Next).GetDestination().AsName().Name);
+                Assert.Null(goTo.Next.Next);
 
                 XmlElement xml = new MenuXmlWriter(document.Outlines).CreateElement(new XmlDocument());
                 Assert.Equal(new[] { 2, 0 }, xml.ChildNodes.Cast<XmlNode>().Select(item => item.ChildNodes.Count));
