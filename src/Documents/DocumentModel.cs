@@ -188,6 +188,15 @@ namespace Documents
 			set { catalog.Set(CMapOperator.Outlines, value == null ? null : value.GetDictionary().Parent as PdfReference ?? (PdfObject)value.GetDictionary()); }
 		}
 
+		public AcroForms.AcroFormDictionary AcroForm
+		{
+			get
+			{
+				DictionaryObject acroForm = catalog.LookupDictionary(CMapOperator.AcroForm);
+				return acroForm == null ? null : new AcroForms.AcroFormDictionary(acroForm);
+			}
+		}
+
 		public string Lang
 		{
 			get

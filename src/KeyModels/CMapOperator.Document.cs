@@ -125,6 +125,8 @@ namespace KeyModels
 
 		public static readonly CMapOperator F = Get("F");
 
+		public static readonly CMapOperator TU = Get("TU");
+
 		public static readonly CMapOperator Placement = Get("Placement");
 
 		public static readonly CMapOperator RowSpan = Get("RowSpan");

@@ -42,6 +42,8 @@ namespace PageDocument
 
 		MenuDefinitions.MenuDefinition Outlines { get; set; }
 
+		AcroForms.AcroFormDictionary AcroForm { get; }
+
 		string Lang { get; set; }
 	}
 }

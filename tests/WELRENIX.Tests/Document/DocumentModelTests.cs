@@ -288,6 +288,42 @@ namespace WELRENIX.Tests.Document
         }
 
         [Fact]
+        public void FormFieldsInheritTheirTypeAndEndAtTerminalFields()
+        {
+            using (var document = NativeDocumentFactory.CreateNew())
+            {
+                DictionaryObject Field(string name)
+                {
+                    var field = new DictionaryObject();
+                    if (name != null)
+                        field.Set(CMapOperator.T, new BinaryOperand(Encoding.ASCII.GetBytes(name)));
+                    return field;
+                }
+                DictionaryObject address = Field("address"), street = Field("street"), widget = Field(null);
+                address.Set(CMapOperator.FT, new NameObject("Tx"));
+                street.Set(CMapOperator.Parent, new XhqmOVoo2ZqOpWCeAHcG.PdfReference(null, address));
+                street.Set(CMapOperator.TU, new BinaryOperand(Encoding.ASCII.GetBytes("Street")));
+                var kids = new WidthArray();
+                kids.Add(street);
+                kids.Add(widget);
+                address.Set(CMapOperator.Kids, kids);
+                var fields = new WidthArray();
+                fields.Add(address);
+                var acroForm = new DictionaryObject();
+                acroForm.Set(CMapOperator.Fields, fields);
+                document.GetCatalog().Set(CMapOperator.AcroForm, acroForm);
+
+                FormFields.FormField root = document.AcroForm.Fields.Get(0);
+                Assert.False(root.HasValue());
+                FormFields.FormField terminal = root.Kids.Single();
+                Assert.True(terminal.HasValue());
+                Assert.Equal(FormFields.FormFieldType.Tx, terminal.GetFieldType());
+                Assert.Equal("Street", terminal.TU);
+                Assert.Equal("address", terminal.Parent.T);
+            }
+        }
+
+        [Fact]
         public void AttributesTakeTheFirstLayoutAndTableObjects()
         {
             DictionaryObject Owner(string owner)

@@ -1,0 +1,111 @@
+using DictionaryTypes;
+using KeyModels;
+using ObjectTypes;
+
+namespace FormFields
+{
+	/// <summary>
+	/// The field types, by the name FT gives.
+	/// </summary>
+	internal enum FormFieldType
+	{
+		Btn,
+		Tx,
+		Ch,
+		Sig
+	}
+
+	/// <summary>
+	/// A field of the interactive form: its names, type and value, inherited along its parents
+	/// where it gives none, and its kids.
+	/// </summary>
+	internal class FormField
+	{
+		private readonly DictionaryObject dictionary;
+
+		public FormField(DictionaryObject dictionary)
+		{
+			this.dictionary = dictionary;
+		}
+
+		public DictionaryObject GetDictionary() => dictionary;
+
+		public FormField Parent
+		{
+			get
+			{
+				DictionaryObject parent = dictionary.LookupDictionary(CMapOperator.Parent);
+				return parent == null ? null : new FormField(parent);
+			}
+		}
+
+		/// <summary>
+		/// The partial name (T); null when absent.
+		/// </summary>
+		public string T => GetText(CMapOperator.T);
+
+		/// <summary>
+		/// The alternate name (TU), for users and assistive technology; null when absent.
+		/// </summary>
+		public string TU => GetText(CMapOperator.TU);
+
+		/// <summary>
+		/// The type FT gives, here or inherited; null when no field of the chain gives a known one.
+		/// </summary>
+		public FormFieldType? GetFieldType()
+		{
+			FormFieldType type;
+			string name = (GetInherited(CMapOperator.FT) as Document.Names.NameObject)?.Name;
+			return name != null && System.Enum.TryParse(name, false, out type) ? type : (FormFieldType?)null;
+		}
+
+		public FormFieldType? rAXbrco1sY() => GetFieldType();
+
+		/// <summary>
+		/// The value V, here or inherited; null when none gives one.
+		/// </summary>
+		public PdfObject Value => GetInherited(CMapOperator.V);
+
+		/// <summary>
+		/// The kids that are fields (they have a partial name); null when it has none, as with a
+		/// terminal field whose kids are its widgets.
+		/// </summary>
+		public FormFieldCollections.FieldCollection Kids
+		{
+			get
+			{
+				FormFieldCollections.FieldCollection kids = new FormFieldCollections.FieldCollection(dictionary.LookupArray(CMapOperator.Kids), true);
+				return kids.Count == 0 ? null : kids;
+			}
+		}
+
+		/// <summary>
+		/// A terminal field: one with no fields among its kids, which holds the value.
+		/// </summary>
+		public bool HasValue() => Kids == null;
+
+		public bool UunbPQLo0h() => HasValue();
+
+		private PdfObject GetInherited(CMapOperator key)
+		{
+			DictionaryObject node = dictionary;
+			// A chain of parents that loops back on itself is followed no further than 64 fields.
+			for (int depth = 0; node != null && depth < 64; depth++)
+			{
+				PdfObject value = node.Get(key);
+				if (value != null)
+				{
+					return value;
+				}
+				node = node.LookupDictionary(CMapOperator.Parent);
+			}
+			return null;
+		}
+
+		private string GetText(CMapOperator key)
+		{
+			nV6QpTouUvpx0Pk1wo51.PdfNameObject text = dictionary.LookupString(key);
+			return text == null ? null : Evaluation.Evaluator.Decode(text.GetBytes());
+		}
+	}
+}
