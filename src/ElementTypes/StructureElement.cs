@@ -93,7 +93,17 @@ namespace ElementTypes
 
 		public string ExpansionText => GetText(CMapOperator.E);
 
+		public string GetExpansionText() => ExpansionText;
+
+		public string GetExpansion() => ExpansionText;
+
+		public string Title => GetText(CMapOperator.T);
+
+		public string Lang => GetText(CMapOperator.Lang);
+
 		public byte[] ID => dictionary.LookupString(CMapOperator.ID)?.GetBytes();
+
+		public byte[] ElementId => ID;
 
 		/// <summary>
 		/// The page named by Pg, or null when the element names none.

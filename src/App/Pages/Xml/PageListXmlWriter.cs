@@ -15,6 +15,15 @@ namespace App.Pages.Xml
         private readonly IDocument document;
 
         /// <summary>
+        /// Keeps the document, whose pages are listed, and its page-label formatter as the source.
+        /// </summary>
+        public PageListXmlWriter(IDocument document)
+            : base(NumberFormatter.Instance((Documents.DocumentModel)document))
+        {
+            this.document = document;
+        }
+
+        /// <summary>
         /// Serializes the page list to an xml element.
         /// </summary>
         /// <param name="doc"> the document used to create the additional xml nodes. </param>
