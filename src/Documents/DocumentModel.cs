@@ -51,7 +51,8 @@ namespace Documents
 		}
 
 		/// <summary>
-		/// A new document of version 1.7 with an empty page tree.
+		/// A new document of version 1.7 with an empty page tree and an empty information
+		/// dictionary.
 		/// </summary>
 		protected DocumentModel()
 		{
@@ -66,6 +67,9 @@ namespace Documents
 			catalog.Set(CMapOperator.Pages, pageTree.Parent);
 			trailer = new DictionaryObject();
 			trailer.Set(CMapOperator.Root, catalog.Parent);
+			DictionaryObject info = new DictionaryObject();
+			new PdfReference(null, info);
+			trailer.Set(CMapOperator.Info, info.Parent);
 			headerVersion = new PdfVersions.PdfVersion(1, 7);
 			pages = new PageList(this);
 		}
@@ -160,21 +164,14 @@ namespace Documents
 		}
 
 		/// <summary>
-		/// The information dictionary; a document without one gets an empty one, so it can be
-		/// filled.
+		/// The information dictionary, or null when the document has none.
 		/// </summary>
 		public CTqJRwN9Te59WnyNHSR.DocumentInfo Info
 		{
 			get
 			{
 				DictionaryObject info = trailer.LookupDictionary(CMapOperator.Info);
-				if (info == null)
-				{
-					info = new DictionaryObject();
-					new PdfReference(null, info);
-					trailer.Set(CMapOperator.Info, info.Parent);
-				}
-				return new CTqJRwN9Te59WnyNHSR.DocumentInfo(info);
+				return info == null ? null : new CTqJRwN9Te59WnyNHSR.DocumentInfo(info);
 			}
 		}
 

@@ -11,21 +11,21 @@ namespace PdfDocuments
 	/// </summary>
 	internal class DocumentInfoHelper
 	{
-		public static string GetTitle(PageDocument.IDocument document) => document.Info.Title;
+		public static string GetTitle(PageDocument.IDocument document) => document.Info?.Title;
 
-		public static string GetAuthor(PageDocument.IDocument document) => document.Info.Author;
+		public static string GetAuthor(PageDocument.IDocument document) => document.Info?.Author;
 
-		public static string GetSubject(PageDocument.IDocument document) => document.Info.Subject;
+		public static string GetSubject(PageDocument.IDocument document) => document.Info?.Subject;
 
-		public static string GetKeywords(PageDocument.IDocument document) => document.Info.Keywords;
+		public static string GetKeywords(PageDocument.IDocument document) => document.Info?.Keywords;
 
-		public static string GetCreator(PageDocument.IDocument document) => document.Info.Creator;
+		public static string GetCreator(PageDocument.IDocument document) => document.Info?.Creator;
 
-		public static string GetProducer(PageDocument.IDocument document) => document.Info.Producer;
+		public static string GetProducer(PageDocument.IDocument document) => document.Info?.Producer;
 
-		public static DateTimeOffset? GetCreationDate(PageDocument.IDocument document) => document.Info.CreationDate;
+		public static DateTimeOffset? GetCreationDate(PageDocument.IDocument document) => document.Info?.CreationDate;
 
-		public static DateTimeOffset? GetModificationDate(PageDocument.IDocument document) => document.Info.ModDate;
+		public static DateTimeOffset? GetModificationDate(PageDocument.IDocument document) => document.Info?.ModDate;
 
 		public string GetLanguage(PageDocument.IDocument document) => document.Lang;
 
