@@ -32,10 +32,7 @@ namespace ResourceOwners
 		ResourceModels.ResourceDictionary Resources { get; set; }
 	}
 }
-namespace PageEvents
-{
-	internal delegate void PageEventHandler(PageSource.PageCollection sender, PageModel.Page2 page);
-}
+
 namespace ErrorReporting
 {
 	internal interface IErrorInfo

@@ -21,6 +21,8 @@ namespace KeyTypes
 
 		private PageDocument.IDocument document;
 
+		private RenderContexts.RenderContext content;
+
 		public KeyValue(DictionaryObject dictionary)
 		{
 			this.dictionary = dictionary;
@@ -122,9 +124,23 @@ namespace KeyTypes
 
 		/// <summary>
 		/// The page's content as the content layer reads it: its Contents streams, decoded and read
-		/// as one, with the page's resources. Each call reads them anew.
+		/// as one, with the page's resources. It is read once and kept until Invalidate.
 		/// </summary>
 		public RenderContexts.RenderContext GetKeyObject()
+		{
+			if (content == null)
+			{
+				content = ReadContent();
+			}
+			return content;
+		}
+
+		public void Invalidate()
+		{
+			content = null;
+		}
+
+		private RenderContexts.RenderContext ReadContent()
 		{
 			MemoryStream content = new MemoryStream();
 			PdfObject contents = dictionary.Get(CMapOperator.Contents);

@@ -222,6 +222,27 @@ namespace WELRENIX.Tests.Document
         }
 
         [Fact]
+        public void PageCollectionChangesTheNativePagesAndKeepsOneWrapperPerPage()
+        {
+            using (var document = NativeDocumentFactory.CreateNew())
+            {
+                document.Pages.Add(KeyValue.Create(new Rectangle2(0, 0, 10, 10)));
+                var pages = new PageSource.PageCollection(document.Pages);
+                var changed = new List<PageModel.Page2>();
+                pages.PageChanged += (sender, page) => changed.Add(page);
+                var added = new PageModel.Page2(KeyValue.Create(new Rectangle2(0, 0, 20, 20)));
+                pages.Add(added);
+                pages.Remove(pages[0]);
+
+                Assert.Same(pages[0], pages[0]);
+                Assert.Same(added, pages.Single());
+                Assert.Equal(0, added.Index);
+                Assert.Equal(20, document.Pages.Single().MediaBox.Width);
+                Assert.Equal(2, changed.Count);
+            }
+        }
+
+        [Fact]
         public void PageLabelsFollowTheirRanges()
         {
             using (var document = NativeDocumentFactory.CreateNew())
