@@ -94,7 +94,7 @@ namespace Numerals
                     }
                     else if (Transport.Invoke(styleName, ResourceKeys.StringLookup.GetMessage(-476812326 ^ -476791256), Transport.Bike))
                     {
-                        return Severity.Invoke(prefix, ToLetters(number), Severity.Extreme);
+                        return Severity.Invoke(prefix, PageOperators.Invoke(ToLetters(number), PageOperators.Ninth), Severity.Extreme);
                     }
                     else
                     {
@@ -212,7 +212,7 @@ namespace Numerals
         static string ToLetters(int value)
         {
             int letterIndex = value % 26;
-            int count = (value / 26) + 1;
+            int count = ((value - 1) / 26) + 1;
             return new string(Letters[letterIndex], count);
         }
     }

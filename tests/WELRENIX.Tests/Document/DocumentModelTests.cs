@@ -256,11 +256,13 @@ namespace WELRENIX.Tests.Document
                 var letters = new DictionaryObject();
                 letters.Set(CMapOperator.Style, new NameObject(StringLookup.GetMessage(-2029649068 ^ -2029594952)));
                 letters.Set(CMapOperator.Prefix, new BinaryOperand(Encoding.ASCII.GetBytes("x-")));
-                letters.Set(CMapOperator.Start, new PdfInteger(27));
+                letters.Set(CMapOperator.Start, new PdfInteger(26));
                 var cover = new DictionaryObject();
                 cover.Set(CMapOperator.Prefix, new BinaryOperand(Encoding.ASCII.GetBytes("Cover")));
+                var lower = new DictionaryObject();
+                lower.Set(CMapOperator.Style, new NameObject(StringLookup.GetMessage(-476812326 ^ -476791256)));
                 var nums = new WidthArray();
-                foreach (var entry in new (int, DictionaryObject)[] { (0, decimals), (2, letters), (4, cover) })
+                foreach (var entry in new (int, DictionaryObject)[] { (0, decimals), (2, letters), (4, cover), (6, lower) })
                 {
                     nums.Add(new PdfInteger(entry.Item1));
                     nums.Add(entry.Item2);
@@ -271,7 +273,7 @@ namespace WELRENIX.Tests.Document
 
                 NumberFormatter formatter = NumberFormatter.Instance((Documents.DocumentModel)document);
                 Assert.Same(formatter, NumberFormatter.Instance((Documents.DocumentModel)document));
-                Assert.Equal(new[] { "1", "2", "x-AA", "x-BB", "Cover", "Cover" }, Enumerable.Range(0, 6).Select(formatter.Format));
+                Assert.Equal(new[] { "1", "2", "x-Z", "x-AA", "Cover", "Cover", "a" }, Enumerable.Range(0, 7).Select(formatter.Format));
             }
         }
 
