@@ -77,7 +77,7 @@ namespace WELRENIX.Tests.Document
                 $"<< /Type /Pages /Kids [3 0 {R} 4 0 {R}] /Count 2 /MediaBox [0 0 612 792] >>",
                 $"<< /Type /Page /Parent 2 0 {R} /StructParents 0 >>",
                 $"<< /Type /Page /Parent 2 0 {R} /Rotate 90 /MediaBox [0 0 200 100] /Annots [8 0 {R}] /Tabs /S >>",
-                $"<< /Type /StructTreeRoot /K 6 0 {R} /RoleMap << /Heading /H1 >> /ParentTree 10 0 {R} >>",
+                $"<< /Type /StructTreeRoot /K 6 0 {R} /RoleMap << /Heading /H1 /Odd 5 >> /ParentTree 10 0 {R} >>",
                 $"<< /Type /StructElem /S /Document /P 5 0 {R} /Pg 3 0 {R} /K [7 0 {R} << /Type /OBJR /Obj 8 0 {R} /Pg 4 0 {R} >>] >>",
                 $"<< /Type /StructElem /S /Heading /P 6 0 {R} /Pg 3 0 {R} /K [0 << /Type /MCR /Pg 4 0 {R} /MCID 1 >>] /Alt <FEFF00480069> /ID (h1) >>",
                 $"<< /Type /Annot /Subtype /Link /Rect [0 0 10 10] /StructParent 1 >>",
@@ -97,7 +97,7 @@ namespace WELRENIX.Tests.Document
                 Assert.Equal(AnnotationType.Link, document.Pages[1].GetAnnotations().Single().Type);
 
                 PageContent root = document.GetStructureRoot();
-                Assert.Equal("H1", root.RoleMap.GetRoleMap()["Heading"]);
+                Assert.Equal("H1", root.RoleMap.GetRoleMap().Single().Value);
                 Assert.Equal(new List<int> { 0, 1 }, root.ParentTree.GetKeys());
                 var top = (StructureElement)root.Kids.Single();
                 Assert.Equal("Document", top.GetStructureType());
