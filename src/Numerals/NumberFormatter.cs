@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using ParentTreeModel;
+using NameTypes = Document.Names;
+using Reference = ReferenceModels.Reference;
 
 namespace Numerals
 {
@@ -9,7 +11,7 @@ namespace Numerals
     /// </summary>
     class NumberFormatter : ComponentBase
     {
-        private static readonly char[] Letters;
+        private static readonly char[] Letters = "ZABCDEFGHIJKLMNOPQRSTUVWXY".ToCharArray();
 
         /// <summary>
         /// Creates the formatter on first use and caches it on the document, so later calls return
@@ -92,7 +94,7 @@ namespace Numerals
                     }
                     else if (Transport.Invoke(styleName, ResourceKeys.StringLookup.GetMessage(-476812326 ^ -476791256), Transport.Bike))
                     {
-                        return Severity.Invoke(prefix, ToLetters(number), Severity.Extreme);
+                        return Severity.Invoke(prefix, PageOperators.Invoke(ToLetters(number), PageOperators.Ninth), Severity.Extreme);
                     }
                     else
                     {
@@ -210,7 +212,7 @@ namespace Numerals
         static string ToLetters(int value)
         {
             int letterIndex = value % 26;
-            int count = (value / 26) + 1;
+            int count = ((value - 1) / 26) + 1;
             return new string(Letters[letterIndex], count);
         }
     }
