@@ -50,30 +50,6 @@ namespace ErrorReporting
 		Exception GetException();
 	}
 }
-namespace ObjectReferences
-{
-	internal interface IObjectReference
-	{
-		int GetObjectNumber();
-
-		ObjectKinds.ElementCollection GetObject();
-
-		/// <summary>
-		/// Nullable, so an object with no StructParents entry can be told apart from one whose
-		/// entry is zero.
-		/// </summary>
-		int? StructParents { get; set; }
-
-		ContentNodes.IContentNode GetObjectAt(int index);
-
-		ContentNodes.IContentNode GetObjectByRef(RefModels.ContentItemReference reference);
-
-		void SetGeneration(int generation);
-
-		void SetStructParents(int? value);
-	}
-}
-
 namespace LengthLimits
 {
 	/// <summary>

@@ -7,7 +7,7 @@ namespace ElementChildren
     /// One node of a content stream's element tree: a drawn element (a content item), or a
     /// container of them (marked content).
     /// </summary>
-    internal abstract class ElementChild
+    internal abstract partial class ElementChild
     {
         protected ElementChild(RenderContext context)
         {

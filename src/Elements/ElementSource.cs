@@ -10,7 +10,7 @@ namespace Elements
     /// <summary>
     /// A drawn element: the transform and clip it was drawn with.
     /// </summary>
-    internal abstract class ElementSource : ElementChild
+    internal abstract partial class ElementSource : ElementChild
     {
         protected ElementSource(RenderContext context, Matrix transform, ClipRegion clip) : base(context)
         {

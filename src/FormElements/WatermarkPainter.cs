@@ -12,7 +12,7 @@ namespace FormElements
     /// A form XObject drawn by Do: the state it starts from and, under its key object, the
     /// elements of its content, in the page's user space.
     /// </summary>
-    internal class WatermarkPainter : ElementSource
+    internal partial class WatermarkPainter : ElementSource
     {
         private RenderContext content;
 

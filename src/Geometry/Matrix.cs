@@ -4,7 +4,7 @@ namespace Geometry
     /// A PDF transformation matrix [A B C D E F]: a point (x, y) maps to (A x + C y + E,
     /// B x + D y + F). The product a * b applies a first, then b.
     /// </summary>
-    internal class Matrix
+    internal partial class Matrix
     {
         public Matrix(double a, double b, double c, double d, double e, double f)
         {
@@ -20,17 +20,17 @@ namespace Geometry
         {
         }
 
-        public double A { get; }
+        public double A { get; set; }
 
         public double B { get; }
 
         public double C { get; }
 
-        public double D { get; }
+        public double D { get; set; }
 
-        public double E { get; }
+        public double E { get; set; }
 
-        public double F { get; }
+        public double F { get; set; }
 
         public static Matrix Identity() => new Matrix(1d, 0d, 0d, 1d, 0d, 0d);
 

@@ -9,7 +9,7 @@ namespace PageItems
     /// A marked-content sequence (BMC or BDC to EMC): its tag, its property list and the elements
     /// drawn inside it. The MCID comes from the property list.
     /// </summary>
-    internal class PageItem : ElementCollection
+    internal partial class PageItem : ElementCollection
     {
         public PageItem(RenderContext context, string tag) : this(context, tag, null)
         {

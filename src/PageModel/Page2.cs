@@ -8,7 +8,7 @@ namespace PageModel
 	/// A page of the document wrapper: the native page with its content as the content layer
 	/// reads it.
 	/// </summary>
-	internal class Page2 : IDisposable
+	internal class Page2 : PageNodes.IPageNode
 	{
 		private readonly KeyValue page;
 
@@ -69,6 +69,8 @@ namespace PageModel
 		/// The page's content, read once and kept by the page until Invalidate.
 		/// </summary>
 		public RenderContexts.RenderContext GetKeyObject() => page.GetKeyObject();
+
+		ObjectReferences.IObjectReference PageNodes.IPageNode.GetKeyObject() => GetKeyObject();
 
 		public RenderContexts.RenderContext GetTransform() => GetKeyObject();
 

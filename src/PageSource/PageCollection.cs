@@ -10,7 +10,7 @@ namespace PageSource
 	/// The pages of the document wrapper, over the native document's pages; adding or removing a
 	/// page raises PageChanged with it.
 	/// </summary>
-	internal class PageCollection : DocumentTree.TreeNode, IEnumerable<Page2>, IDisposable
+	internal class PageCollection : DocumentTree.TreeNode, PageCollections.IPageCollection
 	{
 		private readonly IList<KeyValue> pages;
 
@@ -45,6 +45,8 @@ namespace PageSource
 
 		public Page2 GetPage(int index) => this[index];
 
+		PageNodes.IPageNode PageCollections.IPageCollection.this[int index] => this[index];
+
 		public void Add(Page2 page)
 		{
 			pages.Add(page.GetPageReference());
@@ -63,7 +65,7 @@ namespace PageSource
 			}
 		}
 
-		public IEnumerator<Page2> GetEnumerator()
+		public IEnumerator<PageNodes.IPageNode> GetEnumerator()
 		{
 			for (int i = 0; i < pages.Count; i++)
 			{

@@ -8,7 +8,7 @@ namespace RenderContexts
     /// What one content stream produced: its elements as a tree under marked content, and the
     /// StructParents of its page or form, which ties its MCIDs to the structure tree.
     /// </summary>
-    internal class RenderContext
+    internal partial class RenderContext
     {
         private readonly ElementCollection elements;
 

@@ -108,92 +108,6 @@ namespace Buffers
     }
 }
 
-namespace PageCollections
-{
-    /// <summary>
-    /// The collection is IDisposable, so disposing the owning document's pages should go through
-    /// it. Add and Remove take Page2, while the indexer yields IPageNode.
-    /// </summary>
-    internal interface IPageCollection : IEnumerable<PageNodes.IPageNode>, IDisposable
-    {
-        event PageEvents.PageEventHandler PageChanged;
-        int Count { get; }
-        void Add(PageModel.Page2 page);
-        void Remove(PageModel.Page2 page);
-        PageNodes.IPageNode this[int index] { get; }
-    }
-}
-
-namespace ContentNodes
-{
-    internal interface IContentNode
-    {
-        string Tag { get; set; }
-        bool IsMarkedContent { get; }
-        /// <summary>
-        /// Nullable because a node need not carry a marked-content id. Null means no id, and it is
-        /// distinct from an id of zero.
-        /// </summary>
-        int? MCID { get; set; }
-        i2O1SIXUMYORNeIniGO.ITagAttributes GetAttributeSet();
-        string UnicodeText { get; }
-        oq3N15hgM2aRO7RONHX.ItemReference GetBounds();
-        ErrorKinds.Rectangle2 GetRectangle();
-        bool IsArtifact();
-        ObjectKinds.ElementCollection GetResources();
-        herJpUjahYtgTvSqrxu.PageItem GetParentNode();
-        bool HasAlternateText();
-        hPBEGyhyuwrcxuPYAek.yeiXXlhTHitwXSDdutQ GetGraphicsState();
-        ObjectKinds.ElementCollection GetDrawingResources();
-        ObjectReferences.IObjectReference GetTransform();
-        int GetStructureDepth();
-        /// <summary>
-        /// Null means the node has no StructParents entry, which is distinct from an entry of zero.
-        /// </summary>
-        int? StructParents { get; }
-        int Count { get; }
-        bool ContainsNode(StructureTrees.IStructureTree tree);
-        ElementTypes.StructureElement GetNodeAt(StructureTrees.IStructureTree tree);
-        bool Remove();
-        void Remove(R4YXcifaiRrPkjP3Y6B.ElementChild element);
-        Mjgjcwxxo2ekXKnnHNI.u5YKeDxfZbtFiXk4xil GetChildren();
-        bool HasNode(R4YXcifaiRrPkjP3Y6B.ElementChild element);
-        R4YXcifaiRrPkjP3Y6B.ElementChild GetFirstNode();
-        event cYmrZ3fDjS3SM5wbArq.iACmIKfQAOJvWHHmNX9 ContentChanged;
-        void Add(R4YXcifaiRrPkjP3Y6B.ElementChild element);
-        void OnContentChanged(ObjectKinds.ElementCollection elements);
-        void AddRange(IEnumerable<R4YXcifaiRrPkjP3Y6B.ElementChild> elements);
-        void Insert(int index, R4YXcifaiRrPkjP3Y6B.ElementChild element);
-        void Insert(int index, IEnumerable<R4YXcifaiRrPkjP3Y6B.ElementChild> elements);
-        void RemoveAt(int index);
-        void CacheIndices();
-        int IndexOf(R4YXcifaiRrPkjP3Y6B.ElementChild element);
-        void Clear();
-        /// <summary>
-        /// The overloads add an optional comparer and an includePartial flag. The shorter forms
-        /// leave those choices to the implementation.
-        /// </summary>
-        HVG8WvxVkV23JNu7Gb0.ijoGCyxEcMreajB19F6 GetSelectionByFrame(oq3N15hgM2aRO7RONHX.ItemReference reference, umx5MpKKTDmjeDsMLAY.FgQbanKDUIMxX7y1eNT frame, xl1TF6J5bZlR17r6lnI.IMatcher matcher);
-        HVG8WvxVkV23JNu7Gb0.ijoGCyxEcMreajB19F6 GetSelectionByFrame(oq3N15hgM2aRO7RONHX.ItemReference reference, umx5MpKKTDmjeDsMLAY.FgQbanKDUIMxX7y1eNT frame, xl1TF6J5bZlR17r6lnI.IMatcher matcher, bool includePartial);
-        HVG8WvxVkV23JNu7Gb0.ijoGCyxEcMreajB19F6 GetSelectionByFrame(oq3N15hgM2aRO7RONHX.ItemReference reference, umx5MpKKTDmjeDsMLAY.FgQbanKDUIMxX7y1eNT frame, xl1TF6J5bZlR17r6lnI.IMatcher matcher, lAQt41JQ9HPX97G4tws.IComparer comparer);
-        HVG8WvxVkV23JNu7Gb0.ijoGCyxEcMreajB19F6 GetSelectionByFrame(oq3N15hgM2aRO7RONHX.ItemReference reference, umx5MpKKTDmjeDsMLAY.FgQbanKDUIMxX7y1eNT frame, xl1TF6J5bZlR17r6lnI.IMatcher matcher, lAQt41JQ9HPX97G4tws.IComparer comparer, bool includePartial);
-        HVG8WvxVkV23JNu7Gb0.ijoGCyxEcMreajB19F6 GetSelection(xl1TF6J5bZlR17r6lnI.IMatcher matcher);
-        HVG8WvxVkV23JNu7Gb0.ijoGCyxEcMreajB19F6 GetSelection(xl1TF6J5bZlR17r6lnI.IMatcher matcher, lAQt41JQ9HPX97G4tws.IComparer comparer);
-        /// <summary>
-        /// includeNested decides whether children of the selected nodes are taken as well.
-        /// </summary>
-        HVG8WvxVkV23JNu7Gb0.ijoGCyxEcMreajB19F6 SelectAll(bool includeNested);
-        void CacheTotalNodeCountBefore();
-        int GetTotalNodeCountBefore(R4YXcifaiRrPkjP3Y6B.ElementChild element);
-        int GetTotalNodeCount();
-        /// <summary>
-        /// With recursive set, detaching also reaches descendant nodes.
-        /// </summary>
-        void Detach(bool recursive);
-        bool HasVisibleContent();
-    }
-}
-
 namespace Handlers
 {
     /// <summary>
@@ -260,38 +174,6 @@ namespace Tables
     }
 }
 
-namespace PageNodes
-{
-    internal interface IPageNode : IDisposable
-    {
-        event tg3Stf0puc9BpSwVhuY.PageAction ContentChanged;
-        c9V5IZXs0QVhJSFtxuS.PageObject GetPageReference();
-        int Index { get; }
-        ObjectReferences.IObjectReference GetKeyObject();
-        bool IsPageVisible();
-        /// <summary>
-        /// Each page box is settable on its own. Nothing here ties CropBox, BleedBox, TrimBox or
-        /// ArtBox to MediaBox.
-        /// </summary>
-        ErrorKinds.Rectangle2 MediaBox { get; set; }
-        ErrorKinds.Rectangle2 CropBox { get; set; }
-        ErrorKinds.Rectangle2 BleedBox { get; set; }
-        ErrorKinds.Rectangle2 TrimBox { get; set; }
-        ErrorKinds.Rectangle2 ArtBox { get; set; }
-        /// <summary>
-        /// Page rotation is held as a plain int. Nothing in this interface limits it to particular
-        /// values.
-        /// </summary>
-        int Rotate { get; set; }
-        int? StructParents { get; set; }
-        JvmFITpZLI93vrPo6b1.TreeNode Parent { get; set; }
-        bool HasAncestor(V4aihxRk3J6ZlugacKt.zEBZZYRr1hxnQcqJGx7 resources);
-        void Invalidate();
-        void Reset();
-        void Flush();
-    }
-}
-
 namespace Records
 {
     /// <summary>
@@ -305,44 +187,3 @@ namespace Records
     }
 }
 
-namespace Documents
-{
-    internal interface IDocument : IDisposable
-    {
-        event iXofQvpCXu3Ta6OBlCa.PageEventHandler PageChanged;
-        PageDocument.IDocument GetNativeHandle();
-        PageCollections.IPageCollection Pages { get; }
-        string GetCustomValue();
-        void SetCustomValue(string value);
-        string Author { get; }
-        string Subject { get; }
-        string Keywords { get; }
-        string Creator { get; }
-        string Producer { get; }
-        BE6nIu6gxcXmKv9Lbhl.PdfVersion Version { get; }
-        string GetLanguage();
-        string GetIdentifier();
-        /// <summary>
-        /// Both dates are nullable, because a document need not carry either date. Check HasValue
-        /// before using them.
-        /// </summary>
-        DateTimeOffset? CreationDate { get; }
-        DateTimeOffset? GetModificationDate();
-        string Title { get; }
-        JvmFITpZLI93vrPo6b1.TreeNode Parent { get; set; }
-        void Save(string path);
-        void Save(System.IO.Stream stream);
-        /// <summary>
-        /// Parameterless Save overloads name no target path or stream.
-        /// </summary>
-        void Save();
-        void Save(string path, oPRM2SsreCdIsoeErfO.SaveOptions options);
-        void Save(System.IO.Stream stream, oPRM2SsreCdIsoeErfO.SaveOptions options);
-        void Save(oPRM2SsreCdIsoeErfO.SaveOptions options);
-        void Close();
-        /// <summary>
-        /// Kept separate from the Save overloads.
-        /// </summary>
-        void PrepareForSave();
-    }
-}

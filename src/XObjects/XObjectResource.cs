@@ -36,7 +36,7 @@ namespace XObjects
     /// <summary>
     /// A form XObject: its content, resources, form matrix, bounding box and StructParents.
     /// </summary>
-    internal class FormXObject
+    internal partial class FormXObject
     {
         public FormXObject(PdfStream stream)
         {

@@ -1,0 +1,7 @@
+namespace Colors
+{
+    internal static class ColorFactory
+    {
+        public static RgbColor FromRGB(double red, double green, double blue) => new RgbColor(red, green, blue);
+    }
+}

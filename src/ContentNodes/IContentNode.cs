@@ -1,0 +1,36 @@
+using herJpUjahYtgTvSqrxu = PageItems;
+using R4YXcifaiRrPkjP3Y6B = ElementChildren;
+
+namespace ContentNodes
+{
+    internal interface IContentNode
+    {
+        string Tag { get; set; }
+        bool IsMarkedContent { get; }
+        /// <summary>
+        /// Nullable because a node need not carry a marked-content id. Null means no id, and it is
+        /// distinct from an id of zero.
+        /// </summary>
+        int? MCID { get; set; }
+        i2O1SIXUMYORNeIniGO.ITagAttributes GetAttributeSet();
+        string UnicodeText { get; }
+        ErrorKinds.Rectangle2 GetBounds();
+        ErrorKinds.Rectangle2 GetRectangle();
+        bool IsArtifact();
+        ObjectKinds.ElementCollection GetResources();
+        herJpUjahYtgTvSqrxu.PageItem GetParentNode();
+        bool HasAlternateText();
+        ObjectReferences.IObjectReference GetTransform();
+        /// <summary>
+        /// Null means the node has no StructParents entry, which is distinct from an entry of zero.
+        /// </summary>
+        int? StructParents { get; }
+        int Count { get; }
+        void Remove(R4YXcifaiRrPkjP3Y6B.ElementChild element);
+        void Add(R4YXcifaiRrPkjP3Y6B.ElementChild element);
+        void Insert(int index, R4YXcifaiRrPkjP3Y6B.ElementChild element);
+        void RemoveAt(int index);
+        int IndexOf(R4YXcifaiRrPkjP3Y6B.ElementChild element);
+        void Clear();
+    }
+}

@@ -1,0 +1,19 @@
+namespace ObjectReferences
+{
+	internal interface IObjectReference
+	{
+		ObjectKinds.ElementCollection GetObject();
+
+		/// <summary>
+		/// Nullable, so an object with no StructParents entry can be told apart from one whose
+		/// entry is zero.
+		/// </summary>
+		int? StructParents { get; set; }
+
+		ContentNodes.IContentNode GetObjectAt(int index);
+
+		ContentNodes.IContentNode GetObjectByRef(RefModels.ContentItemReference reference);
+
+		void SetStructParents(int? value);
+	}
+}

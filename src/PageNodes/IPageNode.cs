@@ -1,0 +1,29 @@
+using System;
+using JvmFITpZLI93vrPo6b1 = DocumentTree;
+
+namespace PageNodes
+{
+    internal interface IPageNode : IDisposable
+    {
+        KeyTypes.KeyValue GetPageReference();
+        int Index { get; }
+        ObjectReferences.IObjectReference GetKeyObject();
+        /// <summary>
+        /// Each page box is settable on its own. Nothing here ties CropBox, BleedBox, TrimBox or
+        /// ArtBox to MediaBox.
+        /// </summary>
+        ErrorKinds.Rectangle2 MediaBox { get; set; }
+        ErrorKinds.Rectangle2 CropBox { get; set; }
+        ErrorKinds.Rectangle2 BleedBox { get; set; }
+        ErrorKinds.Rectangle2 TrimBox { get; set; }
+        ErrorKinds.Rectangle2 ArtBox { get; set; }
+        /// <summary>
+        /// Page rotation is held as a plain int. Nothing in this interface limits it to particular
+        /// values.
+        /// </summary>
+        int Rotate { get; set; }
+        int? StructParents { get; set; }
+        JvmFITpZLI93vrPo6b1.TreeNode Parent { get; set; }
+        void Invalidate();
+    }
+}
