@@ -16,6 +16,10 @@ namespace ContentNodes
         string UnicodeText { get; }
         ErrorKinds.Rectangle2 GetBounds();
         ErrorKinds.Rectangle2 GetRectangle();
+        /// <summary>
+        /// The bounds of what shows of the node: each element cut to its clip; null when nothing shows.
+        /// </summary>
+        ErrorKinds.Rectangle2 GetBoundingBox();
         bool IsArtifact();
         ObjectKinds.ElementCollection GetResources();
         herJpUjahYtgTvSqrxu.PageItem GetParentNode();

@@ -21,7 +21,7 @@ namespace ContentStreams
         /// </summary>
         private readonly Dictionary<string, double> operatorValues = new Dictionary<string, double>();
 
-        private ContentStream2(PdfStream stream)
+        public ContentStream2(PdfStream stream)
         {
             this.stream = stream;
         }

@@ -55,6 +55,20 @@ namespace PageItems
 
         public Rectangle2 GetRectangle() => GetBounds();
 
+        public Rectangle2 GetBoundingBox() => VisibleBounds(this);
+
+        private static Rectangle2 VisibleBounds(ObjectKinds.ElementCollection collection)
+        {
+            Rectangle2 bounds = null;
+            foreach (ElementChild child in collection)
+            {
+                Rectangle2 shown = child is ObjectKinds.ElementCollection inner ? VisibleBounds(inner) : child.AsContentItem().GetVisibleBounds();
+                if (shown != null)
+                    bounds = bounds == null ? shown : Geometry.RectangleBounds.Union(bounds, shown);
+            }
+            return bounds;
+        }
+
         /// <summary>
         /// The marked content this one is nested in; null at the top of the content.
         /// </summary>

@@ -43,6 +43,15 @@ namespace RefModels
 
 		public KeyValue Page => page;
 
+		/// <summary>
+		/// The content stream the MCID belongs to when it is not the page's (Stm); null otherwise.
+		/// </summary>
+		public object GetStreamOwner()
+		{
+			PdfStreams.PdfStream stream = dictionary?.Get(CMapOperator.Stm)?.AsStream();
+			return stream == null ? null : new ContentStreams.ContentStream2(stream);
+		}
+
 		public PageDocument.IDocument Document { get; set; }
 
 		public PageTreeNodes.IPageNode Parent { get; set; }

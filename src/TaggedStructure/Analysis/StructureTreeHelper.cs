@@ -5,7 +5,16 @@ using System.Text.RegularExpressions;
 using ContentNodes;
 using Documents;
 using PageElements;
-using PageLayout2;
+using PageContent = ContentRoots.PageContent;
+using LayoutAttributes;
+using TableAttributes;
+using StructureElements;
+using ContentStreams;
+using AnnotationHolder = AnnotationModels.AnnotationHolder;
+using AnnotationDictionary = AnnotationDictionaries.AnnotationDictionary;
+using DecodeException = DecodeErrors.DecodeException;
+using PageObject = KeyTypes.KeyValue;
+using ObjectIdTable = RenderContexts.RenderContext;
 using PageNodes;
 using StructureTree;
 using StructureElement = ElementTypes.StructureElement;
@@ -172,7 +181,7 @@ namespace TaggedStructure.Analysis
 
         public static string ResolveRoleMapping(IStructureElement element, RoleEntry roleMap)
         {
-            string role = element.GetAlternateText();
+            string role = element.GetStructureType();
             if (IsStandardRole(role))
             {
                 return role;
@@ -220,7 +229,7 @@ namespace TaggedStructure.Analysis
             {
                 throw new ArgumentNullException(Text(-176909953 << 5 ^ -1366113690));
             }
-            string role = element.GetAlternateText();
+            string role = element.GetStructureType();
             if (IsStandardRole(role))
             {
                 return null;
