@@ -52,6 +52,11 @@ namespace AnnotationModels
 			return target is DictionaryObject annotation ? new AnnotationDictionaries.AnnotationDictionary(annotation) : (object)target;
 		}
 
+		/// <summary>
+		/// The indirect reference to the referenced object; null when Obj is direct or missing.
+		/// </summary>
+		public object GetDestination() => dictionary.GetRaw(CMapOperator.Obj) as XhqmOVoo2ZqOpWCeAHcG.PdfReference;
+
 		public object GetDictionary() => GetAnnotation();
 
 		public object GetReference() => GetAnnotation();

@@ -1,6 +1,6 @@
 using System.Xml;
 using ElementNodes;
-using PQIB6oitlMcQkpB9f0s;
+using AnnotationModels;
 using XmlExport;
 
 namespace DocumentNodes

@@ -1,5 +1,6 @@
 using PageElements;
 using j2ySpZ43LisKdZc8qcoO;
+using PQIB6oitlMcQkpB9f0s = AnnotationModels;
 
 namespace NodeFactory
 {

@@ -72,6 +72,10 @@ namespace PageModel
 
 		ObjectReferences.IObjectReference PageNodes.IPageNode.GetKeyObject() => GetKeyObject();
 
+		ObjectReferences.IObjectReference PageNodes.IPageNode.GetTransform() => GetKeyObject();
+
+		ObjectReferences.IObjectReference PageNodes.IPageNode.GetReference() => GetKeyObject();
+
 		public RenderContexts.RenderContext GetTransform() => GetKeyObject();
 
 		public RenderContexts.RenderContext GetReference() => GetKeyObject();

@@ -8,6 +8,8 @@ namespace PageNodes
         KeyTypes.KeyValue GetPageReference();
         int Index { get; }
         ObjectReferences.IObjectReference GetKeyObject();
+        ObjectReferences.IObjectReference GetTransform();
+        ObjectReferences.IObjectReference GetReference();
         /// <summary>
         /// Each page box is settable on its own. Nothing here ties CropBox, BleedBox, TrimBox or
         /// ArtBox to MediaBox.

@@ -12,7 +12,7 @@ using PageDocument;
 using PageElements;
 using StructureTrees;
 using XmlCopyNodes;
-using yLwKi7EFPYMLqeuB4WP;
+using MenuDefinitions;
 
 namespace XmlExport
 {

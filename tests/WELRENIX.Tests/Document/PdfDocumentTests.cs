@@ -90,6 +90,25 @@ namespace WELRENIX.Tests.Document
         }
 
         [Fact]
+        public void ExportsTheDocumentAsXml()
+        {
+            using (PageDocument.IDocument document = NativeDocuments.NativeDocumentFactory.Load(new MemoryStream(TaggedFile())))
+            {
+                SetContent(document.Pages[0], "/P <</MCID 0>> BDC EMC");
+                System.Xml.XmlDocument xml = XmlExport.XmlExporter.ToXmlDocument(document);
+                string path = Path.GetTempFileName();
+                XmlExport.XmlExporter.SaveToFile(document, path);
+
+                System.Xml.XmlNodeList parts = xml.DocumentElement.ChildNodes;
+                Assert.Equal(5, parts.Count);
+                Assert.Equal(1, parts[3].ChildNodes.Count);
+                Assert.Equal(xml.OuterXml, XmlExport.XmlExporter.ToXmlString(document));
+                Assert.True(new FileInfo(path).Length > 0);
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void SaveWithoutAPathThrowsAndAnUntaggedDocumentStaysUnmarked()
         {
             using (Documents.IDocument document = PdfDocuments.PdfDocument.CreateEmpty())

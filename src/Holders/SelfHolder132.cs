@@ -1,0 +1,12 @@
+using System;
+using XhqmOVoo2ZqOpWCeAHcG;
+
+internal static class SelfHolder132
+{
+    /// <summary>
+    /// The object number of an indirect reference (its id without the generation).
+    /// </summary>
+    internal static readonly Func<object, object> Instance02 = target => ((PdfReference)target).GetObjectNumber() >> 32;
+
+    internal static object Kl346hY0AJi(object target, Func<object, object> call) => call(target);
+}
