@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using Annotations = AnnotationModels;
 
 namespace LayoutTreeNavigation
 {
@@ -531,7 +532,7 @@ namespace LayoutTreeNavigation
                         {
                             return a.Page.Index;
                         }
-                        throw new Decoding.DecodeException(ResourceKeys.StringLookup.GetMessage(unchecked(-(1299946682)) ^ -1299950132));
+                        throw new DecodeErrors.DecodeException(ResourceKeys.StringLookup.GetMessage(unchecked(-(1299946682)) ^ -1299950132));
                     }
                     return i.Page.Index;
                 }
@@ -574,7 +575,7 @@ namespace LayoutTreeNavigation
                     {
                         if (a.Page == null)
                         {
-                            throw new Decoding.DecodeException(ResourceKeys.StringLookup.GetMessage(-1638722002 ^ -1638719324));
+                            throw new DecodeErrors.DecodeException(ResourceKeys.StringLookup.GetMessage(-1638722002 ^ -1638719324));
                         }
                         tocPage = a.Page.Index;
                     }
@@ -609,7 +610,7 @@ namespace LayoutTreeNavigation
                     }
                     if (i == null)
                     {
-                        throw new Decoding.DecodeException(ResourceKeys.StringLookup.GetMessage(941272533 ^ 941267773));
+                        throw new DecodeErrors.DecodeException(ResourceKeys.StringLookup.GetMessage(941272533 ^ 941267773));
                     }
                     if (b == i.Index)
                     {
@@ -619,14 +620,14 @@ namespace LayoutTreeNavigation
                 }
                 if (j.IsBlock())
                 {
-                    PageLayout2.PageObject k = ((RefModels.ContentItemReference)j).Page;
+                    KeyTypes.KeyValue k = ((RefModels.ContentItemReference)j).Page;
                     if (k == null)
                     {
                         k = a.Page;
                     }
                     if (k == null)
                     {
-                        throw new Decoding.DecodeException(ResourceKeys.StringLookup.GetMessage(unchecked(1568797846 - -703071110) ^ -2023108876));
+                        throw new DecodeErrors.DecodeException(ResourceKeys.StringLookup.GetMessage(unchecked(1568797846 - -703071110) ^ -2023108876));
                     }
                     if (b != k.Index)
                     {

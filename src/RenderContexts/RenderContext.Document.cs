@@ -15,6 +15,8 @@ namespace RenderContexts
         /// </summary>
         public IContentNode GetObjectByRef(RefModels.ContentItemReference reference) => GetObjectAt(reference.ID);
 
+        public PageItems.PageItem FindById(int mcid) => GetObjectAt(mcid);
+
         public void SetStructParents(int? value)
         {
             StructParents = value;

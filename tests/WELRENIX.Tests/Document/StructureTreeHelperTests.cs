@@ -6,6 +6,7 @@ using ElementTypes;
 using ErrorKinds;
 using KeyModels;
 using KeyTypes;
+using LayoutTreeNavigation;
 using NativeDocuments;
 using RefModels;
 using ResourceKeys;
@@ -45,6 +46,31 @@ namespace WELRENIX.Tests.Document
             Assert.Equal(standard ? Standard : null, StructureTreeHelper.ResolveCustomRole(element, map));
         }
 
+        [Theory]
+        [InlineData("Heading", new[] { "Heading", "Custom", "Custom", "std" }, "std", null)]
+        [InlineData("Unmapped", new string[0], "Unmapped", null)]
+        [InlineData("A", new[] { "A", "B", "B", "A" }, null, null)]
+        [InlineData("prefix", new string[0], "prefix", "prefix")]
+        [InlineData("A", new[] { "A", "prefix", "prefix", "std" }, "std", "prefix")]
+        public void LayoutRolesFollowAliasesAndStopOnCycles(string type, string[] pairs, string alias, string terminal)
+        {
+            // A name that starts with the prefix the helper looks for stands for a page-reference value.
+            string prefix = StringLookup.GetMessage(13884) + "X";
+            string Real(string value) => value == "std" ? Standard : value == "prefix" ? prefix : value;
+            for (int i = 0; i < pairs.Length; i++)
+            {
+                pairs[i] = pairs[i] == "prefix" ? prefix : pairs[i];
+            }
+            StructureElement element = StructureElement.Create(Real(type));
+            RoleEntry map = Map(pairs);
+
+            if (alias != null)
+            {
+                Assert.Equal(Real(alias), LayoutTreeHelpers.FollowAliasChain(element, map));
+            }
+            Assert.Equal(terminal == null ? null : Real(terminal), LayoutTreeHelpers.ResolveTerminalValue(element, pairs.Length == 0 ? null : map));
+        }
+
         [Fact]
         public void SiblingsAndTablesAreFoundThroughGroupingElements()
         {
@@ -67,6 +93,7 @@ namespace WELRENIX.Tests.Document
                 Assert.Null(StructureTreeHelper.FindNextSiblingElement(last, null));
                 Assert.Same(table, StructureTreeHelper.FindOwningTable(inner, null));
                 Assert.Null(StructureTreeHelper.FindOwningTable(table, null));
+                Assert.Same(table, LayoutTreeHelpers.FindOuterContainer(inner, null));
             }
         }
 
