@@ -4,14 +4,14 @@ using StructureElements;
 using RoleMapping;
 using ElementTypes;
 using StructureTrees;
-using Tables;
-using Layout;
+using TableAttributes;
+using LayoutAttributes;
 using ContentNodes;
 using RefModels;
 using ErrorKinds;
 using Documents;
 using TaggedStructure.Analysis;
-using Pages;
+using ContentRoots;
 
 namespace ContentProcessing;
 
@@ -77,6 +77,8 @@ internal class RuleAdapter : IContentProcessor
 	{
 		return StructureTreeHelper.IsInlineLevel(elem, roleEntry);
 	}
+
+	public bool IsXObjectOperator(StructureElement elem, RoleEntry roleEntry) => IsInlineOperator(elem, roleEntry);
 
 	public bool IsTextOperator(StructureElement elem, RoleEntry roleEntry)
 	{
@@ -182,6 +184,8 @@ internal class RuleAdapter : IContentProcessor
 	/// Bounds are taken for one page, so elements spanning several pages need one call per page
 	/// number.
 	/// </summary>
+	public bool HasOperands(StructureElement elem) => IsSinglePageOperand(elem);
+
 	public Rectangle2 ReadOperandAt(StructureElement elem, int pageNumber, IDocument document)
 	{
 		return StructureTreeHelper.GetElementBounds(elem, pageNumber, document);

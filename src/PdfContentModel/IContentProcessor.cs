@@ -1,4 +1,7 @@
 using System;
+using Placement = LayoutAttributes;
+using Tables = TableAttributes;
+using PageContents = ContentRoots;
 
 namespace PdfContentModel
 {

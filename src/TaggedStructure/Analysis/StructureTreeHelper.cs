@@ -208,6 +208,8 @@ namespace TaggedStructure.Analysis
             return mapped;
         }
 
+        public static bool IsCustomRole(StructureElement element, RoleEntry roleMap) => HasSpecialRole(element, roleMap);
+
         public static bool HasSpecialRole(StructureElement element, RoleEntry roleMap)
         {
             string role = ResolveCustomRole(element, roleMap);
