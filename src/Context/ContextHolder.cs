@@ -1,3 +1,5 @@
+using HostContext = Documents.DocumentModel;
+
 namespace Context
 {
     /// <summary>
@@ -5,12 +7,12 @@ namespace Context
     /// </summary>
     class ContextHolder
     {
-        readonly Hosting.HostContext host;
+        readonly HostContext host;
         /// <summary>
         /// Creates the holder on first request and stores it on the context; later calls return the
         /// cached one.
         /// </summary>
-        public static ContextHolder Current(Hosting.HostContext context)
+        public static ContextHolder Current(HostContext context)
         {
             if (context.GetCachedObject() == null)
             {
@@ -18,11 +20,11 @@ namespace Context
             }
             return (ContextHolder)context.GetCachedObject();
         }
-        private ContextHolder(Hosting.HostContext context)
+        private ContextHolder(HostContext context)
         {
             host = context;
         }
-        public Hosting.HostContext Host()
+        public HostContext Host()
         {
             return host;
         }
