@@ -30,6 +30,8 @@ namespace ContentNodes
         /// </summary>
         int? StructParents { get; }
         int Count { get; }
+        bool ContainsNode(StructureTrees.IStructureTree tree);
+        ElementTypes.StructureElement GetNodeAt(StructureTrees.IStructureTree tree);
         void Remove(R4YXcifaiRrPkjP3Y6B.ElementChild element);
         void Add(R4YXcifaiRrPkjP3Y6B.ElementChild element);
         void Insert(int index, R4YXcifaiRrPkjP3Y6B.ElementChild element);

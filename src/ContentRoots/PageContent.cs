@@ -121,13 +121,18 @@ namespace ContentRoots
 		/// The element that owns the marked-content id on the page, as the parent tree gives it;
 		/// null when the page or the id has no entry.
 		/// </summary>
-		public StructureElement GetElement(KeyTypes.KeyValue key, int index)
+		public StructureElement GetElement(KeyTypes.KeyValue key, int index) => GetElement(key?.StructParents, index);
+
+		/// <summary>
+		/// The same, by the StructParents of the page or form whose content holds the id.
+		/// </summary>
+		public StructureElement GetElement(int? structParents, int index)
 		{
-			if (key?.StructParents == null || ParentTree == null)
+			if (structParents == null || ParentTree == null)
 			{
 				return null;
 			}
-			ArrayTypes.WidthArray owners = ParentTree.GetEntry(key.StructParents.Value) as ArrayTypes.WidthArray;
+			ArrayTypes.WidthArray owners = ParentTree.GetEntry(structParents.Value) as ArrayTypes.WidthArray;
 			if (owners == null || index < 0 || index >= owners.Count)
 			{
 				return null;

@@ -76,6 +76,8 @@ namespace Documents
 
 		public DictionaryObject GetTrailer() => trailer;
 
+		public PdfParsing.PdfCrossReferenceReader GetReader() => file?.GetReader();
+
 		public DictionaryObject GetCatalog() => catalog;
 
 		/// <summary>

@@ -11,6 +11,11 @@ namespace PageDocument
 	{
 		DictionaryObject GetTrailer();
 
+		/// <summary>
+		/// The reader of the file read; null for a document made in memory.
+		/// </summary>
+		PdfParsing.PdfCrossReferenceReader GetReader();
+
 		DictionaryObject GetCatalog();
 
 		PdfVersions.PdfVersion Version { get; set; }

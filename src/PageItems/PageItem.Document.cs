@@ -86,6 +86,21 @@ namespace PageItems
 
         public int? StructParents => Context.StructParents;
 
+        /// <summary>
+        /// Whether the tree's parent tree gives an element that owns this marked content.
+        /// </summary>
+        public bool ContainsNode(StructureTrees.IStructureTree tree) => GetNodeAt(tree) != null;
+
+        /// <summary>
+        /// The element owning this marked content, found by its MCID through the parent tree; null
+        /// without an MCID or an owner.
+        /// </summary>
+        public ElementTypes.StructureElement GetNodeAt(StructureTrees.IStructureTree tree)
+        {
+            ContentRoots.PageContent root = tree as ContentRoots.PageContent;
+            return root == null || MCID == null ? null : root.GetElement(StructParents, MCID.Value);
+        }
+
         void IContentNode.Remove(ElementChild element) => Remove(element);
 
         public void RemoveAt(int index) => Remove(GetChild(index));

@@ -80,6 +80,7 @@ namespace WELRENIX.Tests.Document
                 Assert.Equal(0, node.MCID);
                 Assert.Equal("Hello", node.GetAttributeSet().ActualText);
                 Assert.Same(node, content.GetObjectAt(0));
+                Assert.Same(native.GetStructureRoot().Kids[0], node.GetNodeAt(native.GetStructureRoot()));
                 Assert.Null(native.MarkInfo);
 
                 var saved = new MemoryStream();
