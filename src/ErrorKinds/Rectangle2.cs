@@ -1,4 +1,3 @@
-<<<<<<< HEAD
 using ArrayTypes;
 
 namespace ErrorKinds
@@ -6,12 +5,6 @@ namespace ErrorKinds
 	/// <summary>
 	/// A rectangle in user space, given by its lower-left and upper-right corners; a PDF rectangle
 	/// array may list the corners in either order, so they are put in order.
-=======
-namespace ErrorKinds
-{
-	/// <summary>
-	/// A rectangle given by its lower-left and upper-right corners, as a PDF rectangle is.
->>>>>>> fonts
 	/// </summary>
 	internal class Rectangle2
 	{
@@ -25,7 +18,6 @@ namespace ErrorKinds
 
 		public Rectangle2(double left, double bottom, double right, double top)
 		{
-<<<<<<< HEAD
 			this.left = System.Math.Min(left, right);
 			this.bottom = System.Math.Min(bottom, top);
 			this.right = System.Math.Max(left, right);
@@ -36,17 +28,6 @@ namespace ErrorKinds
 			: this(array.Get(0).AsNumber().ToDouble(), array.Get(1).AsNumber().ToDouble(), array.Get(2).AsNumber().ToDouble(), array.Get(3).AsNumber().ToDouble())
 		{
 		}
-=======
-			this.left = left;
-			this.bottom = bottom;
-			this.right = right;
-			this.top = top;
-		}
-
-		public double Width => right - left;
-
-		public double Height => top - bottom;
->>>>>>> fonts
 
 		public double GetLeft() => left;
 
@@ -55,7 +36,6 @@ namespace ErrorKinds
 		public double GetRight() => right;
 
 		public double GetTop() => top;
-<<<<<<< HEAD
 
 		public double Width => right - left;
 
@@ -70,7 +50,5 @@ namespace ErrorKinds
 			array.Add(new Asn1Values.RealValue(top));
 			return array;
 		}
-=======
->>>>>>> fonts
 	}
 }
