@@ -44,17 +44,6 @@ namespace ObjectEvents
 {
 	internal delegate void ObjectCallback(ObjectTypes.PdfObject obj);
 }
-namespace ChildTraversal
-{
-	/// <summary>
-	/// A sequence of checks that is itself a check, so nested sequences can be walked the same way
-	/// as single checks. It is IDisposable, so dispose it once enumeration ends.
-	/// </summary>
-	internal interface IChildNodeSequence : NodeTraversal.ICheck, IDisposable, IEnumerable<NodeTraversal.ICheck>, IEnumerable
-	{
-		double UAIndex { get; }
-	}
-}
 namespace TextSources
 {
 	internal interface ITextSource
@@ -72,23 +61,6 @@ namespace ResourceOwners
 namespace PageEvents
 {
 	internal delegate void PageEventHandler(PageSource.PageCollection sender, PageModel.Page2 page);
-}
-namespace ErrorReporting
-{
-	internal interface IErrorInfo
-	{
-		object Obj { get; }
-
-		ErrorLevels.CheckSeverity Severity { get; }
-
-		ErrorKinds.Rectangle2 GetRectangle();
-
-		int GetCode();
-
-		string Caption { get; }
-
-		Exception GetException();
-	}
 }
 namespace ObjectReferences
 {

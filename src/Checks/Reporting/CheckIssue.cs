@@ -99,6 +99,8 @@ namespace Checks.Reporting
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public Rectangle2 GetRegion() => region;
+
+		public Rectangle2 GetRectangle() => region;
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public int GetCode() => code;
