@@ -103,8 +103,6 @@ namespace KeyModels
 
 		public static readonly CMapOperator StructParent = Get("StructParent");
 
-		public static readonly CMapOperator StructParents = Get("StructParents");
-
 		public static readonly CMapOperator Version = Get("Version");
 
 		public static readonly CMapOperator Fields = Get("Fields");
@@ -124,6 +122,18 @@ namespace KeyModels
 		public static readonly CMapOperator Widget = Get("Widget");
 
 		public static readonly CMapOperator FT = Get("FT");
+
+		public static readonly CMapOperator F = Get("F");
+
+		public static readonly CMapOperator Placement = Get("Placement");
+
+		public static readonly CMapOperator RowSpan = Get("RowSpan");
+
+		public static readonly CMapOperator ColSpan = Get("ColSpan");
+
+		public static readonly CMapOperator Headers = Get("Headers");
+
+		public static readonly CMapOperator Scope = Get("Scope");
 
 		public static readonly CMapOperator DisplayDocTitle = Get("DisplayDocTitle");
 	}

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml;
+using AnnotationDictionaries;
+using AnnotationKinds;
 using AnnotationModels;
 using App.Menus.Xml;
 using ArrayTypes;
@@ -80,7 +82,7 @@ namespace WELRENIX.Tests.Document
                 $"<< /Type /Outlines /First 11 0 {R} /Last 11 0 {R} /Count 1 >>",
                 $"<< /Nums [0 [7 0 {R} 7 0 {R}] 1 6 0 {R}] >>",
                 $"<< /Title (Intro) /Parent 9 0 {R} >>",
-                $"<< /Title (Report \\200 1) >>");
+                $"<< /Title (Report \\200 1) /CreationDate (D:20200101120000Z) >>");
 
             using (var document = NativeDocumentFactory.Load(new MemoryStream(bytes)))
             {
@@ -90,7 +92,7 @@ namespace WELRENIX.Tests.Document
                 Assert.Equal(100, document.Pages[1].CropBox.Height);
                 Assert.Equal(90, document.Pages[1].Rotate);
                 Assert.Equal("S", document.Pages[1].Tabs);
-                Assert.Equal(CMapOperator.Get("Link"), document.Pages[1].GetAnnotations().Single().LookupName(CMapOperator.Subtype).Symbol);
+                Assert.Equal(AnnotationType.Link, document.Pages[1].GetAnnotations().Single().Type);
 
                 PageContent root = document.GetStructureRoot();
                 Assert.Equal("H1", root.RoleMap.GetRoleMap()["Heading"]);
@@ -101,7 +103,7 @@ namespace WELRENIX.Tests.Document
                 var holder = (AnnotationHolder)top.Kids[1];
                 Assert.True(holder.IsInline());
                 Assert.Equal(1, holder.Page.Index);
-                Assert.Same(document.Pages[1].GetAnnotations()[0], holder.GetAnnotation());
+                Assert.Equal(document.Pages[1].GetAnnotations()[0], holder.GetAnnotation());
 
                 var heading = (StructureElement)top.Kids[0];
                 Assert.Equal("Hi", heading.GetAlternateText());
@@ -110,8 +112,13 @@ namespace WELRENIX.Tests.Document
                 var second = (ContentItemReference)heading.Kids[1];
                 Assert.Equal(new[] { 0, 0 }, new[] { first.ID, first.Page.Index });
                 Assert.Equal(new[] { 1, 1 }, new[] { second.ID, second.Page.Index });
+                Assert.Same(heading, root.GetElement(document.Pages[0], 1));
+                Assert.Null(root.GetElement(document.Pages[1], 0));
+                Assert.Same(heading, root.FromBytes(Encoding.ASCII.GetBytes("h1")));
+                Assert.True(root.Contains(1));
 
                 Assert.Equal("Report \u2022 1", document.Info.Title);
+                Assert.Equal(new System.DateTimeOffset(2020, 1, 1, 12, 0, 0, System.TimeSpan.Zero), document.Info.CreationDate);
                 Assert.Equal("en-US", document.Lang);
                 Assert.True(document.MarkInfo.Marked);
                 Assert.Equal("Intro", document.Outlines.First.Title);
@@ -200,6 +207,15 @@ namespace WELRENIX.Tests.Document
                     walked.Add(walker.Current);
                 }
                 Assert.Equal(new IPageElement[] { part, onFirst, span, onSecond }, walked);
+
+                // BDC and EMC are the hidden operator names the content reader compares with.
+                string bdc = StringLookup.GetMessage(89230), emc = StringLookup.GetMessage(89306);
+                byte[] content = Encoding.ASCII.GetBytes($"/P <</MCID 0>> {bdc} {emc} /Span <</MCID 2>> {bdc} {emc}");
+                var data = new ChunkedBuffer(content.Length);
+                ChunkedBuffer.CopyFromArray(content, 0, data, 0, content.Length);
+                document.Pages[1].GetDictionary().Set(CMapOperator.Contents, new PdfStream(new DictionaryObject(), data, null));
+                Assert.Equal("Span", document.Pages[1].GetKeyObject().GetObjectAt(onSecond.ID).Tag);
+                Assert.Null(document.Pages[0].GetKeyObject().GetObjectAt(onFirst.ID));
             }
         }
 
@@ -259,6 +275,55 @@ namespace WELRENIX.Tests.Document
                 Assert.Equal(new[] { 2, 0 }, xml.ChildNodes.Cast<XmlNode>().Select(item => item.ChildNodes.Count));
                 Assert.Equal(0, new MenuXmlWriter(null).CreateElement(new XmlDocument()).ChildNodes.Count);
             }
+        }
+
+        [Fact]
+        public void AttributesTakeTheFirstLayoutAndTableObjects()
+        {
+            DictionaryObject Owner(string owner)
+            {
+                var attributes = new DictionaryObject();
+                attributes.Set(CMapOperator.O, new NameObject(owner));
+                return attributes;
+            }
+            DictionaryObject layout = Owner("Layout"), later = Owner("Layout"), table = Owner("Table");
+            layout.Set(CMapOperator.Placement, new NameObject("Start"));
+            layout.Set(CMapOperator.BBox, new Rectangle2(10, 20, 0, 0).ToArray());
+            later.Set(CMapOperator.Placement, new NameObject("Block"));
+            var headers = new WidthArray();
+            headers.Add(new BinaryOperand(Encoding.ASCII.GetBytes("th1")));
+            table.Set(CMapOperator.Headers, headers);
+            table.Set(CMapOperator.Scope, new NameObject("Both"));
+            var list = new WidthArray();
+            foreach (var item in new ObjectTypes.PdfObject[] { layout, new PdfInteger(0), table, later })
+            {
+                list.Add(item);
+            }
+            StructureElement cell = StructureElement.Create("TD");
+            cell.GetDictionary().Set(CMapOperator.A, list);
+
+            ElementAttributes attributes = cell.GetAttributes();
+            Assert.True(attributes.IsFloating());
+            Assert.False(attributes.IsBlock());
+            Assert.Equal(10, attributes.Layout.GetBBox().GetRight());
+            Assert.True(attributes.IsHeading());
+            Assert.Equal("th1", Encoding.ASCII.GetString(attributes.Table.Headers.Single()));
+            Assert.Null(attributes.Table.ColSpan);
+            Assert.Null(StructureElement.Create("P").GetAttributes());
+        }
+
+        [Theory]
+        [InlineData("Link", 0, "Link", false)]
+        [InlineData("3D", 2, "ThreeD", true)]
+        [InlineData("Form", 6, null, true)]
+        public void AnnotationKindAndHiddenFlagAreRead(string subtype, int flags, string type, bool hidden)
+        {
+            var dictionary = new DictionaryObject();
+            dictionary.Set(CMapOperator.Subtype, new NameObject(subtype));
+            dictionary.Set(CMapOperator.F, new PdfInteger(flags));
+            var annotation = new AnnotationDictionary(dictionary);
+            Assert.Equal(type, annotation.Type?.ToString());
+            Assert.Equal(hidden, annotation.IsHidden());
         }
 
         [Theory]
