@@ -79,6 +79,8 @@ namespace KeyModels
 
 		public static CMapOperator SMask => Get("SMask");
 
+		public static CMapOperator StructParents => Get("StructParents");
+
 		public static CMapOperator TK => Get("TK");
 
 		public static CMapOperator TR => Get("TR");
