@@ -44,6 +44,7 @@ namespace AccessibilityReports
             columns.Controls.Add(CreateSide(resultsTree, fileNameEdit, titleEdit, languageEdit, tagsEdit, pagesEdit, sizeEdit, summaryLabel), 1, 0);
             Controls.Add(columns);
             Controls.Add(buttonPanel);
+
         }
 
         /// <summary>

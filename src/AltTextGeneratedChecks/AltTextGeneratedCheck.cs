@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using FENREZA.Matterhorn.Properties;
 using ResourceKeys;
-using Checks.Base;
+using Checks;
 using ElementTypes;
 
 namespace AltTextGeneratedChecks;

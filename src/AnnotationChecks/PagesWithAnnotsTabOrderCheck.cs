@@ -3,7 +3,7 @@
 using System;
 using FENREZA.Matterhorn.Properties;
 using AnnotationModels;
-using Checks.Base;
+using Checks;
 using PageModels;
 
 #endregion

@@ -1,7 +1,7 @@
 #region Using directives
 
 using FENREZA.Matterhorn.Properties;
-using Checks.Base;
+using Checks;
 using ContentNodes;
 using ContentTracking;
 

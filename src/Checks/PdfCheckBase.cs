@@ -46,6 +46,11 @@ namespace Checks
 		public RoleMapping.RoleEntry PdfRoleMap { get; set; }
 
 		/// <summary>
+		/// What the content and the element being visited lie inside.
+		/// </summary>
+		protected InsideTracker InsideManager { get; } = new InsideTracker();
+
+		/// <summary>
 		/// Setting the shadow makes this check report the shadow's results and pass on its updates.
 		/// </summary>
 		public IDocumentParserListener ShadowCheck
@@ -106,7 +111,7 @@ namespace Checks
 				case ElementTypes.StructureElement element:
 					return TagUtilsWrapper.GetBoundingBox(element);
 				case AnnotationDictionaries.AnnotationDictionary annotation:
-					return annotation.GetRect();
+					return annotation.GetRect() == null ? null : new Rectangle2(annotation.GetRect());
 				default:
 					return null;
 			}
@@ -127,12 +132,21 @@ namespace Checks
 		protected void IssueCompleted() => Pass();
 		protected void FO64hqNj3sC() => Pass();
 		protected void IssueCompleted(string message, int page, Rectangle2 region, object obj) => Pass();
+		protected void OnRuleApplies() => Pass();
+		protected void ReportPassed() => Pass();
 		protected void OnWarning(object obj, string message) => Warn(obj, message);
+		protected void OnRuleApplies(object obj, string message) => Warn(obj, message);
+		protected void ReportWarning(object obj, string message) => Warn(obj, message);
 		protected void Warning(object obj, string message) => Warn(obj, message);
 		protected void AddWarning(object obj, string message) => Warn(obj, message);
 		protected void AddWarningNode(object obj, string message) => Warn(obj, message);
 		protected void AddWarning(string message, int page, Rectangle2 region, object obj) => Warn(message, page, region, obj);
+		protected void ReportWarning(string message, int page, Rectangle2 region, object obj) => Warn(message, page, region, obj);
 		protected void OnFail(object obj, string message) => Fail(obj, message);
+		protected void OnRuleViolated(object obj, string message) => Fail(obj, message);
+		protected void OnFieldFail(object obj, string message) => Fail(obj, message);
+		protected void OnTextFail(object obj, string message) => Fail(obj, message);
+		protected void HandleArtifactInsideTaggedContent(object obj, string message) => Fail(obj, message);
 		protected void FailTag(object obj, string message) => Fail(obj, message);
 		protected void ReportError(object obj, string message) => Fail(obj, message);
 		protected void ReportIssue(object obj, string message) => Fail(obj, message);
@@ -142,10 +156,13 @@ namespace Checks
 		protected void Issue(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		protected void ReportError(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		protected void AddFailure(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
+		protected void SetStatus(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
+		protected void OnRuleViolated(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		internal void AddError(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 
 		public virtual void OnStart()
 		{
+			InsideManager.Reset();
 		}
 
 		public virtual void OnEnd()
@@ -234,10 +251,12 @@ namespace Checks
 
 		public virtual void OnMarkedContentStart(PageItems.PageItem markedContent)
 		{
+			InsideManager.Enter(markedContent);
 		}
 
 		public virtual void OnMarkedContentEnd(PageItems.PageItem markedContent)
 		{
+			InsideManager.Leave(markedContent);
 		}
 
 		public virtual void OnAnnotation(AnnotationDictionaries.AnnotationDictionary annotation)
@@ -266,10 +285,12 @@ namespace Checks
 
 		public virtual void OnStructureElementStart(ElementTypes.StructureElement element)
 		{
+			InsideManager.Enter(element);
 		}
 
 		public virtual void OnStructureElementEnd(ElementTypes.StructureElement element)
 		{
+			InsideManager.Leave(element);
 		}
 
 		public virtual void OnOutlinesStart(MenuDefinitions.MenuDefinition outlines)
@@ -296,7 +317,7 @@ namespace Checks
 		{
 		}
 
-		public virtual void OnField(FormModel.FormField field)
+		public virtual void OnField(FormFields.FormField field)
 		{
 		}
 	}

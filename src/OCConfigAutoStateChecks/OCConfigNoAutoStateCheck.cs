@@ -3,7 +3,7 @@
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
 using ArrayTypes;
-using Checks.Base;
+using Checks;
 using DictionaryTypes;
 using KeyModels;
 

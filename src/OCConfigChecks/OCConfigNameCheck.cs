@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
 using ArrayTypes;
-using Checks.Base;
+using Checks;
 using DictionaryTypes;
 using KeyModels;
 using NameObjects;

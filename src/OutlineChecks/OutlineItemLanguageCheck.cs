@@ -2,7 +2,7 @@
 
 using System;
 using FENREZA.Matterhorn.Properties;
-using Checks.Base;
+using Checks;
 using Navigation;
 
 #endregion

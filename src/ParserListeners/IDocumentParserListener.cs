@@ -1,5 +1,5 @@
 using System;
-using Decoding;
+using DecodeErrors;
 
 namespace ParserListeners
 {
@@ -96,6 +96,6 @@ namespace ParserListeners
 
 		void OnAcroFormEnd(AcroForms.AcroFormDictionary acroForm);
 
-		void OnField(FormModel.FormField field);
+		void OnField(FormFields.FormField field);
 	}
 }

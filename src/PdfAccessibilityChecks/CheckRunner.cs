@@ -8,21 +8,21 @@ using AcroForms;
 using AnnotationDictionaries;
 using AnnotationLists;
 using App.Roles;
-using DateFormatExceptions;
-using DecodeExceptions;
-using DocumentReaders;
+using RKtPoO43dLpRjjSdrLFC;
+using DecodeErrors;
+using DocumentReading;
 using Documents;
 using ElementChildren;
 using ElementTypes;
 using FormFieldCollections;
 using FormFields;
-using InvalidDateExceptions;
+using fsL2in438B6Xw5JKPo5o;
 using MarkInfos;
 using MenuDefinitions;
 using MenuItems;
-using MetadataStreams;
+using MetadataStream = DSTmbgiGgttGXDRQWDb.DocumentMetadata;
 using NodeTraversal;
-using OperatorExceptions;
+using mBlfOTRXQqJYlUHfnSi;
 using PageCollections;
 using PageElements;
 using PageItems;
@@ -37,7 +37,7 @@ using RoleResolvers;
 using StructureTree;
 using StructureTrees;
 using ViewerPreferenceDictionaries;
-using WatermarkPainters;
+using FormElements;
 
 namespace PdfAccessibilityChecks
 {
@@ -538,7 +538,7 @@ namespace PdfAccessibilityChecks
       RunChecks(check => check.OnRoleMapStart());
       try
       {
-        var values = roleMap.GetMappings();
+        var values = roleMap.GetRoleMap();
         foreach (var key in values.Keys)
         {
           // The lambda captures the loop variable key. In C# 5 and later foreach gives each
@@ -633,49 +633,48 @@ namespace PdfAccessibilityChecks
     {
       // Marked-content containers are walked recursively between start and end events. Any other
       // container kind is ignored.
-      if (item.IsContainer() && item.GetContainerInfo().IsMarkedContent)
+      if (item is PageItem container)
       {
-        RunChecks(item.AsContainer());
+        RunChecks(container);
         return;
       }
 
-      if (item.IsContentItem())
       {
-        if (item.AsContentItem().IsText())
+        if (item is TextElements.ColoredElement text)
         {
-          RunChecks(check => check.OnText(item.AsContentItem().GetText()));
+          RunChecks(check => check.OnText(text));
           return;
         }
 
-        if (item.AsContentItem().IsFormXObject())
+        if (item is WatermarkPainter form)
         {
           // Form XObjects are walked recursively through RunContentItems, with their own start and
           // end events and their own decode-failure handling.
-          RunChecks(item.AsContentItem().GetFormXObject());
+          RunChecks(form);
           return;
         }
 
-        if (item.AsContentItem().IsImage())
+        if (item is ImageElements.ImageElement image)
         {
-          RunChecks(check => check.OnImage(item.AsContentItem().GetImage()));
+          RunChecks(check => check.OnImage(image));
           return;
         }
 
-        if (item.AsContentItem().IsPath())
+        if (item is PathElements.PathElement path)
         {
-          RunChecks(check => check.OnPath(item.AsContentItem().GetPath()));
+          RunChecks(check => check.OnPath(path));
           return;
         }
 
-        if (item.AsContentItem().IsShading())
+        if (item is ShadingElements.ShadingElement shading)
         {
-          RunChecks(check => check.OnShading(item.AsContentItem().GetShading()));
+          RunChecks(check => check.OnShading(shading));
           return;
         }
 
         // Content items of any kind not tested here produce no event.
-        if (item.AsContentItem().IsPostScript())
-          RunChecks(check => check.OnPostScript(item.AsContentItem().GetPostScript()));
+        if (item is PostScriptElements.PostScriptElement postScript)
+          RunChecks(check => check.OnPostScript(postScript));
       }
     }
 
@@ -687,7 +686,7 @@ namespace PdfAccessibilityChecks
       RunChecks(formXObjectStart);
       try
       {
-        RunContentItems(form.GetKeyObject().GetContentItems());
+        RunContentItems(form);
         RunChecks(check => check.OnDocumentParsed());
       }
       catch (DecodeException exc)

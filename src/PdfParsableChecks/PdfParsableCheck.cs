@@ -3,8 +3,8 @@
 using System;
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
-using Checks.Base;
-using Decoding;
+using Checks;
+using DecodeErrors;
 using ResourceKeys;
 
 #endregion

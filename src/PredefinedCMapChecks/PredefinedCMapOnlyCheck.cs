@@ -5,7 +5,7 @@ using J6WqUj4nOwHOu3dXNN93;
 using KeyModels;
 using ObjectTypes;
 using PdfStreams;
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 using xpbESib5osOD4LTY0WT;
 
 namespace PredefinedCMapChecks

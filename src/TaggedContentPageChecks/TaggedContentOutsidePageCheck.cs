@@ -19,7 +19,7 @@ namespace TaggedContentPageChecks
         {
             // The visitor has to be in marked-content state, or OnMarkedContentStart would not be
             // reached for this check.
-            InsideManager.SetMarkedContentState(IStructureVisitor.VisitState.MarkedContent);
+            InsideManager.SetMarkedContentState(InsideTracker.Region.MarkedContent);
         }
 
         public override void OnMarkedContentStart(IContentNode content)

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Checks.Core;
-using Scoring;
+using ContrastScoring;
 using ICheck = NodeTraversal.ICheck;
 using IChildNodeSequence = ChildTraversal.IChildNodeSequence;
 
@@ -21,7 +21,7 @@ namespace Checks.Aggregation
 		public override int FailedCount => failed;
 		public override IEnumerable<Exception> Terminations => terminations;
 
-		public double UAIndex => ScoreCalculator.Index2(this);
+		public double UAIndex => ScoreCalculator.Score(this);
 
 		/// <summary>
 		/// Runs on every change in a child, so the totals are always recomputed from all children

@@ -1,4 +1,4 @@
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 using FENREZA.Matterhorn.Properties;
 using App.Roles;
 using ContentNodes;
@@ -12,7 +12,7 @@ namespace Checks.ArtifactTagging {
     public ArtifactInTaggedContentCheck() {
       // This check depends on marked-content nesting being tracked, so the state must be set
       // before any visitor callback runs.
-      InsideManager.SetMarkedContentState(IStructureVisitor.t8uRkc4nrkBQfxkEOjB4.MarkedContent);
+      InsideManager.SetMarkedContentState(InsideTracker.Region.MarkedContent);
     }
 
     public override void OnMarkedContentStart(IContentNode a) {

@@ -1,4 +1,4 @@
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 using FENREZA.Matterhorn.Properties;
 using DSTmbgiGgttGXDRQWDb;
 

@@ -1,4 +1,4 @@
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 using System.Collections.Generic;
 using System.Linq;
 using FENREZA.Matterhorn.Properties;

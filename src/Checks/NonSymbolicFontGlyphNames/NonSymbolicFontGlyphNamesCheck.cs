@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 using DictionaryTypes;
 using Document.Names;
 using eLTaY1oo0Glqk0UdwIxr;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using App.Roles;
-using PdfChecks;
+using Checks;
 using StructureElement = ElementTypes.StructureElement;
 
 namespace Checks.Tagging

@@ -10,7 +10,7 @@ namespace App.Checks.Artifacts
         {
             // The marked-content state is chosen in the constructor, so tracking is set up before
             // any content callbacks reach the check.
-            InsideManager.SetMarkedContentState(StructureTree2.IStructureVisitor.MarkedContentState.TaggedOrArtifacted);
+            InsideManager.SetMarkedContentState(InsideTracker.Region.TaggedOrArtifacted);
         }
         private void CheckIsTaggedOrArtifected(StructNodes.IStructNode pdfRenderObject, string contexInformation)
         {

@@ -8,7 +8,7 @@ namespace App.Checks.Expansion
     {
         public ExpansionTexLanguageCheck()
         {
-            InsideManager.SetMarkedContentState(StructureTree2.IStructureVisitor.MarkedContentState.ActualTextLanguage);
+            InsideManager.SetMarkedContentState(InsideTracker.Region.ActualTextLanguage);
         }
         public override void OnMarkedContentStart(ContentNodes.IContentNode markedContent)
         {

@@ -187,7 +187,7 @@ namespace ActualTextChecks {
         #region Constructor
         public ActualTextLanguageCheck()
         {
-            InsideManager.SetMarkedContentState(StructureTree2.IStructureVisitor.ContentState.ArtifactAndLanguage);
+            InsideManager.SetMarkedContentState(Checks.InsideTracker.Region.ArtifactAndLanguage);
         }
         #endregion
 
@@ -272,7 +272,7 @@ namespace AltTextChecks {
         #region Constructor
         public AltTextLanguageCheck()
         {
-            InsideManager.SetMarkedContentState(StructureTree2.IStructureVisitor.ContentState.ArtifactAndLanguage);
+            InsideManager.SetMarkedContentState(Checks.InsideTracker.Region.ArtifactAndLanguage);
         }
         #endregion
 
@@ -777,7 +777,7 @@ namespace UnicodeMappableChecks {
         #region Constructor
         public UnicodeMappableCheck()
         {
-            InsideManager.SetMarkedContentState(StructureTree2.IStructureVisitor.ContentState.Artifact);
+            InsideManager.SetMarkedContentState(Checks.InsideTracker.Region.Artifact);
         }
         #endregion
         #region PdfTextParser Event-Handler

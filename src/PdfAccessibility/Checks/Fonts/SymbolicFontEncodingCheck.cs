@@ -1,7 +1,7 @@
 using FENREZA.Matterhorn.Properties;
 using Document.Names;
 using EXJUplYDsrBJmFBT9QY;
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 using System.Collections.Generic;
 using xpbESib5osOD4LTY0WT;
 

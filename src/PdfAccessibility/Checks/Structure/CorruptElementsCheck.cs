@@ -4,7 +4,7 @@ using NCstasoXOR8wUdCCfua7;
 using P4vwlX1wff5IPDCCZAf;
 using PageElements;
 using PQIB6oitlMcQkpB9f0s;
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 
 namespace PdfAccessibility.Checks.Structure
 {

@@ -1,5 +1,5 @@
 using FENREZA.Matterhorn.Properties;
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 using T2jYGHin9pHdQRnfg3j;
 
 namespace PdfAccessibility.Checks.Suspects
