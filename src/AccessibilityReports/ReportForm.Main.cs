@@ -44,7 +44,6 @@ namespace AccessibilityReports
             columns.Controls.Add(CreateSide(resultsTree, fileNameEdit, titleEdit, languageEdit, tagsEdit, pagesEdit, sizeEdit, summaryLabel), 1, 0);
             Controls.Add(columns);
             Controls.Add(buttonPanel);
-
         }
 
         /// <summary>
