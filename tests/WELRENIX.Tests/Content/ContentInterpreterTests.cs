@@ -36,8 +36,8 @@ namespace WELRENIX.Tests.Content
         // with what GetMessage gives for each handler's key.
         private static readonly Dictionary<string, int> Keys = new Dictionary<string, int>
         {
-            ["BDC"] = 89230, ["BI"] = 89240, ["BMC"] = 89248, ["BT"] = 89258, ["BX"] = 89266, ["cm"] = 89274,
-            ["Do"] = 89290, ["EI"] = 89298, ["EMC"] = 89306, ["ET"] = 89316, ["EX"] = 89324, ["f"] = 64616,
+            ["BDC"] = 89230, ["BI"] = 89240, ["BMC"] = 89248, ["BT"] = 89258, ["BX"] = 89266, ["cm"] = 89274, ["cs"] = 63630, ["sc"] = 89396,
+            ["Do"] = 89290, ["EI"] = 89298, ["EMC"] = 89306, ["ET"] = 89316, ["EX"] = 89324, ["f"] = 64616, ["gs"] = 89340,
             ["ID"] = 7186, ["l"] = 83378, ["m"] = 83384, ["n"] = 77322, ["q"] = 83402, ["Q"] = 67894,
             ["re"] = 89356, ["rg"] = 89372, ["T*"] = 89432, ["Td"] = 89448, ["Tf"] = 89456, ["Tj"] = 89464,
             ["TJ"] = 89472, ["TL"] = 89480, ["Tm"] = 89488, ["W"] = 70000, ["w"] = 83426, ["h"] = 83354,
@@ -94,7 +94,7 @@ namespace WELRENIX.Tests.Content
             Assert.Same(marked, page.GetObjectAt(0));
             Assert.Equal(3, page.StructParents);
             ColoredElement text = Assert.IsType<ColoredElement>(Assert.Single(marked));
-            Assert.Equal("AB", text.GetText());
+            Assert.Equal("AB", text.UnicodeText);
             Assert.Equal(12d, text.TextState().FontSize);
             AssertBounds(106, 697.6, 113.2, 709.6, text.GetGlyphBounds()[1]);
             AssertBounds(100, 697.6, 113.2, 709.6, text.GetBounds());
@@ -163,6 +163,27 @@ namespace WELRENIX.Tests.Content
         }
 
         [Fact]
+        public void GraphicsStateDictionarySetsOnlyItsEntries()
+        {
+            var state = new DictionaryObject();
+            state.Add(CMapOperator.LW, new PdfInteger(3));
+            state.Add(CMapOperator.ca, new Asn1Values.RealValue(0.5));
+            state.Add(CMapOperator.D, new WidthArray { new WidthArray { new PdfInteger(2), new PdfInteger(1) }, new PdfInteger(0) });
+            var states = new DictionaryObject();
+            states.Add(CMapOperator.Get("GS1"), state);
+            DictionaryObject resources = Resources();
+            resources.Add(CMapOperator.ExtGState, states);
+
+            RenderContext page = Run("0.25 w /GS1 gs 0 0 1 1 re f", resources);
+
+            PathElement path = Assert.IsType<PathElement>(Assert.Single(page.GetObject()));
+            Assert.Equal(3d, path.Paint.LineWidth);
+            Assert.Equal(0.5d, path.Paint.FillAlpha);
+            Assert.Equal(1d, path.Paint.StrokeAlpha);
+            Assert.Equal(new[] { 2d, 1d }, path.Paint.DashLengths);
+        }
+
+        [Fact]
         public void TextPositionFollowsTheLineMatrixAndAdjustments()
         {
             RenderContext page = Run("BT /F1 10 Tf 12 TL 2 0 0 2 50 50 Tm (A) Tj 0 -10 Td (B) Tj T* [(A) -1000 (B)] TJ ET");
@@ -173,6 +194,49 @@ namespace WELRENIX.Tests.Content
             AssertBounds(50, 26, 62, 46, runs[1].GetBounds());
             AssertBounds(50, 2, 60, 22, runs[2].GetBounds());
             AssertBounds(80, 2, 92, 22, runs[3].GetBounds());
+        }
+
+        [Fact]
+        public void FormContentIsReadUnderItsOwnContext()
+        {
+            byte[] content = Encoding.ASCII.GetBytes(Ops("/P <</MCID 4>> BDC 0 0 10 10 re f EMC"));
+            var buffer = new ChunkedBuffer(content.Length);
+            ChunkedBuffer.CopyFromArray(content, 0, buffer, 0, content.Length);
+            var form = new DictionaryObject();
+            form.Add(CMapOperator.Subtype, new NameObject(CMapOperator.Form));
+            form.Add(CMapOperator.Matrix, new WidthArray { new PdfInteger(1), new PdfInteger(0), new PdfInteger(0), new PdfInteger(1), new PdfInteger(5), new PdfInteger(5) });
+            form.Add(CMapOperator.StructParents, new PdfInteger(7));
+            DictionaryObject resources = Resources();
+            resources.LookupDictionary(CMapOperator.XObject).Add(CMapOperator.Get("Fm1"), new PdfStream(form, buffer, null));
+
+            RenderContext page = Run("q 2 0 0 2 0 0 cm /Fm1 Do Q 0 0 1 1 re f", resources);
+
+            ElementChild drawn = page.GetObject().First();
+            Assert.True(drawn.IsContentItem() && drawn.AsContentItem().IsFormXObject());
+            RenderContext formContent = drawn.AsContentItem().GetFormXObject().GetKeyObject();
+            Assert.Equal(7, formContent.StructParents);
+            Assert.Null(page.GetObjectAt(4));
+            PathElement path = Assert.IsType<PathElement>(Assert.Single(formContent.GetObjectAt(4)));
+            AssertBounds(10, 10, 30, 30, path.GetBounds());
+            AssertBounds(0, 0, 1, 1, page.GetObject().Last().GetBounds());
+        }
+
+        [Fact]
+        public void SeparationSpacesStartAtFullTintAndTakeOneComponent()
+        {
+            var separation = new WidthArray { new NameObject(CMapOperator.Separation), new NameObject(CMapOperator.Get("Spot")), new NameObject(CMapOperator.DeviceCMYK), new DictionaryObject() };
+            var colorSpaces = new DictionaryObject();
+            colorSpaces.Add(CMapOperator.Get("CS1"), separation);
+            DictionaryObject resources = Resources();
+            resources.Add(CMapOperator.ColorSpace, colorSpaces);
+
+            RenderContext page = Run("/CS1 cs 0 0 1 1 re f 0.25 sc 0 0 1 1 re f", resources);
+
+            PathElement[] paths = page.GetObject().Cast<PathElement>().ToArray();
+            Assert.Equal(new[] { 1d }, paths[0].Paint.FillColor.GetComponents());
+            Assert.Equal(new[] { 0.25d }, paths[1].Paint.FillColor.GetComponents());
+            Assert.True(paths[1].Paint.FillColor.ColorSpace.IsScalar());
+            Assert.Throws<Exception>(() => Run("/CS1 cs 0.1 0.2 sc", resources));
         }
 
         [Fact]

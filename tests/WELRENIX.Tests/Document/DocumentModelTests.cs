@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml;
+using Actions;
 using AnnotationDictionaries;
 using AnnotationKinds;
 using AnnotationModels;
@@ -14,6 +15,7 @@ using DictionaryTypes;
 using Document.Names;
 using Document.Strings;
 using ElementTypes;
+using Destinations;
 using ErrorKinds;
 using Evaluation;
 using KeyModels;
@@ -253,7 +255,7 @@ namespace WELRENIX.Tests.Document
         }
 
         [Fact]
-        public void OutlineItemsChainAndWalkIntoXml()
+        public void OutlineItemsChainWithTheirActionsAndWalkIntoXml()
         {
             using (var document = NativeDocumentFactory.CreateNew())
             {
@@ -271,9 +273,53 @@ namespace WELRENIX.Tests.Document
                 report.SetExpanded(false);
                 Assert.Equal(-2, report.GetDictionary().GetInteger(CMapOperator.Count).GetValue());
 
+                document.Pages.Add(KeyValue.Create(new Rectangle2(0, 0, 612, 792)));
+                report.Action = ActionSequence.Create(GoToAction.Create(XyzDestination.Create(document.Pages[0], 72, 700, 0)), GoToAction.Create(new NameObject("Result")));
+                var goTo = Assert.IsType<GoToAction>(document.Outlines.First.Action);
+                Assert.Equal(ActionType.GoTo, goTo.Type);
+                Assert.Same(document.Pages[0].GetDictionary(), goTo.GetDestination().AsArray().GetDictionary(0));
+                Assert.Equal("Result", ((GoToAction)goTo.Next).GetDestination().AsName().Name);
+                Assert.Null(goTo.Next.Next);
+
                 XmlElement xml = new MenuXmlWriter(document.Outlines).CreateElement(new XmlDocument());
                 Assert.Equal(new[] { 2, 0 }, xml.ChildNodes.Cast<XmlNode>().Select(item => item.ChildNodes.Count));
                 Assert.Equal(0, new MenuXmlWriter(null).CreateElement(new XmlDocument()).ChildNodes.Count);
+            }
+        }
+
+        [Fact]
+        public void FormFieldsInheritTheirTypeAndEndAtTerminalFields()
+        {
+            using (var document = NativeDocumentFactory.CreateNew())
+            {
+                DictionaryObject Field(string name)
+                {
+                    var field = new DictionaryObject();
+                    if (name != null)
+                        field.Set(CMapOperator.T, new BinaryOperand(Encoding.ASCII.GetBytes(name)));
+                    return field;
+                }
+                DictionaryObject address = Field("address"), street = Field("street"), widget = Field(null);
+                address.Set(CMapOperator.FT, new NameObject("Tx"));
+                street.Set(CMapOperator.Parent, new XhqmOVoo2ZqOpWCeAHcG.PdfReference(null, address));
+                street.Set(CMapOperator.TU, new BinaryOperand(Encoding.ASCII.GetBytes("Street")));
+                var kids = new WidthArray();
+                kids.Add(street);
+                kids.Add(widget);
+                address.Set(CMapOperator.Kids, kids);
+                var fields = new WidthArray();
+                fields.Add(address);
+                var acroForm = new DictionaryObject();
+                acroForm.Set(CMapOperator.Fields, fields);
+                document.GetCatalog().Set(CMapOperator.AcroForm, acroForm);
+
+                FormFields.FormField root = document.AcroForm.Fields.Get(0);
+                Assert.False(root.HasValue());
+                FormFields.FormField terminal = root.Kids.Single();
+                Assert.True(terminal.HasValue());
+                Assert.Equal(FormFields.FormFieldType.Tx, terminal.GetFieldType());
+                Assert.Equal("Street", terminal.TU);
+                Assert.Equal("address", terminal.Parent.T);
             }
         }
 
