@@ -1,3 +1,4 @@
+using Checks;
 using System;
 using System.Collections.Generic;
 using Document.Names;

@@ -1,3 +1,4 @@
+using Checks;
 using App.Roles;
 using ElementTypes;
 

@@ -1,3 +1,4 @@
+using Checks;
 using System.Collections.Generic;
 using System.Linq;
 using DictionaryTypes;

@@ -1,3 +1,4 @@
+using Checks;
 using ResourceKeys;
 using RoleMapping;
 using Properties = FENREZA.Matterhorn.Properties;

@@ -1,3 +1,7 @@
+using AnnotationModels;
+using ArrayTypes;
+using PageObject = KeyTypes.KeyValue;
+using Checks;
 using System.Collections.Generic;
 using DictionaryTypes;
 using ElementTypes;

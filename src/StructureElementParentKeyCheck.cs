@@ -1,3 +1,4 @@
+using Checks;
 using System;
 using DictionaryTypes;
 using ElementTypes;

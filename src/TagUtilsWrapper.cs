@@ -3,13 +3,13 @@ using ElementTypes;
 using ErrorKinds;
 using PageElements;
 using RoleMapping;
-using TaggedStructure.Analysis;
+using RoleResolvers;
 
 /// <summary>
 /// The tag-tree queries the checks ask: an element's role as the role map resolves it, its
-/// structure parent and neighbours, its page and its box. The work is StructureTreeHelper's.
+/// structure parent and neighbours, its page and its box.
 /// </summary>
-internal static class TagUtilsWrapper
+internal static partial class TagUtilsWrapper
 {
     /// <summary>
     /// The standard type the element stands for: its own type when standard, else where the
@@ -17,16 +17,7 @@ internal static class TagUtilsWrapper
     /// </summary>
     public static string GetStandardType(StructureElement element, RoleEntry roleMap)
     {
-        return StructureTreeHelper.ResolveRoleMapping(element, roleMap);
-    }
-
-    /// <summary>
-    /// A heading's role, or null when the element resolves to no heading.
-    /// </summary>
-    public static string GetHeadingType(StructureElement element, RoleEntry roleMap)
-    {
-        string role = GetStandardType(element, roleMap);
-        return StructureTreeHelper.IsHeadingRole(role) ? role : null;
+        return StandardRoleResolver.GetStandardRole(element, roleMap);
     }
 
     /// <summary>
@@ -35,11 +26,6 @@ internal static class TagUtilsWrapper
     public static StructureElement GetParent(StructureElement element, RoleEntry roleMap)
     {
         return element.Parent as StructureElement;
-    }
-
-    public static StructureElement GetPreviousSibling(StructureElement element, RoleEntry roleMap)
-    {
-        return StructureTreeHelper.FindPreviousSiblingElement(element, roleMap);
     }
 
     public static StructureElement GetFirstChild(StructureElement element, RoleEntry roleMap)
@@ -53,11 +39,11 @@ internal static class TagUtilsWrapper
     }
 
     /// <summary>
-    /// The first page the element's content lies on, or -1.
+    /// The page the element names, or -1.
     /// </summary>
     public static int GetPageIndex(StructureElement element)
     {
-        return StructureTreeHelper.FindFirstPageIndex(element);
+        return element.Page?.Index ?? -1;
     }
 
     /// <summary>
@@ -65,20 +51,7 @@ internal static class TagUtilsWrapper
     /// </summary>
     public static Rectangle2 GetBoundingBox(StructureElement element)
     {
-        return element.GetAttributes()?.Layout?.GetBoundingBox();
-    }
-
-    /// <summary>
-    /// The box of the element's content on the given page.
-    /// </summary>
-    public static Rectangle2 GetBoundingBox(StructureElement element, int pageIndex, Documents.IDocument document)
-    {
-        return StructureTreeHelper.GetElementBounds(element, pageIndex, document);
-    }
-
-    public static bool IsStandardRoleType(string role)
-    {
-        return StructureTreeHelper.IsStandardRole(role);
+        return element.GetAttributes()?.Layout?.GetBBox();
     }
 
     // Other spellings the checks use.
@@ -91,9 +64,7 @@ internal static class TagUtilsWrapper
     public static string GetRole(StructureElement element, RoleEntry roleMap) => GetStandardType(element, roleMap);
     public static string GetStructureType(StructureElement element, RoleEntry roleMap) => GetStandardType(element, roleMap);
     public static string dcn4EZgSyXR(StructureElement element, RoleEntry roleMap) => GetStandardType(element, roleMap);
-    public static string tM74Bv7LcKG(StructureElement element, RoleEntry roleMap) => GetHeadingType(element, roleMap);
     public static StructureElement GetParentElement(StructureElement element, RoleEntry roleMap) => GetParent(element, roleMap);
     public static StructureElement mFE4WG5Frp9(StructureElement element, RoleEntry roleMap) => GetParent(element, roleMap);
     public static int GetFirstPageIndex(StructureElement element) => GetPageIndex(element);
-    public static Rectangle2 GetFirstBBoxBeforeThresholdElement(StructureElement element, int pageIndex, Documents.IDocument document) => GetBoundingBox(element, pageIndex, document);
 }

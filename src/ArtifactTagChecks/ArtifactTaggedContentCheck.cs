@@ -2,8 +2,7 @@
 
 using FENREZA.Matterhorn.Properties;
 using Checks;
-using ContentNodes;
-using ContentTracking;
+using IContentNode = PageItems.PageItem;
 
 #endregion
 

@@ -22,7 +22,8 @@ namespace Checks
             ArtifactAndLanguage,
             TaggedOrArtifacted,
             ActualTextLanguage,
-            TrackArtifacts
+            TrackArtifacts,
+            Text
         }
 
         private readonly List<PageItem> markedContent = new List<PageItem>();
@@ -122,6 +123,7 @@ namespace Checks
             public bool ContentIsArtifacted() => IsArtifact();
             public bool IsWELRENIX2ArtifactBlock() => IsArtifact();
             public bool HasDefinedLanguageOfText() => HasLanguage();
+            public bool IsExcludedContext() => IsArtifact();
         }
     }
 }

@@ -134,6 +134,8 @@ namespace Checks
 		protected void IssueCompleted(string message, int page, Rectangle2 region, object obj) => Pass();
 		protected void OnRuleApplies() => Pass();
 		protected void ReportPassed() => Pass();
+		protected void AddSuccess() => Pass();
+		protected void _LHasGotValidTag() => Pass();
 		protected void OnWarning(object obj, string message) => Warn(obj, message);
 		protected void OnRuleApplies(object obj, string message) => Warn(obj, message);
 		protected void ReportWarning(object obj, string message) => Warn(obj, message);
@@ -146,6 +148,9 @@ namespace Checks
 		protected void OnRuleViolated(object obj, string message) => Fail(obj, message);
 		protected void OnFieldFail(object obj, string message) => Fail(obj, message);
 		protected void OnTextFail(object obj, string message) => Fail(obj, message);
+		protected void AddFail(object obj, string message) => Fail(obj, message);
+		protected void _LogFail(object obj, string message) => Fail(obj, message);
+		protected void _LogFail(string message) => Fail(message, -1, null, null);
 		protected void HandleArtifactInsideTaggedContent(object obj, string message) => Fail(obj, message);
 		protected void FailTag(object obj, string message) => Fail(obj, message);
 		protected void ReportError(object obj, string message) => Fail(obj, message);
@@ -157,6 +162,8 @@ namespace Checks
 		protected void ReportError(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		protected void AddFailure(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		protected void SetStatus(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
+		protected void Failed(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
+		protected void as74hI9xbvh(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		protected void OnRuleViolated(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		internal void AddError(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 

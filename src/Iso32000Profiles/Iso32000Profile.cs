@@ -3,9 +3,7 @@
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 using PdfParsableChecks;
-using StructParentTreeChecks;
-using StructureConsistencyChecks;
-using StructureElementParentKeyChecks;
+using StructureConsistencyCheck = PdfAccessibility.Checks.Structure.CorruptElementsCheck;
 
 #endregion
 

@@ -11,6 +11,10 @@ namespace NoteTagIdChecks
   internal class NoteTagHasIdCheck:
     TagRoleVisitor
   {
+    public NoteTagHasIdCheck(): base(App.Roles.RoleName.Role34)
+    {
+    }
+
     #region Private and Protected methods
 
     /// <summary>

@@ -13,6 +13,10 @@ namespace NoteTagUniqueIdChecks
   internal class NoteTagUniqueIdCheck:
     TagRoleVisitor
   {
+    public NoteTagUniqueIdCheck(): base(App.Roles.RoleName.Role34)
+    {
+    }
+
     #region Private fields
 
     /// <summary>

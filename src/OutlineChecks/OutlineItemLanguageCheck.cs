@@ -3,7 +3,7 @@
 using System;
 using FENREZA.Matterhorn.Properties;
 using Checks;
-using Navigation;
+using MenuItems;
 
 #endregion
 

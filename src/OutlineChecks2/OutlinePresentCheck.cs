@@ -1,3 +1,4 @@
+using Checks;
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
 using App.Roles;

@@ -595,7 +595,7 @@ namespace PdfAccessibilityChecks
         {
           for (var i = 0; i < annotations.Count; i++)
           {
-            var annotation = annotations.Get(i);
+            var annotation = annotations[i];
             RunChecks(check => check.OnAnnotation(annotation));
           }
         }
@@ -686,7 +686,7 @@ namespace PdfAccessibilityChecks
       RunChecks(formXObjectStart);
       try
       {
-        RunContentItems(form);
+        RunContentItems(form.GetKeyObject().GetContentItems());
         RunChecks(check => check.OnDocumentParsed());
       }
       catch (DecodeException exc)

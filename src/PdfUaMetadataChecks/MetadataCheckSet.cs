@@ -5,9 +5,9 @@ namespace PdfUaMetadataChecks {
     /// </summary>
     internal class MetadataCheckSet : Checks.Aggregation.AggregateCheckResult {
         public MetadataCheckSet() {
-            AddResult(new XAGyZA4kzwUNNclR44bC.QZA2VK4k5qRoUKTuNk6C());
-            AddResult(new xGcwvc4XKSMRPpKjm1nF.QBMD4u4XDXoH1RbjNX8L());
-            AddResult(new lUhTPA4rvRJ29R11LKG7.pi9icN4rltDXiWWZx9gP());
+            AddResult(new Checks.CatalogMetadata.MetadataInCatalogCheck());
+            AddResult(new App.Checks.Metadata.PdfUaIdentificationCheck());
+            AddResult(new App.Checks.Title.DocumentTitleCheck());
         }
 
         public override string Id {

@@ -5,9 +5,9 @@ namespace PdfUaRoleMapChecks {
     /// </summary>
     internal class RoleMapCheckSet : Checks.Aggregation.AggregateCheckResult {
         public RoleMapCheckSet() {
-            AddResult(new khHQIT4qQca7qlRu8E7T.RoleMappingRemapCheck());
-            AddResult(new oFLSAr4d358iXOsSvYri.ol5pvc4dtNuvCjgIdnl8());
-            AddResult(new H7cAUG4dHKmVeXqddqp0.uyAjQA4dC285TenTX1kj());
+            AddResult(new RoleMappingRemapCheck());
+            AddResult(new Checks.RoleMappingCycles.CircularRoleMappingCheck());
+            AddResult(new Checks.NonStandardRoleRemapping.NonStandardRoleRemapCheck());
         }
 
         public override string Id {

@@ -7,7 +7,7 @@ namespace PrinterMarkAnnotationChecks {
     /// This check reacts only to printer-mark annotations. Every other annotation type returns at
     /// once without recording anything.
     /// </summary>
-    internal class PrinterMarkAnnotationCheck : stpfMG4hkETYiH82sqA8.PdfCheckBase {
+    internal class PrinterMarkAnnotationCheck : Checks.PdfCheckBase {
         public override void OnAnnotation(rKg1RerDTUmByO4W1Gg.AnnotationDictionary annotation) {
             if (annotation.Type != AnnotationKinds.AnnotationType.PrinterMark) {
                 return;

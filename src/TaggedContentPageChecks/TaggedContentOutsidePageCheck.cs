@@ -1,9 +1,10 @@
+using Checks;
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
-using ContentNodes;
+using IContentNode = PageItems.PageItem;
 using ObjectKinds;
 using PageAccess;
-using StructureTree2;
+using PageItems;
 using System.Text.RegularExpressions;
 
 namespace TaggedContentPageChecks

@@ -1,5 +1,5 @@
 using App.Roles;
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 
 namespace VYpntc4k0HOqjaZflpnL
 {

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using FENREZA.Matterhorn.Properties;
 using Document.Names;
-using stpfMG4hkETYiH82sqA8;
-using Vk5APtzjDgRPwlO5CHL;
+using Checks;
+using ArrayTypes;
 using XhqmOVoo2ZqOpWCeAHcG;
 
 namespace pkmoqe4kur7oulgqiYs5

@@ -1,8 +1,8 @@
 using Checks;
 using FENREZA.Matterhorn.Properties;
 using App.Roles;
-using ContentNodes;
-using StructureTree2;
+using IContentNode = PageItems.PageItem;
+using PageItems;
 
 namespace Checks.ArtifactTagging {
   /// <summary>

@@ -1,6 +1,6 @@
 using Checks;
 using FENREZA.Matterhorn.Properties;
-using DSTmbgiGgttGXDRQWDb;
+using MetadataEntry = DSTmbgiGgttGXDRQWDb.DocumentMetadata;
 
 namespace Checks.CatalogMetadata {
   /// <summary>

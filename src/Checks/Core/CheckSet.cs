@@ -137,6 +137,10 @@ namespace Checks.Core
 			OnUpdated();
 		}
 
+		internal void AddCheck(ICheck check) => AddResult(check);
+
+		internal void AddChild(ICheck check) => AddResult(check);
+
 		protected virtual void OnUpdated(object sender = null, EventArgs args = null)
 		{
 			updated?.Invoke(this, EventArgs.Empty);

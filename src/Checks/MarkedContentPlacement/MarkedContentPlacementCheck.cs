@@ -4,7 +4,7 @@ using System.Linq;
 using FENREZA.Matterhorn.Properties;
 using App.Roles;
 using ElementTypes;
-using ContentNodes;
+using IContentNode = PageItems.PageItem;
 using RefModels;
 
 namespace Checks.MarkedContentPlacement {

@@ -1,6 +1,6 @@
 using Checks;
 using FENREZA.Matterhorn.Properties;
-using T2jYGHin9pHdQRnfg3j;
+using MarkInfos;
 
 namespace Checks.MarkedFlag {
   /// <summary>

@@ -1,3 +1,6 @@
+using AnnotationDictionaries;
+using Checks;
+
 namespace App.Checks.Annotations
 {
     class EntryLanguageCheck : PdfCheckBase

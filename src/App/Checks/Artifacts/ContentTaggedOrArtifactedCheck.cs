@@ -1,3 +1,8 @@
+using Checks;
+using TextElements;
+using AnnotationElement = PathElements.PathElement;
+using FormFieldElement = ImageElements.ImageElement;
+
 namespace App.Checks.Artifacts
 {
     /// <summary>
@@ -12,7 +17,7 @@ namespace App.Checks.Artifacts
             // any content callbacks reach the check.
             InsideManager.SetMarkedContentState(InsideTracker.Region.TaggedOrArtifacted);
         }
-        private void CheckIsTaggedOrArtifected(StructNodes.IStructNode pdfRenderObject, string contexInformation)
+        private void CheckIsTaggedOrArtifected(ElementChildren.ElementChild pdfRenderObject, string contexInformation)
         {
             // Either condition is enough; content that is both tagged and artifacted still passes
             // here.

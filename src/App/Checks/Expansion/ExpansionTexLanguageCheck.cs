@@ -1,3 +1,5 @@
+using Checks;
+
 namespace App.Checks.Expansion
 {
     /// <summary>
@@ -10,7 +12,7 @@ namespace App.Checks.Expansion
         {
             InsideManager.SetMarkedContentState(InsideTracker.Region.ActualTextLanguage);
         }
-        public override void OnMarkedContentStart(ContentNodes.IContentNode markedContent)
+        public override void OnMarkedContentStart(PageItems.PageItem markedContent)
         {
             // Base state is updated first so the language lookup below sees the current marked
             // content.

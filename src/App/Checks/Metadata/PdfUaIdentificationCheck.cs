@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System;
+using Checks;
+using MetadataEntry = DSTmbgiGgttGXDRQWDb.DocumentMetadata;
 
 namespace App.Checks.Metadata
 {
@@ -20,7 +22,7 @@ namespace App.Checks.Metadata
             found = true;
             try
             {
-                using (ByteSourceWrapper metadata = new ByteSourceWrapper(metadataStream.GetContent()))
+                using (ByteSources.ByteSourceWrapper metadata = new ByteSources.ByteSourceWrapper(metadataStream.GetData()))
                 {
                     List<XmlNode> rootNodes =  XmlDocumentWrapper.GetXmlDocument(metadata).GetElementsByTagName(ResourceKeys.StringLookup.GetMessage(-794504410 ^ -794321584)).Cast<XmlNode>()
                     .ToList<XmlNode>();

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System;
+using Checks;
+using MetadataEntry = DSTmbgiGgttGXDRQWDb.DocumentMetadata;
 
 namespace App.Checks.Title
 {
@@ -19,7 +21,7 @@ namespace App.Checks.Title
             found = true;
             try
             {
-                using (ByteSourceWrapper metadata = new ByteSourceWrapper(metadataStream.GetContent()))
+                using (ByteSources.ByteSourceWrapper metadata = new ByteSources.ByteSourceWrapper(metadataStream.GetData()))
                 {
                     List<XmlNode> rootNodes =  XmlDocumentWrapper.GetXmlDocument(metadata).GetElementsByTagName(ResourceKeys.StringLookup.GetMessage(51270771 >> 2 ^ 12639082)).Cast<XmlNode>()
                     .ToList<XmlNode>();

@@ -1,3 +1,6 @@
+using Checks;
+using ViewerPreferences = ViewerPreferenceDictionaries.ViewerPreferencesDictionary;
+
 namespace App.Checks.Viewer
 {
     /// <summary>

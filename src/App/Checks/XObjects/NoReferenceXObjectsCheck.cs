@@ -1,3 +1,6 @@
+using Checks;
+using FormElements;
+
 namespace App.Checks.XObjects
 {
     class NoReferenceXObjectsCheck : PdfCheckBase

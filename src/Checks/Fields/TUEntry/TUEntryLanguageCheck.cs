@@ -1,4 +1,4 @@
-using FormModel;
+using FormFields;
 
 namespace Checks.Fields.TUEntry
 {

@@ -1,5 +1,5 @@
-using ContentModel;
-using StructureTree2;
+using TextElements;
+using Checks;
 
 namespace Checks.Text.Language
 {
@@ -8,7 +8,7 @@ namespace Checks.Text.Language
         public TextLanguageCheck()
         {
             // Restricts the visitor to text marked content so OnText only sees text.
-            InsideManager.SetMarkedContentState(IStructureVisitor.ContentModeFlags.Text);
+            InsideManager.SetMarkedContentState(InsideTracker.Region.Text);
         }
 
         public override void OnText(ColoredElement text)

@@ -1,6 +1,6 @@
 using FENREZA.Matterhorn.Properties;
 using Checks;
-using T2jYGHin9pHdQRnfg3j;
+using MarkInfos;
 
 namespace PdfAccessibility.Checks.Suspects
 {
