@@ -1,3 +1,4 @@
+using TextElements;
 using Checks;
 using System;
 using System.Collections.Generic;

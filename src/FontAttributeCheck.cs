@@ -1,3 +1,5 @@
+using Checks;
+using TextElements;
 using System.Collections.Generic;
 using DictionaryTypes;
 using Document.Names;

@@ -1,3 +1,5 @@
+using TextElements;
+using TextRendering;
 using Checks;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using Document.Names;
-using EXJUplYDsrBJmFBT9QY;
-using J6WqUj4nOwHOu3dXNN93;
+using TextElements;
 using KeyModels;
 using ObjectTypes;
 using PdfStreams;
 using Checks;
-using xpbESib5osOD4LTY0WT;
 
 namespace PredefinedOrEmbeddedCMapChecks
 {

@@ -4,9 +4,9 @@ using FENREZA.Matterhorn.Properties;
 using DictionaryTypes;
 using Document.Names;
 using eLTaY1oo0Glqk0UdwIxr;
-using EXJUplYDsrBJmFBT9QY;
+using TextElements;
+using dweriioojUhfORH68RC5 = eLTaY1oo0Glqk0UdwIxr.PdfInteger;
 using KeyModels;
-using xpbESib5osOD4LTY0WT;
 
 namespace Checks.NonSymbolicFontEncoding {
   /// <summary>

@@ -5,10 +5,10 @@ using Checks;
 using DictionaryTypes;
 using Document.Names;
 using eLTaY1oo0Glqk0UdwIxr;
-using EXJUplYDsrBJmFBT9QY;
+using TextElements;
+using dweriioojUhfORH68RC5 = eLTaY1oo0Glqk0UdwIxr.PdfInteger;
 using Symbols;
-using Vk5APtzjDgRPwlO5CHL;
-using xpbESib5osOD4LTY0WT;
+using ArrayTypes;
 using KeyModels;
 
 namespace Checks.NonSymbolicFontGlyphNames {

@@ -1,9 +1,8 @@
 using FENREZA.Matterhorn.Properties;
 using Document.Names;
-using EXJUplYDsrBJmFBT9QY;
+using TextElements;
 using Checks;
 using System.Collections.Generic;
-using xpbESib5osOD4LTY0WT;
 
 namespace PdfAccessibility.Checks.Fonts
 {
