@@ -1,5 +1,7 @@
+using AnnotationDictionaries;
 using AnnotationModels;
 using ArrayTypes;
+using ObjectTypes;
 using PageObject = KeyTypes.KeyValue;
 using Checks;
 using System.Collections.Generic;
@@ -89,9 +91,9 @@ class StructParentTreeCheck : PdfCheckBase
         int idx;
         // StructParents is only an int here after the cast; the cast is reached only when the
         // value is present.
-        if (l.StructParents != null)
+        if (l.Page.StructParents != null)
         {
-            idx = (int)l.StructParents;
+            idx = (int)l.Page.StructParents;
         }
         else
         {
@@ -163,7 +165,7 @@ class StructParentTreeCheck : PdfCheckBase
         }
 
         // Check if parent tree element is a struct element.
-        var elem = pOa.GetData(l.ID).GetElement();
+        var elem = pOa.Get(l.ID);
         // A null slot is allowed silently, and only a non-null entry that is not a dictionary is
         // logged as invalid.
         if (!(elem is DictionaryObject tag))
@@ -177,7 +179,7 @@ class StructParentTreeCheck : PdfCheckBase
         }
 
         // We found the reference in the kids.
-        if (tag != ti.GetRoot().GetLogicalStructureTag())
+        if (tag != ti.GetDictionary())
         {
             // Constraint:
             _LogFail(ti, Properties.Resources.CheckFailStructuralParentTreeInvalidReference);
@@ -234,7 +236,7 @@ class StructParentTreeCheck : PdfCheckBase
             return;
         }
 
-        if (tag != ti.GetRoot().GetLogicalStructureTag())
+        if (tag != ti.GetDictionary())
         {
             _LogFail(ti, Properties.Resources.CheckFailStructuralParentTreeInvalidReference);
         }

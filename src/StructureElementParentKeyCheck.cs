@@ -1,6 +1,7 @@
 using Checks;
 using System;
 using DictionaryTypes;
+using ContentRoots;
 using ElementTypes;
 using KeyModels;
 using PageTreeNodes;
@@ -46,14 +47,14 @@ class StructureElementParentKeyCheck : PdfCheckBase
             // Only page content and structure elements are expected as nodes; any other node type
             // throws rather than being skipped.
             var parent = ti is PageContent content
-                ? content.GetRoot().GetLogicalStructureTag()
+                ? content.GetDictionary()
                 : ti is StructureElement element
-                    ? element.GetRoot().GetLogicalStructureTag()
+                    ? element.GetDictionary()
                     : throw new ArgumentOutOfRangeException(StringLookup.GetMessage(43872), ti, null);
             // If the parent has no logical tag there is nothing to compare, so the kid is skipped.
             if (parent == null) continue;
-            var kidParent = kid.GetRoot().GetLogicalStructureTag()
-                .GetEnvVariableCore(CMapOperator.Parent) as DictionaryObject;
+            var kidParent = kid.GetDictionary()
+                .Get(CMapOperator.P) as DictionaryObject;
             // A kid with no Parent entry passes here; only a Parent that points to a different
             // dictionary fails.
             if (kidParent != null && parent != kidParent)

@@ -1,9 +1,8 @@
 using FENREZA.Matterhorn.Properties;
 using Document.Names;
-using NCstasoXOR8wUdCCfua7;
-using P4vwlX1wff5IPDCCZAf;
+using ContentRoots;
 using PageElements;
-using PQIB6oitlMcQkpB9f0s;
+using RefModels;
 using Checks;
 
 namespace PdfAccessibility.Checks.Structure
