@@ -69,7 +69,7 @@ namespace Checks
 
         private static bool HasLanguage(DictionaryObject dictionary) => !string.IsNullOrEmpty(dictionary?.LookupString(CMapOperator.Lang)?.ASCIIString);
 
-        private static bool HasActualText(DictionaryObject dictionary) => dictionary?.LookupString(CMapOperator.ActualText) != null;
+        private static bool HasActualText(DictionaryObject dictionary) => dictionary?.LookupString(CMapOperator.ActualText) != null || dictionary?.LookupString(CMapOperator.E) != null;
 
         /// <summary>
         /// Answers for the content (the open marked-content sequences, innermost last) or for the
@@ -108,7 +108,8 @@ namespace Checks
             public bool HasLanguage() => Dictionaries.Any(InsideTracker.HasLanguage);
 
             /// <summary>
-            /// The innermost owner with an actual text, or one around it, gives a language.
+            /// The innermost owner of a replacement text (actual text or expansion), or one around
+            /// it, gives a language.
             /// </summary>
             public bool ActualTextClaimsLanguage()
             {

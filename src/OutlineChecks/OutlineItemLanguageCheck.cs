@@ -20,7 +20,7 @@ namespace OutlineChecks
     /// </summary>
     public override void OnOutlineStart(MenuItem a)
     {
-      if (String.IsNullOrEmpty(this.CurrentDocument.GetModel().Lang))
+      if (String.IsNullOrEmpty(this.CurrentDocument.GetNativeHandle().Lang))
         this.ReportError(Resources.CheckFailOutlineItemHasLanguage, -1, null, a);
       else
         this.MarkIteration();

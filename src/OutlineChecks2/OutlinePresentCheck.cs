@@ -15,7 +15,7 @@ namespace OutlineChecks2
         {
             // The outline counts as present when it has a first item, so an outline object with no
             // items is treated as missing.
-            var firstOutlineItem = CurrentDocument.GetDocument().Outlines?.First;
+            var firstOutlineItem = CurrentDocument.GetNativeHandle().Outlines?.First;
             _outlineExists = firstOutlineItem != null;
         }
 

@@ -19,7 +19,7 @@ namespace App.Checks.Expansion
             base.OnMarkedContentStart(markedContent);
 
             // Content without an E entry is neither passed nor failed.
-            if (markedContent.GetAttributeSet().E == null)
+            if (markedContent.Properties?.LookupString(KeyModels.CMapOperator.E) == null)
                 return;
 
             if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.MarkedContent.ActualTextClaimsLanguage())
@@ -36,7 +36,7 @@ namespace App.Checks.Expansion
             base.OnStructureElementStart(seStartRenderObj);
 
             // Elements without expansion text produce no result.
-            if (seStartRenderObj.GetExpansionText() == null)
+            if (seStartRenderObj.ExpansionText == null)
                 return;
 
             if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.GetElementState().ActualTextClaimsLanguage())
