@@ -77,7 +77,7 @@ namespace WELRENIX.Tests.Document
                 $"<< /Type /Pages /Kids [3 0 {R} 4 0 {R}] /Count 2 /MediaBox [0 0 612 792] >>",
                 $"<< /Type /Page /Parent 2 0 {R} /StructParents 0 >>",
                 $"<< /Type /Page /Parent 2 0 {R} /Rotate 90 /MediaBox [0 0 200 100] /Annots [8 0 {R}] /Tabs /S >>",
-                $"<< /Type /StructTreeRoot /K 6 0 {R} /RoleMap << /Heading /H1 >> /ParentTree 10 0 {R} >>",
+                $"<< /Type /StructTreeRoot /K 6 0 {R} /RoleMap << /Heading /H1 /Odd 5 >> /ParentTree 10 0 {R} >>",
                 $"<< /Type /StructElem /S /Document /P 5 0 {R} /Pg 3 0 {R} /K [7 0 {R} << /Type /OBJR /Obj 8 0 {R} /Pg 4 0 {R} >>] >>",
                 $"<< /Type /StructElem /S /Heading /P 6 0 {R} /Pg 3 0 {R} /K [0 << /Type /MCR /Pg 4 0 {R} /MCID 1 >>] /Alt <FEFF00480069> /ID (h1) >>",
                 $"<< /Type /Annot /Subtype /Link /Rect [0 0 10 10] /StructParent 1 >>",
@@ -97,7 +97,7 @@ namespace WELRENIX.Tests.Document
                 Assert.Equal(AnnotationType.Link, document.Pages[1].GetAnnotations().Single().Type);
 
                 PageContent root = document.GetStructureRoot();
-                Assert.Equal("H1", root.RoleMap.GetRoleMap()["Heading"]);
+                Assert.Equal("H1", root.RoleMap.GetRoleMap().Single().Value);
                 Assert.Equal(new List<int> { 0, 1 }, root.ParentTree.GetKeys());
                 var top = (StructureElement)root.Kids.Single();
                 Assert.Equal("Document", top.GetStructureType());
@@ -222,6 +222,27 @@ namespace WELRENIX.Tests.Document
         }
 
         [Fact]
+        public void PageCollectionChangesTheNativePagesAndKeepsOneWrapperPerPage()
+        {
+            using (var document = NativeDocumentFactory.CreateNew())
+            {
+                document.Pages.Add(KeyValue.Create(new Rectangle2(0, 0, 10, 10)));
+                var pages = new PageSource.PageCollection(document.Pages);
+                var changed = new List<PageModel.Page2>();
+                pages.PageChanged += (sender, page) => changed.Add(page);
+                var added = new PageModel.Page2(KeyValue.Create(new Rectangle2(0, 0, 20, 20)));
+                pages.Add(added);
+                pages.Remove(pages[0]);
+
+                Assert.Same(pages[0], pages[0]);
+                Assert.Same(added, pages.Single());
+                Assert.Equal(0, added.Index);
+                Assert.Equal(20, document.Pages.Single().MediaBox.Width);
+                Assert.Equal(2, changed.Count);
+            }
+        }
+
+        [Fact]
         public void PageLabelsFollowTheirRanges()
         {
             using (var document = NativeDocumentFactory.CreateNew())
@@ -235,11 +256,13 @@ namespace WELRENIX.Tests.Document
                 var letters = new DictionaryObject();
                 letters.Set(CMapOperator.Style, new NameObject(StringLookup.GetMessage(-2029649068 ^ -2029594952)));
                 letters.Set(CMapOperator.Prefix, new BinaryOperand(Encoding.ASCII.GetBytes("x-")));
-                letters.Set(CMapOperator.Start, new PdfInteger(27));
+                letters.Set(CMapOperator.Start, new PdfInteger(26));
                 var cover = new DictionaryObject();
                 cover.Set(CMapOperator.Prefix, new BinaryOperand(Encoding.ASCII.GetBytes("Cover")));
+                var lower = new DictionaryObject();
+                lower.Set(CMapOperator.Style, new NameObject(StringLookup.GetMessage(-476812326 ^ -476791256)));
                 var nums = new WidthArray();
-                foreach (var entry in new (int, DictionaryObject)[] { (0, decimals), (2, letters), (4, cover) })
+                foreach (var entry in new (int, DictionaryObject)[] { (0, decimals), (2, letters), (4, cover), (6, lower) })
                 {
                     nums.Add(new PdfInteger(entry.Item1));
                     nums.Add(entry.Item2);
@@ -250,7 +273,7 @@ namespace WELRENIX.Tests.Document
 
                 NumberFormatter formatter = NumberFormatter.Instance((Documents.DocumentModel)document);
                 Assert.Same(formatter, NumberFormatter.Instance((Documents.DocumentModel)document));
-                Assert.Equal(new[] { "1", "2", "x-AA", "x-BB", "Cover", "Cover" }, Enumerable.Range(0, 6).Select(formatter.Format));
+                Assert.Equal(new[] { "1", "2", "x-Z", "x-AA", "Cover", "Cover", "a" }, Enumerable.Range(0, 7).Select(formatter.Format));
             }
         }
 
