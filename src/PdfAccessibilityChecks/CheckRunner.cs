@@ -583,7 +583,7 @@ namespace PdfAccessibilityChecks
 
       // The page is flushed only after OnPageEnd and after CurrentPage has been cleared, so no
       // check still expects the page's parsed data.
-      page.Flush();
+      page.Invalidate();
     }
 
     private void RunAnnotationChecks(IPageNode page)
@@ -613,7 +613,7 @@ namespace PdfAccessibilityChecks
     {
       try
       {
-        RunContentItems(page.GetKeyObject().GetContentItems());
+        RunContentItems(page.GetKeyObject().GetObject());
         RunChecks(check => check.OnDocumentParsed());
       }
       catch (DecodeException exc)

@@ -27,10 +27,14 @@ namespace WELRENIX.Tests.Checks
         // The note role the note checks look for, as the program names it.
         private static readonly string Note = StringLookup.GetMessage(-642219878 ^ -642213196);
 
+        /// <summary>
+        /// Checks the file as it is; checking a document object saves it first, which marks a
+        /// tagged document.
+        /// </summary>
         private static void Check(NodeTraversal.ICheck root, byte[] file)
         {
-            using (var document = PdfDocument.OpenStream(new MemoryStream(file)))
-                new CheckRunner(null).CheckDocumentAsync(document, root, CancellationToken.None).Wait();
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, root, CancellationToken.None).Wait();
         }
 
         [Fact]
