@@ -4,7 +4,7 @@ using System;
 using FENREZA.Matterhorn.Properties;
 using AnnotationModels;
 using Checks;
-using PageModels;
+using AnnotationDictionaries;
 
 #endregion
 
@@ -36,7 +36,7 @@ namespace AnnotationChecks
       if (!annotationsWithoutTabOrderFound) return;
 
       // Any tab order other than S fails, including a missing one.
-      if (CurrentPage.GetPageDictionary().GetTabOrder() != TabOrder.S)
+      if (CurrentPage.GetPageReference().Tabs != "S")
         ReportError(Resources.CheckFailPagesWithAnnotsHaveTabOrderS, CurrentPage.Index, null, CurrentPage);
       else
         MarkIteration();

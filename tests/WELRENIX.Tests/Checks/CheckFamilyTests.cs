@@ -171,6 +171,22 @@ namespace WELRENIX.Tests.Checks
             Assert.Equal((passed, failed), (outline.PassedCount, outline.FailedCount));
         }
 
+        [Theory]
+        [InlineData("/Tabs /S", 1, 0)]
+        [InlineData("/Tabs /R", 0, 1)]
+        [InlineData("", 0, 1)]
+        public void APageWithAnnotationsNeedsStructureTabOrder(string tabs, int passed, int failed)
+        {
+            var tabOrder = new AnnotationChecks.PagesWithAnnotsTabOrderCheck();
+            Check(tabOrder, CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R} 4 0 {R}] /Count 2 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} {tabs} /Annots [<< /Subtype /Text /Rect [0 0 10 10] >>] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>"));
+
+            Assert.Equal((passed, failed), (tabOrder.PassedCount, tabOrder.FailedCount));
+        }
+
         [Fact]
         public void ACatalogWithoutMetadataFails()
         {
