@@ -19,7 +19,7 @@ internal class AltTextGeneratedCheck : PdfCheckBase
 	public override void OnStructureElementStart(StructureElement structElem)
 	{
 		base.OnStructureElementStart(structElem);
-		string altText = structElem.GetExpansion();
+		string altText = structElem.GetAlternateText();
 		// Elements without alternative text neither pass nor warn.
 		if (altText == null)
 		{

@@ -136,6 +136,7 @@ namespace Checks
 		protected void ReportPassed() => Pass();
 		protected void AddSuccess() => Pass();
 		protected void _LHasGotValidTag() => Pass();
+		protected void MarkPassed() => Pass();
 		protected void OnWarning(object obj, string message) => Warn(obj, message);
 		protected void OnRuleApplies(object obj, string message) => Warn(obj, message);
 		protected void ReportWarning(object obj, string message) => Warn(obj, message);
