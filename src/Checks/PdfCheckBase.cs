@@ -95,14 +95,14 @@ namespace Checks
 		/// The page of an issue about a content element or annotation is the current page; a
 		/// structure element names its own page. -1 means no page.
 		/// </summary>
-		protected virtual int GetPageIndex(object obj)
+		private int GetPageIndex(object obj)
 		{
 			if (obj is ElementTypes.StructureElement element)
 				return TagUtilsWrapper.GetPageIndex(element);
 			return CurrentPage?.Index ?? -1;
 		}
 
-		protected virtual Rectangle2 GetRegion(object obj)
+		private Rectangle2 GetRegion(object obj)
 		{
 			switch (obj)
 			{
