@@ -1,3 +1,6 @@
+using TextElements;
+using TextRendering;
+using Checks;
 using System.Collections.Generic;
 using System.Linq;
 using DictionaryTypes;

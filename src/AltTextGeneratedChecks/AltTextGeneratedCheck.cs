@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using FENREZA.Matterhorn.Properties;
 using ResourceKeys;
-using Checks.Base;
+using Checks;
 using ElementTypes;
 
 namespace AltTextGeneratedChecks;
@@ -19,7 +19,7 @@ internal class AltTextGeneratedCheck : PdfCheckBase
 	public override void OnStructureElementStart(StructureElement structElem)
 	{
 		base.OnStructureElementStart(structElem);
-		string altText = structElem.GetExpansion();
+		string altText = structElem.GetAlternateText();
 		// Elements without alternative text neither pass nor warn.
 		if (altText == null)
 		{

@@ -1,9 +1,8 @@
 #region Using directives
 
 using FENREZA.Matterhorn.Properties;
-using Checks.Base;
-using ContentNodes;
-using ContentTracking;
+using Checks;
+using IContentNode = PageItems.PageItem;
 
 #endregion
 

@@ -7,17 +7,6 @@ namespace ObjectEvents
 {
 	internal delegate void ObjectCallback(ObjectTypes.PdfObject obj);
 }
-namespace ChildTraversal
-{
-	/// <summary>
-	/// A sequence of checks that is itself a check, so nested sequences can be walked the same way
-	/// as single checks. It is IDisposable, so dispose it once enumeration ends.
-	/// </summary>
-	internal interface IChildNodeSequence : NodeTraversal.ICheck, IDisposable, IEnumerable<NodeTraversal.ICheck>, IEnumerable
-	{
-		double UAIndex { get; }
-	}
-}
 namespace TextSources
 {
 	internal interface ITextSource
@@ -30,24 +19,6 @@ namespace ResourceOwners
 	internal interface IResourceHolder
 	{
 		ResourceModels.ResourceDictionary Resources { get; set; }
-	}
-}
-
-namespace ErrorReporting
-{
-	internal interface IErrorInfo
-	{
-		object Obj { get; }
-
-		ErrorLevels.CheckSeverity Severity { get; }
-
-		ErrorKinds.Rectangle2 GetRectangle();
-
-		int GetCode();
-
-		string Caption { get; }
-
-		Exception GetException();
 	}
 }
 namespace LengthLimits

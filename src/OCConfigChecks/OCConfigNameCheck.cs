@@ -4,10 +4,10 @@ using System;
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
 using ArrayTypes;
-using Checks.Base;
+using Checks;
 using DictionaryTypes;
 using KeyModels;
-using NameObjects;
+using PdfNameObject = nV6QpTouUvpx0Pk1wo51.PdfNameObject;
 
 #endregion
 

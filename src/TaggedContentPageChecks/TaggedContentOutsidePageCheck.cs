@@ -1,9 +1,10 @@
+using Checks;
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
-using ContentNodes;
+using IContentNode = PageItems.PageItem;
 using ObjectKinds;
 using PageAccess;
-using StructureTree2;
+using PageItems;
 using System.Text.RegularExpressions;
 
 namespace TaggedContentPageChecks
@@ -19,7 +20,7 @@ namespace TaggedContentPageChecks
         {
             // The visitor has to be in marked-content state, or OnMarkedContentStart would not be
             // reached for this check.
-            InsideManager.SetMarkedContentState(IStructureVisitor.VisitState.MarkedContent);
+            InsideManager.SetMarkedContentState(InsideTracker.Region.MarkedContent);
         }
 
         public override void OnMarkedContentStart(IContentNode content)

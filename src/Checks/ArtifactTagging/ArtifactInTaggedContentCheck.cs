@@ -1,8 +1,8 @@
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 using FENREZA.Matterhorn.Properties;
 using App.Roles;
-using ContentNodes;
-using StructureTree2;
+using IContentNode = PageItems.PageItem;
+using PageItems;
 
 namespace Checks.ArtifactTagging {
   /// <summary>
@@ -12,7 +12,7 @@ namespace Checks.ArtifactTagging {
     public ArtifactInTaggedContentCheck() {
       // This check depends on marked-content nesting being tracked, so the state must be set
       // before any visitor callback runs.
-      InsideManager.SetMarkedContentState(IStructureVisitor.t8uRkc4nrkBQfxkEOjB4.MarkedContent);
+      InsideManager.SetMarkedContentState(InsideTracker.Region.MarkedContent);
     }
 
     public override void OnMarkedContentStart(IContentNode a) {

@@ -1,10 +1,10 @@
-using stpfMG4hkETYiH82sqA8;
+using Checks;
 using System.Collections.Generic;
 using System.Linq;
 using FENREZA.Matterhorn.Properties;
 using App.Roles;
 using ElementTypes;
-using ContentNodes;
+using IContentNode = PageItems.PageItem;
 using RefModels;
 
 namespace Checks.MarkedContentPlacement {

@@ -1,3 +1,8 @@
+using Checks;
+using TextElements;
+using AnnotationElement = PathElements.PathElement;
+using FormFieldElement = ImageElements.ImageElement;
+
 namespace App.Checks.Artifacts
 {
     /// <summary>
@@ -10,9 +15,9 @@ namespace App.Checks.Artifacts
         {
             // The marked-content state is chosen in the constructor, so tracking is set up before
             // any content callbacks reach the check.
-            InsideManager.SetMarkedContentState(StructureTree2.IStructureVisitor.MarkedContentState.TaggedOrArtifacted);
+            InsideManager.SetMarkedContentState(InsideTracker.Region.TaggedOrArtifacted);
         }
-        private void CheckIsTaggedOrArtifected(StructNodes.IStructNode pdfRenderObject, string contexInformation)
+        private void CheckIsTaggedOrArtifected(ElementChildren.ElementChild pdfRenderObject, string contexInformation)
         {
             // Either condition is enough; content that is both tagged and artifacted still passes
             // here.

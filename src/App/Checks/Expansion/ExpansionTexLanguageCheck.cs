@@ -1,3 +1,5 @@
+using Checks;
+
 namespace App.Checks.Expansion
 {
     /// <summary>
@@ -8,16 +10,16 @@ namespace App.Checks.Expansion
     {
         public ExpansionTexLanguageCheck()
         {
-            InsideManager.SetMarkedContentState(StructureTree2.IStructureVisitor.MarkedContentState.ActualTextLanguage);
+            InsideManager.SetMarkedContentState(InsideTracker.Region.ActualTextLanguage);
         }
-        public override void OnMarkedContentStart(ContentNodes.IContentNode markedContent)
+        public override void OnMarkedContentStart(PageItems.PageItem markedContent)
         {
             // Base state is updated first so the language lookup below sees the current marked
             // content.
             base.OnMarkedContentStart(markedContent);
 
             // Content without an E entry is neither passed nor failed.
-            if (markedContent.GetAttributeSet().E == null)
+            if (markedContent.Properties?.LookupString(KeyModels.CMapOperator.E) == null)
                 return;
 
             if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.MarkedContent.ActualTextClaimsLanguage())
@@ -34,7 +36,7 @@ namespace App.Checks.Expansion
             base.OnStructureElementStart(seStartRenderObj);
 
             // Elements without expansion text produce no result.
-            if (seStartRenderObj.GetExpansionText() == null)
+            if (seStartRenderObj.ExpansionText == null)
                 return;
 
             if (UtilFunctions.HasDocumentLanguage(CurrentDocument) || InsideManager.GetElementState().ActualTextClaimsLanguage())

@@ -1,6 +1,6 @@
 using FENREZA.Matterhorn.Properties;
-using stpfMG4hkETYiH82sqA8;
-using T2jYGHin9pHdQRnfg3j;
+using Checks;
+using MarkInfos;
 
 namespace PdfAccessibility.Checks.Suspects
 {
