@@ -19,7 +19,7 @@ namespace PageRendering
         /// </summary>
         public ParallelPageRenderer(Stream stream)
         {
-            Document document = new Document(stream);
+            var document = new TallComponents.PDF.Rasterizer.Document(stream);
             this.renderTasks = new Task<SKBitmap>[document.Pages.Count];
             for (int i = 0; i < document.Pages.Count; i++)
             {

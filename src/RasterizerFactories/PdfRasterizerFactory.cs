@@ -5,7 +5,7 @@ using Rendering;
 
 namespace RasterizerFactories
 {
-    internal class PdfRasterizerFactory : uN4ljZ4RYopPSjr1pZyp.IDocumentReader
+    internal class PdfRasterizerFactory : DocumentReading.IDocumentReader
     {
         /// <summary>
         /// Each call builds a new renderer that starts rendering every page of the stream.
