@@ -5,7 +5,7 @@ using TextRendering;
 
 namespace TextContrast
 {
-    internal class TextContrastRule : PdfCheckBase
+    internal class TextContrastRule : PdfCheckBase, RenderedDocuments.IRenderedDocumentCheck
     {
         private Rendering.IPageRenderer renderer;
 
@@ -22,6 +22,8 @@ namespace TextContrast
         {
             renderer = pageRenderer;
         }
+
+        public void SetRenderedDocument(Rendering.IPageRenderer pageRenderer) => SetRenderer(pageRenderer);
 
         public override void OnPageStart()
         {

@@ -2,8 +2,8 @@ using Checks.Aggregation;
 using FENREZA.Matterhorn.Properties;
 using MatterHornCommon;
 using MatterHornCommon.Models;
-using Accessibility.Checks.PointerGestures;
-using Accessibility.Checks.PointerCancellation;
+using PointerGesturesCheck = PointerGesturesChecks.PointerGesturesCheckSet;
+using PointerCancellationCheck = PointerCancellationChecks.PointerCancellationCheckSet;
 using Accessibility.Checks.LabelInName;
 using Accessibility.Checks.MotionActuation;
 

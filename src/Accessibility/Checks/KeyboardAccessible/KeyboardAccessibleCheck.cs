@@ -4,7 +4,7 @@ using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 using Accessibility.Checks.Keyboard;
 using Accessibility.Checks.NoKeyboardTrap;
-using Accessibility.Checks.CharacterKeyShortcuts;
+using CharacterKeyShortcutsCheck = Wcag2CharacterKeyShortcuts.Wcag2CharacterKeyShortcutsRule;
 
 namespace Accessibility.Checks.KeyboardAccessible
 {

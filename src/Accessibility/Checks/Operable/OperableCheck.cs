@@ -3,8 +3,8 @@ using MatterHornCommon.Models;
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 using Accessibility.Checks.KeyboardAccessible;
-using Accessibility.Checks.EnoughTime;
-using Accessibility.Checks.SeizuresAndPhysicalReactions;
+using EnoughTimeCheck = Wcag2EnoughTime.Wcag2EnoughTimeRuleSet;
+using SeizuresAndPhysicalReactionsCheck = SeizuresChecks.SeizuresCheckSet;
 using Accessibility.Checks.Navigable;
 using Accessibility.Checks.InputModalities;
 
