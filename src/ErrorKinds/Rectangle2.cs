@@ -5,7 +5,7 @@ namespace ErrorKinds
 	/// <summary>
 	/// A rectangle given by its lower-left and upper-right corners, as a PDF rectangle is.
 	/// </summary>
-	internal class Rectangle2
+	internal partial class Rectangle2
 	{
 		private readonly double left;
 

@@ -5,7 +5,7 @@ namespace Glyphs
     /// <summary>
     /// The character codes of one shown string, in order.
     /// </summary>
-    internal class GlyphRun
+    internal partial class GlyphRun
     {
         public GlyphRun(CharacterCode[] codes)
         {

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using SkiaSharp;
+using ErrorKinds;
+using Geometry;
+using TextElements;
 using TextRendering;
 
 namespace TextContrast
@@ -164,6 +167,31 @@ namespace TextContrast
                 (new Point2D(x, pageBitmap.Height - y - dy), 2),
                 (new Point2D(x + dx, pageBitmap.Height - y - dy), 1)
             };
+        }
+
+        /// <summary>
+        /// The box in the rendered page's space: points from the lower-left corner of the visible
+        /// box (crop box, else media box), turned clockwise by the page's rotation as the page is
+        /// drawn.
+        /// </summary>
+        private Rectangle2 ToDeviceRectangle(Rectangle2 box)
+        {
+            var page = CurrentPage.CropBox ?? CurrentPage.MediaBox;
+            var left = box.GetLeft() - page.GetLeft();
+            var bottom = box.GetBottom() - page.GetBottom();
+            var right = box.GetRight() - page.GetLeft();
+            var top = box.GetTop() - page.GetBottom();
+            switch ((CurrentPage.Rotate % 360 + 360) % 360)
+            {
+                case 90:
+                    return new Rectangle2(bottom, page.Width - right, top, page.Width - left);
+                case 180:
+                    return new Rectangle2(page.Width - right, page.Height - top, page.Width - left, page.Height - bottom);
+                case 270:
+                    return new Rectangle2(page.Height - top, left, page.Height - bottom, right);
+                default:
+                    return new Rectangle2(left, bottom, right, top);
+            }
         }
 
         public override string Id => ResourceKeys.StringLookup.GetMessage(-836421526 ^ -836484010);

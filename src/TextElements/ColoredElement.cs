@@ -13,7 +13,7 @@ namespace TextElements
     /// One shown string: its codes, the text matrix and text state it was shown with, and the box
     /// of each glyph.
     /// </summary>
-    internal class ColoredElement : ElementSource
+    internal partial class ColoredElement : ElementSource
     {
         private readonly TextState textState;
 

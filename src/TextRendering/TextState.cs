@@ -6,7 +6,7 @@ namespace TextRendering
     /// <summary>
     /// The text state a run was shown with, copied when it is drawn.
     /// </summary>
-    internal class TextState : PaintState
+    internal partial class TextState : PaintState
     {
         private readonly int renderMode;
 
