@@ -18,7 +18,7 @@ using NoteReferenceChecks;
 using NoteLabelChecks;
 using NoteTagInsidePTagChecks;
 
-namespace CheckSets;
+namespace DefaultChecks;
 
 /// <summary>
 /// The quality-assurance check set; each check added in the constructor contributes to the

@@ -1,6 +1,6 @@
 using Checks.Aggregation;
 
-namespace Wcag2Distinguishable
+namespace ContextChecks
 {
     /// <summary>
     /// This is the top-level set. Its four children are walked in this order, and the score is
