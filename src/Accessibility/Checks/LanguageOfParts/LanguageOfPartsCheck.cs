@@ -1,6 +1,11 @@
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
-using LanguageChecks;
+using LanguageCheck1 = Checks.Text.Language.TextLanguageCheck;
+using LanguageCheck2 = AltTextChecks.AltTextLanguageCheck;
+using LanguageCheck3 = ActualTextChecks.ActualTextLanguageCheck;
+using LanguageCheck4 = App.Checks.Expansion.ExpansionTexLanguageCheck;
+using LanguageCheck5 = App.Checks.Annotations.EntryLanguageCheck;
+using LanguageCheck6 = Checks.Fields.TUEntry.TUEntryLanguageCheck;
 using OutlineChecks;
 using ResourceKeys;
 

@@ -2,7 +2,10 @@ using MatterHornCommon;
 using MatterHornCommon.Models;
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
-using NonTextChecks;
+using NonTextCheck1 = App.Checks.Figures.FigureAltTextCheck;
+using NonTextCheck2 = TELxnV4kvjITmLGE1A2x.FormulaAltTextCheck;
+using NonTextCheck3 = GNwL7540pve4mmPU3u16.AnnotationAltTextCheck;
+using NonTextCheck4 = QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck;
 
 namespace Accessibility.Checks.NonTextContent
 {
