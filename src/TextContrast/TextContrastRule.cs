@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SkiaSharp;
+using Checks;
 using ErrorKinds;
 using Geometry;
 using TextElements;
@@ -18,7 +19,7 @@ namespace TextContrast
         {
             // Artifact tracking must be on, or the IsArtifact test in OnText cannot skip
             // decorative text.
-            InsideManager.SetMarkedContentState(StructureTree2.IStructureVisitor.MarkedContentState.TrackArtifacts);
+            InsideManager.SetMarkedContentState(InsideTracker.Region.TrackArtifacts);
         }
 
         public void SetRenderer(Rendering.IPageRenderer pageRenderer)
@@ -107,7 +108,7 @@ namespace TextContrast
                     {
                         // The first failing glyph reports the whole element once and stops, so no
                         // pass is reported for it.
-                        ReportFailure(element, FENREZA.Matterhorn.Properties.Resources.CheckFailNotEnoughContrastForText);
+                        Fail(element, FENREZA.Matterhorn.Properties.Resources.CheckFailNotEnoughContrastForText);
                         return;
                     }
                 }
@@ -118,7 +119,7 @@ namespace TextContrast
                 // passed nor failed.
                 return;
             }
-            ReportPass();
+            Pass();
         }
 
         private List<(double, int)> SampleContrastRatios(ItemReference glyph, ColorFactory color)
