@@ -1,3 +1,5 @@
+using TextElements;
+using Checks;
 using System;
 using System.Collections.Generic;
 using Document.Names;
