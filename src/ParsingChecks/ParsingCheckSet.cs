@@ -29,12 +29,12 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     // The parsability check is added first, before the checks that inspect the structure tree,
     // parent tree and tags of the same document.
     AddCheck(new PdfParsableChecks.PdfParsableCheck());
-    AddCheck(new StructParentTreeChecks.StructParentTreeCheck());
-    AddCheck(new StructureElementParentKeyChecks.StructureElementParentKeyCheck());
+    AddCheck(new StructParentTreeCheck());
+    AddCheck(new StructureElementParentKeyCheck());
     AddCheck(new PdfAccessibility.Checks.Structure.CorruptElementsCheck());
     AddCheck(new HeadingStructureMixChecks.HeadingStructureMixCheck());
     AddCheck(new HeadingChecks.OnlyOneHeadingPerNodeCheck());
-    AddCheck(new PTagUsageChecks.PTagUsageCheck());
+    AddCheck(new PTagUsageCheck());
     AddCheck(new HTagChecks.HTagCheck());
     AddCheck(new H1TagChecks.H1TagCheck());
     AddCheck(new H2TagChecks.H2TagCheck());
@@ -47,19 +47,19 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     AddCheck(new App.Checks.Tags.DocumentTagRootCheck());
     AddCheck(new PartTagChecks.PartTagCheck());
     AddCheck(new ArtTagChecks.ArtTagCheck());
-    AddCheck(new SectTagNameChecks.SectTagNameCheck());
+    AddCheck(new SectTagNameCheck());
     AddCheck(new App.Checks.Structure.DivTagCheck());
     AddCheck(new CaptionTagChecks.CaptionTagCheck());
     AddCheck(new BlockQuoteTagChecks.BlockQuoteTagCheck());
     AddCheck(new IndexTagChecks.IndexTagCheck());
     AddCheck(new PrivateTagChecks.PrivateTagCheck());
     AddCheck(new LinkTagChecks.LinkTagCheck());
-    AddCheck(new SpanTagNameChecks.SpanTagNameCheck());
+    AddCheck(new SpanTagNameCheck());
     AddCheck(new BibEntryTagChecks.BibEntryTagCheck());
     AddCheck(new CodeTagChecks.CodeTagCheck());
     AddCheck(new NoteTagChecks.NoteTagCheck());
-    AddCheck(new QuoteTagNameChecks.QuoteTagNameCheck());
-    AddCheck(new ReferenceTagNameChecks.ReferenceTagNameCheck());
+    AddCheck(new QuoteTagNameCheck());
+    AddCheck(new ReferenceTagNameCheck());
     AddCheck(new AnnotTagChecks.AnnotTagCheck());
     AddCheck(new FormTagChecks.FormTagCheck());
     AddCheck(new FormulaTagChecks.FormulaTagCheck());
@@ -81,10 +81,10 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     AddCheck(new Checks.Tags.TOCI.TOCITagCheck());
     // Ruby and Warichu checks are grouped by their parent element, base and text parts first, then
     // punctuation or parenthesis.
-    AddCheck(new RubyTagNameChecks.RubyTagNameCheck());
-    AddCheck(new RubyBaseTagNameChecks.RubyBaseTagNameCheck());
-    AddCheck(new RubyTextTagNameChecks.RubyTextTagNameCheck());
-    AddCheck(new RubyParenthesisTagNameChecks.RubyParenthesisTagNameCheck());
+    AddCheck(new RubyTagNameCheck());
+    AddCheck(new RubyBaseTagNameCheck());
+    AddCheck(new RubyTextTagNameCheck());
+    AddCheck(new RubyParenthesisTagNameCheck());
     AddCheck(new WarichuTagNameChecks.WarichuTagNameCheck());
     AddCheck(new WarichuTextTagNameChecks.WarichuTextTagNameCheck());
     AddCheck(new WarichuPunctuationTagNameChecks.WarichuPunctuationTagNameCheck());

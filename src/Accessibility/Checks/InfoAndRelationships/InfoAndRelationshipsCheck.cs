@@ -4,7 +4,8 @@ using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 using StructureChecks;
 using ArtifactTagChecks;
-using RoleMappingChecks;
+using StructureCheck07 = Checks.RoleMappingCycles.CircularRoleMappingCheck;
+using StructureCheck08 = Checks.NonStandardRoleRemapping.NonStandardRoleRemapCheck;
 using OCConfigChecks;
 using PrinterMarkAnnotationChecks;
 
