@@ -21,10 +21,6 @@ namespace ResourceOwners
 		ResourceModels.ResourceDictionary Resources { get; set; }
 	}
 }
-namespace PageEvents
-{
-	internal delegate void PageEventHandler(PageSource.PageCollection sender, PageModel.Page2 page);
-}
 namespace ObjectReferences
 {
 	internal interface IObjectReference
