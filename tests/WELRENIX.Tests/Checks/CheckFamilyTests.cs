@@ -27,10 +27,14 @@ namespace WELRENIX.Tests.Checks
         // The note role the note checks look for, as the program names it.
         private static readonly string Note = StringLookup.GetMessage(-642219878 ^ -642213196);
 
+        /// <summary>
+        /// Checks the file as it is; checking a document object saves it first, which marks a
+        /// tagged document.
+        /// </summary>
         private static void Check(NodeTraversal.ICheck root, byte[] file)
         {
-            using (var document = PdfDocument.OpenStream(new MemoryStream(file)))
-                new CheckRunner(null).CheckDocumentAsync(document, root, CancellationToken.None).Wait();
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, root, CancellationToken.None).Wait();
         }
 
         [Fact]
@@ -165,6 +169,22 @@ namespace WELRENIX.Tests.Checks
                 $"<< /Title (b) /Parent 4 0 {R} /Prev 5 0 {R} >>"));
 
             Assert.Equal((passed, failed), (outline.PassedCount, outline.FailedCount));
+        }
+
+        [Theory]
+        [InlineData("/Tabs /S", 1, 0)]
+        [InlineData("/Tabs /R", 0, 1)]
+        [InlineData("", 0, 1)]
+        public void APageWithAnnotationsNeedsStructureTabOrder(string tabs, int passed, int failed)
+        {
+            var tabOrder = new AnnotationChecks.PagesWithAnnotsTabOrderCheck();
+            Check(tabOrder, CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R} 4 0 {R}] /Count 2 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} {tabs} /Annots [<< /Subtype /Text /Rect [0 0 10 10] >>] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>"));
+
+            Assert.Equal((passed, failed), (tabOrder.PassedCount, tabOrder.FailedCount));
         }
 
         [Fact]
