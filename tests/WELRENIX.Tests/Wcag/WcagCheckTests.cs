@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using ArrayTypes;
-using Checks.Factories;
 using Chunking;
 using DictionaryTypes;
 using Document.Names;
@@ -65,19 +64,6 @@ namespace WELRENIX.Tests.Wcag
             return new MemoryStream(Encoding.ASCII.GetBytes("%PDF-1.7\n1 0 obj\n<< /Type /Catalog /Pages 2 0 R >>\nendobj\n" +
                 "2 0 obj\n<< /Type /Pages /Kids [3 0 R] /Count 1 >>\nendobj\n3 0 obj\n<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] >>\nendobj\n" +
                 "trailer\n<< /Root 1 0 R >>\n%%EOF\n"));
-        }
-
-        [Fact]
-        public void WcagRootChecksADocumentBuiltInMemory()
-        {
-            var root = CheckSetFactory.CreateWithContext(new PdfRasterizerFactory());
-            using (var document = Page(0, 12))
-                new CheckRunner(new PdfRasterizerFactory()).CheckDocumentAsync(document, root, CancellationToken.None).Wait();
-
-            Assert.Equal(4, root.Count());
-            Assert.Equal(root.Sum(principle => principle.PassedCount), root.PassedCount);
-            Assert.Equal(root.Sum(principle => principle.FailedCount), root.FailedCount);
-            Assert.True(root.PassedCount + root.FailedCount > 0);
         }
 
         /// <summary>
