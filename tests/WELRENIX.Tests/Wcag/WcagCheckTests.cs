@@ -67,6 +67,29 @@ namespace WELRENIX.Tests.Wcag
         }
 
         /// <summary>
+        /// The operable and distinguishable sets of the WCAG tree (its root waits on the checks
+        /// still out of the build). The new document has no title, metadata or DisplayDocTitle,
+        /// so the page-titled checks fail; the renderer reads the document as saved, whose
+        /// keywords are the hidden strings, finds no page, and the contrast rule ends terminated.
+        /// </summary>
+        [Fact]
+        public void WcagSetsCheckADocumentBuiltInMemory()
+        {
+            var operable = new Accessibility.Checks.Operable.OperableCheck();
+            var distinguishable = new Wcag2DistinguishableRules.Wcag2DistinguishableRuleSet();
+            using (var document = Page(0, 12))
+            {
+                new CheckRunner(new PdfRasterizerFactory()).CheckDocumentAsync(document, operable, CancellationToken.None).Wait();
+                new CheckRunner(new PdfRasterizerFactory()).CheckDocumentAsync(document, distinguishable, CancellationToken.None).Wait();
+            }
+
+            Assert.Equal((0, 0, 3), (operable.PassedCount, operable.WarnedCount, operable.FailedCount));
+            Assert.Equal(CheckSeverity.Fault, operable.Severity);
+            Assert.Single(distinguishable.Terminations);
+            Assert.Equal(CheckSeverity.Undetermined, distinguishable.Severity);
+        }
+
+        /// <summary>
         /// Text on the blank (white) page: 4.5:1 below 18 pt, 3:1 from 18 pt; gray 0.5 gives about
         /// 4:1. Invisible text is not judged.
         /// </summary>
