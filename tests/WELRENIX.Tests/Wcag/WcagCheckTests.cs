@@ -27,7 +27,7 @@ namespace WELRENIX.Tests.Wcag
         /// A US Letter page showing "AB" at (72, 700) in the given gray, size and rendering mode.
         /// The operator names are the hidden strings the content reader compares with.
         /// </summary>
-        private static Documents.IDocument Page(double gray, int size, int mode = 0)
+        private static Documents.IDocument Page(double gray, int size, int mode = 0, int rotate = 0)
         {
             var document = PdfDocuments.PdfDocument.CreateEmpty();
             document.GetNativeHandle().Pages.Add(KeyValue.Create(new Rectangle2(0, 0, 612, 792)));
@@ -53,16 +53,17 @@ namespace WELRENIX.Tests.Wcag
             var resources = new DictionaryObject();
             resources.Add(CMapOperator.Font, fonts);
             page.Set(CMapOperator.Resources, resources);
+            page.Set(CMapOperator.Rotate, new PdfInteger(rotate));
             return document;
         }
 
         /// <summary>
         /// The same page in plain PDF syntax, as the rasterizer reads it.
         /// </summary>
-        private static Stream Rendered()
+        private static Stream Rendered(int rotate)
         {
             return new MemoryStream(Encoding.ASCII.GetBytes("%PDF-1.7\n1 0 obj\n<< /Type /Catalog /Pages 2 0 R >>\nendobj\n" +
-                "2 0 obj\n<< /Type /Pages /Kids [3 0 R] /Count 1 >>\nendobj\n3 0 obj\n<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] >>\nendobj\n" +
+                "2 0 obj\n<< /Type /Pages /Kids [3 0 R] /Count 1 >>\nendobj\n3 0 obj\n<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Rotate " + rotate + " >>\nendobj\n" +
                 "trailer\n<< /Root 1 0 R >>\n%%EOF\n"));
         }
 
@@ -91,19 +92,22 @@ namespace WELRENIX.Tests.Wcag
 
         /// <summary>
         /// Text on the blank (white) page: 4.5:1 below 18 pt, 3:1 from 18 pt; gray 0.5 gives about
-        /// 4:1. Invisible text is not judged.
+        /// 4:1. Invisible text is not judged; on a turned page the glyphs are sampled where the
+        /// turned page shows them (unturned, they would fall off the bitmap and go unjudged).
         /// </summary>
         [Theory]
-        [InlineData(0.0, 12, 0, 1, 0)]
-        [InlineData(0.5, 12, 0, 0, 1)]
-        [InlineData(0.5, 18, 0, 1, 0)]
-        [InlineData(0.9, 24, 0, 0, 1)]
-        [InlineData(0.9, 24, 3, 0, 0)]
-        public void TextNeedsTheContrastItsSizeAsks(double gray, int size, int mode, int passed, int failed)
+        [InlineData(0.0, 12, 0, 0, 1, 0)]
+        [InlineData(0.5, 12, 0, 0, 0, 1)]
+        [InlineData(0.5, 18, 0, 0, 1, 0)]
+        [InlineData(0.9, 24, 0, 0, 0, 1)]
+        [InlineData(0.9, 24, 3, 0, 0, 0)]
+        [InlineData(0.9, 24, 0, 90, 0, 1)]
+        [InlineData(0.9, 24, 0, 270, 0, 1)]
+        public void TextNeedsTheContrastItsSizeAsks(double gray, int size, int mode, int rotate, int passed, int failed)
         {
             var rule = new Wcag2ContrastMinimumRule();
-            using (var document = Page(gray, size, mode))
-                new CheckRunner(new PdfRasterizerFactory()).CheckDocumentWithRendererAsync(document, Rendered(), rule, CancellationToken.None).Wait();
+            using (var document = Page(gray, size, mode, rotate))
+                new CheckRunner(new PdfRasterizerFactory()).CheckDocumentWithRendererAsync(document, Rendered(rotate), rule, CancellationToken.None).Wait();
 
             Assert.Equal((passed, failed), (rule.PassedCount, rule.FailedCount));
         }
