@@ -7,6 +7,9 @@ using Properties = FENREZA.Matterhorn.Properties;
 // ReSharper disable once CheckNamespace
 class PTagUsageCheck : TagRoleVisitor
 {
+    // Role20 is the P tag: NoteTagInsidePTagCheck warns when a note's mapped parent matches it.
+    public PTagUsageCheck() : base(RoleName.Role20) { }
+
     /// <summary>
     /// Checks run in a fixed order and each failing branch returns, so at most one message is
     /// logged per element and only elements that pass every check reach the valid-tag call.

@@ -143,6 +143,7 @@ namespace Checks
 		protected void Warning(object obj, string message) => Warn(obj, message);
 		protected void AddWarning(object obj, string message) => Warn(obj, message);
 		protected void AddWarningNode(object obj, string message) => Warn(obj, message);
+		protected void ProcessStructElem(object obj, string message) => Warn(obj, message);
 		protected void AddWarning(string message, int page, Rectangle2 region, object obj) => Warn(message, page, region, obj);
 		protected void ReportWarning(string message, int page, Rectangle2 region, object obj) => Warn(message, page, region, obj);
 		protected void OnFail(object obj, string message) => Fail(obj, message);

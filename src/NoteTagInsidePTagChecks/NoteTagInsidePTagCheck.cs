@@ -7,6 +7,9 @@ namespace NoteTagInsidePTagChecks
 {
     class NoteTagInsidePTagCheck : TagRoleVisitor
     {
+        // Role34 is the note tag (NoteContainsLabelCheck, NoteTagHasIdCheck); Role20, the P of this check's name, is its parent.
+        public NoteTagInsidePTagCheck() : base(RoleName.Role34) { }
+
         protected override void VisitStructureElement(StructureElement elem)
         {
             var convertedElem = TagUtilsWrapper.GetMappedTag(elem, PdfRoleMap);

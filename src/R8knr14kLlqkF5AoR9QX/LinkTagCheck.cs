@@ -8,6 +8,9 @@ namespace R8knr14kLlqkF5AoR9QX
 	/// </summary>
 	internal class LinkTagCheck : SimpleCheckBase
 	{
+		// Role38 is the link tag: TocLinkCheck fails CheckFailTOCINotLinked for a TOCI with no Role38 descendant.
+		public LinkTagCheck() : base(App.Roles.RoleName.Role38, Resources.CheckWarnLinkTagAsRoot, Resources.CheckFailLinkTagInvalidSyntax, Resources.CheckWarnLinkInappropriateUse, Resources.CheckWarnLinkInappropriateUse) { }
+
 		public override string Id
 		{
 			get

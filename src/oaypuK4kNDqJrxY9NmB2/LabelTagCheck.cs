@@ -8,6 +8,9 @@ namespace oaypuK4kNDqJrxY9NmB2
 	/// </summary>
 	internal class LabelTagCheck : TagRoleVisitor
 	{
+		// Role23 is the label tag: NoteContainsLabelCheck warns CheckWarnNoteContainsLbl when a note has no Role23 child.
+		public LabelTagCheck() : base(App.Roles.RoleName.Role23) { }
+
 		protected override void VisitStructureElement(ElementTypes.StructureElement structureElement)
 		{
 			// The parent is found through the role map, so custom roles are resolved before the

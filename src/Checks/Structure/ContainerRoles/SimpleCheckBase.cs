@@ -15,6 +15,14 @@ namespace Checks.Structure.ContainerRoles
         private readonly string m_OnElementInvalidParentStandardRoleInheritedFromMessage;
         private readonly string m_OnElementInvalidParentStandardRoleInvalidStandardDerivedFromMessage;
 
+        protected SimpleCheckBase(App.Roles.RoleName role, string invalidParentStandardRoleMapMessage, string invalidParentStandardRoleMessage, string inheritedFromMessage, string invalidStandardDerivedFromMessage) : base(role)
+        {
+            m_OnElementInvalidParentStandardRoleMapMessage = invalidParentStandardRoleMapMessage;
+            m_OnElementInvalidParentStandardRoleMessage = invalidParentStandardRoleMessage;
+            m_OnElementInvalidParentStandardRoleInheritedFromMessage = inheritedFromMessage;
+            m_OnElementInvalidParentStandardRoleInvalidStandardDerivedFromMessage = invalidStandardDerivedFromMessage;
+        }
+
         protected override void VisitStructureElement(StructureElement element)
         {
             var parent = TagUtilsWrapper.GetParentElement(element, PdfRoleMap);

@@ -18,6 +18,15 @@ namespace Checks.Structure.RoleExclusions
         private readonly string m_OnElementStandardRoleNotStandardInheritFromMessage;
         private readonly IEnumerable<string> m_StandardRoleOfTheadTrTdThList;
 
+        protected ExcludedRoleCheck(App.Roles.RoleName role, string missingParentMessage, string invalidParentStandardRoleMessage, string invalidParentStandardRoleMapMessage, string notStandardInheritFromMessage, params App.Roles.RoleName[] standardRoles) : base(role)
+        {
+            m_OnElementMissingParentMessage = missingParentMessage;
+            m_OnElementInvalidParentStandardRoleMessage = invalidParentStandardRoleMessage;
+            m_OnElementInvalidParentStandardRoleMapMessage = invalidParentStandardRoleMapMessage;
+            m_OnElementStandardRoleNotStandardInheritFromMessage = notStandardInheritFromMessage;
+            m_StandardRoleOfTheadTrTdThList = standardRoles.Select(r => (string)r).ToList();
+        }
+
         protected sealed override void VisitStructureElement(StructureElement element)
         {
             // A missing parent is reported as a warning, not a failure.

@@ -16,6 +16,14 @@ namespace Checks.Structure.Roles
         private readonly string m_OnElementInvalidParentStandardRoleInheritedFromMessage;
         private readonly string m_OnElementInvalidParentStandardRoleInvalidStandardDerivedFromMessage;
 
+        protected SectionTagNameCheckBase(App.Roles.RoleName role, string invalidParentStandardRoleMapMessage, string invalidParentStandardRoleMessage, string inheritedFromMessage, string invalidStandardDerivedFromMessage) : base(role)
+        {
+            m_OnElementInvalidParentStandardRoleMapMessage = invalidParentStandardRoleMapMessage;
+            m_OnElementInvalidParentStandardRoleMessage = invalidParentStandardRoleMessage;
+            m_OnElementInvalidParentStandardRoleInheritedFromMessage = inheritedFromMessage;
+            m_OnElementInvalidParentStandardRoleInvalidStandardDerivedFromMessage = invalidStandardDerivedFromMessage;
+        }
+
         protected sealed override void VisitStructureElement(StructureElement element)
         {
             var current = UtilFunctions.FindStructTreeElement(this, element);

@@ -13,6 +13,9 @@ namespace PdfAccessibility.Checks.Tables
 	/// </summary>
 	internal class RegularTablesCheck : TagRoleVisitor
 	{
+		// Role25 is the table: TBodyTagCheck's body group must sit in it, TableHeaderAssociationCheck opens a table on it.
+		public RegularTablesCheck() : base(RoleName.Role25) { }
+
 		public override string Id => ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029691010);
 		public override string Caption => Resources.CheckCaptionTablesAreRegular;
 		public override uint UAWeight { get => 2; }
