@@ -133,6 +133,7 @@ namespace ElementTypes
 		}
 
 		public ElementAttributes GetAnnotations() => GetAttributes();
+		public ElementAttributes GetTableInformation() => GetAttributes();
 
 		Attributes.IMarkupFlags PageElements.IPageElement.GetAttributes() => GetAttributes();
 

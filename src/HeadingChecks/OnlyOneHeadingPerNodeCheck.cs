@@ -17,6 +17,9 @@ namespace HeadingChecks
   internal class OnlyOneHeadingPerNodeCheck:
     TagRoleVisitor
   {
+    // Role13 is the generic heading: the check counts a parent's Role13 kids and fails CheckFailOnlyOneHPerNode.
+    public OnlyOneHeadingPerNodeCheck() : base(RoleName.Role13) { }
+
     #region Private and Protected methods
 
     protected override void VisitStructureElement(StructureElement a)

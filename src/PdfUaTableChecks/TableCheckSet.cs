@@ -4,8 +4,8 @@ namespace PdfUaTableChecks {
     /// </summary>
     internal class TableCheckSet : Checks.Aggregation.AggregateCheckResult {
         public TableCheckSet() {
-            AddResult(new fMFgIs48ycFpgZVibBWM.dib4dh48TLdcL0SVGCXl());
-            AddResult(new vUN3jU48GnGouSidCJpr.TWu7gQ48K1jvGMtMQvUs());
+            AddResult(new Checks.Tables.HeaderAssociation.TableHeaderAssociationCheck());
+            AddResult(new PdfAccessibility.Checks.Tables.RegularTablesCheck());
         }
 
         public override string Id {

@@ -12,7 +12,8 @@ namespace TableAttributes
 	{
 		Row,
 		Column,
-		Both
+		Both,
+		NO_SCOPE
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Roles;
 using ElementTypes;
-using TableModel;
+using TableAttributes;
 
 namespace Checks.Tables.HeaderAssociation
 {
