@@ -155,6 +155,7 @@ namespace Checks
 		protected void _LogFail(string message) => Fail(message, -1, null, null);
 		protected void HandleArtifactInsideTaggedContent(object obj, string message) => Fail(obj, message);
 		protected void FailTag(object obj, string message) => Fail(obj, message);
+		protected void NYQ4hcMtjTc(object obj, string message) => Fail(obj, message);
 		protected void ReportError(object obj, string message) => Fail(obj, message);
 		protected void ReportIssue(object obj, string message) => Fail(obj, message);
 		protected void IssueCompleted(object obj, string message) => Fail(obj, message);

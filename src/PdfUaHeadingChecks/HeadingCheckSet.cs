@@ -5,9 +5,9 @@ namespace PdfUaHeadingChecks {
     /// </summary>
     internal class HeadingCheckSet : Checks.Aggregation.AggregateCheckResult {
         public HeadingCheckSet() {
-            AddResult(new VYpntc4k0HOqjaZflpnL.eaCYGR4kj02mG5FX7I7I());
-            AddResult(new Wpovxt4rrS0Ri2p2xnyV.mfv9ha4rXUj8YppNDPnG());
-            AddResult(new t9W20Q4d9Q3bjL7HImKc.uYOFuM4dZBVolatrNeLC());
+            AddResult(new VYpntc4k0HOqjaZflpnL.HeadingStructureMixCheck());
+            AddResult(new FirstHeadingIsH1Check());
+            AddResult(new Checks.HeadingLevelSequence.HeadingsSkippedCheck());
             AddResult(new HeadingChecks.OnlyOneHeadingPerNodeCheck());
         }
 
