@@ -14,6 +14,9 @@ namespace NoteTagChecks
   internal class NoteTagCheck:
     SimpleCheckBase
   {
+    // Role34 is the note tag (NoteContainsLabelCheck, NoteTagHasIdCheck).
+    public NoteTagCheck() : base(App.Roles.RoleName.Role34, Resources.CheckWarnNoteTagAsRoot, Resources.CheckFailNoteTagInvalidSyntax, Resources.CheckWarnNoteInappropriateUse, Resources.CheckWarnNoteInappropriateUse) { }
+
     #region Public methods
 
     public override string Id
