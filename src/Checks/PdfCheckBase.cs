@@ -143,6 +143,7 @@ namespace Checks
 		protected void Warning(object obj, string message) => Warn(obj, message);
 		protected void AddWarning(object obj, string message) => Warn(obj, message);
 		protected void AddWarningNode(object obj, string message) => Warn(obj, message);
+		protected void ProcessStructElem(object obj, string message) => Warn(obj, message);
 		protected void AddWarning(string message, int page, Rectangle2 region, object obj) => Warn(message, page, region, obj);
 		protected void ReportWarning(string message, int page, Rectangle2 region, object obj) => Warn(message, page, region, obj);
 		protected void OnFail(object obj, string message) => Fail(obj, message);
@@ -154,6 +155,7 @@ namespace Checks
 		protected void _LogFail(string message) => Fail(message, -1, null, null);
 		protected void HandleArtifactInsideTaggedContent(object obj, string message) => Fail(obj, message);
 		protected void FailTag(object obj, string message) => Fail(obj, message);
+		protected void NYQ4hcMtjTc(object obj, string message) => Fail(obj, message);
 		protected void ReportError(object obj, string message) => Fail(obj, message);
 		protected void ReportIssue(object obj, string message) => Fail(obj, message);
 		protected void IssueCompleted(object obj, string message) => Fail(obj, message);
