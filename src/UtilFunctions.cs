@@ -78,4 +78,14 @@ internal static class UtilFunctions
     }
 
     public static bool HasElementLanguage(StructureElement element) => HasLanguage(element);
+
+    /// <summary>
+    /// The element's content (on the page the caller found it on, and any other) gives text, and
+    /// that text is all whitespace.
+    /// </summary>
+    public static bool ContainsOnlyWhitespace(StructureElement element, PageNodes.IPageNode page)
+    {
+        var text = TaggedStructure.Analysis.StructureTreeHelper.GetTextContent(element);
+        return text.Length > 0 && string.IsNullOrWhiteSpace(text);
+    }
 }

@@ -4,8 +4,8 @@ using Checks.Aggregation;
 namespace HttpChecks
 {
     /// <summary>
-    /// The quality set whose checks go out over the network with the client it is given. None of
-    /// its checks is among these sources, so it holds none and counts nothing.
+    /// The quality set whose checks go out over the network with the client it is given: the links
+    /// check, asking only for the addresses the document's links name.
     /// </summary>
     internal class HttpCheckSet : AggregateCheckResult
     {
@@ -14,6 +14,7 @@ namespace HttpChecks
         public HttpCheckSet(HttpClient client)
         {
             this.client = client;
+            AddCheck(new QualityChecks07.QualityCheck07(client));
         }
 
         public override string Id => nameof(HttpCheckSet);

@@ -6,6 +6,7 @@ using ObjectKinds;
 using PageAccess;
 using PageItems;
 using System.Text.RegularExpressions;
+using TextElements;
 
 namespace TaggedContentPageChecks
 {

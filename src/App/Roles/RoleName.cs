@@ -71,6 +71,9 @@ namespace App.Roles
         internal static readonly RoleName Role49 = new RoleName(ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498676832));
         internal static readonly RoleName Role50 = new RoleName(ResourceKeys.StringLookup.GetMessage(51270771 >> 2 ^ 12791754));
         internal static readonly RoleName Role51 = new RoleName(ResourceKeys.StringLookup.GetMessage(285057297 ^ 285174271));
+        // Role08 is the TOC: the roles run in the standard order (Role07 the caption, as CaptionTagCheck's table ends show, Role09 the TOCI of TocLinkCheck); TocLinkCheck does not count links of a nested TOC.
+        internal static RoleName TOC => Role08;
+        internal static RoleName ExcludedRole => Role08;
 
 
         /// <summary>
