@@ -80,6 +80,25 @@ internal static class UtilFunctions
     public static bool HasElementLanguage(StructureElement element) => HasLanguage(element);
 
     /// <summary>
+    /// The node an explicit or named destination goes to, and its destination array; a null node
+    /// when it names no page of this document or has no position.
+    /// </summary>
+    public static (KeyTypes.DestinationNode, WidthArray) ResolveDestination(ObjectTypes.PdfObject destination, Dictionary<string, ObjectTypes.PdfObject> destinations)
+    {
+        var target = destination?.GetTarget();
+        string name = target is Document.Names.NameObject nameObject ? nameObject.Name : (target as nV6QpTouUvpx0Pk1wo51.PdfNameObject)?.ASCIIString;
+        if (name != null)
+            target = destinations != null && destinations.TryGetValue(name, out var named) ? named?.GetTarget() : null;
+        if (target is DictionaryTypes.DictionaryObject dictionary)
+            target = dictionary.Get(CMapOperator.D);
+
+        if (!(target is WidthArray array) || array.Count == 0 || !(array.Get(0) is DictionaryTypes.DictionaryObject page))
+            return (null, target as WidthArray);
+        var content = KeyTypes.ContentObject.FromDestination(array, new KeyTypes.KeyValue(page));
+        return (content == null ? null : new KeyTypes.DestinationNode(content), array);
+    }
+
+    /// <summary>
     /// The element's content (on the page the caller found it on, and any other) gives text, and
     /// that text is all whitespace.
     /// </summary>

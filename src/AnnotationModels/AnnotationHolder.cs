@@ -57,6 +57,11 @@ namespace AnnotationModels
 		/// </summary>
 		public object GetDestination() => dictionary.GetRaw(CMapOperator.Obj) as XhqmOVoo2ZqOpWCeAHcG.PdfReference;
 
+		/// <summary>
+		/// The referenced object, a link annotation seen as a LinkElement.
+		/// </summary>
+		public object GetObject() => GetAnnotation() is AnnotationDictionaries.AnnotationDictionary annotation && annotation.Type == AnnotationKinds.AnnotationType.Link ? new LinkElement(annotation.GetDictionary()) : GetAnnotation();
+
 		public object GetDictionary() => GetAnnotation();
 
 		public object GetReference() => GetAnnotation();

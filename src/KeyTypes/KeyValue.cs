@@ -43,6 +43,12 @@ namespace KeyTypes
 
 		public DictionaryObject GetDictionary() => dictionary;
 
+		/// <summary>
+		/// The document's page whose dictionary this page holds; the page itself (index -1) when the
+		/// document has none such.
+		/// </summary>
+		public static KeyValue FindPage(KeyValue page, PageDocument.IDocument document) => System.Linq.Enumerable.FirstOrDefault(document.Pages, p => p.GetDictionary() == page.GetDictionary()) ?? page;
+
 		public PageDocument.IDocument Document
 		{
 			get { return document; }

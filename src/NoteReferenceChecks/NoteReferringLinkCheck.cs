@@ -7,6 +7,9 @@ using App.Roles;
 using ElementTypes;
 using ErrorKinds;
 using KeyTypes;
+using AnnotationModels;
+using Actions;
+using PdfPage = KeyTypes.KeyValue;
 
 namespace NoteReferenceChecks
 {
