@@ -1,6 +1,9 @@
 #region Using directives
 
-using FENREZA.Matterhorn.Checks;
+// using CheckImageHasAltDescriptionOrArtifact = App.Checks.Figures.FigureAltTextCheck; // caption CheckCaptionFigureHasAltText
+// using CheckTextHasNoAltDescription = Checks.AltText.AltTextCheck; // caption CheckCaptionTextTagHasAltText, warns on text tags with Alt
+// using CheckFormHasTU = QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck; // caption CheckCaptionFormFieldHasTUKey
+// using CheckAnnotationWillPrintHasContents = GNwL7540pve4mmPU3u16.AnnotationAltTextCheck; // caption CheckCaptionAnnotationHasAltText
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 using ResourceKeys;
@@ -19,10 +22,10 @@ namespace PdfUaAltTextProfiles
 
     public PdfUaAltTextProfile()
     {
-      AddResult(new CheckImageHasAltDescriptionOrArtifact());
-      AddResult(new CheckTextHasNoAltDescription());
-      AddResult(new CheckFormHasTU());
-      AddResult(new CheckAnnotationWillPrintHasContents());
+      // AddResult(new CheckImageHasAltDescriptionOrArtifact());
+      // AddResult(new CheckTextHasNoAltDescription());
+      // AddResult(new CheckFormHasTU());
+      // AddResult(new CheckAnnotationWillPrintHasContents());
     }
 
     #endregion

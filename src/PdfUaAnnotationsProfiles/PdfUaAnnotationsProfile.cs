@@ -1,9 +1,9 @@
 #region Using directives
 
-using FENREZA.Matterhorn.Checks;
+using CheckAllPagesWithAnnotsHaveTabOrderS = AnnotationChecks.PagesWithAnnotsTabOrderCheck; // caption CheckCaptionPagesWithAnnotsHaveTabOrderS
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
-using PrinterMarkAnnotationChecks;
+// using PrinterMarkAnnotationChecks;
 using ResourceKeys;
 
 #endregion
@@ -21,10 +21,10 @@ namespace PdfUaAnnotationsProfiles
     public PdfUaAnnotationsProfile()
     {
       AddResult(new CheckAllPagesWithAnnotsHaveTabOrderS());
-      AddResult(new CheckAllAnnotsIfStructParentHaveStructParent());
-      AddResult(new CheckOnlyEmbeddedFilesAssocWithStructElems());
-      AddResult(new CheckAnnotationCountMatchesStructParentArrayLength());
-      AddResult(new PrinterMarkAnnotationCheck());
+      // AddResult(new CheckAllAnnotsIfStructParentHaveStructParent());
+      // AddResult(new CheckOnlyEmbeddedFilesAssocWithStructElems());
+      // AddResult(new CheckAnnotationCountMatchesStructParentArrayLength());
+      // AddResult(new PrinterMarkAnnotationCheck());
     }
     
     #endregion

@@ -5,11 +5,11 @@ namespace PdfUaContentChecks {
     /// </summary>
     internal class PdfUaContentCheckSet : Checks.Aggregation.AggregateCheckResult {
         public PdfUaContentCheckSet() {
-            AddResult(new R9DXrw4XiiCEBMjH7CDc.uvlRDW4XcgJpuRS6LNAT());
-            AddResult(new RNW7cu4d4wHFYT83G6rJ.BZLdiu4dooWW1xr2Igqe());
-            AddResult(new ArtifactTagChecks.ArtifactTaggedContentCheck());
-            AddResult(new UvYF0k401D5Ie2gsguXp.TvkCP240snKgfPmBLB4T());
-            AddResult(new E3IES54XQeMvCao5s8pK.Dsqqgb4X6FZjyQ03EHo4());
+            // AddResult(new R9DXrw4XiiCEBMjH7CDc.uvlRDW4XcgJpuRS6LNAT());
+            // AddResult(new RNW7cu4d4wHFYT83G6rJ.BZLdiu4dooWW1xr2Igqe());
+            // AddResult(new ArtifactTagChecks.ArtifactTaggedContentCheck());
+            // AddResult(new UvYF0k401D5Ie2gsguXp.TvkCP240snKgfPmBLB4T());
+            // AddResult(new E3IES54XQeMvCao5s8pK.Dsqqgb4X6FZjyQ03EHo4());
             AddResult(new PdfUaOptionalContentChecks.OptionalContentCheckSet());
         }
 

@@ -9,11 +9,11 @@ namespace PdfUaDocumentSettingsChecks {
         /// this class defines.
         /// </summary>
         public DocumentSettingsCheckSet() {
-            AddResult(new qfCjva4X12lKCb7vwVT0.Q617Mw4XsvhaCdumCEfq());
-            AddResult(new MFLnan48tKlskouBG2fh.zQSXQn48vF48EWZUWS05());
-            AddResult(new ct68K74kY6ZBMXdMRLuS.MmKXoD4kaxdquiPCFrlF());
-            AddResult(new xAbpIf47doufeeuByVWe.S518Dc47kCmF8MEdloUN());
-            AddResult(new k59lLV40hSTJ3rGXre7W.EY2ONt40F9yOGGeAqkst());
+            // AddResult(new qfCjva4X12lKCb7vwVT0.Q617Mw4XsvhaCdumCEfq());
+            // AddResult(new MFLnan48tKlskouBG2fh.zQSXQn48vF48EWZUWS05());
+            // AddResult(new ct68K74kY6ZBMXdMRLuS.MmKXoD4kaxdquiPCFrlF());
+            // AddResult(new xAbpIf47doufeeuByVWe.S518Dc47kCmF8MEdloUN());
+            // AddResult(new k59lLV40hSTJ3rGXre7W.EY2ONt40F9yOGGeAqkst());
             AddResult(new AnnotationChecks.PagesWithAnnotsTabOrderCheck());
         }
 

@@ -7,7 +7,7 @@ namespace PdfUaDocumentTagChecks {
         public DocumentTagCheckSet() {
             // This is a new instance, not the one created by TaggingCheckSet. The two results are
             // built separately.
-            AddResult(new MBifQd4rxgvWKjocyQof.Q27oNg4rfN6oZDXZybIV());
+            // AddResult(new MBifQd4rxgvWKjocyQof.Q27oNg4rfN6oZDXZybIV());
         }
 
         public override string Id {

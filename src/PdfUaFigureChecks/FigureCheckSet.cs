@@ -5,7 +5,7 @@ namespace PdfUaFigureChecks {
     /// </summary>
     internal class FigureCheckSet : Checks.Aggregation.AggregateCheckResult {
         public FigureCheckSet() {
-            AddResult(new bTfWG84rJBOEZKMAACln.k79Dqd4rSAU21mLjMaE7());
+            // AddResult(new bTfWG84rJBOEZKMAACln.k79Dqd4rSAU21mLjMaE7());
         }
 
         public override string Id {

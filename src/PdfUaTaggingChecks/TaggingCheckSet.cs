@@ -8,59 +8,59 @@ namespace PdfUaTaggingChecks {
         public TaggingCheckSet() {
             // The same check type is also used by DocumentTagCheckSet. Here it is a separate
             // instance.
-            AddResult(new MBifQd4rxgvWKjocyQof.Q27oNg4rfN6oZDXZybIV());
-            AddResult(new PartTagChecks.PartTagCheck());
-            AddResult(new Qg2KQD40g36RKomS6q2C.TlG26J40NDYEE5cZLT37());
-            AddResult(new jLdVKK4qUwLO8Knl6XP9.SectTagNameCheck());
-            AddResult(new gXdbLP4XBD5NbimgP4jb.IaUfcF4XWSJUPgfmEw80());
-            AddResult(new G2bqO740iKKqGVtlNS25.Xmj9Ab40cLxxZJLoCSN9());
-            AddResult(new E7EdIL40Eif7sLh3BBjq.s4rETS40LYOGjCCWOqAs());
-            AddResult(new aCOudo47u1OTqV6UNbrD.SuhIeM47Mqa7J4x0h1VA());
-            AddResult(new eJOxpt473cysIJrQfXKh.J4J1Vs47t7BCwAnWMW1K());
-            AddResult(new ImcUjn4k7IEQZceUTeul.VahX1R4k8ip9qdI3vV8n());
+            // AddResult(new MBifQd4rxgvWKjocyQof.Q27oNg4rfN6oZDXZybIV());
+            // AddResult(new PartTagChecks.PartTagCheck());
+            // AddResult(new Qg2KQD40g36RKomS6q2C.TlG26J40NDYEE5cZLT37());
+            // AddResult(new jLdVKK4qUwLO8Knl6XP9.SectTagNameCheck());
+            // AddResult(new gXdbLP4XBD5NbimgP4jb.IaUfcF4XWSJUPgfmEw80());
+            // AddResult(new G2bqO740iKKqGVtlNS25.Xmj9Ab40cLxxZJLoCSN9());
+            // AddResult(new E7EdIL40Eif7sLh3BBjq.s4rETS40LYOGjCCWOqAs());
+            // AddResult(new aCOudo47u1OTqV6UNbrD.SuhIeM47Mqa7J4x0h1VA());
+            // AddResult(new eJOxpt473cysIJrQfXKh.J4J1Vs47t7BCwAnWMW1K());
+            // AddResult(new ImcUjn4k7IEQZceUTeul.VahX1R4k8ip9qdI3vV8n());
             // The private-tag syntax check is placed among the tag-name checks. Moving it changes
             // only where its result is listed.
-            AddResult(new PrivateTagChecks.PrivateTagCheck());
-            AddResult(new Pvbx474kqtRCgKUYfi8j.ylIA134kd28cIqsyLRPv());
-            AddResult(new E31CKC4kFvuacEGHArpi.xZN00B4kySC7Cy8YtN6x());
-            AddResult(new FctPeF4kPiZHRonSdFD1.pQRb8r4khYrijvaoo2xM());
-            AddResult(new jvCjxX4kxl1MdvBPbtWy.YZGGC84kfCw4x1aGbAQn());
-            AddResult(new ety9La4kOTX8yy4WM7bI.FKBrJd4kRD9Xtuv5aI87());
-            AddResult(new mlLdcs4kn3QDqUwEdrOH.cGOPtF4kpWjuYjXCWpVa());
-            AddResult(new eY4Lq04kJftffkbZFFD5.SOqvah4kSOsm0dpcWC6I());
-            AddResult(new xqIgC34q82pB6IgdmAmw.PTagUsageCheck());
-            AddResult(new YqOsJL4k1C7GcRwdJlJB.XaU0RQ4kst6NVERxxnut());
-            AddResult(new VlJ2Zb4kV11p6VW2Iata.sBw6804kEVwFdunbgX9T());
-            AddResult(new oaypuK4kNDqJrxY9NmB2.sMtgdh4kwwRQbEdfayI8());
-            AddResult(new o1J1YG4kbYkAMu19Gqvc.jr3KNc4kgBqD1DmbsBmp());
-            AddResult(new sePISh48RehssxUO18ks.g9wR6R48x0aLXyh32hXQ());
-            AddResult(new bPyX9S47Txv5TTKeo8fe.SOvx1p472Ak0T6wfsZC0());
-            AddResult(new XHdUUh47vejxAkn350CU.MIAghQ47lmpn06bAqMHT());
-            AddResult(new nlyDlo48S0cXtMcYHXJ8.fXNAik48nqGsQEOvORrC());
-            AddResult(new heTgQZ48DUaGBBX2M4if.iKgJni48QPwpPXBvJJtB());
-            AddResult(new r029OU48pKpavhRNPZRU.mIxC7m48Ooov91L5OylQ());
-            AddResult(new wJ82My486BtAufFAEWQF.mcxRrM48B1VocSjcFxwC());
-            AddResult(new xGotqQ4qBdnnBk70Xrj5.SpanTagNameCheck());
-            AddResult(new iOmlvC4qwy2ogYDILDVy.QuoteTagNameCheck());
-            AddResult(new NoteTagChecks.NoteTagCheck());
-            AddResult(new H4XWwf4qIaWtw9afZl82.ReferenceTagNameCheck());
-            AddResult(new kDEmKN40Ie8xfPBooFlY.iPuCOR40bjHq8Dynxdcq());
-            AddResult(new nhEy0540GARfbEfB47jh.N8mQPx40KQjoDmj4kBMr());
-            AddResult(new R8knr14kLlqkF5AoR9QX.f4Zqdf4kixd0miAeUWeo());
-            AddResult(new UinXpW40wbyR77Wt07iV.YCiY2c407KtmCDcqxHL7());
+            // AddResult(new PrivateTagChecks.PrivateTagCheck());
+            // AddResult(new Pvbx474kqtRCgKUYfi8j.ylIA134kd28cIqsyLRPv());
+            // AddResult(new E31CKC4kFvuacEGHArpi.xZN00B4kySC7Cy8YtN6x());
+            // AddResult(new FctPeF4kPiZHRonSdFD1.pQRb8r4khYrijvaoo2xM());
+            // AddResult(new jvCjxX4kxl1MdvBPbtWy.YZGGC84kfCw4x1aGbAQn());
+            // AddResult(new ety9La4kOTX8yy4WM7bI.FKBrJd4kRD9Xtuv5aI87());
+            // AddResult(new mlLdcs4kn3QDqUwEdrOH.cGOPtF4kpWjuYjXCWpVa());
+            // AddResult(new eY4Lq04kJftffkbZFFD5.SOqvah4kSOsm0dpcWC6I());
+            // AddResult(new xqIgC34q82pB6IgdmAmw.PTagUsageCheck());
+            // AddResult(new YqOsJL4k1C7GcRwdJlJB.XaU0RQ4kst6NVERxxnut());
+            // AddResult(new VlJ2Zb4kV11p6VW2Iata.sBw6804kEVwFdunbgX9T());
+            // AddResult(new oaypuK4kNDqJrxY9NmB2.sMtgdh4kwwRQbEdfayI8());
+            // AddResult(new o1J1YG4kbYkAMu19Gqvc.jr3KNc4kgBqD1DmbsBmp());
+            // AddResult(new sePISh48RehssxUO18ks.g9wR6R48x0aLXyh32hXQ());
+            // AddResult(new bPyX9S47Txv5TTKeo8fe.SOvx1p472Ak0T6wfsZC0());
+            // AddResult(new XHdUUh47vejxAkn350CU.MIAghQ47lmpn06bAqMHT());
+            // AddResult(new nlyDlo48S0cXtMcYHXJ8.fXNAik48nqGsQEOvORrC());
+            // AddResult(new heTgQZ48DUaGBBX2M4if.iKgJni48QPwpPXBvJJtB());
+            // AddResult(new r029OU48pKpavhRNPZRU.mIxC7m48Ooov91L5OylQ());
+            // AddResult(new wJ82My486BtAufFAEWQF.mcxRrM48B1VocSjcFxwC());
+            // AddResult(new xGotqQ4qBdnnBk70Xrj5.SpanTagNameCheck());
+            // AddResult(new iOmlvC4qwy2ogYDILDVy.QuoteTagNameCheck());
+            // AddResult(new NoteTagChecks.NoteTagCheck());
+            // AddResult(new H4XWwf4qIaWtw9afZl82.ReferenceTagNameCheck());
+            // AddResult(new kDEmKN40Ie8xfPBooFlY.iPuCOR40bjHq8Dynxdcq());
+            // AddResult(new nhEy0540GARfbEfB47jh.N8mQPx40KQjoDmj4kBMr());
+            // AddResult(new R8knr14kLlqkF5AoR9QX.f4Zqdf4kixd0miAeUWeo());
+            // AddResult(new UinXpW40wbyR77Wt07iV.YCiY2c407KtmCDcqxHL7());
             // The four ruby-related checks are added next to each other, so their results appear
             // grouped.
-            AddResult(new KXsw1E4qsRHYk9NlU59A.RubyTagNameCheck());
-            AddResult(new cUM3Jt4qgllmMuNMnfsg.RubyBaseTagNameCheck());
-            AddResult(new ASFrFN4qEXKky3N1n1dk.RubyTextTagNameCheck());
-            AddResult(new KZhky94qikIrv9gS4p6Y.RubyParenthesisTagNameCheck());
-            AddResult(new fjW12J47RQPGxpdjeGqe.pKA7Zb47xOZbdcsHFQfW());
-            AddResult(new AuZWdt470rO2ymwTAyqD.K0dY5l47j69NTO3LuRLZ());
-            AddResult(new dpVW2247r9ijJT0E64If.zv83aw47XrFC37qB7qIP());
-            AddResult(new FiC6SG4r0HRpvdsBlGk1.rpoGu94rjSvAvPGFNALN());
-            AddResult(new yWCpvD4k3lDprMALDWu9.Bq4Iu54ktOSSnR5hRl0Y());
-            AddResult(new T4btfv4k95WmdxtpaVa0.tr0Rav4kZP8CYnp4fwpI());
-            AddResult(new bWh1B84kW8yRQbvXBc8S.crtS0S4kUybGAUmoGRB5());
+            // AddResult(new KXsw1E4qsRHYk9NlU59A.RubyTagNameCheck());
+            // AddResult(new cUM3Jt4qgllmMuNMnfsg.RubyBaseTagNameCheck());
+            // AddResult(new ASFrFN4qEXKky3N1n1dk.RubyTextTagNameCheck());
+            // AddResult(new KZhky94qikIrv9gS4p6Y.RubyParenthesisTagNameCheck());
+            // AddResult(new fjW12J47RQPGxpdjeGqe.pKA7Zb47xOZbdcsHFQfW());
+            // AddResult(new AuZWdt470rO2ymwTAyqD.K0dY5l47j69NTO3LuRLZ());
+            // AddResult(new dpVW2247r9ijJT0E64If.zv83aw47XrFC37qB7qIP());
+            // AddResult(new FiC6SG4r0HRpvdsBlGk1.rpoGu94rjSvAvPGFNALN());
+            // AddResult(new yWCpvD4k3lDprMALDWu9.Bq4Iu54ktOSSnR5hRl0Y());
+            // AddResult(new T4btfv4k95WmdxtpaVa0.tr0Rav4kZP8CYnp4fwpI());
+            // AddResult(new bWh1B84kW8yRQbvXBc8S.crtS0S4kUybGAUmoGRB5());
         }
 
         public override string Id {
