@@ -10,7 +10,7 @@ namespace ElementTypes
 	/// A structure element of the tag tree: its type, texts, id, page and kids, read from its
 	/// dictionary.
 	/// </summary>
-	internal class StructureElement : PageElements.IPageElement, PageTreeNodes.IPageNode, StructureElements.IStructureElement
+	internal partial class StructureElement : PageElements.IPageElement, PageTreeNodes.IPageNode, StructureElements.IStructureElement
 	{
 		private readonly DictionaryObject dictionary;
 

@@ -5,9 +5,9 @@ namespace PdfUaRoleMapChecks {
     /// </summary>
     internal class RoleMapCheckSet : Checks.Aggregation.AggregateCheckResult {
         public RoleMapCheckSet() {
-            // AddResult(new RoleMappingRemapCheck());
-            // AddResult(new Checks.RoleMappingCycles.CircularRoleMappingCheck());
-            // AddResult(new Checks.NonStandardRoleRemapping.NonStandardRoleRemapCheck());
+            AddResult(new RoleMappingRemapCheck());
+            AddResult(new Checks.RoleMappingCycles.CircularRoleMappingCheck());
+            AddResult(new Checks.NonStandardRoleRemapping.NonStandardRoleRemapCheck());
         }
 
         public override string Id {

@@ -7,7 +7,7 @@ namespace RoleMapping
 	/// <summary>
 	/// The role map of the structure tree root: each custom structure type and the type it maps to.
 	/// </summary>
-	internal class RoleEntry
+	internal partial class RoleEntry
 	{
 		private readonly DictionaryObject dictionary;
 

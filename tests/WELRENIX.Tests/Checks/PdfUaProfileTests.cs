@@ -13,6 +13,7 @@ namespace WELRENIX.Tests.Checks
     public class PdfUaProfileTests
     {
         private static readonly string R = StringLookup.GetMessage(54752);
+        private static readonly string P = StringLookup.GetMessage(unchecked(1568797846 - -703071110) ^ -2023103962);
         private static readonly string Note = StringLookup.GetMessage(-642219878 ^ -642213196);
 
         private static System.Collections.Generic.IEnumerable<NodeTraversal.ICheck> Leaves(NodeTraversal.ICheck check) =>
@@ -45,6 +46,26 @@ namespace WELRENIX.Tests.Checks
             Assert.Equal(leaves.Sum(c => c.WarnedCount), root.WarnedCount);
             Assert.Equal(leaves.Sum(c => c.FailedCount), root.FailedCount);
             Assert.Empty(root.Terminations);
+        }
+
+        [Fact]
+        public void TheRoleMapSetPassesCustomTypesThatReachAStandardOne()
+        {
+            // X maps to the standard P, Y to X: no standard type is remapped, no chain loops,
+            // and every target is standard or mapped. (A failing mapping formats a message whose
+            // resource name is hidden, so it can't be built here.)
+            var set = new PdfUaRoleMapChecks.RoleMapCheckSet();
+            var file = CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 4 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>",
+                $"<< /Type /StructTreeRoot /RoleMap << /X /{P} /Y /X >> >>");
+
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, set, CancellationToken.None).Wait();
+
+            Assert.Empty(set.Terminations);
+            Assert.Equal(new[] { (2, 0), (2, 0), (2, 0) }, set.Select(c => (c.PassedCount, c.FailedCount)).ToArray());
         }
     }
 }
