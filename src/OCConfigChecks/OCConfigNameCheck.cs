@@ -35,7 +35,7 @@ namespace OCConfigChecks
         return;
 
       var mainOCConfigDict = ocProperties.Get(CMapOperator.DefaultConfig) as DictionaryObject;
-      var mainName = mainOCConfigDict == null ? null : mainOCConfigDict.Get(CMapOperator.Name) as PdfNameObject;
+      var mainName = mainOCConfigDict == null ? null : mainOCConfigDict.Get(CMapOperator.Get("Name")) as PdfNameObject;
       byte[] mainNameBytes = mainName == null ? null : mainName.GetBytes();
 
       // The default configuration is reported once, and is an error when it is missing, has no
@@ -49,7 +49,7 @@ namespace OCConfigChecks
       // cast throw.
       foreach (var dict in configs.Cast<DictionaryObject>())
       {
-        var name = dict.Get(CMapOperator.Name) as PdfNameObject;
+        var name = dict.Get(CMapOperator.Get("Name")) as PdfNameObject;
         byte[] nameBytes = name == null ? null : name.GetBytes();
 
         if (nameBytes != null && nameBytes.Length > 0)

@@ -5,8 +5,8 @@ namespace PdfUaOptionalContentChecks {
     /// </summary>
     internal class OptionalContentCheckSet : Checks.Aggregation.AggregateCheckResult {
         public OptionalContentCheckSet() {
-            // AddResult(new OCConfigChecks.OCConfigNameCheck());
-            // AddResult(new OCConfigAutoStateChecks.OCConfigNoAutoStateCheck());
+            AddResult(new OCConfigChecks.OCConfigNameCheck());
+            AddResult(new OCConfigAutoStateChecks.OCConfigNoAutoStateCheck());
         }
 
         public override string Id {
