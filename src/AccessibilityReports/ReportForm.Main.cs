@@ -54,6 +54,7 @@ namespace AccessibilityReports
             columns.Controls.Add(CreateSide(resultsTree, fileNameEdit, titleEdit, languageEdit, tagsEdit, pagesEdit, sizeEdit, summaryLabel), 1, 0);
             Controls.Add(columns);
             Controls.Add(buttonPanel);
+            InitializeOpenButton();
             var languageButton = new SimpleButton { Text = "Language", AutoSize = true };
             languageButton.Click += (sender, e) =>
             {

@@ -68,7 +68,7 @@ namespace AccessibilityReports
             }
 
             var pdfUa = CheckSetFactory.CreateEmpty();
-            var wcag = CheckSetFactory.CreateWithContext(null);
+            var wcag = CheckSetFactory.CreateWithContext(new RasterizerFactories.PdfRasterizerFactory());
             var quality = CheckSetFactory.CreateDefault();
             var root = (CheckSet) CheckSetFactory.CreateWithChecks(Application.ProductName, pdfUa, wcag, quality);
             try
