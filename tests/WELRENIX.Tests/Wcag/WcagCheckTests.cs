@@ -91,6 +91,24 @@ namespace WELRENIX.Tests.Wcag
         }
 
         /// <summary>
+        /// The WCAG root: its four principles add up to its counts, and the contrast rule's
+        /// terminations (the renderer finds no page) reach it.
+        /// </summary>
+        [Fact]
+        public void TheWcagRootChecksADocumentBuiltInMemory()
+        {
+            var root = new ContextChecks.ContextCheckSet();
+            using (var document = Page(0, 12))
+                new CheckRunner(new PdfRasterizerFactory()).CheckDocumentAsync(document, root, CancellationToken.None).Wait();
+
+            var principles = System.Linq.Enumerable.ToList(root);
+            Assert.Equal(4, principles.Count);
+            Assert.Equal(System.Linq.Enumerable.Sum(principles, p => p.FailedCount), root.FailedCount);
+            Assert.True(root.FailedCount >= 3);
+            Assert.NotEmpty(root.Terminations);
+        }
+
+        /// <summary>
         /// Text on the blank (white) page: 4.5:1 below 18 pt, 3:1 from 18 pt; gray 0.5 gives about
         /// 4:1. Invisible text is not judged; on a turned page the glyphs are sampled where the
         /// turned page shows them (unturned, they would fall off the bitmap and go unjudged).
