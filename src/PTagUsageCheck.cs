@@ -1,6 +1,7 @@
 using App.Roles;
 using Checks.Tagging;
 using ElementTypes;
+using LayoutAttributes;
 using ResourceKeys;
 using Properties = FENREZA.Matterhorn.Properties;
 

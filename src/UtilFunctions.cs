@@ -9,7 +9,7 @@ using RoleMapping;
 /// <summary>
 /// Small questions the checks ask of the document, its elements and its annotations.
 /// </summary>
-internal static class UtilFunctions
+internal static partial class UtilFunctions
 {
     /// <summary>
     /// The catalog names a language for the whole document.

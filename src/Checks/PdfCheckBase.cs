@@ -18,7 +18,7 @@ namespace Checks
 	/// the check records. A check shadowed by another of the same Id receives no callbacks and
 	/// reports what that check found.
 	/// </summary>
-	internal abstract class PdfCheckBase : CheckSet, IDocumentParserListener, ICheckResults
+	internal abstract partial class PdfCheckBase : CheckSet, IDocumentParserListener, ICheckResults
 	{
 		private readonly List<IErrorInfo> issues = new List<IErrorInfo>();
 		private readonly List<Exception> terminations = new List<Exception>();

@@ -28,7 +28,7 @@ namespace PdfUaTaggingChecks {
             // AddResult(new ety9La4kOTX8yy4WM7bI.FKBrJd4kRD9Xtuv5aI87());
             // AddResult(new mlLdcs4kn3QDqUwEdrOH.cGOPtF4kpWjuYjXCWpVa());
             // AddResult(new eY4Lq04kJftffkbZFFD5.SOqvah4kSOsm0dpcWC6I());
-            // AddResult(new xqIgC34q82pB6IgdmAmw.PTagUsageCheck());
+            AddResult(new PTagUsageCheck()); // the class of that name (ParsingCheckSet adds it as PTagUsageCheck)
             // AddResult(new YqOsJL4k1C7GcRwdJlJB.XaU0RQ4kst6NVERxxnut());
             // AddResult(new VlJ2Zb4kV11p6VW2Iata.sBw6804kEVwFdunbgX9T());
             // AddResult(new oaypuK4kNDqJrxY9NmB2.sMtgdh4kwwRQbEdfayI8());

@@ -67,5 +67,29 @@ namespace WELRENIX.Tests.Checks
             Assert.Empty(set.Terminations);
             Assert.Equal(new[] { (2, 0), (2, 0), (2, 0) }, set.Select(c => (c.PassedCount, c.FailedCount)).ToArray());
         }
+    
+        [Theory]
+        [InlineData(null, 0, 1, 0)]
+        [InlineData("X", 1, 0, 0)]
+        [InlineData("StructTreeRoot", 0, 0, 1)]
+        [InlineData("block", 0, 1, 0)]
+        public void APTagPassesOnlyUnderAParentThatIsNeitherTheRootNorABlock(string parent, int passed, int warned, int failed)
+        {
+            // "block" is the first of the block-level roles StructureTreeHelper names.
+            parent = parent == "block" ? StringLookup.GetMessage(550638584 ^ 550640848) : parent;
+            var check = new PTagUsageCheck();
+            var file = CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 4 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>",
+                parent == null ? $"<< /Type /StructTreeRoot /K 6 0 {R} >>" : $"<< /Type /StructTreeRoot /K 5 0 {R} >>",
+                $"<< /Type /StructElem /S /{parent ?? "X"} /P 4 0 {R} /K 6 0 {R} >>",
+                $"<< /Type /StructElem /S /{P} /P {(parent == null ? 4 : 5)} 0 {R} >>");
+
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, check, CancellationToken.None).Wait();
+
+            Assert.Equal((passed, warned, failed), (check.PassedCount, check.WarnedCount, check.FailedCount));
+        }
     }
 }
