@@ -115,7 +115,7 @@ namespace ContentRoots
 			set { dictionary.Set(CMapOperator.IDTree, value?.GetDictionary()); }
 		}
 
-		public RootTypes.RootNode GetRoot() => new RootTypes.RootNode(Document.GetCatalog());
+		public RootTypes.RootNode GetRoot() => new RootTypes.RootNode(dictionary);
 
 		/// <summary>
 		/// The element that owns the marked-content id on the page, as the parent tree gives it;

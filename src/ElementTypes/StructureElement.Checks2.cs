@@ -4,5 +4,15 @@ namespace ElementTypes
 	{
 		// The role-map check names the element by its own structure type (S) in its message.
 		public string kV84L1Fs3bO() => GetStructureType();
+
+		/// <summary>
+		/// The dictionary the element stands on, as the corrupt-elements check reads it (Type, S, P).
+		/// </summary>
+		public RootTypes.RootNode GetRoot() => new RootTypes.RootNode(dictionary);
+
+		/// <summary>
+		/// Sets the parent of an element read from the file without writing P.
+		/// </summary>
+		internal void AttachParent(PageTreeNodes.IPageNode owner) => parent = owner;
 	}
 }

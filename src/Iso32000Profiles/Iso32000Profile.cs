@@ -3,7 +3,7 @@
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 using PdfParsableChecks;
-// using StructureConsistencyCheck = PdfAccessibility.Checks.Structure.CorruptElementsCheck;
+using StructureConsistencyCheck = PdfAccessibility.Checks.Structure.CorruptElementsCheck;
 
 #endregion
 
@@ -21,7 +21,7 @@ namespace Iso32000Profiles
       // Checks are added in this order, which is also the order of their results.
       AddResult(new PdfParsableCheck());
       AddResult(new StructureElementParentKeyCheck());
-      // AddResult(new StructureConsistencyCheck());
+      AddResult(new StructureConsistencyCheck());
       AddResult(new StructParentTreeCheck());
     }
 

@@ -11,7 +11,7 @@ namespace RefModels
 	/// A marked-content reference (MCR) of the tag tree: the id of a marked-content sequence on a
 	/// page, given as a bare integer kid or as an MCR dictionary.
 	/// </summary>
-	internal class ContentItemReference : PageElements.IPageElement
+	internal partial class ContentItemReference : PageElements.IPageElement
 	{
 		private readonly DictionaryObject dictionary;
 

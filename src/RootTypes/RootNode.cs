@@ -3,9 +3,10 @@ using DictionaryTypes;
 namespace RootTypes
 {
 	/// <summary>
-	/// The document catalog, the root the structure tree hangs from.
+	/// The dictionary a node of the tag tree stands on: the structure tree root's, whose kids name it
+	/// as their parent (P), or an element's.
 	/// </summary>
-	internal class RootNode
+	internal partial class RootNode
 	{
 		private readonly DictionaryObject catalog;
 

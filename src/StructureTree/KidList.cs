@@ -96,7 +96,8 @@ namespace StructureTree
 			}
 			if (kid != null)
 			{
-				kid.Parent = owner;
+				// An element read from the file keeps the P it names, so a wrong parent stays visible.
+				if (kid is StructureElement element) element.AttachParent(owner); else kid.Parent = owner;
 				kid.Document = owner.Document;
 				kids.Add(kid);
 			}

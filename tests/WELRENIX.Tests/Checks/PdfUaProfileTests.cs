@@ -91,5 +91,29 @@ namespace WELRENIX.Tests.Checks
 
             Assert.Equal((passed, warned, failed), (check.PassedCount, check.WarnedCount, check.FailedCount));
         }
+    
+        [Theory]
+        [InlineData("/S /{0} /P 4 0 {1}", "", 0)]
+        [InlineData("/P 4 0 {1}", "", 1)]
+        [InlineData("/S /{0} /P 6 0 {1}", "", 1)]
+        [InlineData("/S /{0} /P 4 0 {1}", "/Pg 3 0 {1} /K << /Type /MCR >>", 1)]
+        [InlineData("/S /{0} /P 4 0 {1}", "/Pg 3 0 {1} /K << /Type /MCR /MCID 0 >>", 0)]
+        public void AnElementIsCorruptWithoutSOrWithAWrongParentOrAnMcrWithoutMcid(string first, string second, int failed)
+        {
+            // The root's first kid is under test; the second is sound and may hold an MCR.
+            var check = new PdfAccessibility.Checks.Structure.CorruptElementsCheck();
+            var file = CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 4 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>",
+                $"<< /Type /StructTreeRoot /K [5 0 {R} 6 0 {R}] >>",
+                "<< /Type /StructElem " + string.Format(first, P, R) + " >>",
+                $"<< /Type /StructElem /S /{P} /P 4 0 {R} " + string.Format(second, P, R) + " >>");
+
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, check, CancellationToken.None).Wait();
+
+            Assert.Equal(failed, check.FailedCount);
+        }
     }
 }

@@ -3,6 +3,8 @@ using Document.Names;
 using ContentRoots;
 using PageElements;
 using RefModels;
+using MarkedContentReference = RefModels.ContentItemReference;
+using AnnotationHolder = AnnotationModels.AnnotationHolder;
 using Checks;
 
 namespace PdfAccessibility.Checks.Structure

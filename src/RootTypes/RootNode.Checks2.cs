@@ -1,0 +1,9 @@
+using DictionaryTypes;
+
+namespace RootTypes
+{
+	internal partial class RootNode
+	{
+		public DictionaryObject GetPdfObject() => GetDictionary();
+	}
+}
