@@ -18,4 +18,19 @@ internal static partial class TagUtilsWrapper
     public static bool IsStandardBlockTagStructureElement(string type) => StructureTreeHelper.IsBlockRole(type);
 
     public static bool IsStandardInlineTagStructureElement(string type) => StructureTreeHelper.IsInlineRole(type);
+
+    /// <summary>
+    /// Whether the element hangs, through its parents, from the structure tree root.
+    /// </summary>
+    public static bool IsInStructureTree(StructureElement element)
+    {
+        PageTreeNodes.IPageNode node = element;
+        while (node is StructureElement current)
+        {
+            node = current.Parent;
+        }
+        return node is ContentRoots.PageContent;
+    }
+
+    public static bool Nqe4cV6exRN(StructureElement element) => IsInStructureTree(element);
 }

@@ -11,7 +11,7 @@ namespace ContentRoots
 	/// <summary>
 	/// The structure tree root: the top kids of the tag tree, its role map and its parent tree.
 	/// </summary>
-	internal class PageContent : StructureTrees.IStructureTree
+	internal partial class PageContent : StructureTrees.IStructureTree
 	{
 		private readonly DictionaryObject dictionary;
 

@@ -1,7 +1,14 @@
 namespace ElementTypes
 {
-	internal partial class StructureElement
+	internal partial class StructureElement : System.IDisposable
 	{
+		/// <summary>
+		/// An element holds nothing to release; checks that look one up dispose of it when done.
+		/// </summary>
+		public void Dispose()
+		{
+		}
+
 		// The role-map check names the element by its own structure type (S) in its message.
 		public string kV84L1Fs3bO() => GetStructureType();
 

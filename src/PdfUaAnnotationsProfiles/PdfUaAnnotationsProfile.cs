@@ -3,7 +3,7 @@
 using CheckAllPagesWithAnnotsHaveTabOrderS = AnnotationChecks.PagesWithAnnotsTabOrderCheck; // caption CheckCaptionPagesWithAnnotsHaveTabOrderS
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
-// using PrinterMarkAnnotationChecks;
+using PrinterMarkAnnotationChecks;
 using ResourceKeys;
 
 #endregion
@@ -24,7 +24,7 @@ namespace PdfUaAnnotationsProfiles
       // AddResult(new CheckAllAnnotsIfStructParentHaveStructParent());
       // AddResult(new CheckOnlyEmbeddedFilesAssocWithStructElems());
       // AddResult(new CheckAnnotationCountMatchesStructParentArrayLength());
-      // AddResult(new PrinterMarkAnnotationCheck());
+      AddResult(new PrinterMarkAnnotationCheck());
     }
     
     #endregion

@@ -1,5 +1,5 @@
 namespace PrinterMarkAnnotationChecks {
-    using GHjwun4WRD2NoBPCLrxY;
+    using rKg1RerDTUmByO4W1Gg = AnnotationDictionaries;
     using System;
     using TallComponents.PDF;
 

@@ -115,5 +115,25 @@ namespace WELRENIX.Tests.Checks
 
             Assert.Equal(failed, check.FailedCount);
         }
+    
+        [Theory]
+        [InlineData("/StructParent 0", 0, 1)]
+        [InlineData("", 1, 0)]
+        public void APrinterMarkAnnotationMustNotBeTagged(string structParent, int passed, int failed)
+        {
+            var check = new PrinterMarkAnnotationChecks.PrinterMarkAnnotationCheck();
+            var file = CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 4 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} /Annots [6 0 {R}] >>",
+                $"<< /Type /StructTreeRoot /K 5 0 {R} /ParentTree << /Nums [0 5 0 {R}] >> >>",
+                $"<< /Type /StructElem /S /X /P 4 0 {R} /Pg 3 0 {R} /K << /Type /OBJR /Obj 6 0 {R} >> >>",
+                $"<< /Type /Annot /Subtype /PrinterMark /Rect [0 0 10 10] {structParent} >>");
+
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, check, CancellationToken.None).Wait();
+
+            Assert.Equal((passed, failed), (check.PassedCount, check.FailedCount));
+        }
     }
 }
