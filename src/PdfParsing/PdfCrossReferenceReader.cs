@@ -17,7 +17,7 @@ using Tokens;
 
 namespace PdfParsing
 {
-    internal class PdfCrossReferenceReader : ObjectDecoder
+    internal partial class PdfCrossReferenceReader : ObjectDecoder
     {
         #region Source constants
         private static readonly int[] HeaderTag = { '%', 'P', 'D', 'F', '-' };

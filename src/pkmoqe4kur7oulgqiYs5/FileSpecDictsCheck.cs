@@ -4,6 +4,7 @@ using Document.Names;
 using Checks;
 using ArrayTypes;
 using XhqmOVoo2ZqOpWCeAHcG;
+using LcmGIPooue2iNGGfxGlp = XhqmOVoo2ZqOpWCeAHcG.PdfReference;
 
 namespace pkmoqe4kur7oulgqiYs5
 {

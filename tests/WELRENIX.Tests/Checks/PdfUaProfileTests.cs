@@ -135,5 +135,26 @@ namespace WELRENIX.Tests.Checks
 
             Assert.Equal((passed, failed), (check.PassedCount, check.FailedCount));
         }
+    
+        [Theory]
+        [InlineData("/F (a) /UF (a)", 1, 0)]
+        [InlineData("/F (a)", 0, 1)]
+        public void AnEmbeddedFileSpecificationNeedsFAndUF(string entries, int passed, int failed)
+        {
+            // The file specification is reached from the catalog through a reference, and names
+            // the entry the check looks for before it asks for F and UF.
+            var check = new pkmoqe4kur7oulgqiYs5.FileSpecDictsCheck();
+            var key = StringLookup.GetMessage(-1184960332 ^ -1185019326);
+            var file = CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /AF [4 0 {R}] >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>",
+                $"<< /Type /Filespec /{key} << >> {entries} >>");
+
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, check, CancellationToken.None).Wait();
+
+            Assert.Equal((passed, failed), (check.PassedCount, check.FailedCount));
+        }
     }
 }

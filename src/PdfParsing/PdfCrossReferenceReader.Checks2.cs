@@ -1,0 +1,9 @@
+using CrossReference;
+
+namespace PdfParsing
+{
+    internal partial class PdfCrossReferenceReader
+    {
+        public XrefSection opLoRRh0OYL() => GetTrailer();
+    }
+}
