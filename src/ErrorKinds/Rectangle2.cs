@@ -1,3 +1,5 @@
+using ArrayTypes;
+
 namespace ErrorKinds
 {
 	/// <summary>
@@ -21,6 +23,15 @@ namespace ErrorKinds
 			this.top = top;
 		}
 
+		/// <summary>
+		/// A PDF rectangle array, whose corners may come in either order.
+		/// </summary>
+		public Rectangle2(WidthArray array)
+			: this(System.Math.Min(array.Get(0).AsNumber().ToDouble(), array.Get(2).AsNumber().ToDouble()), System.Math.Min(array.Get(1).AsNumber().ToDouble(), array.Get(3).AsNumber().ToDouble()),
+				System.Math.Max(array.Get(0).AsNumber().ToDouble(), array.Get(2).AsNumber().ToDouble()), System.Math.Max(array.Get(1).AsNumber().ToDouble(), array.Get(3).AsNumber().ToDouble()))
+		{
+		}
+
 		public double Width => right - left;
 
 		public double Height => top - bottom;
@@ -32,5 +43,15 @@ namespace ErrorKinds
 		public double GetRight() => right;
 
 		public double GetTop() => top;
+
+		public WidthArray ToArray()
+		{
+			WidthArray array = new WidthArray();
+			array.Add(new Asn1Values.RealValue(left));
+			array.Add(new Asn1Values.RealValue(bottom));
+			array.Add(new Asn1Values.RealValue(right));
+			array.Add(new Asn1Values.RealValue(top));
+			return array;
+		}
 	}
 }
