@@ -10,7 +10,7 @@ namespace WebViewHost
       {
         ComponentSetter.Kl346hY0AJi(components, ComponentSetter.py246fT9nqF);
       }
-      OperatorTable.Kl346hY0AJi(this, disposing, OperatorTable.Fifth);
+      base.Dispose(disposing);
     }
 
     private void InitializeComponent()

@@ -1,0 +1,8 @@
+using System;
+
+internal static class CharacterSet
+{
+    internal static readonly Func<RuntimeTypeHandle, Type> Instance = handle => Type.GetTypeFromHandle(handle);
+
+    internal static Type Kl346hY0AJi(RuntimeTypeHandle handle, Func<RuntimeTypeHandle, Type> call) => call(handle);
+}

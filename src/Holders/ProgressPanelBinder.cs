@@ -1,0 +1,10 @@
+using System;
+using System.Drawing;
+using Microsoft.Web.WebView2.WinForms;
+
+internal static class ProgressPanelBinder
+{
+    internal static readonly Action<object, Color> MgY4GL5Kh8x = (target, color) => ((WebView2)target).DefaultBackgroundColor = color;
+
+    internal static void Kl346hY0AJi(object target, Color color, Action<object, Color> call) => call(target, color);
+}
