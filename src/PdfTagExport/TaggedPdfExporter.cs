@@ -10,7 +10,7 @@ using ContentNodes;
 using Documents;
 using PageElements;
 using StructureTree;
-using Document = TallComponents.PDF.Rasterizer.Document;
+using RasterDocument = TallComponents.PDF.Rasterizer.Document;
 using Page = TallComponents.PDF.Rasterizer.Page;
 using Orientation = TallComponents.PDF.Rasterizer.Orientation;
 using PageBoundary = TallComponents.PDF.Rasterizer.PageBoundary;
@@ -23,12 +23,12 @@ using CMapOperator = KeyModels.CMapOperator;
 using RoleEntry = RoleMapping.RoleEntry;
 using StringLookup = ResourceKeys.StringLookup;
 using AnnotationHolder = AnnotationModels.AnnotationHolder;
-using AnnotationDictionary = AnnotationObjects.AnnotationDictionary;
+using AnnotationDictionary = AnnotationDictionaries.AnnotationDictionary;
 using WidgetElement = WidgetModels.WidgetElement;
 using FormFieldElement = FormModels.FormFieldElement;
 using Reference = ReferenceModels.Reference;
 using Evaluator = Evaluation.Evaluator;
-using PdfNameObject = NameObjects.PdfNameObject;
+using PdfNameObject = nV6QpTouUvpx0Pk1wo51.PdfNameObject;
 using ContentStream2 = ContentStreams.ContentStream2;
 using IStructureElement = StructureElements.IStructureElement;
 using ElementUtils = StructureAnalysis.ElementUtils;
@@ -41,7 +41,7 @@ namespace PdfTagExport
         string basePath;
         readonly IDocument wc;
         readonly RoleEntry roleMap;
-        Document pdfDocument;
+        RasterDocument pdfDocument;
         HtmlWriter sb;
         readonly StringBuilder classBuilder;
         readonly StringBuilder textBuilder;
@@ -59,7 +59,7 @@ namespace PdfTagExport
         {
             using (var stream = new FileStream(pdfPath, FileMode.Open, FileAccess.Read))
             {
-                pdfDocument = new Document(stream);
+                pdfDocument = new RasterDocument(stream);
             }
 
             basePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -126,7 +126,7 @@ namespace PdfTagExport
                 return;
             }
 
-            if (ElementUtils.IsBlockContainer(e, roleMap) || ElementUtils.IsCodedText(e.GetAlternateText()))
+            if (ElementUtils.IsBlockContainer(e, roleMap) || ElementUtils.IsCodedText(e.GetStructureType()))
             {
                 write_block_element(e);
                 return;
@@ -151,7 +151,7 @@ namespace PdfTagExport
         {
             string role = WebUtility.HtmlEncode(ElementUtils.GetStructTagMapped(e, roleMap) ?? StringLookup.GetMessage(-367514745 ^ -367480789));
             string tag = role;
-            if (ElementUtils.IsCodedText(e.GetAlternateText()))
+            if (ElementUtils.IsCodedText(e.GetStructureType()))
                 role = StringLookup.GetMessage(1107297372 ^ 1107337186);
             string display = ElementUtils.IsInlineElement(e) ? StringLookup.GetMessage(-895765981 ^ -895800841) : StringLookup.GetMessage(1365550993 ^ 1365523543);
 
@@ -164,9 +164,9 @@ namespace PdfTagExport
                 Tag(StringLookup.GetMessage(51270771 >> 2 ^ 12783340), new string[] { StringLookup.GetMessage(-1082873758 ^ -1082903480), level.ToString(CultureInfo.InvariantCulture) });
             }
 
-            if (ElementUtils.IsCodedText(e.GetAlternateText()))
+            if (ElementUtils.IsCodedText(e.GetStructureType()))
             {
-                string code = e.GetAlternateText();
+                string code = e.GetStructureType();
                 for (int n = 1; n < code.Length; n++)
                 {
                     int digit = int.Parse(code.Substring(n, 1));
@@ -366,7 +366,7 @@ namespace PdfTagExport
             }
             else
             {
-                node = wc.Pages[r.Page.Index].GetTransform().FindById(r.ID);
+                node = wc.Pages[r.Page.Index].GetKeyObject().GetObjectAt(r.ID);
             }
             if (node == null)
                 return;
