@@ -61,6 +61,7 @@ namespace AccessibilityReports
                     dialog.ShowDialog(this);
             };
             buttonPanel.Controls.Add(languageButton);
+            InitializePreviewButton();
             ShowTerms();
         }
 

@@ -49,7 +49,7 @@ namespace AnnotationModels
 		public object GetAnnotation()
 		{
 			PdfObject target = dictionary.Get(CMapOperator.Obj);
-			return target is DictionaryObject annotation ? new AnnotationDictionaries.AnnotationDictionary(annotation) : (object)target;
+			return target is DictionaryObject annotation ? AnnotationDictionaries.AnnotationDictionary.Create(annotation) : (object)target;
 		}
 
 		/// <summary>

@@ -46,6 +46,12 @@ namespace RefModels
 		/// <summary>
 		/// The content stream the MCID belongs to when it is not the page's (Stm); null otherwise.
 		/// </summary>
+		public IndirectReference GetStreamReference()
+		{
+			PdfObject stream = dictionary?.Get(CMapOperator.Stm);
+			return stream == null ? null : IndirectReference.CreateFromPOS(stream);
+		}
+
 		public object GetStreamOwner()
 		{
 			PdfStreams.PdfStream stream = dictionary?.Get(CMapOperator.Stm)?.AsStream();
