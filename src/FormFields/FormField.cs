@@ -30,12 +30,14 @@ namespace FormFields
 
 		public DictionaryObject GetDictionary() => dictionary;
 
-		public FormField Parent
+		public DictionaryObject GetIdentity() => dictionary;
+
+		public FormModels.FormFieldElement Parent
 		{
 			get
 			{
 				DictionaryObject parent = dictionary.LookupDictionary(CMapOperator.Parent);
-				return parent == null ? null : new FormField(parent);
+				return parent == null ? null : new FormModels.FormFieldElement(parent);
 			}
 		}
 
@@ -86,7 +88,7 @@ namespace FormFields
 
 		public bool UunbPQLo0h() => HasValue();
 
-		private PdfObject GetInherited(CMapOperator key)
+		protected PdfObject GetInherited(CMapOperator key)
 		{
 			DictionaryObject node = dictionary;
 			// A chain of parents that loops back on itself is followed no further than 64 fields.
