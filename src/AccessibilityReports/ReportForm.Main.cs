@@ -62,6 +62,7 @@ namespace AccessibilityReports
                     dialog.ShowDialog(this);
             };
             buttonPanel.Controls.Add(languageButton);
+            InitializePreviewButton();
             ShowTerms();
         }
 

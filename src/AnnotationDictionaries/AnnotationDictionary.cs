@@ -22,6 +22,23 @@ namespace AnnotationDictionaries
 		public DictionaryObject GetDictionary() => dictionary;
 
 		/// <summary>
+		/// A widget for a Widget subtype, else a plain annotation.
+		/// </summary>
+		public static AnnotationDictionary Create(DictionaryObject dictionary)
+		{
+			return dictionary.LookupName(CMapOperator.Subtype)?.Name == "Widget" ? new WidgetModels.WidgetElement(dictionary) : new AnnotationDictionary(dictionary);
+		}
+
+		/// <summary>
+		/// The field of a widget: the dictionary itself where it is a field (it has a name or a
+		/// type), else the widget as the kid of its field.
+		/// </summary>
+		public FormFields.FormField GetFormField()
+		{
+			return dictionary.ContainsKey(CMapOperator.T) || dictionary.ContainsKey(CMapOperator.FT) ? new FormModels.FormFieldElement(dictionary) : new FormFields.FormField(dictionary);
+		}
+
+		/// <summary>
 		/// The kind its Subtype names; null for a subtype that is no annotation kind.
 		/// </summary>
 		public AnnotationType? Type

@@ -28,7 +28,7 @@ namespace AnnotationLists
 				DictionaryObject annotation = array.GetDictionary(i);
 				if (annotation != null)
 				{
-					annotations.Add(new AnnotationDictionary(annotation));
+					annotations.Add(AnnotationDictionary.Create(annotation));
 				}
 			}
 			return annotations;

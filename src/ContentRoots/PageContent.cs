@@ -11,7 +11,7 @@ namespace ContentRoots
 	/// <summary>
 	/// The structure tree root: the top kids of the tag tree, its role map and its parent tree.
 	/// </summary>
-	internal class PageContent : StructureTrees.IStructureTree
+	internal partial class PageContent : StructureTrees.IStructureTree
 	{
 		private readonly DictionaryObject dictionary;
 
@@ -115,7 +115,7 @@ namespace ContentRoots
 			set { dictionary.Set(CMapOperator.IDTree, value?.GetDictionary()); }
 		}
 
-		public RootTypes.RootNode GetRoot() => new RootTypes.RootNode(Document.GetCatalog());
+		public RootTypes.RootNode GetRoot() => new RootTypes.RootNode(dictionary);
 
 		/// <summary>
 		/// The element that owns the marked-content id on the page, as the parent tree gives it;

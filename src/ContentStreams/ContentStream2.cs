@@ -12,7 +12,7 @@ namespace ContentStreams
     /// A form XObject made in memory: its content is set from a buffer, and its stream dictionary
     /// takes the entries the caller adds.
     /// </summary>
-    internal class ContentStream2 : IDisposable
+    internal partial class ContentStream2 : IDisposable
     {
         private readonly PdfStream stream;
 

@@ -11,7 +11,7 @@ namespace RefModels
 	/// A marked-content reference (MCR) of the tag tree: the id of a marked-content sequence on a
 	/// page, given as a bare integer kid or as an MCR dictionary.
 	/// </summary>
-	internal class ContentItemReference : PageElements.IPageElement
+	internal partial class ContentItemReference : PageElements.IPageElement
 	{
 		private readonly DictionaryObject dictionary;
 
@@ -46,6 +46,12 @@ namespace RefModels
 		/// <summary>
 		/// The content stream the MCID belongs to when it is not the page's (Stm); null otherwise.
 		/// </summary>
+		public IndirectReference GetStreamReference()
+		{
+			PdfObject stream = dictionary?.Get(CMapOperator.Stm);
+			return stream == null ? null : IndirectReference.CreateFromPOS(stream);
+		}
+
 		public object GetStreamOwner()
 		{
 			PdfStreams.PdfStream stream = dictionary?.Get(CMapOperator.Stm)?.AsStream();

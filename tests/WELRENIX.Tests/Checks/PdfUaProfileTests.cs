@@ -67,5 +67,94 @@ namespace WELRENIX.Tests.Checks
             Assert.Empty(set.Terminations);
             Assert.Equal(new[] { (2, 0), (2, 0), (2, 0) }, set.Select(c => (c.PassedCount, c.FailedCount)).ToArray());
         }
+    
+        [Theory]
+        [InlineData(null, 0, 1, 0)]
+        [InlineData("X", 1, 0, 0)]
+        [InlineData("StructTreeRoot", 0, 0, 1)]
+        [InlineData("block", 0, 1, 0)]
+        public void APTagPassesOnlyUnderAParentThatIsNeitherTheRootNorABlock(string parent, int passed, int warned, int failed)
+        {
+            // "block" is the first of the block-level roles StructureTreeHelper names.
+            parent = parent == "block" ? StringLookup.GetMessage(550638584 ^ 550640848) : parent;
+            var check = new PTagUsageCheck();
+            var file = CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 4 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>",
+                parent == null ? $"<< /Type /StructTreeRoot /K 6 0 {R} >>" : $"<< /Type /StructTreeRoot /K 5 0 {R} >>",
+                $"<< /Type /StructElem /S /{parent ?? "X"} /P 4 0 {R} /K 6 0 {R} >>",
+                $"<< /Type /StructElem /S /{P} /P {(parent == null ? 4 : 5)} 0 {R} >>");
+
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, check, CancellationToken.None).Wait();
+
+            Assert.Equal((passed, warned, failed), (check.PassedCount, check.WarnedCount, check.FailedCount));
+        }
+    
+        [Theory]
+        [InlineData("/S /{0} /P 4 0 {1}", "", 0)]
+        [InlineData("/P 4 0 {1}", "", 1)]
+        [InlineData("/S /{0} /P 6 0 {1}", "", 1)]
+        [InlineData("/S /{0} /P 4 0 {1}", "/Pg 3 0 {1} /K << /Type /MCR >>", 1)]
+        [InlineData("/S /{0} /P 4 0 {1}", "/Pg 3 0 {1} /K << /Type /MCR /MCID 0 >>", 0)]
+        public void AnElementIsCorruptWithoutSOrWithAWrongParentOrAnMcrWithoutMcid(string first, string second, int failed)
+        {
+            // The root's first kid is under test; the second is sound and may hold an MCR.
+            var check = new PdfAccessibility.Checks.Structure.CorruptElementsCheck();
+            var file = CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 4 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>",
+                $"<< /Type /StructTreeRoot /K [5 0 {R} 6 0 {R}] >>",
+                "<< /Type /StructElem " + string.Format(first, P, R) + " >>",
+                $"<< /Type /StructElem /S /{P} /P 4 0 {R} " + string.Format(second, P, R) + " >>");
+
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, check, CancellationToken.None).Wait();
+
+            Assert.Equal(failed, check.FailedCount);
+        }
+    
+        [Theory]
+        [InlineData("/StructParent 0", 0, 1)]
+        [InlineData("", 1, 0)]
+        public void APrinterMarkAnnotationMustNotBeTagged(string structParent, int passed, int failed)
+        {
+            var check = new PrinterMarkAnnotationChecks.PrinterMarkAnnotationCheck();
+            var file = CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 4 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} /Annots [6 0 {R}] >>",
+                $"<< /Type /StructTreeRoot /K 5 0 {R} /ParentTree << /Nums [0 5 0 {R}] >> >>",
+                $"<< /Type /StructElem /S /X /P 4 0 {R} /Pg 3 0 {R} /K << /Type /OBJR /Obj 6 0 {R} >> >>",
+                $"<< /Type /Annot /Subtype /PrinterMark /Rect [0 0 10 10] {structParent} >>");
+
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, check, CancellationToken.None).Wait();
+
+            Assert.Equal((passed, failed), (check.PassedCount, check.FailedCount));
+        }
+    
+        [Theory]
+        [InlineData("/F (a) /UF (a)", 1, 0)]
+        [InlineData("/F (a)", 0, 1)]
+        public void AnEmbeddedFileSpecificationNeedsFAndUF(string entries, int passed, int failed)
+        {
+            // The file specification is reached from the catalog through a reference, and names
+            // the entry the check looks for before it asks for F and UF.
+            var check = new pkmoqe4kur7oulgqiYs5.FileSpecDictsCheck();
+            var key = StringLookup.GetMessage(-1184960332 ^ -1185019326);
+            var file = CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /AF [4 0 {R}] >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>",
+                $"<< /Type /Filespec /{key} << >> {entries} >>");
+
+            using (var stream = new MemoryStream(file))
+                new CheckRunner(null).CheckStreamAsync(stream, check, CancellationToken.None).Wait();
+
+            Assert.Equal((passed, failed), (check.PassedCount, check.FailedCount));
+        }
     }
 }

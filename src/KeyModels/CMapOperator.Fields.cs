@@ -1,0 +1,7 @@
+namespace KeyModels
+{
+	internal sealed partial class CMapOperator
+	{
+		public static readonly CMapOperator Ff = Get("Ff");
+	}
+}
