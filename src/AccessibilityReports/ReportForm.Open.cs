@@ -50,6 +50,7 @@ namespace AccessibilityReports
             resultsTree.Nodes.Clear();
             summaryLabel.Text = resultLabel.Text = passedLabel.Text = warnedLabel.Text = failedLabel.Text = string.Empty;
             fileNameLabel.Text = fileNameEdit.Text = Path.GetFileName(path);
+            documentPath = path;
 
             try
             {
