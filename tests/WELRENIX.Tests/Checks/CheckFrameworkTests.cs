@@ -19,35 +19,12 @@ namespace WELRENIX.Tests.Checks
 {
     public class CheckFrameworkTests
     {
-        private static readonly string Obj = StringLookup.GetMessage(70834);
-        private static readonly string EndObj = StringLookup.GetMessage(70896);
         private static readonly string R = StringLookup.GetMessage(54752);
-        private static readonly string Xref = StringLookup.GetMessage(1410085979 ^ 1410146149);
-        private static readonly string Trailer = StringLookup.GetMessage(1795043136 ^ 1795097832);
-        private static readonly string InUse = StringLookup.GetMessage(-1824035525 ^ -1824111823);
-        private static readonly string Free = StringLookup.GetMessage(65565121 ^ 65626065);
 
         /// <summary>
         /// The bytes of a file of the given objects, numbered from 1; object 1 is the catalog.
         /// </summary>
-        internal static byte[] File(params string[] objects)
-        {
-            var file = new MemoryStream();
-            var offsets = new List<long>();
-            void Put(string text) { var b = Encoding.GetEncoding(28591).GetBytes(text); file.Write(b, 0, b.Length); }
-            Put("%PDF-1.7\n");
-            for (var i = 0; i < objects.Length; i++)
-            {
-                offsets.Add(file.Position);
-                Put($"{i + 1} 0 {Obj}\n{objects[i]}\n{EndObj}\n");
-            }
-            var xref = file.Position;
-            Put($"{Xref}\n0 {objects.Length + 1}\n0000000000 65535 {Free} \n");
-            foreach (var offset in offsets)
-                Put($"{offset:D10} 00000 {InUse} \n");
-            Put($"{Trailer}\n<< /Size {objects.Length + 1} /Root 1 0 {R} >>\nstartxref\n{xref}\n%%EOF\n");
-            return file.ToArray();
-        }
+        internal static byte[] File(params string[] objects) => PdfFile.Build("1.7", string.Empty, objects);
 
         /// <summary>
         /// A tagged two-page document: a role map, one Document element holding a heading.
