@@ -14,12 +14,14 @@ namespace TallComponents.PDF.Rasterizer
     /// Walks the page tree from the trailer's /Root, taking the inherited MediaBox, CropBox and
     /// Rotate of each page. Objects are found by their "n g obj" headers (the last one wins, as
     /// in an incremental update) and in Flate-compressed object streams; a page whose box can't
-    /// be read is US Letter.
+    /// be read is US Letter, and so is each page dictionary of a file whose page tree can't be
+    /// followed.
     /// </summary>
     internal class PdfPageReader
     {
         private static readonly Regex ObjectHeader = new Regex(@"(?<![0-9])(\d+)\s+(\d+)\s+obj\b");
         private static readonly Regex RootEntry = new Regex(@"/Root\s+(\d+)\s+\d+\s+R");
+        private static readonly Regex PageDictionary = new Regex(@"/Type\s*/Page(?![A-Za-z])");
         private static readonly Rectangle Letter = new Rectangle(0, 0, 612, 792);
 
         private readonly byte[] data;
@@ -52,6 +54,14 @@ namespace TallComponents.PDF.Rasterizer
             if (catalog != null && catalog.TryGetValue("Pages", out object tree))
             {
                 Walk(tree, null, null, 0, new HashSet<int>());
+            }
+            if (pages.Count == 0)
+            {
+                // A file whose page tree can't be followed is scanned for its page dictionaries.
+                foreach (Match page in PageDictionary.Matches(text))
+                {
+                    pages.Add(new Page(pages.Count, Letter, null, 0));
+                }
             }
             return pages;
         }

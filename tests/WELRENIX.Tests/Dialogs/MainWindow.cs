@@ -14,16 +14,61 @@ namespace WELRENIX.Tests.Dialogs
     /// </summary>
     internal static class MainWindow
     {
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = new System.Collections.Concurrent.BlockingCollection<Action>();
+        private static readonly Thread uiThread = StartUiThread();
+
         /// <summary>
-        /// Runs the program's Main on its own STA thread; onIdle is called on the UI thread with the
-        /// main window (null while it is being built) each time the message loop is idle, also
-        /// inside a dialog's loop, until the main window is closed.
+        /// Mono's Windows Forms posts every await's continuation to the thread that made its first
+        /// control, so every window of every test is made on this one STA thread.
         /// </summary>
-        internal static void Run(Action<ReportForm> onIdle)
+        private static Thread StartUiThread()
+        {
+            var thread = new Thread(() =>
+            {
+                foreach (var work in uiWork.GetConsumingEnumerable())
+                    work();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
+        }
+
+        /// <summary>
+        /// Runs work on the UI thread and waits for it; its exception is thrown here.
+        /// </summary>
+        internal static void OnUiThread(Action work)
+        {
+            Exception failure = null;
+            var done = new ManualResetEventSlim();
+            uiWork.Add(() =>
+            {
+                try
+                {
+                    work();
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                done.Set();
+            });
+            Assert.True(done.Wait(TimeSpan.FromSeconds(60)), "the main window did not close");
+            if (failure != null)
+                throw failure;
+        }
+
+        internal static void Run(Action<ReportForm> onIdle) => Run(new[] { "en" }, onIdle);
+
+        /// <summary>
+        /// Runs the program's Main with args on the UI thread; onIdle is called with the main
+        /// window (null while it is being built) each time the message loop is idle, also inside a
+        /// dialog's loop, until the main window is closed.
+        /// </summary>
+        internal static void Run(string[] args, Action<ReportForm> onIdle)
         {
             Exception failure = null;
             var main = typeof(global::Startup.ValueHolder).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-            var thread = new Thread(() =>
+            OnUiThread(() =>
             {
                 EventHandler idle = (s, e) =>
                 {
@@ -44,16 +89,13 @@ namespace WELRENIX.Tests.Dialogs
                 Application.Idle += idle;
                 try
                 {
-                    main.Invoke(null, new object[] { new[] { "en" } });
+                    main.Invoke(null, new object[] { args });
                 }
                 finally
                 {
                     Application.Idle -= idle;
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the main window did not close");
             if (failure != null)
                 throw failure;
         }

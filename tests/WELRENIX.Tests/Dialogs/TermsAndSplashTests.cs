@@ -59,7 +59,7 @@ namespace WELRENIX.Tests.Dialogs
             bool? afterShown = null;
             using (MainWindow.TermsChoice(1))
             {
-                var thread = new Thread(() =>
+                MainWindow.OnUiThread(() =>
                 {
                     var window = new ReportForm();
                     duringStart = Application.OpenForms.OfType<LoadingSplashForm>().Any(f => f.Visible);
@@ -72,9 +72,6 @@ namespace WELRENIX.Tests.Dialogs
                     Application.Run(window);
                     Application.Idle -= idle;
                 });
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.Start();
-                Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the main window did not close");
             }
             Assert.True(duringStart);
             Assert.False(afterShown);

@@ -8,57 +8,26 @@ using AccessibilityReports;
 using DevExpress.XtraTreeList;
 using TermsDialogs;
 using Xunit;
+using static WELRENIX.Tests.Dialogs.MainWindow;
 
 namespace WELRENIX.Tests.Startup
 {
     public class ProgramTests
     {
         /// <summary>
-        /// Runs the program's Main on its own STA thread; onIdle is called on the UI thread each
-        /// time the message loop is idle, until the main window is closed.
+        /// Runs the program's Main; onIdle is called with the main window each time the message
+        /// loop is idle, until the main window is closed. The terms shown before the main window at
+        /// the first start are closed first.
         /// </summary>
-        private static void RunMain(string[] args, Action<Form> onIdle)
+        internal static void RunMain(string[] args, Action<Form> onIdle)
         {
-            Exception failure = null;
-            var main = typeof(global::Startup.ValueHolder).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-            var thread = new Thread(() =>
+            Dialogs.MainWindow.Run(args, window =>
             {
-                EventHandler idle = (s, e) =>
-                {
-                    // The terms shown before the main window at the first start are closed first.
-                    Application.OpenForms.OfType<TermsAcceptanceForm>().FirstOrDefault()?.Close();
-                    var window = Application.OpenForms.OfType<ReportForm>().FirstOrDefault();
-                    if (window == null)
-                        return;
-                    try
-                    {
-                        onIdle(window);
-                    }
-                    catch (Exception ex)
-                    {
-                        failure = ex;
-                        window.Close();
-                    }
-                };
-                Application.Idle += idle;
-                try
-                {
-                    main.Invoke(null, new object[] { args });
-                }
-                finally
-                {
-                    Application.Idle -= idle;
-                }
+                Application.OpenForms.OfType<TermsAcceptanceForm>().FirstOrDefault()?.Close();
+                if (window != null)
+                    onIdle(window);
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the main window did not close");
-            if (failure != null)
-                throw failure;
         }
-
-        private static Control[] Descendants(Control control) =>
-            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c))).ToArray();
 
         [Fact]
         public void StartAppliesTheCultureArgumentAndShowsTheMainWindowWithBothTrees()
