@@ -63,8 +63,21 @@ namespace AccessibilityReports
             };
             buttonPanel.Controls.Add(languageButton);
             InitializePreviewButton();
+            InitializeResultsButton();
+            InitializeStructureButton();
+            InitializeStatisticsButton();
+            InitializeReportButtons();
             ShowTerms();
         }
+
+        // Each window and report adds its button in its own part of the class.
+        partial void InitializeResultsButton();
+
+        partial void InitializeStructureButton();
+
+        partial void InitializeStatisticsButton();
+
+        partial void InitializeReportButtons();
 
         /// <summary>
         /// Shows the terms before first use, until the user chooses not to see them again; that
