@@ -19,7 +19,7 @@ namespace FormFields
 	/// A field of the interactive form: its names, type and value, inherited along its parents
 	/// where it gives none, and its kids.
 	/// </summary>
-	internal class FormField
+	internal partial class FormField
 	{
 		private readonly DictionaryObject dictionary;
 

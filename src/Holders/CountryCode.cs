@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DevExpress.XtraTreeList.Columns;
 
 internal static class CountryCode
 {
@@ -8,4 +9,10 @@ internal static class CountryCode
     internal static readonly Action<object, string> Uk = (target, value) => ((Control)target).Name = value;
 
     internal static void Kl346hY0AJi(object target, string value, Action<object, string> call) => call(target, value);
+
+    internal static readonly Action<object, string> De = (target, value) => ((TreeListColumn)target).FieldName = value;
+
+    internal static readonly Action<object, string> Ca = (target, value) => ((TreeListColumn)target).Name = value;
+
+    internal static void Invoke(object target, string value, Action<object, string> call) => call(target, value);
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 internal static class InstanceHolderTwentyOne
 {
@@ -13,4 +14,8 @@ internal static class InstanceHolderTwentyOne
     internal static readonly Func<object, int> Pi = target => ((System.Text.StringBuilder)target).Length;
 
     internal static int Invoke(object target, Func<object, int> call) => call(target);
+
+    internal static readonly Func<object, int> Theta = target => ((Control)target).Width;
+
+    internal static readonly Func<object, int> Height = target => ((Control)target).Height;
 }

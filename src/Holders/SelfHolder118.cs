@@ -1,6 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using System.ComponentModel;
 
 internal static class SelfHolder118
 {
@@ -15,4 +16,8 @@ internal static class SelfHolder118
     internal static bool Invoke(object target, Func<object, bool> call) => call(target);
 
     internal static bool Kl346hY0AJi(object target, Func<object, bool> call) => Invoke(target, call);
+
+    internal static readonly Func<object, bool> Instance02 = target => ((System.Collections.IEnumerator)target).MoveNext();
+
+    internal static readonly Func<object, bool> Instance05 = target => ((BackgroundWorker)target).IsBusy;
 }

@@ -15,5 +15,9 @@ namespace ObjectReferences
 		ContentNodes.IContentNode GetObjectByRef(RefModels.ContentItemReference reference);
 
 		void SetStructParents(int? value);
+
+		PageItems.PageItem FindById(int mcid);
+
+		ContentNodes.IContentNode FindItem(RefModels.ContentItemReference reference);
 	}
 }

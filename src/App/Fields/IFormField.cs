@@ -15,5 +15,10 @@ namespace App.Fields
         object Value { get; }
 
         PdfObject FieldFlags { get; }
+
+        /// <summary>
+        /// The TU string as stored; null when the field has none.
+        /// </summary>
+        ReferenceModels.Reference AlternateName { get; }
     }
 }

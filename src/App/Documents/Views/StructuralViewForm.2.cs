@@ -4,6 +4,14 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using ContentNodes;
+using ElementChildren;
+using ElementTypes;
+using ObjectKinds;
+using RoleMapping;
+using TextElements;
+using AnnotationElement = PathElements.PathElement;
+using FormFieldElement = ImageElements.ImageElement;
+using WatermarkPainter = FormElements.WatermarkPainter;
 
 namespace App.Documents.Views {
     internal partial class StructuralViewForm : DevExpress.XtraEditors.XtraForm {
@@ -42,16 +50,16 @@ namespace App.Documents.Views {
         /// </summary>
         private void AddContentNodes(ElementCollection state, TreeListNode node) {
             foreach (ElementChild ce in state) {
-                if (ce.IsText() && ce.GetText().HasUnicode()) {
-                    AddUnicodeNode(ce.GetText().GetUnicode(), node);
-                } else if (ce.IsText() && ce.GetText().HasGlyphs()) {
-                    AddGlyphsNode(ce.GetText().GetGlyphs(), node);
-                } else if (ce.IsText() && ce.GetText().HasList()) {
-                    AddListNode(ce.GetText().GetList(), node);
-                } else if (ce.IsText() && ce.GetText().HasNumber()) {
-                    AddNumberNode(ce.GetText().GetNumber(), node);
-                } else if (ce.IsArtifact() && ce.GetResources().IsMarkedContent) {
-                    AddMarkedContentNode(ce.GetParentNode(), node);
+                if (ce.IsContentItem() && ce.AsContentItem().IsText()) {
+                    AddUnicodeNode(ce.AsContentItem().GetText(), node);
+                } else if (ce.IsContentItem() && ce.AsContentItem().IsPath()) {
+                    AddGlyphsNode(ce.AsContentItem().GetPath(), node);
+                } else if (ce.IsContentItem() && ce.AsContentItem().IsImage()) {
+                    AddListNode(ce.AsContentItem().GetImage(), node);
+                } else if (ce.IsContentItem() && ce.AsContentItem().IsForm()) {
+                    AddNumberNode(ce.AsContentItem().GetFormXObject(), node);
+                } else if (ce.IsContainer() && ce.GetContainerInfo().IsMarkedContent) {
+                    AddMarkedContentNode(ce.AsContainer(), node);
                 }
             }
         }

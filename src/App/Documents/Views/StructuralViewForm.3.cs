@@ -8,6 +8,14 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using WELRENIX.Properties;
+using Actions;
+using AnnotationDictionaries;
+using AnnotationModels;
+using Evaluation;
+using FormModels;
+using PageItems;
+using ReferenceModels;
+using WidgetModels;
 using StructureElement = ElementTypes.StructureElement;
 using RoleEntry = RoleMapping.RoleEntry;
 using AnnotationType = AnnotationKinds.AnnotationType;
@@ -259,18 +267,18 @@ namespace App.Documents.Views
                 {
                     // A missing TU is parsed from an empty byte reference so the row still
                     // appears, with whatever display text that yields.
-                    Evaluator fieldName = Evaluator.Parse(field.TU ?? Reference.FromBytes(new byte[0]));
+                    Evaluator fieldName = Evaluator.Parse(field.AlternateName ?? Reference.FromBytes(new byte[0]));
                     values = new object[] { Resources.StructuralView_AddAnnotationProperties_AlternateFieldNameTU,
-                    string.Concat(StringLookup.GetMessage(7180), fieldName.ToDisplayText(), StringLookup.GetMessage(7180)), StringLookup.GetMessage(7088) };
+                    string.Concat(StringLookup.GetMessage(7180), fieldName.ToText(), StringLookup.GetMessage(7180)), StringLookup.GetMessage(7088) };
                     pageTree.AppendNode(values, -1);
                     return;
                 } else
                 {
                     // When the form field is not a FormFieldElement, the alternate name is taken
                     // from its parent's TU instead.
-                    Evaluator parentName = Evaluator.Parse(widget.GetFormField().Parent.TU ?? Reference.FromBytes(new byte[0]));
+                    Evaluator parentName = Evaluator.Parse(widget.GetFormField().Parent.AlternateName ?? Reference.FromBytes(new byte[0]));
                     values = new object[] { Resources.StructuralView_AddAnnotationProperties_AlternateFieldNameTU,
-                    string.Concat(StringLookup.GetMessage(7180), parentName.ToDisplayText(), StringLookup.GetMessage(7180)), StringLookup.GetMessage(7088) };
+                    string.Concat(StringLookup.GetMessage(7180), parentName.ToText(), StringLookup.GetMessage(7180)), StringLookup.GetMessage(7088) };
                     pageTree.AppendNode(values, -1);
                     return;
                 }

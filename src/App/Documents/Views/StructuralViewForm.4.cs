@@ -1,4 +1,7 @@
 using App.Documents.Views;
+using Annotations = AnnotationModels;
+using ElementSources = Elements;
+using Geometry;
 
 namespace App.Documents.Views {
     internal partial class StructuralViewForm : DevExpress.XtraEditors.XtraForm {
@@ -79,7 +82,7 @@ namespace App.Documents.Views {
                         // 0, scale = 2 and pageHeight = 1584, a rectangle at x = 72, y = 720 lands
                         // at (144, 144). Its width and height are only scaled, so y is read as the
                         // rectangle's upper edge.
-                        System.Drawing.RectangleF bounds = new System.Drawing.RectangleF((float)((rect.GetX() - left) * scale), (float)(pageHeight - (rect.GetY() - bottom) * scale), (float)(rect.Width * scale), (float)(rect.Height * scale));
+                        System.Drawing.RectangleF bounds = new System.Drawing.RectangleF((float)((rect.GetX() - left) * scale), (float)(pageHeight - (rect.GetTop() - bottom) * scale), (float)(rect.Width * scale), (float)(rect.Height * scale));
                         SelfHolder04.Invoke(region, bounds, SelfHolder04.UnionRect);
                     }
                 }
@@ -179,10 +182,10 @@ namespace App.Documents.Views {
                 // present, the result is an empty region rather than null, so callers can always
                 // combine or fill it.
                 if (source.GetBoundingBox() != null) {
-                    return new System.Drawing.Region(new System.Drawing.RectangleF((float)((source.GetBoundingBox().GetX() - left) * scale), (float)(pageHeight - (source.GetBoundingBox().GetY() - bottom) * scale), (float)(source.GetBoundingBox().Width * scale), (float)(source.GetBoundingBox().Height * scale)));
+                    return new System.Drawing.Region(new System.Drawing.RectangleF((float)((source.GetBoundingBox().GetX() - left) * scale), (float)(pageHeight - (source.GetBoundingBox().GetTop() - bottom) * scale), (float)(source.GetBoundingBox().Width * scale), (float)(source.GetBoundingBox().Height * scale)));
                 }
-                if (source.GetBounds() != (ItemReferences.ItemReference)null) {
-                    return new System.Drawing.Region(new System.Drawing.RectangleF((float)((source.GetBounds().GetRectangle().GetX() - left) * scale), (float)(pageHeight - (source.GetBounds().GetRectangle().GetY() - bottom) * scale), (float)(source.GetBounds().GetRectangle().Width * scale), (float)(source.GetBounds().GetRectangle().Height * scale)));
+                if (source.GetBounds() != null) {
+                    return new System.Drawing.Region(new System.Drawing.RectangleF((float)((source.GetBounds().GetRectangle().GetX() - left) * scale), (float)(pageHeight - (source.GetBounds().GetRectangle().GetTop() - bottom) * scale), (float)(source.GetBounds().GetRectangle().Width * scale), (float)(source.GetBounds().GetRectangle().Height * scale)));
                 }
                 System.Drawing.Region sourceRegion = new System.Drawing.Region();
                 ComponentSetter.Invoke(sourceRegion, ComponentSetter.MakeEmpty);
@@ -197,7 +200,7 @@ namespace App.Documents.Views {
                     ComponentSetter.Invoke(itemRegion, ComponentSetter.MakeEmpty);
                     return itemRegion;
                 }
-                return new System.Drawing.Region(new System.Drawing.RectangleF((float)((item.GetBoundingBox().GetX() - left) * scale), (float)(pageHeight - (item.GetBoundingBox().GetY() - bottom) * scale), (float)(item.GetBoundingBox().Width * scale), (float)(item.GetBoundingBox().Height * scale)));
+                return new System.Drawing.Region(new System.Drawing.RectangleF((float)((item.GetBoundingBox().GetX() - left) * scale), (float)(pageHeight - (item.GetBoundingBox().GetTop() - bottom) * scale), (float)(item.GetBoundingBox().Width * scale), (float)(item.GetBoundingBox().Height * scale)));
             }
             annotationHolder = element as Annotations.AnnotationHolder;
             object annotation;
@@ -243,7 +246,7 @@ namespace App.Documents.Views {
                         // Content on other pages is skipped, because its coordinates belong to a
                         // different page box and would be drawn in the wrong place.
                         if (page.Index == pageIndex && node != null && node.GetBoundingBox() != null) {
-                            TextState.Invoke(region, new System.Drawing.Region(new System.Drawing.RectangleF((float)((node.GetBoundingBox().GetX() - left) * scale), (float)(pageHeight - (node.GetBoundingBox().GetY() - bottom) * scale), (float)(node.GetBoundingBox().Width * scale), (float)(node.GetBoundingBox().Height * scale))), TextState.Tertiary);
+                            TextState.Invoke(region, new System.Drawing.Region(new System.Drawing.RectangleF((float)((node.GetBoundingBox().GetX() - left) * scale), (float)(pageHeight - (node.GetBoundingBox().GetTop() - bottom) * scale), (float)(node.GetBoundingBox().Width * scale), (float)(node.GetBoundingBox().Height * scale))), TextState.Tertiary);
                         }
                     } else if (kid.IsInline()) {
                         Annotations.AnnotationHolder holder = (Annotations.AnnotationHolder)(object)kid;

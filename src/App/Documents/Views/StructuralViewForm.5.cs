@@ -9,17 +9,16 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Documents;
 using ElementTypes;
-using fIYL5sGmbjJ55o38OWZ;
-using gnyBJy0gOpgETJQ8Avx;
-using herJpUjahYtgTvSqrxu;
-using hPBEGyhyuwrcxuPYAek;
+using Elements;
+using DecodeErrors;
+using PageItems;
+using PageObject = ContentStreams.ContentStream2;
 using LayoutTreeNavigation;
 using ObjectKinds;
 using ObjectReferences;
 using PageElements;
 using PageModel;
-using PQIB6oitlMcQkpB9f0s;
-using PsKPPdoV9boFRousD9U;
+using AnnotationModels;
 using RefModels;
 using StructureTree;
 
@@ -80,10 +79,10 @@ namespace App.Documents.Views
                             // with null and pageIndex stays -1.
                             while (markedElement != null)
                             {
-                                if (markedElement.IsMarkedContent)
+                                if (markedElement.IsMarkedContent())
                                 {
                                     int? mcid = markedElement.GetMarkedContentElement().GetProperties().MCID;
-                                    if (mcid.HasValue && markedElement.GetMarkedContentElement().BelongsTo(this.document.GetNativeHandle().GetCatalog()))
+                                    if (mcid.HasValue && markedElement.GetMarkedContentElement().BelongsTo(this.document.GetNativeHandle().GetStructTreeRoot()))
                                     {
                                         break;
                                     }
@@ -94,7 +93,7 @@ namespace App.Documents.Views
 
                             if (markedElement != null)
                             {
-                                IStructElementList kids = markedElement.GetMarkedContentElement().GetPage(this.document.GetNativeHandle().GetCatalog()).Kids;
+                                IStructElementList kids = markedElement.GetMarkedContentElement().GetPage(this.document.GetNativeHandle().GetStructTreeRoot()).Kids;
                                 int? mcid = markedElement.GetMarkedContentElement().GetProperties().MCID;
                                 // mcid.Value cannot throw here, because the loop above only stops
                                 // early when the MCID has a value.
@@ -121,10 +120,10 @@ namespace App.Documents.Views
                             ElementCollection markedElement = pageItem;
                             while (markedElement != null)
                             {
-                                if (markedElement.IsMarkedContent)
+                                if (markedElement.IsMarkedContent())
                                 {
                                     int? mcid = markedElement.GetMarkedContentElement().GetProperties().MCID;
-                                    if (mcid.HasValue && markedElement.GetMarkedContentElement().BelongsTo(this.document.GetNativeHandle().GetCatalog()))
+                                    if (mcid.HasValue && markedElement.GetMarkedContentElement().BelongsTo(this.document.GetNativeHandle().GetStructTreeRoot()))
                                     {
                                         break;
                                     }
@@ -135,7 +134,7 @@ namespace App.Documents.Views
 
                             if (markedElement != null)
                             {
-                                IStructElementList kids = markedElement.GetMarkedContentElement().GetPage(this.document.GetNativeHandle().GetCatalog()).Kids;
+                                IStructElementList kids = markedElement.GetMarkedContentElement().GetPage(this.document.GetNativeHandle().GetStructTreeRoot()).Kids;
                                 int? mcid = markedElement.GetMarkedContentElement().GetProperties().MCID;
                                 IPageElement kid = kids.GetKidByMCID(mcid.Value);
                                 if (kid.IsBlock())
@@ -223,7 +222,7 @@ namespace App.Documents.Views
                                         // The role is resolved through the catalog's RoleMap, so
                                         // custom tag names mapped to Caption, Figure or Link are
                                         // matched too. A null catalog gives a null map.
-                                        string role = LayoutTreeHelpers.ResolveValueOrNull(structureElement, this.document.GetNativeHandle().GetCatalog()?.RoleMap);
+                                        string role = LayoutTreeHelpers.ResolveValueOrNull(structureElement, this.document.GetNativeHandle().GetStructTreeRoot()?.RoleMap);
                                         if ("Caption".Equals(role, StringComparison.InvariantCultureIgnoreCase) ||
                                             "Figure".Equals(role, StringComparison.InvariantCultureIgnoreCase))
                                         {
@@ -233,7 +232,7 @@ namespace App.Documents.Views
                                                 // Related elements are looked up only below the
                                                 // enclosing Figure element.
                                                 StructureElement figureElement = LayoutTreeHelpers.FindAncestorWithValue(structureElement, "Figure",
-                                                    this.document.GetNativeHandle().GetCatalog()?.RoleMap);
+                                                    this.document.GetNativeHandle().GetStructTreeRoot()?.RoleMap);
                                                 foreach (byte[] id in ids)
                                                 {
                                                     StructureElement relatedElement = LayoutTreeHelpers.FindNodeById(figureElement, id);
@@ -264,7 +263,7 @@ namespace App.Documents.Views
                                             try
                                             {
                                                 StructureElement[] spanCells = LayoutTreeHelpers.GetSpanCells(structureElement,
-                                                    this.document.GetNativeHandle().GetCatalog()?.RoleMap);
+                                                    this.document.GetNativeHandle().GetStructTreeRoot()?.RoleMap);
                                                 if (spanCells != null)
                                                 {
                                                     foreach (StructureElement spanCell in spanCells)

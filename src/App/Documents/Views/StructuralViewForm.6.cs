@@ -3,6 +3,8 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
+using herJpUjahYtgTvSqrxu = PageItems;
+using R4YXcifaiRrPkjP3Y6B = ElementChildren;
 
 namespace App.Documents.Views
 {
@@ -24,7 +26,7 @@ namespace App.Documents.Views
             {
                 if (element.pLn4bhHnLK0())
                 {
-                    if (element.A8R4bkuoVk4().IsMarkedContent &&
+                    if (element.A8R4bkuoVk4().IsMarkedContent() &&
                         element.C7O4bqe3RPJ().aLB4g6qOdGF())
                     {
                         StringBuilder stringBuilder = new();
@@ -36,7 +38,7 @@ namespace App.Documents.Views
                         newNode.ImageIndex = 1;
                         newNode.Tag = element;
                     }
-                    else if (element.A8R4bkuoVk4().IsMarkedContent)
+                    else if (element.A8R4bkuoVk4().IsMarkedContent())
                     {
                         // Casting through object skips the compile-time check, so an element of
                         // another type throws InvalidCastException here.

@@ -12,24 +12,25 @@ using DevExpress.XtraWaitForm;
 using WELRENIX.Properties;
 using App.Fields;
 using AnnotationKinds;
-using Annotations;
+using AnnotationModels;
 using ContentNodes;
 using ContentStreams;
 using Decoding;
-using Dictionaries;
+using DecodeException = DecodeErrors.DecodeException;
+using AnnotationDictionaries;
 using Documents;
 using ElementTypes;
 using Evaluation;
 using FormFields;
 using KeyModels;
-using Layout;
+using FormModels;
 using PageElements;
-using References;
+using ReferenceModels;
 using RefModels;
 using ResourceKeys;
 using StructureTree;
 using StructureTrees;
-using Widgets;
+using WidgetModels;
 
 namespace App.Documents.Views
 {
@@ -241,11 +242,11 @@ namespace App.Documents.Views
                         // is added.
                         var x = (ContentItemReference)item;
                         IContentNode content = null;
-                        if (x.GetStream() != null)
+                        if (x.GetStreamOwner() != null)
                         {
                             // If the target does not resolve to a ContentStream2, content stays
                             // null and the item is skipped.
-                            var stream = x.GetStream().GetTarget().Resolve() as ContentStream2;
+                            var stream = x.GetStreamOwner() as ContentStream2;
                             if (stream != null)
                                 content = stream.GetContent().FindById(x.ID);
                         }
@@ -320,7 +321,7 @@ namespace App.Documents.Views
                         {
                             // A field without flags counts as 0, which makes a button pick icon
                             // 57.
-                            int flags = field.FieldFlags != null ? field.FieldFlags.GetValue().ToInt32() : 0;
+                            int flags = field.FieldFlags != null ? field.FieldFlags.GetNumber().ToInt32() : 0;
                             // Bit 0x10000 takes priority over bit 0x8000. Only when it is clear
                             // does 0x8000 decide between icons 60 and 57.
                             if ((flags & 0x10000) != 0)
@@ -344,7 +345,7 @@ namespace App.Documents.Views
                         {
                             // A choice field with bit 0x20000 set gets icon 58; otherwise it gets
                             // 59.
-                            bool isCombo = ((field.FieldFlags != null ? field.FieldFlags.GetValue().ToInt32() : 0) & 0x20000) != 0;
+                            bool isCombo = ((field.FieldFlags != null ? field.FieldFlags.GetNumber().ToInt32() : 0) & 0x20000) != 0;
                             iconIndex = isCombo ? 58 : 59;
                         }
                         else if (type == CMapOperator.Sig)

@@ -18,7 +18,7 @@ namespace App.Pages.Xml
         /// Keeps the document, whose pages are listed, and its page-label formatter as the source.
         /// </summary>
         public PageListXmlWriter(IDocument document)
-            : base(NumberFormatter.Instance((Documents.DocumentModel)document))
+            : base(NumberFormatter.Instance((global::Documents.DocumentModel)document))
         {
             this.document = document;
         }

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace App.Documents.Views
+{
+    /// <summary>
+    /// The members the other parts of the form name under other spellings, joined to one each,
+    /// and the preview buffer and the worker's result.
+    /// </summary>
+    internal partial class StructuralViewForm : XtraForm
+    {
+        /// <summary>
+        /// The holder the designer calls LayoutEngine: the form's inherited property of that name
+        /// would hide a global one.
+        /// </summary>
+        private static class LayoutEngine
+        {
+            internal static readonly Action<object, Font> Instance = (target, font) => ((DevExpress.Utils.AppearanceObject)target).Font = font;
+
+            internal static void Invoke(object target, Font font, Action<object, Font> call) => call(target, font);
+        }
+
+        /// <summary>
+        /// What the worker drew and the tag of the node it drew it for.
+        /// </summary>
+        private class WorkerResult
+        {
+            public Bitmap Image { get; set; }
+
+            public object Tag { get; set; }
+        }
+
+        /// <summary>
+        /// The preview tab's picture: blank at first, then the last page the worker drew.
+        /// </summary>
+        private Bitmap previewImage;
+
+        private Bitmap backBuffer { get => previewImage; set => previewImage = value; }
+
+        private Bitmap overlayImage => previewImage;
+
+        private TreeList oEAHEYlC3g => structureTree;
+
+        private static Dictionary<string, int> FKVH8FBP8n => TokenIndexes;
+
+        private Dictionary<string, string> WASHwgGyS7 => roleHierarchy;
+
+        /// <summary>
+        /// Clears the preview to white and repaints the tab.
+        /// </summary>
+        private void RedrawCanvas()
+        {
+            using (var graphics = Graphics.FromImage(previewImage))
+                graphics.Clear(Color.White);
+            iconsTab.Invalidate();
+        }
+
+        private void RefreshPreview() => RedrawCanvas();
+
+        // The attributes pane (App.Documents.Views.StructuralViewForm.cs) reads attribute objects
+        // the document model doesn't hold yet; until it joins, the properties show no attributes.
+        partial void AddStructuralAttributes(ElementTypes.StructureElement element);
+
+        private void AddStructureElementNode(ElementTypes.StructureElement element, TreeListNode node) => AddStructureNode(element, node);
+
+        private void AddContentNode(ContentNodes.IContentNode content, TreeListNode node) => AddMarkedContentNode(content, node);
+
+        private void PopulateNodes(PageItems.PageItem item, TreeListNode node) => AddContentNodes(item, node);
+
+        private void LoadChildNodes(TreeListNode node) => HighlightNodeContent(node);
+
+        private void PopulateNode(TreeListNode node) => HighlightNodeContent(node);
+
+        private void CollapseMarkedNodes(TreeListNode node) => CollapseChildren(node);
+
+        private void OnStructureTreeKeyDown(object sender, KeyEventArgs e) => TreeList_KeyDown(sender, e);
+
+        private void OnStructureTreeMouseDown(object sender, MouseEventArgs e) => OnTreeMouseDown(sender, e);
+
+        private void OnPageListBeforeExpand(object sender, BeforeExpandEventArgs e) => OnBeforeExpand2(sender, e);
+
+        private void OnPageListFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e) => OnStructureFocusedNodeChanged(sender, e);
+
+        private void OnIconsTabChanged(object sender, System.EventArgs e) => OnPanelResize(sender, e);
+
+        private void OnLoadWorkerDoWork(object sender, DoWorkEventArgs e) => RenderHighlightedPage(sender, e);
+
+        private void OnLoadWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) => OnRenderCompleted(sender, e);
+    }
+}

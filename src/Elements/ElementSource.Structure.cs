@@ -1,0 +1,14 @@
+using ErrorKinds;
+
+namespace Elements
+{
+    internal abstract partial class ElementSource
+    {
+        /// <summary>
+        /// What shows of the element, for the structure view's highlight.
+        /// </summary>
+        public Rectangle2 GetBoundingBox() => GetVisibleBounds();
+
+        public TextElements.ColoredElement UDL4iuF6vTZ() => GetText();
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace App.Documents.Views
+{
+    // The structure view's holder; a type of this name stands elsewhere.
+    internal static class FontDescriptor
+    {
+        internal static readonly Func<object, object> Primary = target => ((TreeListNode)target).Nodes;
+
+        internal static object Invoke(object target, Func<object, object> call) => call(target);
+    }
+}
