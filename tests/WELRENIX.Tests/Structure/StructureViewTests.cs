@@ -89,5 +89,132 @@ namespace WELRENIX.Tests.Structure
             Assert.Equal("Heading", roles.Single().GetValue(0));
             Assert.True(pages.Single().HasChildren);
         }
+    
+
+        [Fact]
+        public void OpeningAnElementLoadsItsKidsThen()
+        {
+            TreeListNode heading = null;
+            ShowStructure(TaggedFile(), structure =>
+            {
+                heading = Tree(structure, tag => tag is StructureElement).Nodes.Single().Nodes[0];
+                heading.Expanded = true;
+                return true;
+            });
+            var content = Assert.Single(heading.Nodes);
+            Assert.IsType<PageItems.PageItem>(content.Tag);
+            Assert.Equal("(P)", content.GetValue(0));
+        }
+
+        [Fact]
+        public void SelectingAnElementHighlightsItsContentOnThePagePreview()
+        {
+            System.Drawing.Bitmap preview = null;
+            bool selected = false;
+            ShowStructure(TaggedFile(), structure =>
+            {
+                var tree = Tree(structure, tag => tag is StructureElement);
+                if (!selected)
+                {
+                    // The window's layout stands in its resources under hidden names, so the
+                    // preview keeps its first small size unless its tabs are made larger here.
+                    Descendants(structure).OfType<DevExpress.XtraWaitForm.ProgressPanel>().Single().Parent.Parent.Size = new System.Drawing.Size(600, 800);
+                    tree.FocusedNode = tree.Nodes.Single().Nodes[1];
+                    selected = true;
+                    return false;
+                }
+                if (Descendants(structure).OfType<DevExpress.XtraWaitForm.ProgressPanel>().Single().Visible)
+                    return false;
+                preview = (System.Drawing.Bitmap)typeof(StructuralViewForm).GetField("previewImage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(structure);
+                return true;
+            });
+            // Structure elements are washed over in half-transparent green.
+            bool green = false;
+            for (int x = 0; x < preview.Width && !green; x++)
+                for (int y = 0; y < preview.Height && !green; y++)
+                {
+                    var pixel = preview.GetPixel(x, y);
+                    green = pixel.G > pixel.R + 15 && pixel.G > pixel.B + 30;
+                }
+            Assert.True(green);
+        }
+
+        [Theory]
+        [InlineData(Keys.Control | Keys.Down, 1, 0)]
+        [InlineData(Keys.Shift | Keys.Down, 2, -1)]
+        [InlineData(Keys.Shift | Keys.Up, 0, -1)]
+        [InlineData(Keys.Control | Keys.Up, -1, -1)]
+        [InlineData(Keys.F3, 2, -1)]
+        public void TheNavigationKeysMoveTheFocus(Keys keys, int kid, int grandKid)
+        {
+            // The focus starts on the first paragraph (kid 1); the node it ends on is given by
+            // its kid of the top element and that one's kid, -1 for none.
+            TreeListNode root = null, focused = null;
+            ShowStructure(TaggedFile(), structure =>
+            {
+                var tree = Tree(structure, tag => tag is StructureElement);
+                root = tree.Nodes.Single();
+                tree.FocusedNode = root.Nodes[1];
+                Press(tree, keys);
+                focused = tree.FocusedNode;
+                return true;
+            });
+            TreeListNode expected = kid < 0 ? root : grandKid < 0 ? root.Nodes[kid] : root.Nodes[kid].Nodes[grandKid];
+            Assert.Same(expected, focused);
+        }
+
+        [Fact]
+        public void LeftAndRightCloseAndOpenTheFocusedElement()
+        {
+            bool afterLeft = true, afterRight = false;
+            ShowStructure(TaggedFile(), structure =>
+            {
+                var tree = Tree(structure, tag => tag is StructureElement);
+                tree.FocusedNode = tree.Nodes.Single();
+                Press(tree, Keys.Left);
+                afterLeft = tree.FocusedNode.Expanded;
+                Press(tree, Keys.Right);
+                afterRight = tree.FocusedNode.Expanded;
+                return true;
+            });
+            Assert.False(afterLeft);
+            Assert.True(afterRight);
+        }
+
+        [Fact]
+        public void AFileThatCannotBeReadShowsTheMessageInsteadOfTheWindow()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "not a PDF");
+            string caption = null;
+            bool shown = false;
+            Task open = null;
+            using (TermsChoice(1))
+            {
+                Run(window =>
+                {
+                    if (window == null || !window.Visible)
+                        return;
+                    var message = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Text == Properties.Resources.MainForm_buttonStructuralView_Click_Parsing_Error);
+                    if (message != null)
+                    {
+                        caption = message.Text;
+                        shown = Application.OpenForms.OfType<StructuralViewForm>().Any();
+                        message.Close();
+                        return;
+                    }
+                    if (open == null)
+                        open = window.OpenDocument(path);
+                    if (!open.IsCompleted || caption != null)
+                        return;
+                    // The message is modal: the click returns once it is closed.
+                    Descendants(window).OfType<SimpleButton>().Single(b => b.Text == "Structure").PerformClick();
+                    window.Close();
+                });
+            }
+            File.Delete(path);
+            Assert.Equal(Properties.Resources.MainForm_buttonStructuralView_Click_Parsing_Error, caption);
+            Assert.False(shown);
+        }
     }
 }
