@@ -11,7 +11,7 @@ namespace ElementTypes
 	/// The attribute objects of a structure element (its A entry) that the checks read: Layout and
 	/// Table, each the first of its owner.
 	/// </summary>
-	internal class ElementAttributes : Attributes.IMarkupFlags
+	internal partial class ElementAttributes : Attributes.IMarkupFlags
 	{
 		public ElementAttributes(PdfObject attributes)
 		{
@@ -44,6 +44,14 @@ namespace ElementTypes
 			else if (owner == "Table" && Table == null)
 			{
 				Table = new TableAttribute(dictionary);
+			}
+			else if (owner == "List" && List == null)
+			{
+				List = new ListAttributes.ListAttribute(dictionary);
+			}
+			else if (owner == "PrintField" && PrintField == null)
+			{
+				PrintField = new ListAttributes.PrintFieldAttribute(dictionary);
 			}
 		}
 

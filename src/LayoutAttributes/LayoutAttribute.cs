@@ -14,13 +14,20 @@ namespace LayoutAttributes
 		Before,
 		Start,
 		End,
-		After
+		After,
+		// The structure view's names for the same values, in the same order.
+		Static = Block,
+		Relative = Inline,
+		Absolute = Before,
+		ShapeOutside = Start,
+		Page = End,
+		Sheet = After
 	}
 
 	/// <summary>
 	/// The Layout attribute object of a structure element.
 	/// </summary>
-	internal class LayoutAttribute
+	internal partial class LayoutAttribute
 	{
 		private readonly DictionaryObject dictionary;
 

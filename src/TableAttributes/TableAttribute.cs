@@ -13,13 +13,16 @@ namespace TableAttributes
 		Row,
 		Column,
 		Both,
-		NO_SCOPE
+		NO_SCOPE,
+		// The structure view's names for the last two, in the same order.
+		RowGroup = Both,
+		ColumnGroup = NO_SCOPE
 	}
 
 	/// <summary>
 	/// The Table attribute object of a structure element.
 	/// </summary>
-	internal class TableAttribute
+	internal partial class TableAttribute
 	{
 		private readonly DictionaryObject dictionary;
 

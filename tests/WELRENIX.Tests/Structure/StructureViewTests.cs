@@ -19,14 +19,14 @@ namespace WELRENIX.Tests.Structure
     public class StructureViewTests
     {
         /// <summary>
-        /// One page: a Document element holding a Heading (mapped to H1) and two paragraphs, each
-        /// with its own marked content.
+        /// One page: a Document element holding a Heading (mapped to H1, with a title and layout
+        /// attributes) and two paragraphs, each with its own marked content.
         /// </summary>
         private static string TaggedFile() => WriteFile(
             "/P <</MCID 0>> BDC BT /F1 12 Tf 72 700 Td (Title) Tj ET EMC /P <</MCID 1>> BDC BT /F1 12 Tf 72 600 Td (One) Tj ET EMC /P <</MCID 2>> BDC BT /F1 12 Tf 72 500 Td (Two) Tj ET EMC",
             "", "/Heading " + Type("H1"),
             $"<< /Type /StructElem /S {Type("Document")} /P 5 0 {R} /K [7 0 {R} 8 0 {R} 9 0 {R}] >>",
-            $"<< /Type /StructElem /S /Heading /P 6 0 {R} /Pg 3 0 {R} /K 0 >>",
+            $"<< /Type /StructElem /S /Heading /P 6 0 {R} /Pg 3 0 {R} /K 0 /T (Intro) /A << /O /Layout /Placement /Block /Padding [1.5 2.5 3.5 4.5] >> >>",
             $"<< /Type /StructElem /S {Type("P")} /P 6 0 {R} /Pg 3 0 {R} /K 1 >>",
             $"<< /Type /StructElem /S {Type("P")} /P 6 0 {R} /Pg 3 0 {R} /K 2 >>");
 
@@ -137,6 +137,26 @@ namespace WELRENIX.Tests.Structure
                     green = pixel.G > pixel.R + 15 && pixel.G > pixel.B + 30;
                 }
             Assert.True(green);
+        }
+
+        [Fact]
+        public void SelectingAnElementShowsItsPropertiesAndAttributes()
+        {
+            TreeListNode[] properties = null;
+            ShowStructure(TaggedFile(), structure =>
+            {
+                var tree = Tree(structure, tag => tag is StructureElement);
+                tree.FocusedNode = tree.Nodes.Single().Nodes[0];
+                properties = Descendants(structure).OfType<TreeList>().Single(list => list.Nodes.Any(node => Equals(node.GetValue(0), Properties.Resources.StructuralView_UpdateProperties_General))).Nodes.ToArray();
+                return true;
+            });
+            Assert.Equal(new object[] { Properties.Resources.StructuralView_UpdateProperties_General, Properties.Resources.StructuralView_AddAttributes_Attributes }, properties.Select(node => node.GetValue(0)));
+            Assert.Contains("Intro", properties[0].Nodes.Select(row => (string)row.GetValue(1)).Single(value => value.Contains("Intro")));
+            // Padding is given before, after, start, end and shown left, top, right, bottom.
+            var layout = Assert.Single(properties[1].Nodes);
+            Assert.Equal(2, layout.Nodes.Count);
+            string padding = (string)layout.Nodes[1].GetValue(1);
+            Assert.True(padding.IndexOf("3.5") < padding.IndexOf("1.5") && padding.IndexOf("1.5") < padding.IndexOf("4.5") && padding.IndexOf("4.5") < padding.IndexOf("2.5"), padding);
         }
 
         [Theory]

@@ -2,6 +2,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using System;
 using System.Text;
+using LayoutAttributes;
+using ListAttributes;
+using TableAttributes;
 using StringLookup = ResourceKeys.StringLookup;
 
 namespace App.Documents.Views

@@ -63,10 +63,6 @@ namespace App.Documents.Views
 
         private void RefreshPreview() => RedrawCanvas();
 
-        // The attributes pane (App.Documents.Views.StructuralViewForm.cs) reads attribute objects
-        // the document model doesn't hold yet; until it joins, the properties show no attributes.
-        partial void AddStructuralAttributes(ElementTypes.StructureElement element);
-
         private void AddStructureElementNode(ElementTypes.StructureElement element, TreeListNode node) => AddStructureNode(element, node);
 
         private void AddContentNode(ContentNodes.IContentNode content, TreeListNode node) => AddMarkedContentNode(content, node);
