@@ -22,11 +22,11 @@ namespace AnnotationDictionaries
 		public DictionaryObject GetDictionary() => dictionary;
 
 		/// <summary>
-		/// A widget for a Widget subtype, else a plain annotation.
+		/// A widget for a Widget subtype, a link for a Link, else a plain annotation.
 		/// </summary>
 		public static AnnotationDictionary Create(DictionaryObject dictionary)
 		{
-			return dictionary.LookupName(CMapOperator.Subtype)?.Name == "Widget" ? new WidgetModels.WidgetElement(dictionary) : new AnnotationDictionary(dictionary);
+			return dictionary.LookupName(CMapOperator.Subtype)?.Name == "Widget" ? new WidgetModels.WidgetElement(dictionary) : dictionary.LookupName(CMapOperator.Subtype)?.Name == "Link" ? new AnnotationModels.LinkElement(dictionary) : new AnnotationDictionary(dictionary);
 		}
 
 		/// <summary>

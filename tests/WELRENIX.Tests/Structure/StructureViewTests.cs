@@ -92,18 +92,22 @@ namespace WELRENIX.Tests.Structure
     
 
         [Fact]
-        public void OpeningAnElementLoadsItsKidsThen()
+        public void OpeningAnElementOrAPageLoadsItsKidsThen()
         {
-            TreeListNode heading = null;
+            TreeListNode heading = null, page = null;
             ShowStructure(TaggedFile(), structure =>
             {
                 heading = Tree(structure, tag => tag is StructureElement).Nodes.Single().Nodes[0];
                 heading.Expanded = true;
+                page = Tree(structure, tag => tag is PageNodes.IPageNode).Nodes.Single();
+                page.Expanded = true;
                 return true;
             });
             var content = Assert.Single(heading.Nodes);
             Assert.IsType<PageItems.PageItem>(content.Tag);
             Assert.Equal("(P)", content.GetValue(0));
+            // A page lists its tagged marked content by the text it shows.
+            Assert.Equal(new object[] { "Title", "One", "Two" }, page.Nodes.Select(node => node.GetValue(0)));
         }
 
         [Fact]
@@ -157,6 +161,27 @@ namespace WELRENIX.Tests.Structure
             Assert.Equal(2, layout.Nodes.Count);
             string padding = (string)layout.Nodes[1].GetValue(1);
             Assert.True(padding.IndexOf("3.5") < padding.IndexOf("1.5") && padding.IndexOf("1.5") < padding.IndexOf("4.5") && padding.IndexOf("4.5") < padding.IndexOf("2.5"), padding);
+        }
+
+        [Fact]
+        public void ALinkShowsItsContentsAndItsDestination()
+        {
+            TreeListNode link = null;
+            TreeListNode[] properties = null;
+            string path = WriteFile("", "7 0 " + R, "",
+                $"<< /Type /StructElem /S {Type("Document")} /P 5 0 {R} /K << /Type /OBJR /Obj 7 0 {R} /Pg 3 0 {R} >> >>",
+                $"<< /Type /Annot /Subtype /Link /Rect [72 100 200 120] /Contents (Go) /StructParent 1 /A << /S /GoTo /D [3 0 {R} /Fit] >> >>");
+            ShowStructure(path, structure =>
+            {
+                var tree = Tree(structure, tag => tag is StructureElement);
+                link = tree.Nodes.Single().Nodes.Single();
+                tree.FocusedNode = link;
+                properties = Descendants(structure).OfType<TreeList>().Single(list => list.Nodes.Any(node => ((string)node.GetValue(1))?.Contains("Go") == true)).Nodes.ToArray();
+                return true;
+            });
+            // The properties are its contents and where its GoTo action leads.
+            Assert.IsType<AnnotationModels.AnnotationHolder>(link.Tag);
+            Assert.Equal(2, properties.Length);
         }
 
         [Theory]

@@ -44,9 +44,9 @@ namespace App.Documents.Views {
             oEAHEYlC3g.EndUnboundLoad();
         }
         /// <summary>
-        /// Only the first matching test is applied to each child. A text item carrying several
-        /// kinds of content is shown as Unicode, then glyphs, list, or number, in that order. Items
-        /// that pass none of the tests are skipped.
+        /// Only the first matching test is applied to each child: text is shown as Unicode, a path
+        /// as glyphs, an image as a list and a form as a number, and marked content gets its own
+        /// node. Items that pass none of the tests are skipped.
         /// </summary>
         private void AddContentNodes(ElementCollection state, TreeListNode node) {
             foreach (ElementChild ce in state) {
