@@ -148,6 +148,8 @@ internal abstract class FontProgramBase
 
 	public abstract bool TryStringToBytes(string text, out byte[] bytes);
 
+	public bool Encode(string text, out byte[] bytes) => TryStringToBytes(text, out bytes);
+
 	public abstract bool TryCharToBytes(char character, out byte[] bytes);
 
 	public abstract bool TryBytesToString(byte[] bytes, out string text);

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ByteSources;
+using Binary = fqeLcvoQQqUDqeJ72PtG;
 using DevExpress.XtraEditors;
 using FontPrograms;
 using FontSubsetting;
@@ -17,7 +18,7 @@ namespace AccessibilityReports
         /// <summary>
         /// Builds the WCAG or PDF/UA report from the bundled template for the matching flag. Each
         /// of the four entry collections gets its own font subset, built only from the glyphs in
-        /// its entries' Item1 texts.
+        /// its entries' Item2 texts, the texts it shows.
         /// </summary>
         private void SaveAccessibilityReport(bool isWcag, IReadOnlyCollection<ValueTuple<string, string, bool, int>> firstEntries, IReadOnlyCollection<ValueTuple<string, string, bool, int>> secondEntries, IReadOnlyCollection<ValueTuple<string, string, bool, int>> thirdEntries, IReadOnlyCollection<ValueTuple<string, string, bool, int>> fourthEntries)
         {
@@ -66,7 +67,7 @@ namespace AccessibilityReports
                             // are collected only once and the subset holds each glyph a single
                             // time.
                             var row = new SortedSet<GlyphSubsetter.GlyphEntry>(new GlyphSubsetter.GlyphEntryComparer());
-                            CollectGlyphs(row, fontFile, firstEntries.Select(x => x.Item1).ToArray<string>());
+                            CollectGlyphs(row, fontFile, firstEntries.Select(x => x.Item2).ToArray<string>());
                             FontProgramBase firstFont = GlyphSubsetter.BuildFont(fontFile, row);
                             using (FileStream fileStream2 = SelfHolder62.Invoke(Severity.Invoke(value, ResourceKeys.StringLookup.GetMessage(~976880980 ^ -976905165), Severity.Medium), SelfHolder62.Instance01))
                             {
@@ -76,21 +77,21 @@ namespace AccessibilityReports
                                     // The second font file is subset from thirdEntries and the
                                     // third file from secondEntries. Keep the entries and files
                                     // paired this way when reordering.
-                                    CollectGlyphs(on, fontFile2, thirdEntries.Select(x => x.Item1).ToArray<string>());
+                                    CollectGlyphs(on, fontFile2, thirdEntries.Select(x => x.Item2).ToArray<string>());
                                     FontProgramBase thirdFont = GlyphSubsetter.BuildFont(fontFile2, on);
                                     using (FileStream fileStream3 = SelfHolder62.Invoke(Severity.Invoke(value, ResourceKeys.StringLookup.GetMessage(unchecked(978487190 + 543240757) ^ 1521737487), Severity.Medium), SelfHolder62.Instance01))
                                     {
                                         using (FontFiles.FontFileReader fontFile3 = new FontFiles.FontFileReader(new Binary.BinaryStreamReader(fileStream3)))
                                         {
                                             var pj = new SortedSet<GlyphSubsetter.GlyphEntry>(new GlyphSubsetter.GlyphEntryComparer());
-                                            CollectGlyphs(pj, fontFile3, secondEntries.Select(x => x.Item1).ToArray<string>());
+                                            CollectGlyphs(pj, fontFile3, secondEntries.Select(x => x.Item2).ToArray<string>());
                                             FontProgramBase secondFont = GlyphSubsetter.BuildFont(fontFile3, pj);
                                             using (FileStream fileStream4 = SelfHolder62.Invoke(Severity.Invoke(value, ResourceKeys.StringLookup.GetMessage(~1498605911 ^ -1498582620), Severity.Medium), SelfHolder62.Instance01))
                                             {
                                                 using (FontFiles.FontFileReader fontFile4 = new FontFiles.FontFileReader(new Binary.BinaryStreamReader(fileStream4)))
                                                 {
                                                     var pn = new SortedSet<GlyphSubsetter.GlyphEntry>(new GlyphSubsetter.GlyphEntryComparer());
-                                                    CollectGlyphs(pn, fontFile4, fourthEntries.Select(x => x.Item1).ToArray<string>());
+                                                    CollectGlyphs(pn, fontFile4, fourthEntries.Select(x => x.Item2).ToArray<string>());
                                                     FontProgramBase fourthFont = GlyphSubsetter.BuildFont(fontFile4, pn);
                                                     // Every font reader is still open here because the
                                                     // using blocks enclose all the formatting and the

@@ -1,13 +1,25 @@
 using System.Collections.Generic;
 using System.Linq;
+using Actions;
+using AnnotationDictionaries;
+using AnnotationModels;
+using Destinations;
 using DevExpress.XtraEditors;
+using ElementChildren;
 using ElementTypes;
+using Glyphs;
+using MenuDefinitions;
+using MenuItems;
+using NativeDocuments;
 using ObjectReferences;
 using PageDocument;
 using PageElements;
+using PageItems;
 using PageTreeNodes;
 using RefModels;
 using StructureTrees;
+using TextElements;
+using TextRendering;
 
 namespace AccessibilityReports
 {
@@ -38,7 +50,7 @@ namespace AccessibilityReports
                         var parentTree = (PageItem) page.GetObjectByRef(structTreeRoot);
                         // The marked-content children are moved under the destination before the
                         // container is emptied and its MCID is dropped.
-                        parentTree?.ToList<ElementChild>().ForEach(x => destPage.Kids.AddKid((IPageElement) x));
+                        parentTree?.ToList<ElementChild>().ForEach(x => destPage.Kids.Add((IPageElement) x));
                         parentTree.ToList<ElementChild>().ForEach(parentTree.Remove);
                         page.RemoveMCID(parentTree.MCID);
                         break;
@@ -161,7 +173,7 @@ namespace AccessibilityReports
 
         private void BuildReportOutline(IDocument newReport, bool tallLogo)
         {
-            var mediaBox = newReport.Pages.GetPage(0).GetPageReference();
+            var mediaBox = newReport.Pages[0];
             var bOutline = new MenuDefinition(newReport as NativeDocumentFactory);
             // The top entry and its three children all jump to the first page. Their coordinates
             // depend on tallLogo, because the logo height shifts the layout.

@@ -14,5 +14,9 @@ internal static class ComponentSetter
 
     internal static readonly Action<object> py246fT9nqF = target => ((IDisposable)target).Dispose();
 
+    internal static readonly Action<object> Instance = target => ((IDisposable)target).Dispose();
+
     internal static void Kl346hY0AJi(object target, Action<object> call) => call(target);
+
+    internal static void Invoke(object target, Action<object> call) => call(target);
 }

@@ -7,5 +7,13 @@ internal static class CountryCode
 
     internal static readonly Action<object, string> Uk = (target, value) => ((Control)target).Name = value;
 
+    internal static readonly Action<object, string> Kr = (target, value) => ((FileDialog)target).InitialDirectory = value;
+
+    internal static readonly Action<object, string> Nl = (target, value) => ((FileDialog)target).FileName = value;
+
+    internal static readonly Action<object, string> Se = (target, value) => ((System.Globalization.NumberFormatInfo)target).NumberGroupSeparator = value;
+
     internal static void Kl346hY0AJi(object target, string value, Action<object, string> call) => call(target, value);
+
+    internal static void Invoke(object target, string value, Action<object, string> call) => call(target, value);
 }

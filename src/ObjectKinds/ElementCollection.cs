@@ -34,12 +34,10 @@ namespace ObjectKinds
             children.Insert(index, child);
         }
 
-        public bool Remove(ElementChild child)
+        public void Remove(ElementChild child)
         {
-            if (!children.Remove(child))
-                return false;
-            child.Parent = null;
-            return true;
+            if (children.Remove(child))
+                child.Parent = null;
         }
 
         public int IndexOf(ElementChild child) => children.IndexOf(child);

@@ -15,5 +15,9 @@ namespace ObjectReferences
 		ContentNodes.IContentNode GetObjectByRef(RefModels.ContentItemReference reference);
 
 		void SetStructParents(int? value);
+
+		ElementChildren.ElementChild WrapMCID(int mcid);
+
+		void RemoveMCID(int? mcid);
 	}
 }

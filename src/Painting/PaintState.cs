@@ -34,6 +34,17 @@ namespace Painting
             RenderingIntent = state.RenderingIntent;
         }
 
+        protected PaintState(PaintState other)
+        {
+            FillColor = other.FillColor;
+            StrokeColor = other.StrokeColor;
+            FillAlpha = other.FillAlpha;
+            StrokeAlpha = other.StrokeAlpha;
+            BlendMode = other.BlendMode;
+            SoftMask = other.SoftMask;
+            RenderingIntent = other.RenderingIntent;
+        }
+
         public Color FillColor { get; }
         public Color StrokeColor { get; }
         public double FillAlpha { get; }

@@ -9,7 +9,7 @@ namespace TextElements
     /// </summary>
     internal partial class ColoredElement
     {
-        public GlyphRun Text => Glyphs;
+        public GlyphRun Text { get { return Glyphs; } set { SetText(value); } }
 
         public TextState GetGraphicsState() => TextState();
 

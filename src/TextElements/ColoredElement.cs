@@ -15,7 +15,7 @@ namespace TextElements
     /// </summary>
     internal partial class ColoredElement : ElementSource
     {
-        private readonly TextState textState;
+        private TextState textState;
 
         public ColoredElement(RenderContext context, Matrix transform, ClipRegion clip, GlyphRun glyphs, Matrix textMatrix, TextState textState) : base(context, transform, clip)
         {
@@ -24,7 +24,7 @@ namespace TextElements
             this.textState = textState;
         }
 
-        public GlyphRun Glyphs { get; }
+        public GlyphRun Glyphs { get; private set; }
 
         public Matrix TextMatrix { get; }
 

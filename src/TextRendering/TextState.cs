@@ -22,7 +22,7 @@ namespace TextRendering
             renderMode = state.TextRenderMode;
         }
 
-        public FontProgramBase Font { get; }
+        public FontProgramBase Font { get; set; }
         public double FontSize { get; }
         public double CharSpacing { get; }
         public double WordSpacing { get; }
