@@ -37,7 +37,7 @@ namespace AccessibilityReports
             // when several match.
             if (srcPageTags.Any())
                 srcPage.Kids.RemoveKid(srcPageTags.First());
-            foreach (var tag in destPage.Kids)
+            foreach (var tag in destPage.Kids.ToList())
             {
                 switch (tag)
                 {
