@@ -3,24 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Microsoft.Extensions.Caching.Memory;
 
-namespace ObjectEvents
-{
-	internal delegate void ObjectCallback(ObjectTypes.PdfObject obj);
-}
-namespace TextSources
-{
-	internal interface ITextSource
-	{
-		System.Collections.Generic.IEnumerable<string> ReadLines();
-	}
-}
-namespace ResourceOwners
-{
-	internal interface IResourceHolder
-	{
-		ResourceModels.ResourceDictionary Resources { get; set; }
-	}
-}
 namespace LengthLimits
 {
 	/// <summary>
@@ -30,21 +12,4 @@ namespace LengthLimits
 	{
 		LengthTypes.LengthValue MaxLen { get; set; }
 	}
-}
-namespace Geometry2
-{
-	/// <summary>
-	/// Two 16-bit coordinates, so each axis holds only whole values from 0 to 65535; negative or
-	/// fractional positions cannot be stored.
-	/// </summary>
-	internal struct Point2
-	{
-		public ushort X;
-
-		public ushort Y;
-	}
-}
-namespace DictionaryEvents
-{
-	internal delegate void DictionaryCallback(DictionaryTypes.DictionaryObject dictionary, KeyModels.CMapOperator key);
 }

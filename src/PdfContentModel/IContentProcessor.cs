@@ -1,10 +1,11 @@
 using System;
 using Placement = LayoutAttributes;
-using Tables = TableAttributes;
 using PageContents = ContentRoots;
 
 namespace PdfContentModel
 {
+    using Tables = TableAttributes;
+
     /// <summary>
     /// Classifies, reads and reshapes content-stream operators and their operands; every member
     /// takes the element it inspects as its first argument.

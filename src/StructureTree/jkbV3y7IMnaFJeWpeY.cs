@@ -31,26 +31,6 @@ namespace Transforms
     }
 }
 
-namespace SortedMaps
-{
-    internal interface ISortedMap<TKey, TValue>
-    {
-        /// <summary>
-        /// KeyValuePair is a struct, so this cannot return null when no key qualifies. A default
-        /// pair comes back instead, and callers must tell it apart from a real entry. The inclusive
-        /// flag decides whether an entry equal to the key counts as a match.
-        /// </summary>
-        KeyValuePair<TKey, TValue> FindNext(IComparable<TKey> key, bool inclusive);
-        /// <summary>
-        /// Mirrors FindNext but searches toward smaller keys. Its not-found result is the same
-        /// default pair.
-        /// </summary>
-        KeyValuePair<TKey, TValue> FindPrev(IComparable<TKey> key, bool inclusive);
-        IEnumerable<KeyValuePair<TKey, TValue>> ScanForward(Comparison.IKeyComparer<TKey> range);
-        IEnumerable<KeyValuePair<TKey, TValue>> ScanBackward(Comparison.IKeyComparer<TKey> range);
-    }
-}
-
 
 namespace Validation2
 {
@@ -84,41 +64,6 @@ namespace Validation2
     }
 }
 
-namespace Buffers
-{
-    /// <summary>
-    /// Count is a ushort, so it can never exceed 65535. Nothing in this struct keeps it equal to
-    /// Values.Length, so the two can differ.
-    /// </summary>
-    internal struct ShortBuffer
-    {
-        public ushort Count;
-        public ushort[] Values;
-    }
-}
-
-namespace Handlers
-{
-    /// <summary>
-    /// Callback that receives an array together with an index into it.
-    /// </summary>
-    internal delegate void ArrayIndexCallback(Vk5APtzjDgRPwlO5CHL.WidthArray array, int index);
-}
-
-namespace Comparison
-{
-    /// <summary>
-    /// Describes a key range by a lower and an upper bound plus a per-key test. A scan can stop at
-    /// a bound, and Matches still filters keys that lie inside the bounds.
-    /// </summary>
-    internal interface IKeyComparer<T>
-    {
-        bool Matches(T key);
-        IComparable<T> GetLowerBound();
-        IComparable<T> GetUpperBound();
-    }
-}
-
 namespace StructNodes
 {
     internal interface IStructNode
@@ -136,43 +81,6 @@ namespace StructNodes
         Mjgjcwxxo2ekXKnnHNI.u5YKeDxfZbtFiXk4xil GetChildren();
         bool HasNode(R4YXcifaiRrPkjP3Y6B.ElementChild element);
         R4YXcifaiRrPkjP3Y6B.ElementChild GetFirstNode();
-    }
-}
-
-namespace ParentTracking
-{
-    internal interface IParentTracked
-    {
-        int? StructParents { get; set; }
-    }
-}
-
-namespace Tables
-{
-    internal static class CrcTables
-    {
-        /// <summary>
-        /// The readonly modifier fixes only the array references. Elements of these shared tables
-        /// can still be overwritten at runtime, and every reader would see the change.
-        /// </summary>
-        public static readonly uint[] TableOne;
-        public static readonly uint[] TableTwo;
-        public static readonly uint[] TableThree;
-        public static readonly uint[] TableFour;
-        public static readonly uint[] TableFive;
-    }
-}
-
-namespace Records
-{
-    /// <summary>
-    /// Codes and Entries are parallel arrays held as separate fields. Nothing here forces them to
-    /// the same length.
-    /// </summary>
-    internal struct FontTableEntry
-    {
-        public ushort[] Codes;
-        public Geometry2.Point2[] Entries;
     }
 }
 

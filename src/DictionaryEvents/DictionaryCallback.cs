@@ -1,0 +1,4 @@
+namespace DictionaryEvents
+{
+	internal delegate void DictionaryCallback(DictionaryTypes.DictionaryObject dictionary, KeyModels.CMapOperator key);
+}

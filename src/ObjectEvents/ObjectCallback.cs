@@ -1,0 +1,4 @@
+namespace ObjectEvents
+{
+	internal delegate void ObjectCallback(ObjectTypes.PdfObject obj);
+}

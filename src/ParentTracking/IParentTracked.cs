@@ -1,0 +1,7 @@
+namespace ParentTracking
+{
+    internal interface IParentTracked
+    {
+        int? StructParents { get; set; }
+    }
+}

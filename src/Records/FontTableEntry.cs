@@ -1,0 +1,12 @@
+namespace Records
+{
+    /// <summary>
+    /// Codes and Entries are parallel arrays held as separate fields. Nothing here forces them to
+    /// the same length.
+    /// </summary>
+    internal struct FontTableEntry
+    {
+        public ushort[] Codes;
+        public Geometry2.Point2[] Entries;
+    }
+}

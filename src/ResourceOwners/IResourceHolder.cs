@@ -1,0 +1,7 @@
+namespace ResourceOwners
+{
+	internal interface IResourceHolder
+	{
+		ResourceModels.ResourceDictionary Resources { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace TextSources
+{
+	internal interface ITextSource
+	{
+		System.Collections.Generic.IEnumerable<string> ReadLines();
+	}
+}
