@@ -81,9 +81,9 @@ internal static partial class UtilFunctions
 
     /// <summary>
     /// The node an explicit or named destination goes to, and its destination array; a null node
-    /// when it names no page of this document or has no position.
+    /// when it names no page of this document or is of no known kind.
     /// </summary>
-    public static (KeyTypes.DestinationNode, WidthArray) ResolveDestination(ObjectTypes.PdfObject destination, Dictionary<string, ObjectTypes.PdfObject> destinations)
+    public static (ExpressionNodes.ExpressionNode, WidthArray) ResolveDestination(ObjectTypes.PdfObject destination, Dictionary<string, ObjectTypes.PdfObject> destinations)
     {
         var target = destination?.GetTarget();
         string name = target is Document.Names.NameObject nameObject ? nameObject.Name : (target as nV6QpTouUvpx0Pk1wo51.PdfNameObject)?.ASCIIString;
@@ -95,7 +95,7 @@ internal static partial class UtilFunctions
         if (!(target is WidthArray array) || array.Count == 0 || !(array.Get(0) is DictionaryTypes.DictionaryObject page))
             return (null, target as WidthArray);
         var content = KeyTypes.ContentObject.FromDestination(array, new KeyTypes.KeyValue(page));
-        return (content == null ? null : new KeyTypes.DestinationNode(content), array);
+        return (content == null ? null : ExpressionNodes.ExpressionNode.FromRaw(content), array);
     }
 
     /// <summary>

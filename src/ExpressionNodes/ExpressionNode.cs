@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using KeyTypes;
+using NativeDocuments;
 using NumberNodes;
 using OffsetNodes;
 using PageNodes3;
@@ -8,6 +9,7 @@ using ReferenceNodes;
 using ResourceKeys;
 using ScaledNodes;
 using VariableNodes;
+using ContentElement = KeyTypes.ContentObject;
 
 namespace ExpressionNodes
 {

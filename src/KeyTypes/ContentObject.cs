@@ -6,12 +6,14 @@ namespace KeyTypes
 {
 	/// <summary>
 	/// Where an explicit destination goes: its page and the numbers that follow its kind. The
-	/// kinds with a position are XYZ (left, top), FitH (top), FitR (left, bottom, right, top) and
-	/// FitBH (top).
+	/// kinds with numbers are XYZ (left, top), FitH (top), FitV (left), FitR (left, bottom, right,
+	/// top), FitBH (top) and FitBV (left).
 	/// </summary>
 	internal abstract class ContentObject
 	{
 		private readonly WidthArray destination;
+
+		private object tag;
 
 		protected ContentObject(WidthArray destination, KeyValue page)
 		{
@@ -23,9 +25,41 @@ namespace KeyTypes
 
 		protected PdfObject GetParameter(int index) => destination.Get(index + 2);
 
+		public bool IsText() => this is PositionedText;
+		public bool IsNumber() => this is NumberObject;
+		public bool IsImage() => this is ImageObject;
+		public bool IsGroup() => this is GroupObject;
+		public bool IsPath() => this is PathObject;
+		public bool IsVariable() => this is VariableObject;
+		public bool IsShading() => this is ShadingObject;
+		public bool IsOffset() => this is OffsetObject;
+
+		public System.Type Type => GetType();
+
 		/// <summary>
-		/// The view a destination array gives, or null for a kind without a position or too few
-		/// entries.
+		/// The node made for this destination, so that each destination gets one node.
+		/// </summary>
+		public object GetTag() => tag;
+
+		public void SetTag(object value) => tag = value;
+
+		/// <summary>
+		/// A new destination array to the page: the page, the kind, then its numbers (null, keep the
+		/// current value, for a number not given).
+		/// </summary>
+		protected static WidthArray Create(DictionaryTypes.DictionaryObject page, string kind, params double?[] numbers)
+		{
+			WidthArray destination = new WidthArray();
+			destination.Add(page.Parent as XhqmOVoo2ZqOpWCeAHcG.PdfReference ?? (PdfObject)page);
+			destination.Add(new Document.Names.NameObject(kind));
+			foreach (double? number in numbers)
+				destination.Add(number.HasValue ? new Asn1Values.RealValue(number.Value) : (PdfObject)new NullValue());
+			return destination;
+		}
+
+		/// <summary>
+		/// The view a destination array gives, by its kind (in the order of the PDF's table of
+		/// destinations), or null for an unknown kind or too few entries.
 		/// </summary>
 		public static ContentObject FromDestination(WidthArray destination, KeyValue page)
 		{
@@ -33,12 +67,20 @@ namespace KeyTypes
 			{
 				case "XYZ" when destination.Count >= 4:
 					return new PositionedText(destination, page);
+				case "Fit":
+					return new NumberObject(destination, page);
 				case "FitH" when destination.Count >= 3:
 					return new ImageObject(destination, page);
+				case "FitV" when destination.Count >= 3:
+					return new GroupObject(destination, page);
 				case "FitR" when destination.Count >= 6:
 					return new PathObject(destination, page);
+				case "FitB":
+					return new VariableObject(destination, page);
 				case "FitBH" when destination.Count >= 3:
 					return new ShadingObject(destination, page);
+				case "FitBV" when destination.Count >= 3:
+					return new OffsetObject(destination, page);
 				default:
 					return null;
 			}
@@ -54,9 +96,21 @@ namespace KeyTypes
 		public PdfObject GetTop() => GetParameter(1);
 	}
 
+	/// <summary>
+	/// Fit: the whole page.
+	/// </summary>
+	internal class NumberObject : ContentObject
+	{
+		public NumberObject(WidthArray destination, KeyValue page) : base(destination, page) { }
+
+		public static NumberObject FromValue(DictionaryTypes.DictionaryObject page) => new NumberObject(Create(page, "Fit"), new KeyValue(page));
+	}
+
 	internal class ImageObject : ContentObject
 	{
 		public ImageObject(WidthArray destination, KeyValue page) : base(destination, page) { }
+
+		public static ImageObject FromValue(DictionaryTypes.DictionaryObject page, double? top) => new ImageObject(Create(page, "FitH", top), new KeyValue(page));
 
 		public PdfObject GetTop() => GetParameter(0);
 	}
@@ -70,26 +124,41 @@ namespace KeyTypes
 		public PdfObject GetTop() => GetParameter(3);
 	}
 
+	/// <summary>
+	/// FitV: the page's height, at a left value.
+	/// </summary>
+	internal class GroupObject : ContentObject
+	{
+		public GroupObject(WidthArray destination, KeyValue page) : base(destination, page) { }
+	}
+
+	/// <summary>
+	/// FitB: the bounding box of the page's content.
+	/// </summary>
+	internal class VariableObject : ContentObject
+	{
+		public VariableObject(WidthArray destination, KeyValue page) : base(destination, page) { }
+
+		public static VariableObject FromValue(DictionaryTypes.DictionaryObject page) => new VariableObject(Create(page, "FitB"), new KeyValue(page));
+	}
+
 	internal class ShadingObject : ContentObject
 	{
 		public ShadingObject(WidthArray destination, KeyValue page) : base(destination, page) { }
+
+		public static ShadingObject FromValue(DictionaryTypes.DictionaryObject page, double? top) => new ShadingObject(Create(page, "FitBH", top), new KeyValue(page));
 
 		public PdfObject GetTop() => GetParameter(0);
 	}
 
 	/// <summary>
-	/// The node a destination resolves to; GetPage gives where it goes.
+	/// FitBV: the height of the bounding box of the page's content, at a left value.
 	/// </summary>
-	internal class DestinationNode
+	internal class OffsetObject : ContentObject
 	{
-		private readonly ContentObject target;
+		public OffsetObject(WidthArray destination, KeyValue page) : base(destination, page) { }
 
-		public DestinationNode(ContentObject target)
-		{
-			this.target = target;
-		}
-
-		public ContentObject GetPage() => target;
+		public static OffsetObject FromValue(DictionaryTypes.DictionaryObject page, double? left) => new OffsetObject(Create(page, "FitBV", left), new KeyValue(page));
 	}
 
 	internal static class DestinationValues
@@ -98,6 +167,8 @@ namespace KeyTypes
 		/// A destination's number; a null entry (keep the current value) throws InvalidCastException.
 		/// </summary>
 		public static CharacterCodeValue GetValue(this PdfObject value) => value.AsNumber();
+
+		public static System.Reflection.TypeInfo Describe(this System.Type type) => System.Reflection.IntrospectionExtensions.GetTypeInfo(type);
 
 		public static PageDocument.IDocument GetDocument(this Documents.IDocument document) => document.GetNativeHandle();
 

@@ -43,11 +43,15 @@ namespace KeyTypes
 
 		public DictionaryObject GetDictionary() => dictionary;
 
+		public DictionaryObject GetValue() => dictionary;
+
 		/// <summary>
 		/// The document's page whose dictionary this page holds; the page itself (index -1) when the
 		/// document has none such.
 		/// </summary>
 		public static KeyValue FindPage(KeyValue page, PageDocument.IDocument document) => System.Linq.Enumerable.FirstOrDefault(document.Pages, p => p.GetDictionary() == page.GetDictionary()) ?? page;
+
+		public static KeyValue FromPage(KeyValue page, PageDocument.IDocument document) => FindPage(page, document);
 
 		public PageDocument.IDocument Document
 		{

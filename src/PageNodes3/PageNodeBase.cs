@@ -1,3 +1,5 @@
+using KeyTypes;
+
 namespace PageNodes3
 {
 	/// <summary>
