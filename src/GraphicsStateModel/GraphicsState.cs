@@ -4,21 +4,21 @@ namespace GraphicsStateModel {
     /// </summary>
     internal class GraphicsState : Hierarchy.TreeNode
     {
-        private HNVsyEGlmGFxwwJdWjN.vlCEFJG9bOejqiAMVR4 transform;
-        private bDou3BPEfN7sq61Z2un.y8vgkMPLQG13nThbV0W color;
-        private JBeNIcPaSaQIoghoHnD.f7ppTZPALPVgd6GW5Zf pattern;
+        private Geometry.Matrix transform;
+        private Colors.Color color;
+        private Shadings.PatternResource pattern;
 
-        public HNVsyEGlmGFxwwJdWjN.vlCEFJG9bOejqiAMVR4 Transform() => this.transform;
+        public Geometry.Matrix Transform() => this.transform;
 
-        public void SetTransform(HNVsyEGlmGFxwwJdWjN.vlCEFJG9bOejqiAMVR4 value) => this.transform = value;
+        public void SetTransform(Geometry.Matrix value) => this.transform = value;
 
-        public bDou3BPEfN7sq61Z2un.y8vgkMPLQG13nThbV0W Color() => this.color;
+        public Colors.Color Color() => this.color;
 
-        public void SetColor(bDou3BPEfN7sq61Z2un.y8vgkMPLQG13nThbV0W value) => this.color = value;
+        public void SetColor(Colors.Color value) => this.color = value;
 
-        public JBeNIcPaSaQIoghoHnD.f7ppTZPALPVgd6GW5Zf Pattern() => this.pattern;
+        public Shadings.PatternResource Pattern() => this.pattern;
 
-        public void SetPattern(JBeNIcPaSaQIoghoHnD.f7ppTZPALPVgd6GW5Zf value) => this.pattern = value;
+        public void SetPattern(Shadings.PatternResource value) => this.pattern = value;
 
         public override bool IsLeaf() => true;
     }

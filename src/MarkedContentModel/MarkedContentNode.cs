@@ -1,3 +1,5 @@
+using herJpUjahYtgTvSqrxu = PageItems;
+
 namespace MarkedContentModel {
     /// <summary>
     /// Tree node that wraps one marked-content page item; it always reports itself as marked
