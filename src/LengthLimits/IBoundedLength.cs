@@ -1,8 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using Microsoft.Extensions.Caching.Memory;
-
 namespace LengthLimits
 {
 	/// <summary>
