@@ -51,6 +51,7 @@ namespace AccessibilityReports
             summaryLabel.Text = resultLabel.Text = passedLabel.Text = warnedLabel.Text = failedLabel.Text = string.Empty;
             fileNameLabel.Text = fileNameEdit.Text = Path.GetFileName(path);
             documentPath = path;
+            checkedRoots = default;
 
             try
             {
@@ -87,6 +88,7 @@ namespace AccessibilityReports
                 return;
             }
 
+            checkedRoots = (pdfUa, wcag, quality, root.Terminations);
             ShowSummary(pdfUa);
             AddCategoryRows(checkpointTreeList, pdfUa.SelectMany(profile => profile));
             AddCategoryRows(resultsTree, wcag.Concat(quality));

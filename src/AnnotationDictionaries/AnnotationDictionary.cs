@@ -21,6 +21,10 @@ namespace AnnotationDictionaries
 
 		public DictionaryObject GetDictionary() => dictionary;
 
+		public AnnotationDictionary yhtrGsFdrf() => this;
+
+		public ObjectTypes.PdfObject Subtype => dictionary.Get(CMapOperator.Subtype);
+
 		/// <summary>
 		/// A widget for a Widget subtype, else a plain annotation.
 		/// </summary>

@@ -11,6 +11,11 @@ using DevExpress.Utils;
 using DocumentStatistics;
 using PageElements;
 using Documents;
+using DecodeErrors;
+using FormFields;
+using AnnotationCollection = AnnotationLists.AnnotationList;
+using FormFieldCollection = FormFieldCollections.FieldCollection;
+using PageCollection = System.Collections.Generic.IList<KeyTypes.KeyValue>;
 using Properties = WELRENIX.Properties;
 
 namespace DocumentStatistics
@@ -110,7 +115,7 @@ namespace DocumentStatistics
                 // the totals.
                 if (field.UunbPQLo0h())
                 {
-                    FormFieldType fieldType = field.rAXbrco1sY();
+                    FormFieldType? fieldType = field.rAXbrco1sY();
                     if (fieldType == FormFieldType.Btn)
                     {
                         // A missing Ff entry is treated as 0, so a button without flags is counted

@@ -63,6 +63,8 @@ namespace FormFields
 
 		public FormFieldType? rAXbrco1sY() => GetFieldType();
 
+		public FormModels.FormFieldElement er4bfFksqv() => new FormModels.FormFieldElement(dictionary);
+
 		/// <summary>
 		/// The value V, here or inherited; null when none gives one.
 		/// </summary>

@@ -21,5 +21,7 @@ namespace FormModels
         object IFormField.Value => Value is nV6QpTouUvpx0Pk1wo51.PdfNameObject ? ReferenceModels.Reference.CreateFromPOS(Value) : (object)Value;
 
         public PdfObject FieldFlags => GetInherited(CMapOperator.Ff);
+
+        public PdfObject Ff => FieldFlags;
     }
 }

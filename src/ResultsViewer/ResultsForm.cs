@@ -178,6 +178,9 @@ internal partial class ResultsForm : XtraForm
         int imageIndex;
         switch (ruleResult.Severity)
         {
+            case ErrorLevels.CheckSeverity.Failed:
+                imageIndex = 4;
+                break;
             case ErrorLevels.CheckSeverity.Info:
                 imageIndex = 0;
                 break;
@@ -315,7 +318,7 @@ internal partial class ResultsForm : XtraForm
                     graphics.DrawString(text, tahomaFont, brush, textLeft, textTop);
                 }
 
-                var issueBounds = ruleResultIssue.GetIssueBounds();
+                var issueBounds = ruleResultIssue.GetRectangle();
                 if (issueBounds != null)
                 {
                     ErrorKinds.Rectangle2 scaledRectangle = Geometry.RectangleExtensions.NormalizeRect(issueBounds);

@@ -241,8 +241,8 @@ partial class ResultsForm
         // svgImageCollection1
         // 
         svgImageCollection1.Add("Info", "Info", typeof(Resources));
-        svgImageCollection1.Add("Ok", "Ok", typeof(Resources));
         svgImageCollection1.Add("Warning", "Warning", typeof(Resources));
+        svgImageCollection1.Add("Ok", "Ok", typeof(Resources));
         svgImageCollection1.Add("Larm", "Larm", typeof(Resources));
         svgImageCollection1.Add("Cross", "Cross", typeof(Resources));
         svgImageCollection1.Add("question_icon", (DevExpress.Utils.Svg.SvgImage)resources.GetObject("svgImageCollection1.question_icon"));
