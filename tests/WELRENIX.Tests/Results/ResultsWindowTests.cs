@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -129,7 +130,7 @@ namespace WELRENIX.Tests.Results
                     Assert.Equal(1, issues["warned"].StateImageIndex);
                     Assert.Equal(4, issues["failed"].StateImageIndex);
                     Assert.Equal(5, issues["stopped"].StateImageIndex);
-                    Assert.Equal(5, tree.FocusedNode.StateImageIndex);
+                    Assert.Equal(("findings", 5), (tree.FocusedNode.GetValue(0), tree.FocusedNode.StateImageIndex));
 
                     var label = Descendants(results).OfType<LabelControl>().Single();
                     var preview = Descendants(results).OfType<PanelControl>().Single(p => p.Name == "panelControlAnalyzeErrors");
@@ -145,6 +146,19 @@ namespace WELRENIX.Tests.Results
                     // A stopped check's issue has no help: the link gives way to the error report.
                     tree.FocusedNode = issues["stopped"];
                     Assert.Equal(string.Empty, label.ToolTip);
+                    string details = null;
+                    EventHandler idle = (sender, e) =>
+                    {
+                        var dialog = Application.OpenForms.OfType<ReportExporter>().FirstOrDefault();
+                        if (dialog == null)
+                            return;
+                        details = Descendants(dialog).OfType<TextBox>().Single().Text;
+                        dialog.Close();
+                    };
+                    Application.Idle += idle;
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { EventArgs.Empty });
+                    Application.Idle -= idle;
+                    Assert.Contains("stopped", details);
                 }
             });
         }
