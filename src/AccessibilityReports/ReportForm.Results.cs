@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using ChildTraversal;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
 using Reporting;
 using ResultsViewer;
 
@@ -20,12 +21,25 @@ namespace AccessibilityReports
         /// </summary>
         private (IChildNodeSequence pdfUa, IChildNodeSequence wcag, IChildNodeSequence quality, IEnumerable<Exception> terminations) checkedRoots;
 
+        /// <summary>
+        /// The Id of the category row last selected in either tree of the main window.
+        /// </summary>
+        private string selectedCategoryId;
+
         partial void InitializeResultsButton()
         {
             resultsButton.Text = "Results";
             resultsButton.AutoSize = true;
             resultsButton.Click += ResultsButton_Click;
             buttonPanel.Controls.Add(resultsButton);
+            checkpointTreeList.FocusedNodeChanged += CategoryTree_FocusedNodeChanged;
+            resultsTree.FocusedNodeChanged += CategoryTree_FocusedNodeChanged;
+        }
+
+        private void CategoryTree_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
+        {
+            if (e.Node?.Tag is WELRENIX.SummaryRecord record)
+                selectedCategoryId = record.Id;
         }
 
         private void ResultsButton_Click(object sender, EventArgs e)
@@ -38,9 +52,8 @@ namespace AccessibilityReports
         /// Opens each root as deep as the main window shows its rows, and focuses the category row
         /// last selected in the main window.
         /// </summary>
-        internal ResultsForm ShowResults()
+        private void ShowResults()
         {
-            var selected = (ActiveControl == resultsTree ? resultsTree : checkpointTreeList).FocusedNode?.Tag as WELRENIX.SummaryRecord;
             PageLayout layout;
             using (var file = File.OpenRead(documentPath))
                 layout = new PageLayout(file);
@@ -49,10 +62,9 @@ namespace AccessibilityReports
                 (checkedRoots.pdfUa, ToolCategory.PdfUa, 2),
                 (checkedRoots.wcag, ToolCategory.Wcag, 1),
                 (checkedRoots.quality, ToolCategory.Quality, 1)
-            }, checkedRoots.terminations, layout, selected?.Id);
+            }, checkedRoots.terminations, layout, selectedCategoryId);
             results.FormClosed += (sender, e) => layout.Dispose();
             results.Show(this);
-            return results;
         }
     }
 }

@@ -31,14 +31,13 @@ namespace AccessibilityReports
         /// <summary>
         /// The counts are taken while the form is made, so the file is closed again before it shows.
         /// </summary>
-        internal StatisticsForm ShowStatistics()
+        private void ShowStatistics()
         {
             StatisticsForm statistics;
             using (var document = PdfDocument.OpenFile(documentPath))
                 statistics = new StatisticsForm(document);
             statistics.Text = Resources.WindowCaptionStatistics;
             statistics.Show(this);
-            return statistics;
         }
     }
 }

@@ -715,5 +715,10 @@ namespace DevExpress.XtraTreeList
             focusedNode = node;
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(oldNode, node));
         }
+
+        /// <summary>
+        /// The size of a tree whose form gives it no size or docking.
+        /// </summary>
+        protected override Size DefaultSize => new Size(250, 200);
     }
 }

@@ -31,9 +31,10 @@ namespace WELRENIX.Tests.Results
     {
         /// <summary>
         /// Starts the program, opens the file in its main window, clicks the named button once the
-        /// check has run and hands the window it opened to check; then closes the main window.
+        /// check has run (after prepare, if given) and hands the window it opened to check; then
+        /// closes the main window.
         /// </summary>
-        internal static void OpenAndClick<T>(byte[] file, string button, Action<T> check) where T : Form
+        internal static void OpenAndClick<T>(byte[] file, string button, Action<T> check, Action<ReportForm> prepare = null) where T : Form
         {
             var path = Path.GetTempFileName();
             File.WriteAllBytes(path, file);
@@ -49,6 +50,7 @@ namespace WELRENIX.Tests.Results
                     try
                     {
                         done.Wait();
+                        prepare?.Invoke((ReportForm) window);
                         Descendants(window).OfType<SimpleButton>().Single(b => b.Text == button).PerformClick();
                         using (var shown = Application.OpenForms.OfType<T>().Single())
                             check(shown);
@@ -70,6 +72,7 @@ namespace WELRENIX.Tests.Results
         [Fact]
         public void TheResultsButtonShowsEveryRootWithItsChecksAndIssues()
         {
+            object selected = null;
             OpenAndClick<ResultsForm>(CheckFrameworkTests.TaggedFile(), "Results", results =>
             {
                 var tree = Descendants(results).OfType<TreeList>().Single();
@@ -80,6 +83,13 @@ namespace WELRENIX.Tests.Results
                 // Each issue hangs under its check, whose link leads to the listing of its root.
                 Assert.All(issues, issue => Assert.True(File.Exists(new Uri(ResultNodes.GetHelpLink(issue)).LocalPath)));
                 Assert.All(issues, issue => Assert.Equal(((IErrorInfo) issue.Tag).Caption, issue.GetValue(0)));
+                // The category row selected in the main window is the one focused here.
+                Assert.Equal(selected, tree.FocusedNode.GetValue(0));
+            }, window =>
+            {
+                var row = Descendants(window).OfType<TreeList>().Last().Nodes.Last();
+                row.Selected = true;
+                selected = row.GetValue(0);
             });
         }
 
