@@ -58,8 +58,8 @@ namespace WELRENIX.Tests.Reports
         /// <summary>
         /// Starts the program, opens and checks a tagged file, presses the report button and saves
         /// the report where the save dialog is answered. The start of the saved file is made to
-        /// fail (no handler can be found on an empty PATH), so nothing is launched: the message
-        /// box it shows is closed and its caption kept.
+        /// fail (no handler can be found on a PATH of only the report's folder), so nothing is
+        /// launched: the message box it shows is closed and its caption kept.
         /// </summary>
         private static (byte[] Report, string Caption) MakeReport(string button)
         {
@@ -71,7 +71,7 @@ namespace WELRENIX.Tests.Reports
             foreach (string name in FontNames)
                 File.WriteAllBytes(Path.Combine(programFolder, name), TestFont());
             string searchPath = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", string.Empty);
+            Environment.SetEnvironmentVariable("PATH", folder);
             Task open = null;
             bool pressed = false, answered = false;
             string caption = null;
