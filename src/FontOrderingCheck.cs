@@ -10,6 +10,8 @@ using PdfStreams;
 /// </summary>
 internal class FontOrderingCheck : FontAttributeCheck<string>
 {
+    public FontOrderingCheck() : base(FENREZA.Matterhorn.Properties.Resources.CheckFailFontType0RegistryIsOrdering) { }
+
     public override string Id => "7.21.6.2-1";
     public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionFontType0RegistryIsOrdering;
     

@@ -10,6 +10,8 @@ using PdfStreams;
 /// </summary>
 internal class FontRegistryCheck : FontAttributeCheck<string>
 {
+    public FontRegistryCheck() : base(FENREZA.Matterhorn.Properties.Resources.CheckFailFontType0RegistryIsIdentical) { }
+
     public override string Id => "7.21.6.2-2";
     public override string Caption => FENREZA.Matterhorn.Properties.Resources.CheckCaptionFontType0RegistryIsIdentical;
     

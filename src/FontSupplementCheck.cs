@@ -11,6 +11,8 @@ using ResourceKeys;
 /// </summary>
 internal class FontSupplementCheck : FontAttributeCheck<int?>
 {
+    public FontSupplementCheck() : base(FENREZA.Matterhorn.Properties.Resources.CheckFailFontType0SupplementIsNotLess) { }
+
     /// <summary>
     /// The Id is resolved from a string resource at run time rather than written as a literal.
     /// </summary>

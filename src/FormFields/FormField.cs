@@ -51,6 +51,10 @@ namespace FormFields
 		/// </summary>
 		public string TU => GetText(CMapOperator.TU);
 
+		public string hdEbRIdKRw() => TU;
+
+		public string kHNbnY3XYO() => T;
+
 		/// <summary>
 		/// The type FT gives, here or inherited; null when no field of the chain gives a known one.
 		/// </summary>

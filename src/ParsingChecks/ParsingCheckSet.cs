@@ -14,7 +14,7 @@ using HeadingStructureMixChecks = VYpntc4k0HOqjaZflpnL;
 // using ListItemTagChecks = VlJ2Zb4kV11p6VW2Iata;
 // using ListBodyTagChecks = o1J1YG4kbYkAMu19Gqvc;
 // using LabelTagChecks = oaypuK4kNDqJrxY9NmB2;
-// using LinkAnnotationsChecks = bLG3XT4kcjJjDZ8xaARN;
+using LinkAnnotationsChecks = bLG3XT4kcjJjDZ8xaARN;
 namespace ParsingChecks
 {
     /// <summary>
@@ -90,7 +90,7 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     // AddCheck(new WarichuPunctuationTagNameChecks.WarichuPunctuationTagNameCheck());
     // Annotation-related checks come after all tag-name checks.
     // AddCheck(new AnnotsTagChecks.AnnotsTagCheck());
-    // AddCheck(new LinkAnnotationsChecks.LinkAnnotationsCheck());
+    AddCheck(new LinkAnnotationsChecks.LinkAnnotationsCheck());
     // AddCheck(new AnnotationsChecks.AnnotationsCheck());
     // Note ID uniqueness is added last; it is a document-wide check rather than a per-tag one.
     AddCheck(new NoteTagUniqueIdChecks.NoteTagUniqueIdCheck());

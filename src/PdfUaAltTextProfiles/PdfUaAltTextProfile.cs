@@ -1,9 +1,9 @@
 #region Using directives
 
 // using CheckImageHasAltDescriptionOrArtifact = App.Checks.Figures.FigureAltTextCheck; // caption CheckCaptionFigureHasAltText
-// using CheckTextHasNoAltDescription = Checks.AltText.AltTextCheck; // caption CheckCaptionTextTagHasAltText, warns on text tags with Alt
-// using CheckFormHasTU = QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck; // caption CheckCaptionFormFieldHasTUKey
-// using CheckAnnotationWillPrintHasContents = GNwL7540pve4mmPU3u16.AnnotationAltTextCheck; // caption CheckCaptionAnnotationHasAltText
+using CheckTextHasNoAltDescription = Checks.AltText.AltTextCheck; // caption CheckCaptionTextTagHasAltText, warns on text tags with Alt
+using CheckFormHasTU = QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck; // caption CheckCaptionFormFieldHasTUKey
+using CheckAnnotationWillPrintHasContents = GNwL7540pve4mmPU3u16.AnnotationAltTextCheck; // caption CheckCaptionAnnotationHasAltText
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 using ResourceKeys;
@@ -23,9 +23,9 @@ namespace PdfUaAltTextProfiles
     public PdfUaAltTextProfile()
     {
       // AddResult(new CheckImageHasAltDescriptionOrArtifact());
-      // AddResult(new CheckTextHasNoAltDescription());
-      // AddResult(new CheckFormHasTU());
-      // AddResult(new CheckAnnotationWillPrintHasContents());
+      AddResult(new CheckTextHasNoAltDescription());
+      AddResult(new CheckFormHasTU());
+      AddResult(new CheckAnnotationWillPrintHasContents());
     }
 
     #endregion

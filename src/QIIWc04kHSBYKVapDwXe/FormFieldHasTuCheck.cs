@@ -1,6 +1,6 @@
 using FENREZA.Matterhorn.Properties;
-using stpfMG4hkETYiH82sqA8;
-using TYo1qCbuLmsCWj4Qkks;
+using Checks;
+using FormFields;
 
 namespace QIIWc04kHSBYKVapDwXe
 {

@@ -8,6 +8,9 @@ namespace bLG3XT4kcjJjDZ8xaARN
 	/// </summary>
 	internal class LinkAnnotationsCheck : AnnotationTypeCheckBase
 	{
+		// Role38 is the link tag (LinkTagCheck): a visible link annotation must sit in it.
+		public LinkAnnotationsCheck() : base(global::FENREZA.Matterhorn.Properties.Resources.CheckFailLinkAnnotationsInLinkTag, global::FENREZA.Matterhorn.Properties.Resources.CheckFailLinkAnnotationsInLinkTag2, App.Roles.RoleName.Role38, AnnotationKinds.AnnotationType.Link) { }
+
 		public override string Id
 		{
 			get

@@ -1,11 +1,11 @@
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 using LanguageCheck1 = Checks.Text.Language.TextLanguageCheck;
-// using LanguageCheck2 = AltTextChecks.AltTextLanguageCheck;
-// using LanguageCheck3 = ActualTextChecks.ActualTextLanguageCheck;
+using LanguageCheck2 = AltTextChecks.AltTextLanguageCheck;
+using LanguageCheck3 = ActualTextChecks.ActualTextLanguageCheck;
 using LanguageCheck4 = App.Checks.Expansion.ExpansionTexLanguageCheck;
-// using LanguageCheck5 = App.Checks.Annotations.EntryLanguageCheck;
-// using LanguageCheck6 = Checks.Fields.TUEntry.TUEntryLanguageCheck;
+using LanguageCheck5 = App.Checks.Annotations.EntryLanguageCheck;
+using LanguageCheck6 = Checks.Fields.TUEntry.TUEntryLanguageCheck;
 using OutlineChecks;
 using ResourceKeys;
 
@@ -19,11 +19,11 @@ namespace Accessibility.Checks.LanguageOfParts
         public LanguageOfPartsCheck()
         {
             AddResult(new LanguageCheck1());
-            // AddResult(new LanguageCheck2());
-            // AddResult(new LanguageCheck3());
+            AddResult(new LanguageCheck2());
+            AddResult(new LanguageCheck3());
             AddResult(new LanguageCheck4());
-            // AddResult(new LanguageCheck5());
-            // AddResult(new LanguageCheck6());
+            AddResult(new LanguageCheck5());
+            AddResult(new LanguageCheck6());
             AddResult(new OutlineItemLanguageCheck());
         }
 

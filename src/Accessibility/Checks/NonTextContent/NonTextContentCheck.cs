@@ -4,8 +4,8 @@ using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 // using NonTextCheck1 = App.Checks.Figures.FigureAltTextCheck;
 // using NonTextCheck2 = TELxnV4kvjITmLGE1A2x.FormulaAltTextCheck;
-// using NonTextCheck3 = GNwL7540pve4mmPU3u16.AnnotationAltTextCheck;
-// using NonTextCheck4 = QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck;
+using NonTextCheck3 = GNwL7540pve4mmPU3u16.AnnotationAltTextCheck;
+using NonTextCheck4 = QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck;
 
 namespace Accessibility.Checks.NonTextContent
 {
@@ -22,8 +22,8 @@ namespace Accessibility.Checks.NonTextContent
         {
             // AddResult(new NonTextCheck1());
             // AddResult(new NonTextCheck2());
-            // AddResult(new NonTextCheck3());
-            // AddResult(new NonTextCheck4());
+            AddResult(new NonTextCheck3());
+            AddResult(new NonTextCheck4());
         }
 
         public override string Id => nameof(WCAG2Id.WCAG2NonTextContent);

@@ -330,17 +330,5 @@ namespace FENREZA.Matterhorn.Properties {
                 return ResourceManager.GetString("CheckCaptionValidLanguage", resourceCulture);
             }
         }
-        
-        public static string THHasAssociatedCells_CheckTHs_TableHeaderCellHasNoAssociatedSubcells {
-            get {
-                return ResourceManager.GetString("THHasAssociatedCells_CheckTHs_TableHeaderCellHasNoAssociatedSubcells", resourceCulture);
-            }
-        }
-        
-        public static string THHasAssociatedCells_GetCaption_TableHeaderCellAssignments {
-            get {
-                return ResourceManager.GetString("THHasAssociatedCells_GetCaption_TableHeaderCellAssignments", resourceCulture);
-            }
-        }
     }
 }

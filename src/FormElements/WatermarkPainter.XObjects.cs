@@ -1,0 +1,7 @@
+namespace FormElements
+{
+    internal partial class WatermarkPainter
+    {
+        public XObjects.FormXObject GetPdfObject() => Form;
+    }
+}

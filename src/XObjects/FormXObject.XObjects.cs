@@ -1,0 +1,7 @@
+namespace XObjects
+{
+    internal partial class FormXObject
+    {
+        public PdfStreams.PdfStream GetStream() => Stream;
+    }
+}
