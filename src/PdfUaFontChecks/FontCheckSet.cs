@@ -7,17 +7,19 @@ namespace PdfUaFontChecks {
         public FontCheckSet() {
             // Each call creates a fresh check instance. Nothing is shared between this set and any
             // other set shown.
-            // AddResult(new rfaXEH4re4BX9kxHKe6R.dZ5DH54rY1of8G9HtNvr());
-            // AddResult(new Vnqk1p4raAAvWNkAQmZH.CJ6Pfg4rADM4eJQUi0sm());
-            // AddResult(new mj6it24rzq7oPI35fQYu.e6H6Jh4r5vhy7cwshY20());
-            // AddResult(new zbxC344koWMKEUNmf11w.yybwyY4kmsfgnysMkVGW());
-            // AddResult(new Jo26SO40QRuL4EwkZDSD.zyZDqx406XAKaZ9DwG8e());
-            // AddResult(new zBR4Q847STMWLdtjyGCY.AnDPnt47n4jdE3hvW0gD());
-            // AddResult(new odvWcI40WCEiK8xcNFfw.kCPFfS40UK2FBTtFj4Lc());
-            // AddResult(new cc5JOo4rqQGYusrErvaa.nHn2Q84rdK6wSXA5d4jW());
-            // AddResult(new fQlFZs4duXtwhHSsGm8c.Ypqqjc4dMrgKxAFR3pGM());
-            // AddResult(new SjWiKB48upJX84sINSgT.AkADSW48MqSxlZGZcMoJ());
-            // AddResult(new H02r0R4dyQ2jFUuo7Hlk.blRN8X4dTvNmqvmHXhdJ());
+            // The eleven font checks that no other set holds; the name each entry had is matched
+            // by clause, a guess.
+            AddResult(new FontOrderingCheck());
+            AddResult(new FontRegistryCheck());
+            AddResult(new FontSupplementCheck());
+            AddResult(new PredefinedCMapChecks.PredefinedCMapOnlyCheck());
+            AddResult(new PredefinedOrEmbeddedCMapChecks.PredefinedOrEmbeddedCMapCheck());
+            AddResult(new FontsEmbeddedCheck());
+            AddResult(new CidToGidMapCheck());
+            AddResult(new Checks.NonSymbolicFontEncoding.NonSymbolicFontEncodingCheck());
+            AddResult(new Checks.NonSymbolicFontGlyphNames.NonSymbolicFontGlyphNamesCheck());
+            AddResult(new PdfAccessibility.Checks.Fonts.SymbolicFontEncodingCheck());
+            AddResult(new UnicodeMappableChecks.UnicodeMappableCheck());
 		}
 
         /// <summary>

@@ -5,15 +5,17 @@ namespace PdfUaNaturalLanguageChecks {
     /// </summary>
     internal class NaturalLanguageCheckSet : Checks.Aggregation.AggregateCheckResult {
         public NaturalLanguageCheckSet() {
-            // AddResult(new OWxkPy47PEBaQU4dcM9K.gwWG0s47hkSWes66ddvr());
-            // AddResult(new vChukZ48Wenv83l5eC63.yfj8tU48UHPdt57vWZeD());
-            // AddResult(new nH0bRk40RUPcVb0cKMee.MOtfnx40xR7Imf59Q8om());
-            // AddResult(new Ihc7qd40fIkHRtymFpDp.hAlQBo40PDgFmQAO2RGW());
-            // AddResult(new wTlikA4rOy0eOLpnolbV.s8cb404rRrYHE1lxvyZG());
+            // The eight language checks; the name each entry had is matched in the order of
+            // LanguageOfPartsCheck, with the document language first, a guess.
+            AddResult(new Checks.Document.Language.ValidLanguageCheck());
+            AddResult(new Checks.Text.Language.TextLanguageCheck());
+            AddResult(new AltTextChecks.AltTextLanguageCheck());
+            AddResult(new ActualTextChecks.ActualTextLanguageCheck());
+            AddResult(new App.Checks.Expansion.ExpansionTexLanguageCheck());
             // This outline-item check is added in the middle, so it is the sixth child result.
             AddResult(new OutlineChecks.OutlineItemLanguageCheck());
-            // AddResult(new hZ5lkY4XVvihdY73iuHv.GtXy7V4XEsZGXUBxVXi3());
-            // AddResult(new bC830I47Fp92ZhNcqdR0.TvVW4647yWewyCYHxg9w());
+            AddResult(new App.Checks.Annotations.EntryLanguageCheck());
+            AddResult(new Checks.Fields.TUEntry.TUEntryLanguageCheck());
         }
 
         public override string Id {

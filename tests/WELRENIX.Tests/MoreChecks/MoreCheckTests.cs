@@ -44,28 +44,34 @@ namespace WELRENIX.Tests.MoreChecks
                 new CheckRunner(null).CheckDocumentAsync(document, check, CancellationToken.None).Wait();
         }
 
-        private static (int, int) Counts(PdfCheckBase check) => (check.PassedCount, check.FailedCount);
+        private static (int, int) Counts(global::Checks.Core.CheckSet check) => (check.PassedCount, check.FailedCount);
 
         [Fact]
         public void TheSetsRunTheirRestoredChecks()
         {
             var altText = new PdfUaAltTextProfiles.PdfUaAltTextProfile();
             var languageOfParts = new Accessibility.Checks.LanguageOfParts.LanguageOfPartsCheck();
-            foreach (var set in new global::Checks.Aggregation.AggregateCheckResult[] { altText, languageOfParts })
+            var naturalLanguage = new PdfUaNaturalLanguageChecks.NaturalLanguageCheckSet();
+            var fonts = new PdfUaFontChecks.FontCheckSet();
+            foreach (var set in new global::Checks.Aggregation.AggregateCheckResult[] { altText, languageOfParts, naturalLanguage })
                 CheckAnnotation(set, "/Lang (en)", "Form", "/Subtype /Widget /FT /Tx /T (a) /TU (Name)");
+            CheckTypeZero(fonts, "/UniJIS-UCS2-H", "(Adobe) /Ordering (Japan1) /Supplement 4");
 
-            Assert.Equal(3, altText.Count());
+            Assert.Equal((3, 7, 8, 11), (altText.Count(), languageOfParts.Count(), naturalLanguage.Count(), fonts.Count()));
             Assert.Equal((1, 0), Counts(altText.OfType<QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck>().Single()));
-            Assert.Equal(7, languageOfParts.Count());
             Assert.Equal((1, 0), Counts(languageOfParts.OfType<global::Checks.Fields.TUEntry.TUEntryLanguageCheck>().Single()));
-            Assert.Empty(altText.Concat(languageOfParts).SelectMany(check => check.Terminations));
+            Assert.Equal((2, 0), Counts(naturalLanguage));
+            // The character collection and the predefined CMap pass; the font is not embedded, and
+            // its two strings map to no Unicode, as a real CMap file reads empty here.
+            Assert.Equal((4, 3), Counts(fonts));
+            Assert.Empty(new global::Checks.Aggregation.AggregateCheckResult[] { altText, languageOfParts, naturalLanguage, fonts }.SelectMany(set => set).SelectMany(check => check.Terminations));
         }
 
         /// <summary>
         /// Shows two strings in a subset Type 0 font whose descendant has that CIDSystemInfo; object
         /// 6 is an embedded CMap with those entries, for an Encoding that refers to it.
         /// </summary>
-        private static void CheckTypeZero(PdfCheckBase check, string encoding, string cidSystemInfo, string cmapEntries = "")
+        private static void CheckTypeZero(NodeTraversal.ICheck check, string encoding, string cidSystemInfo, string cmapEntries = "")
         {
             Check(check, "", $"/Resources << /Font << /F1 4 0 {R} >> >>", ShowText("0041") + " " + ShowText("0042"),
                 $"<< /Type /Font /Subtype /Type0 /BaseFont /ABCDEF+Mincho /Encoding {encoding} /DescendantFonts [5 0 {R}] >>",
