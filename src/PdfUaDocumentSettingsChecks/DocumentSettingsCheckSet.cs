@@ -9,11 +9,13 @@ namespace PdfUaDocumentSettingsChecks {
         /// this class defines.
         /// </summary>
         public DocumentSettingsCheckSet() {
-            // AddResult(new qfCjva4X12lKCb7vwVT0.Q617Mw4XsvhaCdumCEfq());
-            // AddResult(new MFLnan48tKlskouBG2fh.zQSXQn48vF48EWZUWS05());
-            // AddResult(new ct68K74kY6ZBMXdMRLuS.MmKXoD4kaxdquiPCFrlF());
-            // AddResult(new xAbpIf47doufeeuByVWe.S518Dc47kCmF8MEdloUN());
-            // AddResult(new k59lLV40hSTJ3rGXre7W.EY2ONt40F9yOGGeAqkst());
+            // The five document-level checks that no other set holds; the name each entry had is
+            // matched by clause, a guess.
+            AddResult(new Checks.MarkedFlag.MarkedIsTrueCheck());
+            AddResult(new PdfAccessibility.Checks.Suspects.SuspectsCheck());
+            AddResult(new EncryptionChecks.EncryptionSettingsCheck());
+            AddResult(new App.Checks.TrapNet.TrapNetAnnotsCheck());
+            AddResult(new App.Checks.XObjects.NoReferenceXObjectsCheck());
             AddResult(new AnnotationChecks.PagesWithAnnotsTabOrderCheck());
         }
 
