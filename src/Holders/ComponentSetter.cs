@@ -15,6 +15,8 @@ internal static class ComponentSetter
 
     internal static readonly Action<object> py246fT9nqF = target => ((IDisposable)target).Dispose();
 
+    internal static readonly Action<object> Instance = target => ((IDisposable)target).Dispose();
+
     internal static void Kl346hY0AJi(object target, Action<object> call) => call(target);
 
     internal static readonly Action<object> First = target => ((ISupportInitialize)target).BeginInit();

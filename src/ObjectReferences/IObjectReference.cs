@@ -19,5 +19,9 @@ namespace ObjectReferences
 		PageItems.PageItem FindById(int mcid);
 
 		ContentNodes.IContentNode FindItem(RefModels.ContentItemReference reference);
+
+		ElementChildren.ElementChild WrapMCID(int mcid);
+
+		void RemoveMCID(int? mcid);
 	}
 }
