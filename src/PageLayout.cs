@@ -16,6 +16,7 @@ internal partial class PageLayout : IDisposable
     private readonly TallComponents.PDF.Rasterizer.Document document;
     private readonly IPageRenderer renderer;
     private readonly Dictionary<int, Bitmap> images = new Dictionary<int, Bitmap>();
+    private bool disposed;
 
     public PageLayout(Stream stream)
     {
@@ -37,12 +38,15 @@ internal partial class PageLayout : IDisposable
     public Bitmap GetPageImage(int index) => GetImage(index);
 
     /// <summary>
-    /// The rendered page as a Windows Forms image.
+    /// The rendered page as a Windows Forms image; none once the layout is disposed, since a
+    /// window's worker may still ask for it after the window has closed.
     /// </summary>
     public Bitmap GetImage(int index)
     {
         lock (images)
         {
+            if (disposed)
+                return null;
             if (!images.TryGetValue(index, out var image))
             {
                 using (var encoded = SKImage.FromBitmap(renderer.RenderPage(index)).Encode(SKEncodedImageFormat.Png, 100))
@@ -55,8 +59,12 @@ internal partial class PageLayout : IDisposable
 
     public void Dispose()
     {
-        renderer.Dispose();
-        foreach (var image in images.Values)
-            image.Dispose();
+        lock (images)
+        {
+            disposed = true;
+            renderer.Dispose();
+            foreach (var image in images.Values)
+                image.Dispose();
+        }
     }
 }
