@@ -1,7 +1,7 @@
 #region Using directives
 
 using FENREZA.Matterhorn.Properties;
-using Checks.Simple;
+using Checks.Structure.ContainerRoles;
 
 #endregion
 

@@ -7,7 +7,7 @@ using HeadingStructureMixChecks = VYpntc4k0HOqjaZflpnL;
 // using H5TagChecks = mlLdcs4kn3QDqUwEdrOH;
 // using H6TagChecks = eY4Lq04kJftffkbZFFD5;
 // using IndexTagChecks = ImcUjn4k7IEQZceUTeul;
-// using LinkTagChecks = R8knr14kLlqkF5AoR9QX;
+using LinkTagChecks = R8knr14kLlqkF5AoR9QX;
 // using FormTagChecks = T4btfv4k95WmdxtpaVa0;
 // using FormulaTagChecks = yWCpvD4k3lDprMALDWu9;
 // using LTagChecks = YqOsJL4k1C7GcRwdJlJB;
@@ -53,11 +53,11 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     // AddCheck(new BlockQuoteTagChecks.BlockQuoteTagCheck());
     // AddCheck(new IndexTagChecks.IndexTagCheck());
     // AddCheck(new PrivateTagChecks.PrivateTagCheck());
-    // AddCheck(new LinkTagChecks.LinkTagCheck());
+    AddCheck(new LinkTagChecks.LinkTagCheck());
     // AddCheck(new SpanTagNameCheck());
     // AddCheck(new BibEntryTagChecks.BibEntryTagCheck());
     // AddCheck(new CodeTagChecks.CodeTagCheck());
-    // AddCheck(new NoteTagChecks.NoteTagCheck());
+    AddCheck(new NoteTagChecks.NoteTagCheck());
     // AddCheck(new QuoteTagNameCheck());
     // AddCheck(new ReferenceTagNameCheck());
     // AddCheck(new AnnotTagChecks.AnnotTagCheck());
@@ -67,9 +67,9 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     // Table checks follow in the order Table, TR, TH, TD, THead, TBody, TFoot, so results for one
     // table appear together.
     // AddCheck(new PdfAccessibility.Checks.TableTags.TableTagCheck());
-    // AddCheck(new Checks.Tags.TR.TRTagCheck());
-    // AddCheck(new Checks.Tags.TH.THTagCheck());
-    // AddCheck(new PdfAccessibility.Checks.TdTags.TdTagCheck());
+    AddCheck(new Checks.Tags.TR.TRTagCheck());
+    AddCheck(new Checks.Tags.TH.THTagCheck());
+    AddCheck(new PdfAccessibility.Checks.TdTags.TdTagCheck());
     // AddCheck(new Checks.Tags.THead.THeadTagCheck());
     // AddCheck(new PdfAccessibility.Checks.TBodyTags.TBodyTagCheck());
     AddCheck(new Checks.Tags.TFoot.TFootTagCheck());
@@ -77,8 +77,8 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     // AddCheck(new ListItemTagChecks.ListItemTagCheck());
     // AddCheck(new ListBodyTagChecks.ListBodyTagCheck());
     // AddCheck(new LabelTagChecks.LabelTagCheck());
-    // AddCheck(new Checks.Tags.TOC.TOCTagCheck());
-    // AddCheck(new Checks.Tags.TOCI.TOCITagCheck());
+    AddCheck(new Checks.Tags.TOC.TOCTagCheck());
+    AddCheck(new Checks.Tags.TOCI.TOCITagCheck());
     // Ruby and Warichu checks are grouped by their parent element, base and text parts first, then
     // punctuation or parenthesis.
     // AddCheck(new RubyTagNameCheck());

@@ -42,11 +42,11 @@ namespace PdfUaTaggingChecks {
             // AddResult(new wJ82My486BtAufFAEWQF.mcxRrM48B1VocSjcFxwC());
             // AddResult(new xGotqQ4qBdnnBk70Xrj5.SpanTagNameCheck()); // out: that is the global SpanTagNameCheck; see README
             // AddResult(new iOmlvC4qwy2ogYDILDVy.QuoteTagNameCheck()); // out: that is the global QuoteTagNameCheck; see README
-            // AddResult(new NoteTagChecks.NoteTagCheck());
+            AddResult(new NoteTagChecks.NoteTagCheck());
             // AddResult(new H4XWwf4qIaWtw9afZl82.ReferenceTagNameCheck()); // out: that is the global ReferenceTagNameCheck; see README
             // AddResult(new kDEmKN40Ie8xfPBooFlY.iPuCOR40bjHq8Dynxdcq());
             // AddResult(new nhEy0540GARfbEfB47jh.N8mQPx40KQjoDmj4kBMr());
-            // AddResult(new R8knr14kLlqkF5AoR9QX.f4Zqdf4kixd0miAeUWeo()); // out: that is R8knr14kLlqkF5AoR9QX.LinkTagCheck (its namespace holds only it); see README
+            AddResult(new R8knr14kLlqkF5AoR9QX.LinkTagCheck()); // f4Zqdf4kixd0miAeUWeo in the first commit: its namespace holds only LinkTagCheck
             // AddResult(new UinXpW40wbyR77Wt07iV.YCiY2c407KtmCDcqxHL7());
             // The four ruby-related checks are added next to each other, so their results appear
             // grouped.

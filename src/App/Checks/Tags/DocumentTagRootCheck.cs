@@ -1,4 +1,5 @@
 using Checks.Tagging;
+using PageContent = ContentRoots.PageContent;
 
 namespace App.Checks.Tags
 {

@@ -1,7 +1,7 @@
 using Checks.Tagging;
 using ElementTypes;
 using Layout;
-using PageModel;
+using PageContent = ContentRoots.PageContent;
 
 namespace Checks.Structure.Roles
 {

@@ -10,6 +10,9 @@ namespace Checks.Tags.TOC
     /// </summary>
     internal class TOCTagCheck : TagRoleVisitor
     {
+        // RoleName.TOC (Role08) is the TOC, as the parent test below and TocLinkCheck use it.
+        public TOCTagCheck() : base(RoleName.TOC) { }
+
         protected override void VisitStructureElement(StructureElement element)
         {
             var document = TagUtilsWrapper.GetParentElement(element, PdfRoleMap);

@@ -9,6 +9,9 @@ namespace Checks.Tags.TOCI
     /// </summary>
     internal class TOCITagCheck : TagRoleVisitor
     {
+        // Role09 is the TOCI: TocLinkCheck looks for a link under each Role09 element.
+        public TOCITagCheck() : base(RoleName.Role09) { }
+
         protected override void VisitStructureElement(StructureElement element)
         {
             var document = TagUtilsWrapper.GetParentElement(element, PdfRoleMap);
