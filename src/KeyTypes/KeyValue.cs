@@ -43,11 +43,15 @@ namespace KeyTypes
 
 		public DictionaryObject GetDictionary() => dictionary;
 
+		public DictionaryObject GetValue() => dictionary;
+
 		/// <summary>
 		/// The document's page whose dictionary this page holds; the page itself (index -1) when the
 		/// document has none such.
 		/// </summary>
 		public static KeyValue FindPage(KeyValue page, PageDocument.IDocument document) => System.Linq.Enumerable.FirstOrDefault(document.Pages, p => p.GetDictionary() == page.GetDictionary()) ?? page;
+
+		public static KeyValue FromPage(KeyValue page, PageDocument.IDocument document) => FindPage(page, document);
 
 		public PageDocument.IDocument Document
 		{
@@ -127,6 +131,8 @@ namespace KeyTypes
 		/// The annotations of the page, in the order of its Annots array.
 		/// </summary>
 		public AnnotationLists.AnnotationList GetAnnotations() => new AnnotationLists.AnnotationList(dictionary);
+
+		public AnnotationLists.AnnotationList eCk4Lu1AJBA() => GetAnnotations();
 
 		/// <summary>
 		/// The page's content as the content layer reads it: its Contents streams, decoded and read

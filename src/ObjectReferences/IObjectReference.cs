@@ -15,5 +15,13 @@ namespace ObjectReferences
 		ContentNodes.IContentNode GetObjectByRef(RefModels.ContentItemReference reference);
 
 		void SetStructParents(int? value);
+
+		PageItems.PageItem FindById(int mcid);
+
+		ContentNodes.IContentNode FindItem(RefModels.ContentItemReference reference);
+
+		ElementChildren.ElementChild WrapMCID(int mcid);
+
+		void RemoveMCID(int? mcid);
 	}
 }

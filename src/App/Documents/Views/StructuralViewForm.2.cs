@@ -4,6 +4,14 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using ContentNodes;
+using ElementChildren;
+using ElementTypes;
+using ObjectKinds;
+using RoleMapping;
+using TextElements;
+using AnnotationElement = PathElements.PathElement;
+using FormFieldElement = ImageElements.ImageElement;
+using WatermarkPainter = FormElements.WatermarkPainter;
 
 namespace App.Documents.Views {
     internal partial class StructuralViewForm : DevExpress.XtraEditors.XtraForm {
@@ -36,22 +44,22 @@ namespace App.Documents.Views {
             oEAHEYlC3g.EndUnboundLoad();
         }
         /// <summary>
-        /// Only the first matching test is applied to each child. A text item carrying several
-        /// kinds of content is shown as Unicode, then glyphs, list, or number, in that order. Items
-        /// that pass none of the tests are skipped.
+        /// Only the first matching test is applied to each child: text is shown as Unicode, a path
+        /// as glyphs, an image as a list and a form as a number, and marked content gets its own
+        /// node. Items that pass none of the tests are skipped.
         /// </summary>
         private void AddContentNodes(ElementCollection state, TreeListNode node) {
             foreach (ElementChild ce in state) {
-                if (ce.IsText() && ce.GetText().HasUnicode()) {
-                    AddUnicodeNode(ce.GetText().GetUnicode(), node);
-                } else if (ce.IsText() && ce.GetText().HasGlyphs()) {
-                    AddGlyphsNode(ce.GetText().GetGlyphs(), node);
-                } else if (ce.IsText() && ce.GetText().HasList()) {
-                    AddListNode(ce.GetText().GetList(), node);
-                } else if (ce.IsText() && ce.GetText().HasNumber()) {
-                    AddNumberNode(ce.GetText().GetNumber(), node);
-                } else if (ce.IsArtifact() && ce.GetResources().IsMarkedContent) {
-                    AddMarkedContentNode(ce.GetParentNode(), node);
+                if (ce.IsContentItem() && ce.AsContentItem().IsText()) {
+                    AddUnicodeNode(ce.AsContentItem().GetText(), node);
+                } else if (ce.IsContentItem() && ce.AsContentItem().IsPath()) {
+                    AddGlyphsNode(ce.AsContentItem().GetPath(), node);
+                } else if (ce.IsContentItem() && ce.AsContentItem().IsImage()) {
+                    AddListNode(ce.AsContentItem().GetImage(), node);
+                } else if (ce.IsContentItem() && ce.AsContentItem().IsForm()) {
+                    AddNumberNode(ce.AsContentItem().GetFormXObject(), node);
+                } else if (ce.IsContainer() && ce.GetContainerInfo().IsMarkedContent) {
+                    AddMarkedContentNode(ce.AsContainer(), node);
                 }
             }
         }
