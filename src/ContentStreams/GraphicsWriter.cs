@@ -238,7 +238,7 @@ namespace ContentStreams {
         /// </summary>
         public void SetLineCap(TextModes.TextRenderMode a)
         {
-            Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(-1612125728 ^ -1612075962), new ObjectTypes.PdfObject[]
+            Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498587954), new ObjectTypes.PdfObject[]
             {
                 new eLTaY1oo0Glqk0UdwIxr.PdfInteger((int)a)
             }));
@@ -250,7 +250,7 @@ namespace ContentStreams {
         /// </summary>
         public void SetLineJoin(LineStyles.LineJoinStyle a)
         {
-            Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498587954), new ObjectTypes.PdfObject[]
+            Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(-1612125728 ^ -1612075962), new ObjectTypes.PdfObject[]
             {
                 new eLTaY1oo0Glqk0UdwIxr.PdfInteger((int)a)
             }));
@@ -261,7 +261,7 @@ namespace ContentStreams {
         /// </summary>
         public void SetFillCmyk(CmykModel.CmykColor a)
         {
-            Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(unchecked(-1975348383 - 1975648920) ^ 344035927), new ObjectTypes.PdfObject[]
+            Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(unchecked(-1975348383 - 1975648920) ^ 344035415), new ObjectTypes.PdfObject[]
             {
                 ToNumber(a.C),
                 ToNumber(a.M),

@@ -152,6 +152,25 @@ namespace KeyTypes
 			content = null;
 		}
 
+		/// <summary>
+		/// The content read, when it was changed since, becomes the page's one Contents stream; the
+		/// resources it names are added to a copy of the page's resources, so that resources other
+		/// pages share or inherit stay as they were.
+		/// </summary>
+		public void WriteContent()
+		{
+			if (content == null || !content.IsModified)
+			{
+				return;
+			}
+			DictionaryObject resources = (DictionaryObject)(Resources ?? new DictionaryObject()).CreateCopy();
+			dictionary.Set(CMapOperator.Resources, resources);
+			byte[] data = ContentStreams.PageContentWriter.Write(content, resources);
+			PdfStream stream = new PdfStream(ContentStreams.PageContentWriter.ToBuffer(data), new Filters.FilterEntry(Filters.FilterKind.FlateDecode));
+			dictionary.Set(CMapOperator.Contents, new PdfReference(null, stream));
+			content.IsModified = false;
+		}
+
 		private RenderContexts.RenderContext ReadContent()
 		{
 			MemoryStream content = new MemoryStream();

@@ -26,18 +26,23 @@ namespace ObjectKinds
         {
             child.Parent = this;
             children.Add(child);
+            Context.IsModified = true;
         }
 
         public void Insert(int index, ElementChild child)
         {
             child.Parent = this;
             children.Insert(index, child);
+            Context.IsModified = true;
         }
 
         public void Remove(ElementChild child)
         {
             if (children.Remove(child))
+            {
                 child.Parent = null;
+                Context.IsModified = true;
+            }
         }
 
         public int IndexOf(ElementChild child) => children.IndexOf(child);

@@ -75,6 +75,19 @@ namespace PageSource
 
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
+		/// <summary>
+		/// Each page whose content was read and changed writes it back before the document is
+		/// saved.
+		/// </summary>
+		public override void PrepareForSave()
+		{
+			foreach (Page2 page in wrappers.Values)
+			{
+				page.GetPageReference().WriteContent();
+			}
+			base.PrepareForSave();
+		}
+
 		public void Dispose()
 		{
 			foreach (Page2 page in wrappers.Values)

@@ -20,6 +20,12 @@ namespace RenderContexts
 
         public int? StructParents { get; set; }
 
+        /// <summary>
+        /// Set when an element is added, removed or changed after the content was read, so that
+        /// saving writes the content back.
+        /// </summary>
+        public bool IsModified { get; set; }
+
         public ElementCollection GetObject() => elements;
 
         public ElementCollection GetContentItems() => GetObject();

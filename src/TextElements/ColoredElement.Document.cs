@@ -15,6 +15,7 @@ namespace TextElements
         public void SetColourSpace(ColorChange change)
         {
             fillColour = change.GetColor();
+            Context.IsModified = true;
         }
     }
 }

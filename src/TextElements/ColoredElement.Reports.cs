@@ -14,6 +14,7 @@ namespace TextElements
         public void SetState(TextState state)
         {
             textState = state;
+            Context.IsModified = true;
         }
 
         public ColoredElement GetTextRun() => this;
@@ -31,6 +32,7 @@ namespace TextElements
                 text = new GlyphRun(codes);
             }
             Glyphs = text;
+            Context.IsModified = true;
         }
     }
 }

@@ -49,6 +49,8 @@ namespace ContentStream.Operators
         {
             ElementTreeBuilder builder = new ElementTreeBuilder(resources, structParents);
             ContentProcessor.GetInstance().Process(ContentStreamReader.ReadOperations(content), builder);
+            // What was read is the content as it stands, not a change of it.
+            builder.Context.IsModified = false;
             return builder.Context;
         }
 
@@ -134,6 +136,7 @@ namespace ContentStream.Operators
             DictionaryObject formResources = painter.Form.GetResources();
             ElementTreeBuilder form = new ElementTreeBuilder(formResources == null ? resources : new ResourceDictionary(formResources), painter.Form.GetStructParents(), state);
             ContentProcessor.GetInstance().Process(ContentStreamReader.ReadOperations(painter.Form.Stream.GetDecodedStream()), form);
+            form.Context.IsModified = false;
             painter.SetKeyObject(form.Context);
         }
 

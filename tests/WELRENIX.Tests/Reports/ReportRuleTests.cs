@@ -34,7 +34,7 @@ namespace WELRENIX.Tests.Reports
         /// <summary>
         /// Runs one of the window's report steps; the steps read nothing of the window itself.
         /// </summary>
-        private static object Step(string name, params object[] arguments)
+        internal static object Step(string name, params object[] arguments)
         {
             var form = FormatterServices.GetUninitializedObject(typeof(ReportForm));
             System.GC.SuppressFinalize(form);
@@ -48,7 +48,7 @@ namespace WELRENIX.Tests.Reports
             }
         }
 
-        private static FontProgramBase Subset(string text)
+        internal static FontProgramBase Subset(string text)
         {
             var reader = new FontFileReader(new fqeLcvoQQqUDqeJ72PtG.BinaryStreamReader(ReportTests.TestFont()));
             var glyphs = new SortedSet<GlyphSubsetter.GlyphEntry>(new GlyphSubsetter.GlyphEntryComparer());

@@ -38,7 +38,7 @@ namespace WELRENIX.Tests.Writing
         /// The file reader, except that a reference reads as PdfReference.Write writes it: the
         /// number, then one hidden string (" 0 R" in the product) that the lexer takes as a keyword.
         /// </summary>
-        private class Reader : PdfCrossReferenceReader
+        internal class Reader : PdfCrossReferenceReader
         {
             private static readonly string Written = StringLookup.GetMessage(-342819732 ^ -342880932);
 
