@@ -217,5 +217,38 @@ namespace WELRENIX.Tests.WriteBack
             Assert.Equal(8, images[0].Image.BitsPerComponent);
             Assert.Equal(new byte[] { 10, 20, 30, 40, 50, 60 }, Bytes(images[0].Image.Stream.GetDecodedData()));
         }
+
+        /// <summary>
+        /// Close stamps each page with the watermark form: saved, the page draws the form at a
+        /// tenth of full opacity through a graphics state its resources gain with the form.
+        /// </summary>
+        [Fact]
+        public void ClosedPagesAreSavedWithTheWatermarkFormAtATenthOpacity()
+        {
+            byte[] file = Document.PdfDocumentTests.BuildFile(
+                $"<< /Type /Catalog /Pages 2 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 >>",
+                $"<< /Type /Page /Parent 2 0 {R} /MediaBox [0 0 612 792] >>");
+            var saved = new MemoryStream();
+            using (var document = PdfDocuments.PdfDocument.OpenStream(new MemoryStream(file)))
+            {
+                document.Close();
+                document.Save(saved);
+            }
+
+            using (var store = new ObjectCacheStore())
+            {
+                var reader = new DocumentSavingTests.Reader(store, new MemoryStream(saved.ToArray()));
+                DictionaryObject page = reader.GetTrailer().GetTrailer().LookupDictionary(CMapOperator.Root).LookupDictionary(CMapOperator.Get("Pages")).LookupArray(CMapOperator.Kids).GetDictionary(0);
+                DictionaryObject resources = page.LookupDictionary(CMapOperator.Resources);
+                RenderContext content = ElementTreeBuilder.Interpret(((PdfStream)page.Get(CMapOperator.Contents)).GetDecodedStream(), new ResourceDictionary(resources), null);
+
+                var watermark = Assert.IsType<WatermarkPainter>(Assert.Single(Assert.IsType<PageItem>(Assert.Single(content.GetObject()))));
+                Assert.Equal(0.1, watermark.GroupState.FillAlpha, 6);
+                Assert.Equal(0.1, watermark.GroupState.StrokeAlpha, 6);
+                Assert.Equal(612 / 969.728, watermark.Transform.A, 5);
+                Assert.Same(watermark.Form.Stream, resources.LookupDictionary(CMapOperator.XObject).Get(CMapOperator.Get("Fm1")));
+            }
+        }
     }
 }
