@@ -53,21 +53,71 @@ namespace ContentStreams
         private readonly DictionaryObject resources;
 
         /// <summary>
+        /// From the space the elements were recorded in (the page's) to the space of the content
+        /// written, and the number of clips the content starts with, which it doesn't write.
+        /// </summary>
+        private readonly Matrix toContent;
+
+        private readonly int inheritedClips;
+
+        /// <summary>
         /// The names given to what the content makes anew (images from bitmaps, graphics states), so
         /// each is added once.
         /// </summary>
         private readonly Dictionary<object, NameObject> made = new Dictionary<object, NameObject>();
 
-        private PageContentWriter(DictionaryObject resources)
+        private PageContentWriter(DictionaryObject resources, Matrix toContent, int inheritedClips)
         {
             this.resources = resources;
+            this.toContent = toContent;
+            this.inheritedClips = inheritedClips;
         }
 
         public static byte[] Write(RenderContext content, DictionaryObject resources)
         {
-            PageContentWriter page = new PageContentWriter(resources);
+            PageContentWriter page = new PageContentWriter(resources, Matrix.Identity(), 0);
             page.WriteChildren(content.GetObject());
             return page.ToBytes();
+        }
+
+        /// <summary>
+        /// Writes back the content of each form under the collection that was changed since it was
+        /// read, in the form's own space (the state it was drawn with undone) and into its own
+        /// resources.
+        /// </summary>
+        public static void WriteForms(ElementCollection collection)
+        {
+            foreach (ElementChild child in collection)
+            {
+                if (child is ElementCollection inner)
+                {
+                    WriteForms(inner);
+                    continue;
+                }
+                RenderContext content = (child as WatermarkPainter)?.GetKeyObject();
+                if (content == null)
+                    continue;
+                WriteForms(content.GetObject());
+                if (!content.IsModified)
+                    continue;
+                WatermarkPainter painter = (WatermarkPainter)child;
+                DictionaryObject formResources = painter.Form.GetResources();
+                if (formResources == null)
+                {
+                    formResources = new DictionaryObject();
+                    painter.Form.Stream.GetDictionary().Set(CMapOperator.Resources, formResources);
+                }
+                PageContentWriter form = new PageContentWriter(formResources, Inverse(painter.GroupState.Transform), painter.GroupState.Clip.Clips.Count);
+                form.WriteChildren(content.GetObject());
+                painter.Form.Stream.SetDecodedData(ToBuffer(form.ToBytes()));
+                content.IsModified = false;
+            }
+        }
+
+        private static Matrix Inverse(Matrix m)
+        {
+            double determinant = m.A * m.D - m.B * m.C;
+            return new Matrix(m.D / determinant, -m.B / determinant, -m.C / determinant, m.A / determinant, (m.C * m.F - m.D * m.E) / determinant, (m.B * m.E - m.A * m.F) / determinant);
         }
 
         private void WriteChildren(ElementCollection collection)
@@ -107,9 +157,9 @@ namespace ContentStreams
         private void WriteElement(ElementSource element)
         {
             writer.EndMarkedContent(); // q
-            foreach (ClipElement clip in element.Clip.Clips)
-                WriteClip(clip);
-            writer.Transform(element.Transform); // cm
+            for (int index = inheritedClips; index < element.Clip.Clips.Count; index++)
+                WriteClip(element.Clip.Clips[index]);
+            writer.Transform(element.Transform * toContent); // cm
             switch (element)
             {
                 case ColoredElement text:
@@ -141,15 +191,15 @@ namespace ContentStreams
         }
 
         /// <summary>
-        /// A path clip is written in the content's own space, its points moved by the transform it
-        /// was drawn with; a clip of text is not written.
+        /// A path clip is written in the space of the content's start, its points moved by the
+        /// transform it was drawn with; a clip of text is not written.
         /// </summary>
         private void WriteClip(ClipElement clip)
         {
             PathElement path = clip.Source as PathElement;
             if (path == null)
                 return;
-            WriteGeometry(path.Geometry, path.Transform);
+            WriteGeometry(path.Geometry, path.Transform * toContent);
             if (clip.Rule == FillRule.EvenOdd)
                 writer.BeginInlineData(); // W*
             else

@@ -153,13 +153,18 @@ namespace KeyTypes
 		}
 
 		/// <summary>
-		/// The content read, when it was changed since, becomes the page's one Contents stream; the
-		/// resources it names are added to a copy of the page's resources, so that resources other
-		/// pages share or inherit stay as they were.
+		/// The content read, when it was changed since, becomes the page's one Contents stream (and
+		/// a form's changed content its stream); the resources it names are added to a copy of the
+		/// page's resources, so that resources other pages share or inherit stay as they were.
 		/// </summary>
 		public void WriteContent()
 		{
-			if (content == null || !content.IsModified)
+			if (content == null)
+			{
+				return;
+			}
+			ContentStreams.PageContentWriter.WriteForms(content.GetObject());
+			if (!content.IsModified)
 			{
 				return;
 			}

@@ -250,5 +250,35 @@ namespace WELRENIX.Tests.WriteBack
                 Assert.Same(watermark.Form.Stream, resources.LookupDictionary(CMapOperator.XObject).Get(CMapOperator.Get("Fm1")));
             }
         }
+
+        /// <summary>
+        /// A form's text recoloured, as Close's repair does, is written back into the form's
+        /// stream in the form's own space, its font added to resources of the form's own: read
+        /// again under the same matrix and clip, it stands where it stood.
+        /// </summary>
+        [Fact]
+        public void AChangedFormIsWrittenInItsOwnSpaceWithoutTheClipItWasDrawnIn()
+        {
+            DictionaryObject resources = Resources(out PdfStream image, out PdfStream unused);
+            var formDictionary = new DictionaryObject();
+            formDictionary.Add(CMapOperator.Subtype, new NameObject(CMapOperator.Form));
+            formDictionary.Add(CMapOperator.Matrix, new WidthArray { new PdfInteger(1), new PdfInteger(0), new PdfInteger(0), new PdfInteger(1), new PdfInteger(5), new PdfInteger(5) });
+            PdfStream form = Stream(Encoding.ASCII.GetBytes(Ops("0 0 20 20 re W n BT /F1 10 Tf 1 2 Td (AB) Tj ET")), formDictionary);
+            resources.LookupDictionary(CMapOperator.XObject).Add(CMapOperator.Get("Fm2"), new PdfReference(null, form));
+            byte[] content = Encoding.ASCII.GetBytes(Ops("q 0 0 100 100 re W n 2 0 0 2 0 0 cm /Fm2 Do Q"));
+            RenderContext page = ElementTreeBuilder.Interpret(new MemoryStream(content), new ResourceDictionary(resources), null);
+            var text = (ColoredElement)((WatermarkPainter)page.GetObject().Single()).GetKeyObject().GetObject().Single();
+            text.SetColourSpace(new ColorChanges.ColorChange(Colors.ColorFactory.FromRGB(0.5, 0.25, 0)));
+
+            PageContentWriter.WriteForms(page.GetObject());
+            RenderContext again = ElementTreeBuilder.Interpret(new MemoryStream(content), new ResourceDictionary(resources), null);
+
+            var read = (ColoredElement)((WatermarkPainter)again.GetObject().Single()).GetKeyObject().GetObject().Single();
+            Assert.Equal(new[] { 0.5, 0.25, 0 }, read.TextState().FillColor.GetComponents());
+            AssertBounds(text.GetBounds(), read.GetBounds());
+            AssertBounds(text.Clip.GetBounds(), read.Clip.GetBounds());
+            Assert.Equal(2, read.Clip.Clips.Count);
+            Assert.Same(text.TextState().Font.FontObject(), form.GetDictionary().LookupDictionary(CMapOperator.Resources).LookupDictionary(CMapOperator.Font).Get(CMapOperator.Get("F1")));
+        }
     }
 }
