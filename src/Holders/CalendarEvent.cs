@@ -1,4 +1,8 @@
 using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraWaitForm;
 
 internal static class CalendarEvent
 {
@@ -7,4 +11,10 @@ internal static class CalendarEvent
     internal static readonly Action<object, int> Thanksgiving = (target, value) => ((System.Globalization.NumberFormatInfo)target).NumberDecimalDigits = value;
 
     internal static void Invoke(object target, int value, Action<object, int> call) => call(target, value);
+
+    internal static readonly Action<object, int> Saturday = (target, value) => ((SplitContainerControl)target).SplitterPosition = value;
+
+    internal static readonly Action<object, int> NewYear = (target, value) => ((TreeList)target).TreeLevelWidth = value;
+
+    internal static readonly Action<object, int> Friday = (target, value) => ((ProgressPanel)target).ImageHorzOffset = value;
 }

@@ -16,6 +16,10 @@ namespace ObjectReferences
 
 		void SetStructParents(int? value);
 
+		PageItems.PageItem FindById(int mcid);
+
+		ContentNodes.IContentNode FindItem(RefModels.ContentItemReference reference);
+
 		ElementChildren.ElementChild WrapMCID(int mcid);
 
 		void RemoveMCID(int? mcid);
