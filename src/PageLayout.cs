@@ -38,8 +38,9 @@ internal partial class PageLayout : IDisposable
     public Bitmap GetPageImage(int index) => GetImage(index);
 
     /// <summary>
-    /// The rendered page as a Windows Forms image; none once the layout is disposed, since a
-    /// window's worker may still ask for it after the window has closed.
+    /// A copy of the rendered page as a Windows Forms image, the caller's own, since a window's
+    /// worker draws it while the window's thread may draw the same page; none once the layout is
+    /// disposed, since the worker may still ask for it after the window has closed.
     /// </summary>
     public Bitmap GetImage(int index)
     {
@@ -53,7 +54,7 @@ internal partial class PageLayout : IDisposable
                     image = new Bitmap(new MemoryStream(encoded.ToArray()));
                 images[index] = image;
             }
-            return image;
+            return new Bitmap(image);
         }
     }
 
