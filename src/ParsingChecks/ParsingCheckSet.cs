@@ -31,10 +31,10 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     AddCheck(new PdfParsableChecks.PdfParsableCheck());
     AddCheck(new StructParentTreeCheck());
     AddCheck(new StructureElementParentKeyCheck());
-    // AddCheck(new PdfAccessibility.Checks.Structure.CorruptElementsCheck());
+    AddCheck(new PdfAccessibility.Checks.Structure.CorruptElementsCheck());
     AddCheck(new HeadingStructureMixChecks.HeadingStructureMixCheck());
     AddCheck(new HeadingChecks.OnlyOneHeadingPerNodeCheck());
-    // AddCheck(new PTagUsageCheck());
+    AddCheck(new PTagUsageCheck());
     // AddCheck(new HTagChecks.HTagCheck());
     // AddCheck(new H1TagChecks.H1TagCheck());
     // AddCheck(new H2TagChecks.H2TagCheck());
