@@ -6,6 +6,9 @@ namespace ArtTagChecks {
 
     internal class ArtTagCheck : Checks.Structure.Roles.SectionTagNameCheckBase
     {
+        // Role03 is the Art: the roles follow the standard structure types' order (grouping Role01-12: Document, Part, Art, Sect, Div, BlockQuote, ...), as RoleName.TOC (Role08) does.
+        public ArtTagCheck() : base(App.Roles.RoleName.Role03, FENREZA.Matterhorn.Properties.Resources.CheckWarnArtTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailArtTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnArtInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnArtInappropriateUse) { }
+
         #region ID
         public override string Id
         {

@@ -6,6 +6,9 @@ namespace BibEntryTagChecks {
 
     internal class BibEntryTagCheck : Checks.Structure.ContainerRoles.SimpleCheckBase
     {
+        // Role36 is the BibEntry: the roles follow the standard structure types' order (inline Role32-39: Span, Quote, Note, Reference, BibEntry, Code, Link, Annot), as RoleName.TOC (Role08) does.
+        public BibEntryTagCheck() : base(App.Roles.RoleName.Role36, FENREZA.Matterhorn.Properties.Resources.CheckWarnBibEntryTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailBibEntryTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnBibEntryInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnBibEntryInappropriateUse) { }
+
         #region ID
         public override string Id
         {

@@ -9,6 +9,9 @@ namespace BlockQuoteTagChecks {
     /// </summary>
     internal class BlockQuoteTagCheck : Checks.Structure.Roles.SectionTagNameCheckBase
     {
+        // Role06 is the BlockQuote: the roles follow the standard structure types' order (grouping Role01-12: Document, Part, Art, Sect, Div, BlockQuote, ...), as RoleName.TOC (Role08) does.
+        public BlockQuoteTagCheck() : base(App.Roles.RoleName.Role06, FENREZA.Matterhorn.Properties.Resources.CheckWarnBlockQuoteTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailBlockQuoteTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnBlockQuoteInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnBlockQuoteInappropriateUse) { }
+
         #region ID
         public override string Id
         {

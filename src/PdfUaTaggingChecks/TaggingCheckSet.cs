@@ -11,7 +11,7 @@ namespace PdfUaTaggingChecks {
             // AddResult(new MBifQd4rxgvWKjocyQof.Q27oNg4rfN6oZDXZybIV());
             // AddResult(new PartTagChecks.PartTagCheck());
             // AddResult(new Qg2KQD40g36RKomS6q2C.TlG26J40NDYEE5cZLT37());
-            // AddResult(new jLdVKK4qUwLO8Knl6XP9.SectTagNameCheck()); // out: that is the global SectTagNameCheck; see README
+            AddResult(new SectTagNameCheck()); // jLdVKK4qUwLO8Knl6XP9 in the first commit: that is the global SectTagNameCheck
             // AddResult(new gXdbLP4XBD5NbimgP4jb.IaUfcF4XWSJUPgfmEw80());
             // AddResult(new G2bqO740iKKqGVtlNS25.Xmj9Ab40cLxxZJLoCSN9());
             // AddResult(new E7EdIL40Eif7sLh3BBjq.s4rETS40LYOGjCCWOqAs());
@@ -30,9 +30,9 @@ namespace PdfUaTaggingChecks {
             // AddResult(new eY4Lq04kJftffkbZFFD5.SOqvah4kSOsm0dpcWC6I()); // out: that is eY4Lq04kJftffkbZFFD5.H6TagCheck (its namespace holds only it); see README
             AddResult(new PTagUsageCheck()); // the class of that name (ParsingCheckSet adds it as PTagUsageCheck)
             // AddResult(new YqOsJL4k1C7GcRwdJlJB.XaU0RQ4kst6NVERxxnut()); // out: that is YqOsJL4k1C7GcRwdJlJB.LTagCheck (its namespace holds only it); see README
-            // AddResult(new VlJ2Zb4kV11p6VW2Iata.sBw6804kEVwFdunbgX9T()); // out: that is VlJ2Zb4kV11p6VW2Iata.ListItemTagCheck (its namespace holds only it); see README
+            AddResult(new VlJ2Zb4kV11p6VW2Iata.ListItemTagCheck()); // sBw6804kEVwFdunbgX9T in the first commit: its namespace holds only ListItemTagCheck
             // AddResult(new oaypuK4kNDqJrxY9NmB2.sMtgdh4kwwRQbEdfayI8()); // out: that is oaypuK4kNDqJrxY9NmB2.LabelTagCheck (its namespace holds only it); see README
-            // AddResult(new o1J1YG4kbYkAMu19Gqvc.jr3KNc4kgBqD1DmbsBmp()); // out: that is o1J1YG4kbYkAMu19Gqvc.ListBodyTagCheck (its namespace holds only it); see README
+            AddResult(new o1J1YG4kbYkAMu19Gqvc.ListBodyTagCheck()); // jr3KNc4kgBqD1DmbsBmp in the first commit: its namespace holds only ListBodyTagCheck
             // AddResult(new sePISh48RehssxUO18ks.g9wR6R48x0aLXyh32hXQ());
             // AddResult(new bPyX9S47Txv5TTKeo8fe.SOvx1p472Ak0T6wfsZC0());
             // AddResult(new XHdUUh47vejxAkn350CU.MIAghQ47lmpn06bAqMHT());
@@ -40,26 +40,26 @@ namespace PdfUaTaggingChecks {
             // AddResult(new heTgQZ48DUaGBBX2M4if.iKgJni48QPwpPXBvJJtB());
             // AddResult(new r029OU48pKpavhRNPZRU.mIxC7m48Ooov91L5OylQ());
             // AddResult(new wJ82My486BtAufFAEWQF.mcxRrM48B1VocSjcFxwC());
-            // AddResult(new xGotqQ4qBdnnBk70Xrj5.SpanTagNameCheck()); // out: that is the global SpanTagNameCheck; see README
-            // AddResult(new iOmlvC4qwy2ogYDILDVy.QuoteTagNameCheck()); // out: that is the global QuoteTagNameCheck; see README
+            AddResult(new SpanTagNameCheck()); // xGotqQ4qBdnnBk70Xrj5 in the first commit: that is the global SpanTagNameCheck
+            AddResult(new QuoteTagNameCheck()); // iOmlvC4qwy2ogYDILDVy in the first commit: that is the global QuoteTagNameCheck
             AddResult(new NoteTagChecks.NoteTagCheck());
-            // AddResult(new H4XWwf4qIaWtw9afZl82.ReferenceTagNameCheck()); // out: that is the global ReferenceTagNameCheck; see README
+            AddResult(new ReferenceTagNameCheck()); // H4XWwf4qIaWtw9afZl82 in the first commit: that is the global ReferenceTagNameCheck
             // AddResult(new kDEmKN40Ie8xfPBooFlY.iPuCOR40bjHq8Dynxdcq());
             // AddResult(new nhEy0540GARfbEfB47jh.N8mQPx40KQjoDmj4kBMr());
             AddResult(new R8knr14kLlqkF5AoR9QX.LinkTagCheck()); // f4Zqdf4kixd0miAeUWeo in the first commit: its namespace holds only LinkTagCheck
             // AddResult(new UinXpW40wbyR77Wt07iV.YCiY2c407KtmCDcqxHL7());
             // The four ruby-related checks are added next to each other, so their results appear
             // grouped.
-            // AddResult(new KXsw1E4qsRHYk9NlU59A.RubyTagNameCheck()); // out: that is the global RubyTagNameCheck; see README
-            // AddResult(new cUM3Jt4qgllmMuNMnfsg.RubyBaseTagNameCheck()); // out: that is the global RubyBaseTagNameCheck; see README
-            // AddResult(new ASFrFN4qEXKky3N1n1dk.RubyTextTagNameCheck()); // out: that is the global RubyTextTagNameCheck; see README
-            // AddResult(new KZhky94qikIrv9gS4p6Y.RubyParenthesisTagNameCheck()); // out: that is the global RubyParenthesisTagNameCheck; see README
+            AddResult(new RubyTagNameCheck()); // KXsw1E4qsRHYk9NlU59A in the first commit: that is the global RubyTagNameCheck
+            AddResult(new RubyBaseTagNameCheck()); // cUM3Jt4qgllmMuNMnfsg in the first commit: that is the global RubyBaseTagNameCheck
+            AddResult(new RubyTextTagNameCheck()); // ASFrFN4qEXKky3N1n1dk in the first commit: that is the global RubyTextTagNameCheck
+            AddResult(new RubyParenthesisTagNameCheck()); // KZhky94qikIrv9gS4p6Y in the first commit: that is the global RubyParenthesisTagNameCheck
             // AddResult(new fjW12J47RQPGxpdjeGqe.pKA7Zb47xOZbdcsHFQfW());
             // AddResult(new AuZWdt470rO2ymwTAyqD.K0dY5l47j69NTO3LuRLZ());
             // AddResult(new dpVW2247r9ijJT0E64If.zv83aw47XrFC37qB7qIP());
             // AddResult(new FiC6SG4r0HRpvdsBlGk1.rpoGu94rjSvAvPGFNALN());
-            // AddResult(new yWCpvD4k3lDprMALDWu9.Bq4Iu54ktOSSnR5hRl0Y()); // out: that is yWCpvD4k3lDprMALDWu9.FormulaTagCheck (its namespace holds only it); see README
-            // AddResult(new T4btfv4k95WmdxtpaVa0.tr0Rav4kZP8CYnp4fwpI()); // out: that is T4btfv4k95WmdxtpaVa0.FormTagCheck (its namespace holds only it); see README
+            AddResult(new yWCpvD4k3lDprMALDWu9.FormulaTagCheck()); // Bq4Iu54ktOSSnR5hRl0Y in the first commit: its namespace holds only FormulaTagCheck
+            AddResult(new T4btfv4k95WmdxtpaVa0.FormTagCheck()); // tr0Rav4kZP8CYnp4fwpI in the first commit: its namespace holds only FormTagCheck
             // AddResult(new bWh1B84kW8yRQbvXBc8S.crtS0S4kUybGAUmoGRB5());
         }
 
