@@ -19,4 +19,7 @@ internal static partial class TagUtilsWrapper
     }
 
     public static bool IsCustomToStandardRoleMapping(string role) => IsMappedStandardRoleType(role);
+
+    // PartTagCheck: a parent type whose name has a structure type's syntax.
+    public static bool IsStructureElemNameSyntaxCorrect(string role) => StructureTreeHelper.IsValidRoleName(role);
 }

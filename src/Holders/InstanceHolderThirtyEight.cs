@@ -11,4 +11,6 @@ internal static class InstanceHolderThirtyEight
     internal static readonly Func<string, bool> Epsilon = string.IsNullOrWhiteSpace;
 
     internal static bool Invoke(string target, Func<string, bool> call) => call(target);
+
+    internal static bool Kl346hY0AJi(string target, Func<string, bool> call) => Invoke(target, call);
 }

@@ -44,8 +44,8 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     // AddCheck(new H6TagChecks.H6TagCheck());
     // The document root tag check sits between the heading checks and the grouping-tag checks
     // (Part, Art, Sect, Div); keep related tag checks together when inserting new ones.
-    // AddCheck(new App.Checks.Tags.DocumentTagRootCheck());
-    // AddCheck(new PartTagChecks.PartTagCheck());
+    AddCheck(new App.Checks.Tags.DocumentTagRootCheck());
+    AddCheck(new PartTagChecks.PartTagCheck());
     AddCheck(new ArtTagChecks.ArtTagCheck());
     AddCheck(new SectTagNameCheck());
     AddCheck(new App.Checks.Structure.DivTagCheck());
@@ -71,7 +71,7 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     AddCheck(new Checks.Tags.TH.THTagCheck());
     AddCheck(new PdfAccessibility.Checks.TdTags.TdTagCheck());
     AddCheck(new Checks.Tags.THead.THeadTagCheck());
-    // AddCheck(new PdfAccessibility.Checks.TBodyTags.TBodyTagCheck());
+    AddCheck(new PdfAccessibility.Checks.TBodyTags.TBodyTagCheck());
     AddCheck(new Checks.Tags.TFoot.TFootTagCheck());
     // AddCheck(new LTagChecks.LTagCheck());
     AddCheck(new ListItemTagChecks.ListItemTagCheck());

@@ -13,6 +13,9 @@ namespace PartTagChecks
   internal class PartTagCheck:
     TagRoleVisitor
   {
+    // Role02 is the Part: the roles follow the standard structure types' order (grouping Role01-12: Document, Part, Art, Sect, Div, ...); its parent is the Document (Role01).
+    public PartTagCheck() : base(RoleName.Role02) { }
+
     #region Private and Protected methods
 
     protected override void VisitStructureElement(StructureElement a)

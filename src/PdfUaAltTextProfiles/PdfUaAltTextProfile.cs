@@ -1,6 +1,6 @@
 #region Using directives
 
-// using CheckImageHasAltDescriptionOrArtifact = App.Checks.Figures.FigureAltTextCheck; // caption CheckCaptionFigureHasAltText
+using CheckImageHasAltDescriptionOrArtifact = App.Checks.Figures.FigureAltTextCheck; // caption CheckCaptionFigureHasAltText
 using CheckTextHasNoAltDescription = Checks.AltText.AltTextCheck; // caption CheckCaptionTextTagHasAltText, warns on text tags with Alt
 using CheckFormHasTU = QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck; // caption CheckCaptionFormFieldHasTUKey
 using CheckAnnotationWillPrintHasContents = GNwL7540pve4mmPU3u16.AnnotationAltTextCheck; // caption CheckCaptionAnnotationHasAltText
@@ -22,7 +22,7 @@ namespace PdfUaAltTextProfiles
 
     public PdfUaAltTextProfile()
     {
-      // AddResult(new CheckImageHasAltDescriptionOrArtifact());
+      AddResult(new CheckImageHasAltDescriptionOrArtifact());
       AddResult(new CheckTextHasNoAltDescription());
       AddResult(new CheckFormHasTU());
       AddResult(new CheckAnnotationWillPrintHasContents());

@@ -7,7 +7,7 @@ namespace PdfUaDocumentTagChecks {
         public DocumentTagCheckSet() {
             // This is a new instance, not the one created by TaggingCheckSet. The two results are
             // built separately.
-            // AddResult(new MBifQd4rxgvWKjocyQof.Q27oNg4rfN6oZDXZybIV());
+            AddResult(new App.Checks.Tags.DocumentTagRootCheck()); // MBifQd4rxgvWKjocyQof.Q27oNg4rfN6oZDXZybIV in the first commit: the one check captioned CheckCaptionDocumentTag, as this set's caption says
         }
 
         public override string Id {

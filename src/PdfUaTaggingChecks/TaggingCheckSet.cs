@@ -8,8 +8,8 @@ namespace PdfUaTaggingChecks {
         public TaggingCheckSet() {
             // The same check type is also used by DocumentTagCheckSet. Here it is a separate
             // instance.
-            // AddResult(new MBifQd4rxgvWKjocyQof.Q27oNg4rfN6oZDXZybIV());
-            // AddResult(new PartTagChecks.PartTagCheck());
+            AddResult(new App.Checks.Tags.DocumentTagRootCheck()); // MBifQd4rxgvWKjocyQof.Q27oNg4rfN6oZDXZybIV in the first commit: DocumentTagCheckSet's one check
+            AddResult(new PartTagChecks.PartTagCheck());
             // AddResult(new Qg2KQD40g36RKomS6q2C.TlG26J40NDYEE5cZLT37());
             AddResult(new SectTagNameCheck()); // jLdVKK4qUwLO8Knl6XP9 in the first commit: that is the global SectTagNameCheck
             // AddResult(new gXdbLP4XBD5NbimgP4jb.IaUfcF4XWSJUPgfmEw80());

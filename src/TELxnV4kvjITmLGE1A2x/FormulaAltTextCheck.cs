@@ -8,6 +8,9 @@ namespace TELxnV4kvjITmLGE1A2x
 	/// </summary>
 	internal class FormulaAltTextCheck : TagRoleVisitor
 	{
+		// Role48 is the Formula: the roles follow the standard structure types' order (illustration Role47-49: Figure, Formula, Form).
+		public FormulaAltTextCheck() : base(App.Roles.RoleName.Role48) { }
+
 		protected override void VisitStructureElement(ElementTypes.StructureElement structureElement)
 		{
 			bool flag = structureElement.ActualText == null;

@@ -57,7 +57,7 @@ namespace WELRENIX.Tests.MoreChecks
                 CheckAnnotation(set, "/Lang (en)", "Form", "/Subtype /Widget /FT /Tx /T (a) /TU (Name)");
             CheckTypeZero(fonts, "/UniJIS-UCS2-H", "(Adobe) /Ordering (Japan1) /Supplement 4");
 
-            Assert.Equal((3, 7, 8, 11), (altText.Count(), languageOfParts.Count(), naturalLanguage.Count(), fonts.Count()));
+            Assert.Equal((4, 7, 8, 11), (altText.Count(), languageOfParts.Count(), naturalLanguage.Count(), fonts.Count()));
             Assert.Equal((1, 0), Counts(altText.OfType<QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck>().Single()));
             Assert.Equal((1, 0), Counts(languageOfParts.OfType<global::Checks.Fields.TUEntry.TUEntryLanguageCheck>().Single()));
             Assert.Equal((2, 0), Counts(naturalLanguage));

@@ -2,8 +2,8 @@ using MatterHornCommon;
 using MatterHornCommon.Models;
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
-// using NonTextCheck1 = App.Checks.Figures.FigureAltTextCheck;
-// using NonTextCheck2 = TELxnV4kvjITmLGE1A2x.FormulaAltTextCheck;
+using NonTextCheck1 = App.Checks.Figures.FigureAltTextCheck;
+using NonTextCheck2 = TELxnV4kvjITmLGE1A2x.FormulaAltTextCheck;
 using NonTextCheck3 = GNwL7540pve4mmPU3u16.AnnotationAltTextCheck;
 using NonTextCheck4 = QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck;
 
@@ -20,8 +20,8 @@ namespace Accessibility.Checks.NonTextContent
         /// </summary>
         public NonTextContentCheck()
         {
-            // AddResult(new NonTextCheck1());
-            // AddResult(new NonTextCheck2());
+            AddResult(new NonTextCheck1());
+            AddResult(new NonTextCheck2());
             AddResult(new NonTextCheck3());
             AddResult(new NonTextCheck4());
         }

@@ -4,6 +4,9 @@ namespace App.Checks.Figures
 {
     class FigureAltTextCheck : TagRoleVisitor
     {
+        // Role47 is the Figure: the roles follow the standard structure types' order (illustration Role47-49: Figure, Formula, Form).
+        public FigureAltTextCheck() : base(App.Roles.RoleName.Role47) { }
+
         /// <summary>
         /// ActualText of any value, even empty, counts; alt text must be non-empty.
         /// </summary>

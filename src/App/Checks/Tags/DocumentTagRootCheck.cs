@@ -5,6 +5,9 @@ namespace App.Checks.Tags
 {
     class DocumentTagRootCheck : TagRoleVisitor
     {
+        // Role01 is the Document: the roles follow the standard structure types' order (grouping Role01-12: Document, Part, Art, Sect, Div, ...); PartTagCheck wants it as a Part's parent.
+        public DocumentTagRootCheck() : base(App.Roles.RoleName.Role01) { }
+
         /// <summary>
         /// An element passes only if its parent is the page content, that is, it sits at the top of
         /// the tree; anything nested fails.

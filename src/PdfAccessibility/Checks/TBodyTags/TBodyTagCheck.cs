@@ -9,6 +9,9 @@ namespace PdfAccessibility.Checks.TBodyTags
 	/// </summary>
 	internal class TBodyTagCheck : TagRoleVisitor
 	{
+		// Role30 is the TBody: the roles follow the standard structure types' order (table Role25-31: Table, TR, TH, TD, THead, TBody, TFoot); it follows a THead (Role29) or another TBody.
+		public TBodyTagCheck() : base(RoleName.Role30) { }
+
 		public override string Id => ResourceKeys.StringLookup.GetMessage(unchecked(-227892065 - -114470696) ^ -113373275);
 		public override string Caption => Resources.CheckCaptionTBodyTag;
 		public override uint UAWeight => 2;

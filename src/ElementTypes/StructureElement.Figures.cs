@@ -1,0 +1,10 @@
+namespace ElementTypes
+{
+	internal partial class StructureElement
+	{
+		// The figure and formula alt-text checks' spellings of the alternate text.
+		public string GetAltText() => GetAlternateText();
+
+		public string gnq4LWY8XAK() => GetAlternateText();
+	}
+}
