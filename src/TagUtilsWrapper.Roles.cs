@@ -1,3 +1,5 @@
+using System.Linq;
+using App.Roles;
 using TaggedStructure.Analysis;
 
 /// <summary>
@@ -22,4 +24,13 @@ internal static partial class TagUtilsWrapper
 
     // PartTagCheck: a parent type whose name has a structure type's syntax.
     public static bool IsStructureElemNameSyntaxCorrect(string role) => StructureTreeHelper.IsValidRoleName(role);
+
+    // CaptionTagCheck: the parents whose caption must stand at an end (first or last in a table,
+    // first in a list), as its CheckCaptionPosition tells them apart.
+    public static bool IsCaptionContainer(string role) => RoleName.Role25.Matches(role) || RoleName.Role21.Matches(role);
+
+    public static bool IsInlineType(string role) => StructureTreeHelper.IsInlineRole(role);
+
+    // The grouping types: Role01-12 in the standard structure types' order.
+    public static bool IsGroupingType(string role) => new[] { RoleName.Role01, RoleName.Role02, RoleName.Role03, RoleName.Role04, RoleName.Role05, RoleName.Role06, RoleName.Role07, RoleName.Role08, RoleName.Role09, RoleName.Role10, RoleName.Role11, RoleName.Role12 }.Any(r => r.Matches(role));
 }

@@ -6,6 +6,9 @@ namespace CaptionTagChecks {
 
     internal class CaptionTagCheck : Checks.Tagging.TagRoleVisitor
     {
+        // Role07 is the caption: CheckCaptionPosition looks for a Role07 first or last child of the table (Role25).
+        public CaptionTagCheck() : base(App.Roles.RoleName.Role07) { }
+
         #region ID
         public override string Id
         {
@@ -61,9 +64,9 @@ namespace CaptionTagChecks {
 
             if (TagUtilsWrapper.IsGroupingType(parentStructureElementType))
             {
-                Layout.PlacementMode? placement = UtilFunctions.GetPlacement(parentStructureElement);
+                LayoutAttributes.PlacementMode? placement = UtilFunctions.GetPlacement(parentStructureElement);
 
-                if (placement == Layout.PlacementMode.Inline)
+                if (placement == LayoutAttributes.PlacementMode.Inline)
                 {
                     return;
                 }

@@ -49,7 +49,7 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     AddCheck(new ArtTagChecks.ArtTagCheck());
     AddCheck(new SectTagNameCheck());
     AddCheck(new App.Checks.Structure.DivTagCheck());
-    // AddCheck(new CaptionTagChecks.CaptionTagCheck());
+    AddCheck(new CaptionTagChecks.CaptionTagCheck());
     AddCheck(new BlockQuoteTagChecks.BlockQuoteTagCheck());
     // AddCheck(new IndexTagChecks.IndexTagCheck());
     // AddCheck(new PrivateTagChecks.PrivateTagCheck());

@@ -74,6 +74,8 @@ namespace App.Roles
         // Role08 is the TOC: the roles run in the standard order (Role07 the caption, as CaptionTagCheck's table ends show, Role09 the TOCI of TocLinkCheck); TocLinkCheck does not count links of a nested TOC.
         internal static RoleName TOC => Role08;
         internal static RoleName ExcludedRole => Role08;
+        // CaptionTagCheck names the list (Role21) also as List.
+        internal static RoleName List => Role21;
 
 
         /// <summary>
