@@ -153,5 +153,106 @@ namespace WELRENIX.Tests.TagChecks
             Assert.Equal((p2, w2, f2), Check(new Section(), roleMap, tree));
             Assert.Equal((p3, w3, f3), Check(new Simple(), roleMap, tree));
         }
+
+        private static (int, int, int) Counts<T>(global::Checks.Aggregation.AggregateCheckResult set) where T : global::Checks.PdfCheckBase
+        {
+            var check = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<T>(set));
+            return (check.PassedCount, check.WarnedCount, check.FailedCount);
+        }
+
+        [Fact]
+        public void TheTaggingSetJudgesDocumentPartListAndRubyTags()
+        {
+            string[] tree =
+            {
+                Elem(RoleName.Role01, 4, $"6 0 {R} 7 0 {R} 11 0 {R}"),
+                Elem(RoleName.Role02, 5),
+                Elem(RoleName.Role21, 5, $"8 0 {R} 10 0 {R}"),
+                Elem(RoleName.Role22, 7, $"9 0 {R} 13 0 {R}"),
+                Elem(RoleName.Role24, 8),
+                Elem(RoleName.Role24, 7),
+                Elem(RoleName.Role40, 5, $"12 0 {R}"),
+                Elem(RoleName.Role41, 11),
+                Elem(RoleName.Role42, 8),
+            };
+            var set = new PdfUaTaggingChecks.TaggingCheckSet();
+            Check(set, null, tree);
+
+            Assert.Equal((1, 0, 0), Counts<App.Checks.Tags.DocumentTagRootCheck>(set));
+            Assert.Equal((1, 0, 0), Counts<PartTagChecks.PartTagCheck>(set));
+            Assert.Equal((1, 0, 0), Counts<VlJ2Zb4kV11p6VW2Iata.ListItemTagCheck>(set));
+            Assert.Equal((1, 0, 1), Counts<o1J1YG4kbYkAMu19Gqvc.ListBodyTagCheck>(set));
+            Assert.Equal((1, 0, 0), Counts<RubyBaseTagNameCheck>(set));
+            Assert.Equal((0, 0, 1), Counts<RubyTextTagNameCheck>(set));
+            // The ruby's parent is a standard type: SimpleCheckBase fails it.
+            Assert.Equal((0, 0, 1), Counts<RubyTagNameCheck>(set));
+        }
+
+        /// <summary>
+        /// A caption as the given kid (of three) of a parent of the given type under a Document, or
+        /// as the tree root's only kid when the parent is null.
+        /// </summary>
+        [Theory]
+        [InlineData(null, 0, 0, 1, 0)]
+        // First or last in a table, first in a list: passes; between rows, or last in a list: fails.
+        [InlineData("Table", 0, 1, 0, 0)]
+        [InlineData("Table", 2, 1, 0, 0)]
+        [InlineData("Table", 1, 0, 0, 1)]
+        [InlineData("L", 0, 1, 0, 0)]
+        [InlineData("L", 2, 0, 0, 1)]
+        // An inline parent, or a grouping one not placed inline, warns; another block parent passes.
+        [InlineData("Span", 0, 0, 1, 0)]
+        [InlineData("Div", 0, 0, 1, 0)]
+        [InlineData("P", 0, 1, 0, 0)]
+        public void ACaptionStandsAtAnEndOfATableOrFirstInAList(string parent, int position, int p, int w, int f)
+        {
+            var caption = new CaptionTagChecks.CaptionTagCheck();
+            if (parent == null)
+            {
+                Assert.Equal((p, w, f), Check(caption, null, Elem(RoleName.Role07, 4)));
+                return;
+            }
+            string type = parent == "Table" ? RoleName.Role25 : parent == "L" ? RoleName.Role21 : parent == "Span" ? RoleName.Role32 : parent == "Div" ? RoleName.Role05 : P;
+            string filler = parent == "Table" ? TR : parent == "L" ? RoleName.Role22 : P;
+            var tree = new[] { Elem(type, 4, $"6 0 {R} 7 0 {R} 8 0 {R}"), Elem(filler, 5), Elem(filler, 5), Elem(filler, 5) };
+            tree[position + 1] = Elem(RoleName.Role07, 5);
+            Assert.Equal((p, w, f), Check(caption, null, tree));
+        }
+
+        /// <summary>
+        /// A Part under the root warns; under a Document passes; under a type of the standard form
+        /// fails; under another type warns. A TBody must follow a THead or TBody in a table.
+        /// </summary>
+        [Fact]
+        public void PartAndTBodyJudgeTheirParentAndPlace()
+        {
+            string part = RoleName.Role02;
+            string[] parts =
+            {
+                Elem(part, 4),
+                Elem(RoleName.Role01, 4, $"7 0 {R}"),
+                Elem(part, 6),
+                Elem(StandardForm, 4, $"9 0 {R}"),
+                Elem(part, 8),
+                Elem(P, 4, $"11 0 {R}"),
+                Elem(part, 10),
+            };
+            Assert.Equal((1, 2, 1), Check(new PartTagChecks.PartTagCheck(), null, parts));
+
+            // In a table: first (warns), after a THead (passes), after a TR (fails); in a P (fails).
+            string tbody = RoleName.Role30;
+            string[] tables =
+            {
+                Elem(Table, 4, $"6 0 {R} 7 0 {R} 8 0 {R} 9 0 {R} 10 0 {R}"),
+                Elem(tbody, 5),
+                Elem(RoleName.Role29, 5),
+                Elem(tbody, 5),
+                Elem(TR, 5),
+                Elem(tbody, 5),
+                Elem(P, 4, $"12 0 {R}"),
+                Elem(tbody, 11),
+            };
+            Assert.Equal((1, 1, 2), Check(new PdfAccessibility.Checks.TBodyTags.TBodyTagCheck(), null, tables));
+        }
     }
 }
