@@ -7,7 +7,7 @@ using Checks.Aggregation;
 using StructureCheck07 = Checks.RoleMappingCycles.CircularRoleMappingCheck;
 using StructureCheck08 = Checks.NonStandardRoleRemapping.NonStandardRoleRemapCheck;
 using OCConfigChecks;
-// using PrinterMarkAnnotationChecks;
+using PrinterMarkAnnotationChecks;
 
 namespace Accessibility.Checks.InfoAndRelationships
 {
@@ -39,7 +39,7 @@ namespace Accessibility.Checks.InfoAndRelationships
             // AddResult(new StructureCheck10());
             // AddResult(new StructureCheck11());
             AddResult(new OCConfigNameCheck());
-            // AddResult(new PrinterMarkAnnotationCheck());
+            AddResult(new PrinterMarkAnnotationCheck());
             // AddResult(new StructureCheck12());
             // AddResult(new StructureCheck13());
             // AddResult(new StructureCheck14());
