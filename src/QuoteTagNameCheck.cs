@@ -9,12 +9,12 @@ using Properties = FENREZA.Matterhorn.Properties;
 /// </summary>
 class QuoteTagNameCheck : SimpleCheckBase
 {
+    // Role33 is the Quote: the roles follow the standard structure types' order (inline Role32-39: Span, Quote, Note, Reference, BibEntry, Code, Link, Annot), as RoleName.TOC (Role08) does.
+    public QuoteTagNameCheck() : base(App.Roles.RoleName.Role33, FENREZA.Matterhorn.Properties.Resources.CheckWarnQuoteTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailQuoteTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnQuoteInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnQuoteInappropriateUse) { }
 
     /// <summary>
     /// Only identity, caption and weight are set here; all checking comes from the base class.
     /// </summary>
-    // Role33 is the Quote: the roles follow the standard structure types' order (inline Role32-39: Span, Quote, Note, Reference, BibEntry, Code, Link, Annot), as RoleName.TOC (Role08) does.
-    public QuoteTagNameCheck() : base(App.Roles.RoleName.Role33, FENREZA.Matterhorn.Properties.Resources.CheckWarnQuoteTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailQuoteTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnQuoteInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnQuoteInappropriateUse) { }
     public override string Id => StringLookup.GetMessage(219722);
 
     public override string Caption => Properties.Resources.CheckCaptionQuoteTag;

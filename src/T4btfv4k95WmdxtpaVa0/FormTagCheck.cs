@@ -11,6 +11,7 @@ namespace T4btfv4k95WmdxtpaVa0
 	{
 		// Role49 is the Form: the roles follow the standard structure types' order (illustration Role47-49: Figure, Formula, Form), as RoleName.TOC (Role08) does.
 		public FormTagCheck() : base(App.Roles.RoleName.Role49, FENREZA.Matterhorn.Properties.Resources.CheckWarnFormTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailFormTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnFormInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnFormInappropriateUse) { }
+
 		public override string Id
 		{
 			get

@@ -9,7 +9,8 @@ namespace VlJ2Zb4kV11p6VW2Iata
 	internal class ListItemTagCheck : RoleTagNameCheckBase
 	{
 		// Role22 is the LI, in the list (Role21): the roles follow the standard structure types' order (block Role13-24: H, H1-H6, P, L, LI, Lbl, LBody).
-		public ListItemTagCheck() : base(App.Roles.RoleName.Role22, FENREZA.Matterhorn.Properties.Resources.CheckFailLITagInvalidSyntax, App.Roles.RoleName.Role21) { }
+		public ListItemTagCheck() : base(RoleName.Role22, FENREZA.Matterhorn.Properties.Resources.CheckFailLITagInvalidSyntax, RoleName.Role21) { }
+
 		public override string Id
 		{
 			get

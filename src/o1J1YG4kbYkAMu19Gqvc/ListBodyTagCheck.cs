@@ -9,7 +9,8 @@ namespace o1J1YG4kbYkAMu19Gqvc
 	internal class ListBodyTagCheck : RoleTagNameCheckBase
 	{
 		// Role24 is the LBody, in the list item (Role22): the roles follow the standard structure types' order (block Role13-24: H, H1-H6, P, L, LI, Lbl, LBody).
-		public ListBodyTagCheck() : base(App.Roles.RoleName.Role24, FENREZA.Matterhorn.Properties.Resources.CheckFailLBodyTagInvalidSyntax, App.Roles.RoleName.Role22) { }
+		public ListBodyTagCheck() : base(RoleName.Role24, FENREZA.Matterhorn.Properties.Resources.CheckFailLBodyTagInvalidSyntax, RoleName.Role22) { }
+
 		public override string Id
 		{
 			get

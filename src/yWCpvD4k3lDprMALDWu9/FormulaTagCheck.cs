@@ -10,6 +10,7 @@ namespace yWCpvD4k3lDprMALDWu9
 	{
 		// Role48 is the Formula: the roles follow the standard structure types' order (illustration Role47-49: Figure, Formula, Form), as RoleName.TOC (Role08) does.
 		public FormulaTagCheck() : base(App.Roles.RoleName.Role48, FENREZA.Matterhorn.Properties.Resources.CheckWarnFormulaTagAsRoot, FENREZA.Matterhorn.Properties.Resources.CheckFailFormulaTagInvalidSyntax, FENREZA.Matterhorn.Properties.Resources.CheckWarnFormulaInappropriateUse, FENREZA.Matterhorn.Properties.Resources.CheckWarnFormulaInappropriateUse) { }
+
 		public override string Id
 		{
 			get
