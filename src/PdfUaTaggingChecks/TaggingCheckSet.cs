@@ -6,17 +6,20 @@ namespace PdfUaTaggingChecks {
     /// </summary>
     internal class TaggingCheckSet : Checks.Aggregation.AggregateCheckResult {
         public TaggingCheckSet() {
+            // The entries follow the standard structure types' order (Document, Part, Art, Sect,
+            // ... Figure, Formula, Form), as the named ones show; an obfuscated entry is the check
+            // of the type at its place.
             // The same check type is also used by DocumentTagCheckSet. Here it is a separate
             // instance.
             AddResult(new App.Checks.Tags.DocumentTagRootCheck()); // MBifQd4rxgvWKjocyQof.Q27oNg4rfN6oZDXZybIV in the first commit: DocumentTagCheckSet's one check
             AddResult(new PartTagChecks.PartTagCheck());
-            // AddResult(new Qg2KQD40g36RKomS6q2C.TlG26J40NDYEE5cZLT37());
+            AddResult(new ArtTagChecks.ArtTagCheck()); // Qg2KQD40g36RKomS6q2C in the first commit: its place in the standard structure types' order
             AddResult(new SectTagNameCheck()); // jLdVKK4qUwLO8Knl6XP9 in the first commit: that is the global SectTagNameCheck
-            // AddResult(new gXdbLP4XBD5NbimgP4jb.IaUfcF4XWSJUPgfmEw80());
-            // AddResult(new G2bqO740iKKqGVtlNS25.Xmj9Ab40cLxxZJLoCSN9());
-            // AddResult(new E7EdIL40Eif7sLh3BBjq.s4rETS40LYOGjCCWOqAs());
-            // AddResult(new aCOudo47u1OTqV6UNbrD.SuhIeM47Mqa7J4x0h1VA());
-            // AddResult(new eJOxpt473cysIJrQfXKh.J4J1Vs47t7BCwAnWMW1K());
+            AddResult(new App.Checks.Structure.DivTagCheck()); // gXdbLP4XBD5NbimgP4jb in the first commit: its place in the standard structure types' order
+            AddResult(new BlockQuoteTagChecks.BlockQuoteTagCheck()); // G2bqO740iKKqGVtlNS25 in the first commit: its place in the standard structure types' order
+            AddResult(new CaptionTagChecks.CaptionTagCheck()); // E7EdIL40Eif7sLh3BBjq in the first commit: its place in the standard structure types' order
+            AddResult(new Checks.Tags.TOC.TOCTagCheck()); // aCOudo47u1OTqV6UNbrD in the first commit: its place in the standard structure types' order
+            AddResult(new Checks.Tags.TOCI.TOCITagCheck()); // eJOxpt473cysIJrQfXKh in the first commit: its place in the standard structure types' order
             // AddResult(new ImcUjn4k7IEQZceUTeul.VahX1R4k8ip9qdI3vV8n()); // out: that is ImcUjn4k7IEQZceUTeul.IndexTagCheck (its namespace holds only it); see README
             // The private-tag syntax check is placed among the tag-name checks. Moving it changes
             // only where its result is listed.
@@ -34,20 +37,20 @@ namespace PdfUaTaggingChecks {
             // AddResult(new oaypuK4kNDqJrxY9NmB2.sMtgdh4kwwRQbEdfayI8()); // out: that is oaypuK4kNDqJrxY9NmB2.LabelTagCheck (its namespace holds only it); see README
             AddResult(new o1J1YG4kbYkAMu19Gqvc.ListBodyTagCheck()); // jr3KNc4kgBqD1DmbsBmp in the first commit: its namespace holds only ListBodyTagCheck
             // AddResult(new sePISh48RehssxUO18ks.g9wR6R48x0aLXyh32hXQ());
-            // AddResult(new bPyX9S47Txv5TTKeo8fe.SOvx1p472Ak0T6wfsZC0());
-            // AddResult(new XHdUUh47vejxAkn350CU.MIAghQ47lmpn06bAqMHT());
-            // AddResult(new nlyDlo48S0cXtMcYHXJ8.fXNAik48nqGsQEOvORrC());
-            // AddResult(new heTgQZ48DUaGBBX2M4if.iKgJni48QPwpPXBvJJtB());
-            // AddResult(new r029OU48pKpavhRNPZRU.mIxC7m48Ooov91L5OylQ());
-            // AddResult(new wJ82My486BtAufFAEWQF.mcxRrM48B1VocSjcFxwC());
+            AddResult(new Checks.Tags.TR.TRTagCheck()); // bPyX9S47Txv5TTKeo8fe in the first commit: its place in the standard structure types' order
+            AddResult(new Checks.Tags.TH.THTagCheck()); // XHdUUh47vejxAkn350CU in the first commit: its place in the standard structure types' order
+            AddResult(new PdfAccessibility.Checks.TdTags.TdTagCheck()); // nlyDlo48S0cXtMcYHXJ8 in the first commit: its place in the standard structure types' order
+            AddResult(new Checks.Tags.THead.THeadTagCheck()); // heTgQZ48DUaGBBX2M4if in the first commit: its place in the standard structure types' order
+            AddResult(new PdfAccessibility.Checks.TBodyTags.TBodyTagCheck()); // r029OU48pKpavhRNPZRU in the first commit: its place in the standard structure types' order
+            AddResult(new Checks.Tags.TFoot.TFootTagCheck()); // wJ82My486BtAufFAEWQF in the first commit: its place in the standard structure types' order
             AddResult(new SpanTagNameCheck()); // xGotqQ4qBdnnBk70Xrj5 in the first commit: that is the global SpanTagNameCheck
             AddResult(new QuoteTagNameCheck()); // iOmlvC4qwy2ogYDILDVy in the first commit: that is the global QuoteTagNameCheck
             AddResult(new NoteTagChecks.NoteTagCheck());
             AddResult(new ReferenceTagNameCheck()); // H4XWwf4qIaWtw9afZl82 in the first commit: that is the global ReferenceTagNameCheck
-            // AddResult(new kDEmKN40Ie8xfPBooFlY.iPuCOR40bjHq8Dynxdcq());
-            // AddResult(new nhEy0540GARfbEfB47jh.N8mQPx40KQjoDmj4kBMr());
+            AddResult(new BibEntryTagChecks.BibEntryTagCheck()); // kDEmKN40Ie8xfPBooFlY in the first commit: its place in the standard structure types' order
+            AddResult(new CodeTagChecks.CodeTagCheck()); // nhEy0540GARfbEfB47jh in the first commit: its place in the standard structure types' order
             AddResult(new R8knr14kLlqkF5AoR9QX.LinkTagCheck()); // f4Zqdf4kixd0miAeUWeo in the first commit: its namespace holds only LinkTagCheck
-            // AddResult(new UinXpW40wbyR77Wt07iV.YCiY2c407KtmCDcqxHL7());
+            AddResult(new AnnotTagChecks.AnnotTagCheck()); // UinXpW40wbyR77Wt07iV in the first commit: its place in the standard structure types' order
             // The four ruby-related checks are added next to each other, so their results appear
             // grouped.
             AddResult(new RubyTagNameCheck()); // KXsw1E4qsRHYk9NlU59A in the first commit: that is the global RubyTagNameCheck
@@ -57,7 +60,7 @@ namespace PdfUaTaggingChecks {
             // AddResult(new fjW12J47RQPGxpdjeGqe.pKA7Zb47xOZbdcsHFQfW());
             // AddResult(new AuZWdt470rO2ymwTAyqD.K0dY5l47j69NTO3LuRLZ());
             // AddResult(new dpVW2247r9ijJT0E64If.zv83aw47XrFC37qB7qIP());
-            // AddResult(new FiC6SG4r0HRpvdsBlGk1.rpoGu94rjSvAvPGFNALN());
+            AddResult(new App.Checks.FigureTagging.FigureTagCheck()); // FiC6SG4r0HRpvdsBlGk1 in the first commit: its place in the standard structure types' order
             AddResult(new yWCpvD4k3lDprMALDWu9.FormulaTagCheck()); // Bq4Iu54ktOSSnR5hRl0Y in the first commit: its namespace holds only FormulaTagCheck
             AddResult(new T4btfv4k95WmdxtpaVa0.FormTagCheck()); // tr0Rav4kZP8CYnp4fwpI in the first commit: its namespace holds only FormTagCheck
             // AddResult(new bWh1B84kW8yRQbvXBc8S.crtS0S4kUybGAUmoGRB5());
