@@ -55,13 +55,11 @@ namespace AccessibilityReports
             Controls.Add(columns);
             Controls.Add(buttonPanel);
             InitializeOpenButton();
-            var languageButton = new SimpleButton { Text = "Language", AutoSize = true };
-            languageButton.Click += (sender, e) =>
+            AddButton("Language", (sender, e) =>
             {
                 using (var dialog = new ChoiceDialog())
                     dialog.ShowDialog(this);
-            };
-            buttonPanel.Controls.Add(languageButton);
+            });
             InitializePreviewButton();
             InitializeResultsButton();
             InitializeStructureButton();
@@ -94,6 +92,16 @@ namespace AccessibilityReports
                 if (terms.IsDontShowChecked())
                     settings.SetValue("TermsHidden", 1);
             }
+        }
+
+        /// <summary>
+        /// Adds a button to the row above the two sides.
+        /// </summary>
+        private void AddButton(string text, System.EventHandler click)
+        {
+            var button = new SimpleButton { Text = text, AutoSize = true };
+            button.Click += click;
+            buttonPanel.Controls.Add(button);
         }
 
         /// <summary>

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Checks.Core;
 using Checks.Factories;
 using DecodeErrors;
-using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using PdfDocuments;
 using ICheck = NodeTraversal.ICheck;
@@ -22,16 +21,12 @@ namespace AccessibilityReports
     /// </summary>
     internal partial class ReportForm
     {
-        private readonly SimpleButton openButton = new SimpleButton();
         private readonly OpenFileDialog openFileDialog = new OpenFileDialog();
 
         private void InitializeOpenButton()
         {
-            openButton.Text = "Open";
-            openButton.AutoSize = true;
-            openButton.Click += OpenButton_Click;
+            AddButton("Open", OpenButton_Click);
             openFileDialog.Filter = "PDF files (*.pdf)|*.pdf";
-            buttonPanel.Controls.Add(openButton);
         }
 
         private async void OpenButton_Click(object sender, EventArgs e)

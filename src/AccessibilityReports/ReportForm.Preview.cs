@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using Microsoft.Web.WebView2.Core;
 using PdfDocuments;
 using PdfTagExport;
@@ -16,8 +15,6 @@ namespace AccessibilityReports
     /// </summary>
     internal partial class ReportForm
     {
-        private readonly SimpleButton previewButton = new SimpleButton();
-
         /// <summary>
         /// The file the Open path opened; null until then.
         /// </summary>
@@ -25,10 +22,7 @@ namespace AccessibilityReports
 
         private void InitializePreviewButton()
         {
-            previewButton.Text = "Preview";
-            previewButton.AutoSize = true;
-            previewButton.Click += PreviewButton_Click;
-            buttonPanel.Controls.Add(previewButton);
+            AddButton("Preview", PreviewButton_Click);
         }
 
         private void PreviewButton_Click(object sender, EventArgs e)

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
-using DevExpress.XtraEditors;
 using ElementTypes;
 using ErrorLevels;
 using FontSubsetting;
@@ -23,9 +22,6 @@ namespace AccessibilityReports
     /// </summary>
     internal partial class ReportForm
     {
-        private readonly SimpleButton pdfUaReportButton = new SimpleButton();
-        private readonly SimpleButton wcagReportButton = new SimpleButton();
-
         /// <summary>
         /// The checked file; the report is offered beside it, named after it.
         /// </summary>
@@ -43,14 +39,8 @@ namespace AccessibilityReports
 
         partial void InitializeReportButtons()
         {
-            pdfUaReportButton.Text = "PDF/UA report";
-            pdfUaReportButton.AutoSize = true;
-            pdfUaReportButton.Click += BuildTemplateLists;
-            buttonPanel.Controls.Add(pdfUaReportButton);
-            wcagReportButton.Text = "WCAG report";
-            wcagReportButton.AutoSize = true;
-            wcagReportButton.Click += LoadReportTemplates;
-            buttonPanel.Controls.Add(wcagReportButton);
+            AddButton("PDF/UA report", BuildTemplateLists);
+            AddButton("WCAG report", LoadReportTemplates);
         }
 
         /// <summary>

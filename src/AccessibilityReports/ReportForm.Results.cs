@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using ChildTraversal;
-using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using Reporting;
 using ResultsViewer;
@@ -14,8 +13,6 @@ namespace AccessibilityReports
     /// </summary>
     internal partial class ReportForm
     {
-        private readonly SimpleButton resultsButton = new SimpleButton();
-
         /// <summary>
         /// The roots the Open path checked and the run's terminations; default until a run ends.
         /// </summary>
@@ -28,10 +25,7 @@ namespace AccessibilityReports
 
         partial void InitializeResultsButton()
         {
-            resultsButton.Text = "Results";
-            resultsButton.AutoSize = true;
-            resultsButton.Click += ResultsButton_Click;
-            buttonPanel.Controls.Add(resultsButton);
+            AddButton("Results", ResultsButton_Click);
             checkpointTreeList.FocusedNodeChanged += CategoryTree_FocusedNodeChanged;
             resultsTree.FocusedNodeChanged += CategoryTree_FocusedNodeChanged;
         }

@@ -1,5 +1,4 @@
 using System;
-using DevExpress.XtraEditors;
 using DocumentStatistics;
 using PdfDocuments;
 using Resources = WELRENIX.Properties.Resources;
@@ -12,14 +11,9 @@ namespace AccessibilityReports
     /// </summary>
     internal partial class ReportForm
     {
-        private readonly SimpleButton statisticsButton = new SimpleButton();
-
         partial void InitializeStatisticsButton()
         {
-            statisticsButton.Text = "Statistics";
-            statisticsButton.AutoSize = true;
-            statisticsButton.Click += StatisticsButton_Click;
-            buttonPanel.Controls.Add(statisticsButton);
+            AddButton("Statistics", StatisticsButton_Click);
         }
 
         private void StatisticsButton_Click(object sender, EventArgs e)

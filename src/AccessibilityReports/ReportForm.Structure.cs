@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using App.Documents.Views;
 using DecodeErrors;
-using DevExpress.XtraEditors;
 using PdfDocuments;
 using Resources = WELRENIX.Properties.Resources;
 
@@ -15,14 +14,9 @@ namespace AccessibilityReports
     /// </summary>
     internal partial class ReportForm
     {
-        private readonly SimpleButton structureButton = new SimpleButton();
-
         partial void InitializeStructureButton()
         {
-            structureButton.Text = "Structure";
-            structureButton.AutoSize = true;
-            structureButton.Click += StructureButton_Click;
-            buttonPanel.Controls.Add(structureButton);
+            AddButton("Structure", StructureButton_Click);
         }
 
         private void StructureButton_Click(object sender, EventArgs e)

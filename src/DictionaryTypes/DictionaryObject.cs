@@ -96,6 +96,25 @@ namespace DictionaryTypes
 
 		public DictionaryObject LookupDictionary(CMapOperator key) => Get(key) as DictionaryObject;
 
+		/// <summary>
+		/// The entry here or, failing that, in the nearest Parent that has it (page and field
+		/// trees); a loop of parents ends after 64 levels.
+		/// </summary>
+		public PdfObject GetInherited(CMapOperator key)
+		{
+			DictionaryObject node = this;
+			for (int depth = 0; node != null && depth < 64; depth++)
+			{
+				PdfObject value = node.Get(key);
+				if (value != null)
+				{
+					return value;
+				}
+				node = node.LookupDictionary(CMapOperator.Parent);
+			}
+			return null;
+		}
+
 		public DictionaryObject dhwomnbfZpI(CMapOperator key) => LookupDictionary(key);
 
 		public WidthArray LookupArray(CMapOperator key) => Get(key) as WidthArray;

@@ -94,21 +94,7 @@ namespace FormFields
 
 		public bool UunbPQLo0h() => HasValue();
 
-		protected PdfObject GetInherited(CMapOperator key)
-		{
-			DictionaryObject node = dictionary;
-			// A chain of parents that loops back on itself is followed no further than 64 fields.
-			for (int depth = 0; node != null && depth < 64; depth++)
-			{
-				PdfObject value = node.Get(key);
-				if (value != null)
-				{
-					return value;
-				}
-				node = node.LookupDictionary(CMapOperator.Parent);
-			}
-			return null;
-		}
+		protected PdfObject GetInherited(CMapOperator key) => dictionary.GetInherited(key);
 
 		private string GetText(CMapOperator key)
 		{

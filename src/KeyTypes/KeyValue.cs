@@ -195,21 +195,7 @@ namespace KeyTypes
 			return ContentStream.Operators.ElementTreeBuilder.Interpret(content, new ResourceModels.ResourceDictionary(Resources ?? new DictionaryObject()), StructParents);
 		}
 
-		internal PdfObject GetInherited(CMapOperator key)
-		{
-			DictionaryObject node = dictionary;
-			// The page tree is followed up through Parent; a loop of parents ends after 64 levels.
-			for (int depth = 0; node != null && depth < 64; depth++)
-			{
-				PdfObject value = node.Get(key);
-				if (value != null)
-				{
-					return value;
-				}
-				node = node.LookupDictionary(CMapOperator.Parent);
-			}
-			return null;
-		}
+		internal PdfObject GetInherited(CMapOperator key) => dictionary.GetInherited(key);
 
 		private Rectangle2 GetBox(CMapOperator key, bool inherited)
 		{
