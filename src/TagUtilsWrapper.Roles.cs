@@ -31,6 +31,9 @@ internal static partial class TagUtilsWrapper
 
     public static bool IsInlineType(string role) => StructureTreeHelper.IsInlineRole(role);
 
+    // FigureBBoxCheck: the element's own type is the Figure (Role47), as FigureAltTextCheck names it.
+    public static bool IsFigureTag(ElementTypes.StructureElement element) => RoleName.Role47.Matches(element.GetStructureType());
+
     // The grouping types: Role01-12 in the standard structure types' order.
     public static bool IsGroupingType(string role) => new[] { RoleName.Role01, RoleName.Role02, RoleName.Role03, RoleName.Role04, RoleName.Role05, RoleName.Role06, RoleName.Role07, RoleName.Role08, RoleName.Role09, RoleName.Role10, RoleName.Role11, RoleName.Role12 }.Any(r => r.Matches(role));
 }

@@ -9,6 +9,11 @@ namespace AnnotsTagChecks {
     /// </summary>
     internal class AnnotsTagCheck : AnnotationTypeChecks.AnnotationTypeCheckBase
     {
+        // Role39 is the Annot tag (AnnotTagCheck). The types left out go elsewhere: a link in a
+        // Link tag (LinkAnnotationsCheck), a widget in a Form tag (CheckFailWidgetAnnotationsInFormTag),
+        // a printer mark untagged (PrinterMarkAnnotationCheck).
+        public AnnotsTagCheck() : base(Resources.CheckFailAnnotationsInAnnotTag, Resources.CheckFailAnnotationsInAnnotTag2, App.Roles.RoleName.Role39, ExcludeAnnotationTypes(AnnotationKinds.AnnotationType.Link, AnnotationKinds.AnnotationType.Widget, AnnotationKinds.AnnotationType.PrinterMark)) { }
+
         #region ID
         public override string Id
         {

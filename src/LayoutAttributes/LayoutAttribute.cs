@@ -54,5 +54,7 @@ namespace LayoutAttributes
 			WidthArray box = dictionary.LookupArray(CMapOperator.BBox);
 			return box != null && box.Count == 4 ? new ErrorKinds.Rectangle2(box) : null;
 		}
+
+		public ErrorKinds.Rectangle2 GetBoundingBox() => GetBBox();
 	}
 }

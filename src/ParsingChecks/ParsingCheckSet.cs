@@ -89,7 +89,7 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     // AddCheck(new WarichuTextTagNameChecks.WarichuTextTagNameCheck());
     // AddCheck(new WarichuPunctuationTagNameChecks.WarichuPunctuationTagNameCheck());
     // Annotation-related checks come after all tag-name checks.
-    // AddCheck(new AnnotsTagChecks.AnnotsTagCheck());
+    AddCheck(new AnnotsTagChecks.AnnotsTagCheck());
     AddCheck(new LinkAnnotationsChecks.LinkAnnotationsCheck());
     // AddCheck(new AnnotationsChecks.AnnotationsCheck());
     // Note ID uniqueness is added last; it is a document-wide check rather than a per-tag one.

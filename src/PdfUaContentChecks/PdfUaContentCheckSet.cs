@@ -6,9 +6,11 @@ namespace PdfUaContentChecks {
     internal class PdfUaContentCheckSet : Checks.Aggregation.AggregateCheckResult {
         public PdfUaContentCheckSet() {
             // AddResult(new R9DXrw4XiiCEBMjH7CDc.uvlRDW4XcgJpuRS6LNAT());
-            // AddResult(new RNW7cu4d4wHFYT83G6rJ.BZLdiu4dooWW1xr2Igqe());
+            // The content checks no other set holds, in their clauses' order (7.1-1 placement, 7.1-3,
+            // 7.1-6, then the one whose clause is hidden); which obfuscated name was which is a guess.
+            AddResult(new Checks.ArtifactTagging.ArtifactInTaggedContentCheck()); // RNW7cu4d4wHFYT83G6rJ.BZLdiu4dooWW1xr2Igqe in the first commit
             // AddResult(new ArtifactTagChecks.ArtifactTaggedContentCheck());
-            // AddResult(new UvYF0k401D5Ie2gsguXp.TvkCP240snKgfPmBLB4T());
+            AddResult(new App.Checks.Artifacts.ContentTaggedOrArtifactedCheck()); // UvYF0k401D5Ie2gsguXp.TvkCP240snKgfPmBLB4T in the first commit
             // AddResult(new E3IES54XQeMvCao5s8pK.Dsqqgb4X6FZjyQ03EHo4());
             AddResult(new PdfUaOptionalContentChecks.OptionalContentCheckSet());
         }

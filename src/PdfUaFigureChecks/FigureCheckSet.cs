@@ -5,7 +5,7 @@ namespace PdfUaFigureChecks {
     /// </summary>
     internal class FigureCheckSet : Checks.Aggregation.AggregateCheckResult {
         public FigureCheckSet() {
-            // AddResult(new bTfWG84rJBOEZKMAACln.k79Dqd4rSAU21mLjMaE7());
+            AddResult(new App.Checks.FigureBox.FigureBBoxCheck()); // bTfWG84rJBOEZKMAACln.k79Dqd4rSAU21mLjMaE7 in the first commit: the one figure check no other set holds
         }
 
         public override string Id {

@@ -118,14 +118,35 @@ namespace WELRENIX.Tests.Checks
         }
 
         [Fact]
-        public void AnArtifactInsideTaggedContentFails()
+        public void TheContentSetFailsArtifactsInTaggedContentAndContentThatIsNeither()
         {
             // The artifact tag as the program names it.
             var artifact = StringLookup.GetMessage(51270771 >> 2 ^ 12791754);
-            var check = new global::Checks.ArtifactTagging.ArtifactInTaggedContentCheck();
-            CheckContent(check, $"/P <</MCID 0>> {Bdc} /{artifact} {Bmc} {Emc} {Emc} /{artifact} {Bmc} {Emc}");
+            var content = new PdfUaContentChecks.PdfUaContentCheckSet();
+            CheckContent(content, $"/P <</MCID 0>> {Bdc} /{artifact} {Bmc} {Emc} {Text("A")} {Emc} /{artifact} {Bmc} {Text("B")} {Emc} {Text("C")}", Helvetica());
 
-            Assert.Equal((1, 1), (check.PassedCount, check.FailedCount));
+            var artifactInTagged = System.Linq.Enumerable.OfType<global::Checks.ArtifactTagging.ArtifactInTaggedContentCheck>(content);
+            var taggedOrArtifacted = System.Linq.Enumerable.OfType<App.Checks.Artifacts.ContentTaggedOrArtifactedCheck>(content);
+            Assert.Equal((1, 1), (Assert.Single(artifactInTagged).PassedCount, Assert.Single(artifactInTagged).FailedCount));
+            Assert.Equal((2, 1), (Assert.Single(taggedOrArtifacted).PassedCount, Assert.Single(taggedOrArtifacted).FailedCount));
+        }
+
+        [Fact]
+        public void AFigureNeedsALayoutBoundingBox()
+        {
+            // The figure role as the program names it.
+            var figure = StringLookup.GetMessage(136517628 ^ 136515206);
+            var figures = new PdfUaFigureChecks.FigureCheckSet();
+            Check(figures, CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 4 0 {R} >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>",
+                $"<< /Type /StructTreeRoot /K [5 0 {R} 6 0 {R} 7 0 {R}] >>",
+                $"<< /Type /StructElem /S /{figure} /P 4 0 {R} /A << /O /Layout /BBox [0 0 10 10] >> >>",
+                $"<< /Type /StructElem /S /{figure} /P 4 0 {R} >>",
+                $"<< /Type /StructElem /S /{figure} /P 4 0 {R} /ActualText (x) >>"));
+
+            Assert.Equal((1, 1), (figures.PassedCount, figures.FailedCount));
         }
 
         [Fact]

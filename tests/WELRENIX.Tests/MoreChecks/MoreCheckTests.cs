@@ -144,20 +144,24 @@ namespace WELRENIX.Tests.MoreChecks
                 $"<< /Type /Annot /Rect [10 10 50 30] /StructParent 0 {annotation} >>");
         }
 
-        // The link role as the program names it.
-        private static readonly string Link = StringLookup.GetMessage(-367514745 ^ -367513205);
+        // The link and annot roles as the program names them.
+        private static readonly string Link = StringLookup.GetMessage(-367514745 ^ -367513205), Annot = StringLookup.GetMessage(-794504410 ^ -794506710);
 
         [Theory]
-        [InlineData("/Subtype /Link", "Link", 1, 0)]
-        [InlineData("/Subtype /Link", "Span", 0, 1)]
-        [InlineData("/Subtype /Link /F 2", "Span", 0, 0)]
-        [InlineData("/Subtype /Text", "Span", 0, 0)]
-        public void LinkAnnotationsSitInALinkTag(string annotation, string role, int passed, int failed)
+        [InlineData("/Subtype /Link", "Link", 1, 0, 0, 0)]
+        [InlineData("/Subtype /Link", "Span", 0, 1, 0, 0)]
+        [InlineData("/Subtype /Link /F 2", "Span", 0, 0, 0, 0)]
+        [InlineData("/Subtype /Text", "Annot", 0, 0, 1, 0)]
+        [InlineData("/Subtype /Text", "Span", 0, 0, 0, 1)]
+        [InlineData("/Subtype /Widget", "Span", 0, 0, 0, 0)]
+        public void AnnotationsSitInALinkOrAnAnnotTag(string annotation, string role, int linkPassed, int linkFailed, int annotPassed, int annotFailed)
         {
             var links = new bLG3XT4kcjJjDZ8xaARN.LinkAnnotationsCheck();
-            CheckAnnotation(links, "", role == "Link" ? Link : role, annotation);
+            var annots = new AnnotsTagChecks.AnnotsTagCheck();
+            foreach (var check in new PdfCheckBase[] { links, annots })
+                CheckAnnotation(check, "", role == "Link" ? Link : role == "Annot" ? Annot : role, annotation);
 
-            Assert.Equal((passed, failed), Counts(links));
+            Assert.Equal(((linkPassed, linkFailed), (annotPassed, annotFailed)), (Counts(links), Counts(annots)));
         }
 
         [Theory]

@@ -4,6 +4,9 @@ namespace App.Checks.FigureBox
 {
     class FigureBBoxCheck : TagRoleVisitor
     {
+        // Role47 is the Figure, as FigureAltTextCheck visits it; a type mapped to it is visited too.
+        public FigureBBoxCheck() : base(App.Roles.RoleName.Role47) { }
+
         protected override void VisitStructureElement(ElementTypes.StructureElement structureElement)
         {
             // Elements with ActualText produce no result, since their content is replaced by that
