@@ -85,9 +85,9 @@ class ParsingCheckSet : Checks.Aggregation.AggregateCheckResult
     AddCheck(new RubyBaseTagNameCheck());
     AddCheck(new RubyTextTagNameCheck());
     AddCheck(new RubyParenthesisTagNameCheck());
-    // AddCheck(new WarichuTagNameChecks.WarichuTagNameCheck());
-    // AddCheck(new WarichuTextTagNameChecks.WarichuTextTagNameCheck());
-    // AddCheck(new WarichuPunctuationTagNameChecks.WarichuPunctuationTagNameCheck());
+    AddCheck(new WarichuTagNameChecks.WarichuTagNameCheck());
+    AddCheck(new WarichuTextTagNameChecks.WarichuTextTagNameCheck());
+    AddCheck(new WarichuPunctuationTagNameChecks.WarichuPunctuationTagNameCheck());
     // Annotation-related checks come after all tag-name checks.
     AddCheck(new AnnotsTagChecks.AnnotsTagCheck());
     AddCheck(new LinkAnnotationsChecks.LinkAnnotationsCheck());

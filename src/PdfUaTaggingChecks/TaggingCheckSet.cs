@@ -57,9 +57,9 @@ namespace PdfUaTaggingChecks {
             AddResult(new RubyBaseTagNameCheck()); // cUM3Jt4qgllmMuNMnfsg in the first commit: that is the global RubyBaseTagNameCheck
             AddResult(new RubyTextTagNameCheck()); // ASFrFN4qEXKky3N1n1dk in the first commit: that is the global RubyTextTagNameCheck
             AddResult(new RubyParenthesisTagNameCheck()); // KZhky94qikIrv9gS4p6Y in the first commit: that is the global RubyParenthesisTagNameCheck
-            // AddResult(new fjW12J47RQPGxpdjeGqe.pKA7Zb47xOZbdcsHFQfW());
-            // AddResult(new AuZWdt470rO2ymwTAyqD.K0dY5l47j69NTO3LuRLZ());
-            // AddResult(new dpVW2247r9ijJT0E64If.zv83aw47XrFC37qB7qIP());
+            AddResult(new WarichuTagNameChecks.WarichuTagNameCheck()); // fjW12J47RQPGxpdjeGqe.pKA7Zb47xOZbdcsHFQfW in the first commit: its place in the standard structure types' order
+            AddResult(new WarichuTextTagNameChecks.WarichuTextTagNameCheck()); // AuZWdt470rO2ymwTAyqD.K0dY5l47j69NTO3LuRLZ in the first commit: its place in the standard structure types' order
+            AddResult(new WarichuPunctuationTagNameChecks.WarichuPunctuationTagNameCheck()); // dpVW2247r9ijJT0E64If.zv83aw47XrFC37qB7qIP in the first commit: its place in the standard structure types' order
             AddResult(new App.Checks.FigureTagging.FigureTagCheck()); // FiC6SG4r0HRpvdsBlGk1 in the first commit: its place in the standard structure types' order
             AddResult(new yWCpvD4k3lDprMALDWu9.FormulaTagCheck()); // Bq4Iu54ktOSSnR5hRl0Y in the first commit: its namespace holds only FormulaTagCheck
             AddResult(new T4btfv4k95WmdxtpaVa0.FormTagCheck()); // tr0Rav4kZP8CYnp4fwpI in the first commit: its namespace holds only FormTagCheck

@@ -175,6 +175,12 @@ namespace FENREZA.Matterhorn.Properties {
             }
         }
         
+        public static string CheckCaptionWarichuTag {
+            get {
+                return ResourceManager.GetString("CheckCaptionWarichuTag", resourceCulture);
+            }
+        }
+        
         public static string CheckCaptionRubyTag {
             get {
                 return ResourceManager.GetString("CheckCaptionRubyTag", resourceCulture);
