@@ -89,7 +89,10 @@ namespace AccessibilityReports
             var image = new Bitmap(64, 64);
             using (var graphics = Graphics.FromImage(image))
             using (var brush = new SolidBrush(severity == CheckSeverity.Failed ? Color.Red : severity == CheckSeverity.Warned ? Color.Orange : Color.Green))
+            {
+                graphics.Clear(Color.White);
                 graphics.FillEllipse(brush, 0, 0, 63, 63);
+            }
             return new ReportElements.ElementSource((RenderContext)page, image);
         }
 

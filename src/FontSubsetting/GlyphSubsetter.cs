@@ -67,11 +67,12 @@ namespace FontSubsetting
 
             byte[] fontFile = TrueTypeWriter.Write(SubsetTables(font, entries, oldGlyphs));
             double scale = 1000d / font.UnitsPerEm;
-            string tag = new string(Enumerable.Range(0, 6).Select(i => (char)('A' + (int)((uint)string.Concat(entries.Select(entry => entry.Character)).GetHashCode() >> (5 * i)) % 26)).ToArray());
+            string tag = new string(Enumerable.Range(0, 6).Select(i => (char)('A' + (int)(((uint)string.Concat(entries.Select(entry => entry.Character)).GetHashCode() >> (5 * i)) % 26))).ToArray());
             string baseFont = tag + "+" + font.FontName;
 
             DictionaryObject fileDictionary = new DictionaryObject();
             fileDictionary.Set(CMapOperator.Get("Length1"), new PdfInteger(fontFile.Length));
+            fileDictionary.Set(CMapOperator.Length, new PdfInteger(fontFile.Length));
             ChunkedBuffer buffer = new ChunkedBuffer(fontFile.Length);
             ChunkedBuffer.CopyFromArray(fontFile, 0, buffer, 0L, fontFile.Length);
             PdfStream file = new PdfStream(fileDictionary, buffer, null);
