@@ -74,8 +74,15 @@ namespace WELRENIX.Tests.Dialogs
         {
             var culture = key == 0 ? new CultureInfo("de-DE") : new NamedCulture(StringLookup.GetMessage(key));
             int selected = -1;
-            OpenLanguageDialog(culture, (dialog, options, apply) => selected = Array.FindIndex(options, o => o.Checked));
+            bool inside = false;
+            OpenLanguageDialog(culture, (dialog, options, apply) =>
+            {
+                selected = Array.FindIndex(options, o => o.Checked);
+                // Apply lies inside the table that fills the dialog, below the options.
+                inside = apply.Parent.Size == dialog.ClientSize && apply.Parent.ClientRectangle.Contains(apply.Bounds) && options.All(o => o.Bottom <= apply.Top);
+            });
             Assert.Equal(expected, selected);
+            Assert.True(inside);
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace WELRENIX.Tests.Preview
             string path = TaggedPdfExporterTests.WriteFile("/P <</MCID 0>> BDC BT /F1 12 Tf 72 700 Td (Hello) Tj ET EMC", "", "",
                 $"<< /Type /StructElem /S {TaggedPdfExporterTests.Type("P")} /P 5 0 {TaggedPdfExporterTests.R} /Pg 3 0 {TaggedPdfExporterTests.R} /K 0 >>");
             string caption = null, page = null;
-            bool waiting = true;
+            bool waiting = true, filled = false;
             using (MainWindow.TermsChoice(1))
             {
                 MainWindow.Run(window =>
@@ -25,7 +25,9 @@ namespace WELRENIX.Tests.Preview
                         return;
                     WebViewForm preview = window.ShowPreview(path);
                     caption = preview.Text;
-                    page = MainWindow.Descendants(preview).OfType<TextBox>().Single().Text;
+                    var box = MainWindow.Descendants(preview).OfType<TextBox>().Single();
+                    page = box.Text;
+                    filled = box.Width > preview.ClientSize.Width / 2 && box.Height > preview.ClientSize.Height / 2;
                     waiting = Application.OpenForms.OfType<ProgressWaitForm>().Any();
                     preview.Close();
                     window.Close();
@@ -34,6 +36,7 @@ namespace WELRENIX.Tests.Preview
             Assert.Equal(WELRENIX.Properties.Resources.WindowCaptionPreview, caption);
             Assert.Contains("Hello", page);
             Assert.False(waiting);
+            Assert.True(filled);
         }
     }
 }

@@ -63,12 +63,17 @@ namespace WELRENIX.Tests.Results
                 $"<< /Type /Catalog /Pages 2 0 {R} >>",
                 $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
                 $"<< /Type /Page /Parent 2 0 {R} >>");
-            ResultsWindowTests.OpenAndClick<StatisticsForm>(file, "Statistics", statistics => Assert.Equal(new[]
+            ResultsWindowTests.OpenAndClick<StatisticsForm>(file, "Statistics", statistics =>
             {
-                $"{Resources.Statistics_InitStructureElements_Structure_Elements} 0",
-                $"{Resources.Statistics_InitFormfields_Form_Fields} 0",
-                $"{Resources.Statistics_InitAnnotations_Annotations} 0"
-            }, Rows(statistics)));
+                Assert.Equal(new[]
+                {
+                    $"{Resources.Statistics_InitStructureElements_Structure_Elements} 0",
+                    $"{Resources.Statistics_InitFormfields_Form_Fields} 0",
+                    $"{Resources.Statistics_InitAnnotations_Annotations} 0"
+                }, Rows(statistics));
+                // The tree fills the window.
+                Assert.Equal(statistics.ClientSize, Descendants(statistics).OfType<TreeList>().Single().Size);
+            });
         }
     }
 }

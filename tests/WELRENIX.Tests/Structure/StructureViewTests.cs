@@ -74,9 +74,12 @@ namespace WELRENIX.Tests.Structure
         {
             TreeListNode root = null;
             TreeListNode[] roles = null, pages = null;
+            bool wide = false;
             ShowStructure(TaggedFile(), structure =>
             {
-                root = Tree(structure, tag => tag is StructureElement).Nodes.Single();
+                var tree = Tree(structure, tag => tag is StructureElement);
+                root = tree.Nodes.Single();
+                wide = tree.Size == tree.Parent.ClientSize && tree.Width > structure.ClientSize.Width / 3 && tree.Height > structure.ClientSize.Height / 2;
                 roles = Tree(structure, tag => tag == null).Nodes.ToArray();
                 pages = Tree(structure, tag => tag is PageNodes.IPageNode).Nodes.ToArray();
                 return true;
@@ -88,6 +91,8 @@ namespace WELRENIX.Tests.Structure
             Assert.All(root.Nodes, kid => Assert.True(kid.Tag is StructureElement && kid.HasChildren && kid.Nodes.Count == 0 && !kid.Expanded));
             Assert.Equal("Heading", roles.Single().GetValue(0));
             Assert.True(pages.Single().HasChildren);
+            // The tag tree fills its tab, which fills the split container's pane in the window.
+            Assert.True(wide);
         }
     
 
@@ -120,9 +125,6 @@ namespace WELRENIX.Tests.Structure
                 var tree = Tree(structure, tag => tag is StructureElement);
                 if (!selected)
                 {
-                    // The window's layout stands in its resources under hidden names, so the
-                    // preview keeps its first small size unless its tabs are made larger here.
-                    Descendants(structure).OfType<DevExpress.XtraWaitForm.ProgressPanel>().Single().Parent.Parent.Size = new System.Drawing.Size(600, 800);
                     tree.FocusedNode = tree.Nodes.Single().Nodes[1];
                     selected = true;
                     return false;
