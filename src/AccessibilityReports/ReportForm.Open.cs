@@ -86,7 +86,7 @@ namespace AccessibilityReports
             checkedRoots = (pdfUa, wcag, quality, root.Terminations);
             ShowSummary(pdfUa);
             AddCategoryRows(checkpointTreeList, pdfUa.SelectMany(profile => profile));
-            AddCategoryRows(resultsTree, wcag.Concat(quality));
+            AddCategoryRows(resultsTree, wcag.SelectMany(principle => principle).Concat(quality));
             if (root.Terminations.Any())
                 summaryLabel.Text = Resources.ErrorForm_CheckTerminated_Message;
         }

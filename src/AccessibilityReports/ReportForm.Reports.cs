@@ -33,9 +33,10 @@ namespace AccessibilityReports
         private ReportSettings pdfUaSettings => new ReportSettings(checkpointTreeList);
 
         /// <summary>
-        /// The WCAG outcome, from the category rows of the results tree.
+        /// The WCAG outcome, from the guideline rows that lead the results tree; the quality rows
+        /// after them don't count.
         /// </summary>
-        private ReportSettings wcagSettings => new ReportSettings(resultsTree);
+        private ReportSettings wcagSettings => new ReportSettings(resultsTree, checkedRoots.wcag?.SelectMany(principle => principle).Count() ?? 0);
 
         partial void InitializeReportButtons()
         {
@@ -122,14 +123,14 @@ namespace AccessibilityReports
         }
 
         /// <summary>
-        /// A check's outcome as its tree shows it: failed when a category failed, else warned when
-        /// one warned, else passed.
+        /// A check's outcome as its tree's first rows show it: failed when a category failed, else
+        /// warned when one warned, else passed.
         /// </summary>
         private class ReportSettings
         {
-            public ReportSettings(DevExpress.XtraTreeList.TreeList tree)
+            public ReportSettings(DevExpress.XtraTreeList.TreeList tree, int rows = int.MaxValue)
             {
-                var records = tree.Nodes.Select(node => node.Tag).OfType<SummaryRecord>().ToList();
+                var records = tree.Nodes.Take(rows).Select(node => node.Tag).OfType<SummaryRecord>().ToList();
                 Severity = records.Any(record => record.FailedCount > 0) ? CheckSeverity.Failed
                     : records.Any(record => record.WarnedCount > 0) ? CheckSeverity.Warned
                     : CheckSeverity.Passed;

@@ -54,7 +54,7 @@ namespace AccessibilityReports
             var results = new ResultsForm(new[]
             {
                 (checkedRoots.pdfUa, ToolCategory.PdfUa, 2),
-                (checkedRoots.wcag, ToolCategory.Wcag, 1),
+                (checkedRoots.wcag, ToolCategory.Wcag, 2),
                 (checkedRoots.quality, ToolCategory.Quality, 1)
             }, checkedRoots.terminations, layout, selectedCategoryId);
             results.FormClosed += (sender, e) => layout.Dispose();

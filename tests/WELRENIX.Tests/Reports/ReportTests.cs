@@ -92,7 +92,7 @@ namespace WELRENIX.Tests.Reports
         /// launched: the message box it shows is closed and its caption kept, and so are the
         /// texts that the named labels of the main window show when the button is pressed.
         /// </summary>
-        private static (byte[] Report, string Caption, string[] Shown) MakeReport(string button, string[] labels)
+        private static (byte[] Report, string Caption, string[] Shown, ChildTraversal.IChildNodeSequence Wcag) MakeReport(string button, string[] labels)
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
@@ -107,6 +107,7 @@ namespace WELRENIX.Tests.Reports
             bool pressed = false, answered = false;
             string caption = null;
             string[] shown = null;
+            ChildTraversal.IChildNodeSequence wcag = null;
             try
             {
                 RunMain(new[] { "en" }, window =>
@@ -120,6 +121,7 @@ namespace WELRENIX.Tests.Reports
                     {
                         pressed = true;
                         shown = labels.Select(name => ((Control)typeof(ReportForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text).ToArray();
+                        wcag = ((ValueTuple<ChildTraversal.IChildNodeSequence, ChildTraversal.IChildNodeSequence, ChildTraversal.IChildNodeSequence, IEnumerable<Exception>>)typeof(ReportForm).GetField("checkedRoots", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Item2;
                         window.BeginInvoke((Action)(() =>
                         {
                             try
@@ -147,7 +149,7 @@ namespace WELRENIX.Tests.Reports
                         message.Close();
                     }
                 });
-                return (File.Exists(report) ? File.ReadAllBytes(report) : null, caption, shown);
+                return (File.Exists(report) ? File.ReadAllBytes(report) : null, caption, shown, wcag);
             }
             finally
             {
@@ -169,7 +171,7 @@ namespace WELRENIX.Tests.Reports
         [InlineData("WCAG report", "fileNameEdit", "summaryLabel", "tagsEdit", "pagesEdit", "sizeEdit")]
         public void TheReportOfACheckedFileHoldsItsTitleOutlineResultsAndFiguresAndTheFailedStartIsShown(string button, params string[] labels)
         {
-            var (report, caption, shown) = MakeReport(button, labels);
+            var (report, caption, shown, wcag) = MakeReport(button, labels);
 
             Assert.NotNull(report);
             Assert.Equal(Properties.Resources.MainForm_buttonPdfReport_Click_Error, caption);
@@ -187,6 +189,17 @@ namespace WELRENIX.Tests.Reports
                 var runs = tags.Where(tag => tag.GetStructureType() == "P").Select(tag => Content(tag).OfType<ColoredElement>().LastOrDefault()).Where(run => run != null).ToList();
                 Assert.All(runs, run => Assert.NotNull(run.TextState().Font.FontObject().AsDictionary().LookupDictionary(CMapOperator.FontDescriptor).Get(CMapOperator.FontFile2)));
                 Assert.Subset(new HashSet<string>(runs.Select(run => run.UnicodeText)), new HashSet<string>(shown));
+                if (button == "WCAG report")
+                {
+                    // Under each guideline's heading, in the order the principles hold them, its passed, warned and failed counts.
+                    var texts = runs.Select(run => run.UnicodeText).ToList();
+                    var headings = new[] { Properties.Resources.Template_TH_Text_Alternatives, Properties.Resources.Template_TH_Time_Based_Media, Properties.Resources.Template_TH_Adaptable, Properties.Resources.Template_TH_Distinguishable, Properties.Resources.Template_TH_Keyboard_Accessible, Properties.Resources.Template_TH_Enough_Time, Properties.Resources.Template_TH_Seizures_And_Physical_Reactions, Properties.Resources.Template_TH_Navigable, Properties.Resources.Template_TH_Input_Modalities, Properties.Resources.Template_TH_Readable, Properties.Resources.Template_TH_Predictable, Properties.Resources.Template_TH_Input_Assistance, Properties.Resources.Template_TH_Compatible };
+                    var guidelines = wcag.SelectMany(principle => principle).ToList();
+                    Assert.Equal(headings.Length, guidelines.Count);
+                    Assert.All(headings.Zip(guidelines, (heading, guideline) => (heading, guideline)), pair => Assert.Equal(
+                        new[] { pair.guideline.PassedCount, pair.guideline.WarnedCount, pair.guideline.FailedCount }.Select(count => count.ToString()),
+                        texts.Skip(texts.IndexOf(pair.heading) + 1).Take(3)));
+                }
                 var figures = tags.Where(tag => tag.GetStructureType() == "Figure").ToList();
                 Assert.Equal(new[] { Properties.Resources.Template_Document_Preview_Alt_Text, Properties.Resources.ExecutionContext_CheckCompleted_Failed }, figures.Select(figure => figure.GetAlternateText()));
                 Assert.All(figures, figure => Assert.IsType<ImageElement>(Assert.Single(Content(figure))));
