@@ -172,6 +172,7 @@ namespace AccessibilityReports
                     // Adds the length minus the dot position. For 30 characters with the dot at
                     // index 25, num becomes 6 + 5 = 11.
                     num += InstanceHolderTwentyOne.Invoke(text, InstanceHolderTwentyOne.Alpha) - ZoomSettings.Invoke(text, '.', ZoomSettings.Primary);
+                    num = Math.Min(num, InstanceHolderTwentyOne.Invoke(text, InstanceHolderTwentyOne.Alpha));
                 }
                 // One more position is reserved beyond the tail. With maxLength 20 and num 11, the
                 // second argument is 20 - 11 - 1 = 8; with num 6, it is 13.
