@@ -22,9 +22,9 @@ namespace WELRENIX.Tests.Structure
         /// One page: a Document element holding a Heading (mapped to H1, with a title and layout
         /// attributes) and two paragraphs, each with its own marked content.
         /// </summary>
-        private static string TaggedFile() => WriteFile(
+        private static string TaggedFile(string roleMap = null) => WriteFile(
             "/P <</MCID 0>> BDC BT /F1 12 Tf 72 700 Td (Title) Tj ET EMC /P <</MCID 1>> BDC BT /F1 12 Tf 72 600 Td (One) Tj ET EMC /P <</MCID 2>> BDC BT /F1 12 Tf 72 500 Td (Two) Tj ET EMC",
-            "", "/Heading " + Type("H1"),
+            "", roleMap ?? "/Heading " + Type("H1"),
             $"<< /Type /StructElem /S {Type("Document")} /P 5 0 {R} /K [7 0 {R} 8 0 {R} 9 0 {R}] >>",
             $"<< /Type /StructElem /S /Heading /P 6 0 {R} /Pg 3 0 {R} /K 0 /T (Intro) /A << /O /Layout /Placement /Block /Padding [1.5 2.5 3.5 4.5] >> >>",
             $"<< /Type /StructElem /S {Type("P")} /P 6 0 {R} /Pg 3 0 {R} /K 1 >>",
@@ -93,6 +93,19 @@ namespace WELRENIX.Tests.Structure
             Assert.True(pages.Single().HasChildren);
             // The tag tree fills its tab, which fills the split container's pane in the window.
             Assert.True(wide);
+        }
+
+        [Fact]
+        public void ARoleMapChainThatLeavesTheMapLeavesTheElementWithoutIcon()
+        {
+            TreeListNode heading = null;
+            ShowStructure(TaggedFile("/Heading /Custom /Custom /Odd"), structure =>
+            {
+                heading = Tree(structure, tag => tag is StructureElement).Nodes.Single().Nodes[0];
+                return true;
+            });
+            Assert.Equal("Heading", heading.GetValue(0));
+            Assert.Equal(-1, heading.StateImageIndex);
         }
     
 

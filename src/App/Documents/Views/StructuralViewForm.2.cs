@@ -170,10 +170,12 @@ namespace App.Documents.Views {
                 return text;
             string val_from_dict;
             WASHwgGyS7.TryGetValue(text, out val_from_dict);
-            // Each hop uses the indexer, so every intermediate role must itself be a key of
-            // WASHwgGyS7. Only the first lookup tolerates a missing key.
+            // Each hop looks up the next role; a missing key or a repeated role ends the chain
+            // with an empty string.
+            HashSet<string> seen = new HashSet<string>();
             while (val_from_dict != null && !RoleEntry.IsStandardRole(val_from_dict)) {
-                val_from_dict = WASHwgGyS7[val_from_dict];
+                if (!seen.Add(val_from_dict) || !WASHwgGyS7.TryGetValue(val_from_dict, out val_from_dict))
+                    return "";
             }
             return val_from_dict != null ? val_from_dict : "";
         }
@@ -181,9 +183,10 @@ namespace App.Documents.Views {
         //---------------- Hotkeys handling ------------------
         private void TreeList_KeyDown(object sender, KeyEventArgs e) {
 
-            // FocusedNode is dereferenced without a check, so the handler assumes a node has
-            // focus.
+            // Without a focused node there is nothing for the hotkeys to act on.
             TreeListNode node = oEAHEYlC3g.FocusedNode;
+            if (node == null)
+                return;
             if (e.KeyData == Keys.Left && node.Expanded == true && node.HasChildren == true) {
                 node.Expanded = false;
                 e.Handled = true;
