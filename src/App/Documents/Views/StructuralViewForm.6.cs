@@ -40,9 +40,9 @@ namespace App.Documents.Views
                     }
                     else if (element.A8R4bkuoVk4().IsMarkedContent())
                     {
-                        // Casting through object skips the compile-time check, so an element of
+                        // Casting through object skips the compile-time check, so a collection of
                         // another type throws InvalidCastException here.
-                        var pageItem = (herJpUjahYtgTvSqrxu.PageItem)(object)element;
+                        var pageItem = (herJpUjahYtgTvSqrxu.PageItem)(object)element.A8R4bkuoVk4();
 
                         if (pageItem.r104cssmJvb(document.GetNativeHandle().GMn4iU1QfM2()) == null)
                         {
