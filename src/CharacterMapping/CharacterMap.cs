@@ -370,8 +370,17 @@ namespace CharacterMapping {
 			var codeLength = ( uint ) definition.OV2oBzfnwF1 (  ).efQo6PgnlCj (  );
 			uint start = definition.OV2oBzfnwF1 (  ).Decimal;
 			var end = ( uint ) definition.Fsdo643e8Oi (  ).Decimal;
-			var range = new CidRange ( start, end, baseCid );
-			AddCidRangeToLookup ( codeLength, range );
+			// The range is added in pieces that each stay within one high-bytes bucket.
+			uint pieceStart = start;
+			while( true ) {
+				uint pieceEnd = Math.Min ( end, pieceStart | 0xFF );
+				var range = new CidRange ( pieceStart, pieceEnd, baseCid + ( pieceStart - start ));
+				AddCidRangeToLookup ( codeLength, range );
+				if( pieceEnd >= end ) {
+					break;
+				}
+				pieceStart = pieceEnd + 1;
+			}
 		}
 
 		private void AddCidRangeToLookup( uint codeLength, CidRange range ) {
@@ -380,8 +389,8 @@ namespace CharacterMapping {
 				rangesByHighBytes = new Dictionary<uint, List<CidRange>> (  );
 				cidRangeLookup.Add ( codeLength, rangesByHighBytes );
 			}
-			// Ranges are bucketed by the Start code's bytes above the lowest one; a range whose
-			// End reaches into a higher bucket is not split across buckets.
+			// Ranges are bucketed by the Start code's bytes above the lowest one; callers pass
+			// ranges whose End stays within the same bucket.
 			uint highBytes = range.Start >> 8;
 			List<CidRange> ranges;
 			if( !rangesByHighBytes.TryGetValue ( highBytes, out ranges ))  {
@@ -399,9 +408,10 @@ namespace CharacterMapping {
 					// Only End is trimmed, so the base CID still matches Start.
 					existing.End = range.Start - 1;
 				} else if(( range.Start <= existing.Start ) && ( range.End < existing.End ) && ( range.End >= existing.Start ))  {
-					// Start moves up but the base CID is kept, so the remaining codes now map to
-					// CIDs lower than before.
-					existing.Start = range.End + 1;
+					// The rest is replaced by a range whose start and base CID move up by the same
+					// amount, so the remaining codes keep their original CIDs.
+					removed.Add ( existing );
+					added.Add ( new CidRange ( range.End + 1, existing.End, existing.GetBaseCid(  ) + ( range.End + 1 - existing.Start)));
 				} else if(( range.Start > existing.Start ) && ( range.End < existing.End )) {
 					removed.Add ( existing );
 					added.Add ( new CidRange ( existing.Start, range.Start - 1, existing.GetBaseCid(  )));

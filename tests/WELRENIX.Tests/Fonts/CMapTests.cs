@@ -25,8 +25,10 @@ namespace WELRENIX.Tests.Fonts
         [Fact]
         public void CidRangesAndCidCharsGiveCidsBothWays()
         {
+            // The later ranges cross from one high byte to the next, and one overlaps the low end
+            // of the first range, whose other codes keep their CIDs.
             CharacterMap map = Read(CMap("<0000> <FFFF> " + CodeSpaceRange, "<0100> <01FF> 50 " + CidRange, "<0205> 7 " + CidChar,
-                "/CMapName /MyMap " + Def));
+                "<0400> <05FF> 1000 " + CidRange, "<00F0> <0102> 900 " + CidRange, "/CMapName /MyMap " + Def));
 
             Assert.Equal("MyMap", map.Name);
 
@@ -35,6 +37,10 @@ namespace WELRENIX.Tests.Fonts
             Assert.True(map.TryGetCid(new CharacterCode(0x0205u, 2), out cid));
             Assert.Equal(7u, cid);
             Assert.False(map.TryGetCid(new CharacterCode(0x0300u, 2), out cid));
+            Assert.True(map.TryGetCid(new CharacterCode(0x0510u, 2), out cid));
+            Assert.Equal(1272u, cid);
+            Assert.True(map.TryGetCid(new CharacterCode(0x0101u, 2), out cid));
+            Assert.Equal(917u, cid);
             Assert.True(map.TryGetCharacterCode(55u, out CharacterCode code));
             Assert.Equal(0x0105u, code.Decimal);
         }
