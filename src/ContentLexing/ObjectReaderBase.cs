@@ -247,7 +247,7 @@ namespace ContentLexing
 		{
 			bool hasDecimalPoint = false;
 			bool isNegative = false;
-			int fraction = 0;
+			double fraction = 0;
 			int integer = 0;
 			int fractionDigits = 0;
 			switch (current)
@@ -273,8 +273,8 @@ namespace ContentLexing
 				{
 					if (hasDecimalPoint)
 					{
-						// Digits accumulate in an int with no overflow check, so very long digit
-						// runs wrap around.
+						// Fraction digits accumulate in a double, so very long digit runs lose
+						// precision rather than wrap around.
 						fraction *= 10;
 						fraction += current - 48;
 						fractionDigits++;
@@ -311,7 +311,7 @@ namespace ContentLexing
 				}
 				// A negative number negates both parts before they are combined, so "-1.5" gives
 				// -1 + (-5 * 0.1) = -1.5 rather than -0.5.
-				double value = (double)integer + (double)fraction * NegativePowerOfTen(fractionDigits);
+				double value = (double)integer + fraction * NegativePowerOfTen(fractionDigits);
 				return new PdfToken(PdfToken.TokenKind.Real, value);
 			}
 			return new PdfToken(PdfToken.TokenKind.Integer, integer);

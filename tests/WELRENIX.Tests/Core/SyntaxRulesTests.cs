@@ -61,6 +61,7 @@ namespace WELRENIX.Tests.Core
         [InlineData(".25", false, 0.25)]
         [InlineData("3.", false, 3.0)]
         [InlineData("0.00000001", false, 1E-08)]
+        [InlineData("-0.12345678901", false, -0.12345678901)]
         public void NumbersAreIntegersOrReals(string text, bool integer, double value)
         {
             PdfObject number = Parse(text);
