@@ -75,9 +75,9 @@ namespace DateTimeExtensions {
             // DateTimeOffset accepts offsets of at most 14 hours either way. A larger offset is
             // folded into the time itself, and the result carries a zero offset.
             if (d > 14 || (d == 14 && e > 0)) {
-                // For example, a date of 10:00 with an offset of +15:00 becomes 01:00 on the
-                // following day with offset zero.
-                return new DateTimeOffset(dateTime.AddHours(hours).AddMinutes(minutes), TimeSpan.Zero);
+                // For example, a date of 10:00 with an offset of +15:00 becomes 19:00 on the
+                // previous day with offset zero.
+                return new DateTimeOffset(dateTime.AddHours(-hours).AddMinutes(-minutes), TimeSpan.Zero);
             }
 
             // Within range, the date keeps its wall-clock time and carries the offset. For

@@ -32,6 +32,7 @@ namespace WELRENIX.Tests.Core
         [InlineData("2021", "2021-01-01T00:00:00+00:00")]
         [InlineData("2021-03-04T05:06:07.5+02:00", "2021-03-04T05:06:07.5+02:00")]
         [InlineData("2021-03-04T05:06Z", "2021-03-04T05:06:00+00:00")]
+        [InlineData("2021-03-04T10:00+15:00", "2021-03-03T19:00:00+00:00")]
         public void XmpDatesParse(string text, string expected)
         {
             Assert.Equal(DateTimeOffset.Parse(expected), DateTimeOffsetParser.Parse(text));
