@@ -188,15 +188,15 @@ namespace FontMetrics {
         public double[] FontMatrix {
             get {
                 if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.FontMatrix, out object[] a)) {
-                    // All six operands are unboxed as int before being widened to double. A stored
-                    // matrix must therefore have exactly six integer operands.
+                    // All six operands are converted to double, whether stored as integers or reals.
+                    // A stored matrix must therefore have exactly six numeric operands.
                     return new double[] {
-                        (int)a[0],
-                        (int)a[1],
-                        (int)a[2],
-                        (int)a[3],
-                        (int)a[4],
-                        (int)a[5],
+                        Convert.ToDouble(a[0]),
+                        Convert.ToDouble(a[1]),
+                        Convert.ToDouble(a[2]),
+                        Convert.ToDouble(a[3]),
+                        Convert.ToDouble(a[4]),
+                        Convert.ToDouble(a[5]),
                     };
                 }
 
