@@ -167,7 +167,8 @@ namespace LayoutTreeNavigation
                 return a.GetStructureType();
             }
             string d = c[a.GetStructureType()];
-            while (!IsEmptyValue(d) && c.ContainsKey(d))
+            HashSet<string> seen = new HashSet<string>();
+            while (!IsEmptyValue(d) && c.ContainsKey(d) && seen.Add(d))
             {
                 d = c[d];
             }
@@ -214,9 +215,10 @@ namespace LayoutTreeNavigation
             }
             string d = c[a.GetStructureType()];
             string e = (IsPageReferenceValue(d) ? d : null);
+            HashSet<string> visited = new HashSet<string> { d };
             while (c.ContainsKey(d))
             {
-                if (c[d].Equals(c[a.GetStructureType()]))
+                if (c[d].Equals(c[a.GetStructureType()]) || !visited.Add(c[d]))
                 {
                     return null;
                 }
@@ -521,7 +523,12 @@ namespace LayoutTreeNavigation
                 }
                 else if (j.IsBlock())
                 {
-                    return ((RefModels.ContentItemReference)j).Page.Index;
+                    KeyTypes.KeyValue k = ((RefModels.ContentItemReference)j).Page;
+                    if (k == null)
+                    {
+                        k = a.Page;
+                    }
+                    return k.Index;
                 }
                 else if (j.IsInline())
                 {
@@ -557,7 +564,12 @@ namespace LayoutTreeNavigation
                 if (j.IsBlock())
                 {
                     RefModels.ContentItemReference i = (RefModels.ContentItemReference)j;
-                    if (p == i.Page.Index)
+                    KeyTypes.KeyValue k = i.Page;
+                    if (k == null)
+                    {
+                        k = a.Page;
+                    }
+                    if (p == k.Index)
                     {
                         continue;
                     }
@@ -663,20 +675,12 @@ namespace LayoutTreeNavigation
                         {
                             if (k.GetRectangle() != null)
                             {
-                                stat = k.GetRectangle();
+                                stat = UnionRegions(stat, k.GetRectangle());
                             }
                             else if (k.GetBounds() != null)
                             {
                                 stat = UnionRegions(k.GetBounds().ToRectangle(), stat);
                             }
-                            else
-                            {
-                                stat = null;
-                            }
-                        }
-                        else
-                        {
-                            stat = null;
                         }
                     }
                 }
@@ -699,7 +703,7 @@ namespace LayoutTreeNavigation
                             AnnotationDictionaries.AnnotationDictionary o = l.GetDictionary() as AnnotationDictionaries.AnnotationDictionary;
                             if (o != null)
                             {
-                                stat = new ErrorKinds.Rectangle2(o.GetRect());
+                                stat = UnionRegions(stat, new ErrorKinds.Rectangle2(o.GetRect()));
                             }
                         }
                         catch (NotImplementedException)
@@ -847,14 +851,14 @@ namespace LayoutTreeNavigation
                             {
                                 if (c2 && array[i, j] != null)
                                 {
-                                    if (scope == TableAttributes.TableScope.Column || scope==TableAttributes.TableScope.Both)
+                                    if (scope == TableAttributes.TableScope.Row || scope==TableAttributes.TableScope.Both)
                                     {
                                         if (i >= c4 && i <= c4 + c5 - 1 && j > c3)
                                         {
                                             list.Add(array[i, j]);
                                         }
                                     }
-                                    if (scope == TableAttributes.TableScope.Row || scope == TableAttributes.TableScope.Both)
+                                    if (scope == TableAttributes.TableScope.Column || scope == TableAttributes.TableScope.Both)
                                     {
                                         if (j >= c3 && j <= c3 + c6 - 1 && i > c4)
                                         {
