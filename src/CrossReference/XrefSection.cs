@@ -32,7 +32,7 @@ namespace CrossReference
 			trailer = value;
 		}
 
-		public DictionaryObject Root => GetTrailer();
+		public DictionaryObject Root => GetTrailer().LookupDictionary(KeyModels.CMapOperator.Root);
 
 		/// <summary>
 		/// The entries of this section by object number; a hybrid file's stream entries fill the

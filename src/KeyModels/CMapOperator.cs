@@ -126,6 +126,8 @@ namespace KeyModels
 
 		public static readonly CMapOperator Root = Get("Root");
 
+		public static readonly CMapOperator OCProperties = Get("OCProperties");
+
 		public static readonly CMapOperator Registry = Get("Registry");
 
 		public static readonly CMapOperator Predictor = Get("Predictor");
@@ -136,7 +138,7 @@ namespace KeyModels
 
 		public static readonly CMapOperator Opt = Get("Opt");
 
-		public static readonly CMapOperator OCGroups = Get("OCGroups");
+		public static readonly CMapOperator Configs = Get("Configs");
 
 		public static readonly CMapOperator Length = Get("Length");
 
@@ -154,7 +156,7 @@ namespace KeyModels
 
 		public static readonly CMapOperator Filter = Get("Filter");
 
-		public static readonly CMapOperator DefaultConfig = Get("DefaultConfig");
+		public static readonly CMapOperator DefaultConfig = Get("D");
 
 		public static readonly CMapOperator DecodeParms = Get("DecodeParms");
 
@@ -168,7 +170,7 @@ namespace KeyModels
 
 		public static readonly CMapOperator BitsPerComponent = Get("BitsPerComponent");
 
-		public static readonly CMapOperator AutoState = Get("AutoState");
+		public static readonly CMapOperator AutoState = Get("AS");
 
 		public static readonly CMapOperator WritingMode = Get("WMode");
 

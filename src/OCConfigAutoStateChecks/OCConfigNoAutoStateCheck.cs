@@ -19,7 +19,7 @@ namespace OCConfigAutoStateChecks
     public override void OnDocumentStart()
     {
       // Without the optional content properties dictionary the rule reports nothing.
-      var ocProperties = this.CurrentDocument.GetModel().GetReader().GetTrailer().Root.Get(CMapOperator.Root) as DictionaryObject;
+      var ocProperties = this.CurrentDocument.GetModel().GetReader().GetTrailer().Root.Get(CMapOperator.OCProperties) as DictionaryObject;
 
       if (ocProperties == null)
         return;
@@ -34,7 +34,7 @@ namespace OCConfigAutoStateChecks
         this.ReportError(Resources.CheckFailOCConfDictHasNoAS, -1, null, null);
       }
 
-      var configs = ocProperties.Get(CMapOperator.OCGroups) as WidthArray;
+      var configs = ocProperties.Get(CMapOperator.Configs) as WidthArray;
 
       // An absent configurations array ends the check after the default configuration; an empty
       // array adds no results.

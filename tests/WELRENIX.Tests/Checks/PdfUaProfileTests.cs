@@ -135,6 +135,28 @@ namespace WELRENIX.Tests.Checks
 
             Assert.Equal((passed, failed), (check.PassedCount, check.FailedCount));
         }
+
+        /// <summary>
+        /// The optional content properties in the catalog: the default configuration carries a
+        /// name and AutoState, the alternate one neither.
+        /// </summary>
+        [Fact]
+        public void OptionalContentConfigurationsNeedANameAndNoAutoState()
+        {
+            var name = new OCConfigChecks.OCConfigNameCheck();
+            var autoState = new OCConfigAutoStateChecks.OCConfigNoAutoStateCheck();
+            var file = CheckFrameworkTests.File(
+                $"<< /Type /Catalog /Pages 2 0 {R} /OCProperties << /OCGs [] /D << /Name (d) /AS [] >> /Configs [<< >>] >> >>",
+                $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
+                $"<< /Type /Page /Parent 2 0 {R} >>");
+
+            foreach (var check in new NodeTraversal.ICheck[] { name, autoState })
+                using (var stream = new MemoryStream(file))
+                    new CheckRunner(null).CheckStreamAsync(stream, check, CancellationToken.None).Wait();
+
+            Assert.Equal((1, 1), (name.PassedCount, name.FailedCount));
+            Assert.Equal((1, 1), (autoState.PassedCount, autoState.FailedCount));
+        }
     
         [Theory]
         [InlineData("/F (a) /UF (a)", 1, 0)]
