@@ -22,12 +22,12 @@ namespace OCConfigChecks
     {
       // Without the optional content properties dictionary there is nothing to check, so the rule
       // reports nothing.
-      var ocProperties = this.CurrentDocument.GetModel().GetReader().GetTrailer().Root.Get(CMapOperator.Root) as DictionaryObject;
+      var ocProperties = this.CurrentDocument.GetModel().GetReader().GetTrailer().Root.Get(CMapOperator.OCProperties) as DictionaryObject;
 
       if (ocProperties == null)
         return;
 
-      var configs = ocProperties.Get(CMapOperator.OCGroups) as WidthArray;
+      var configs = ocProperties.Get(CMapOperator.Configs) as WidthArray;
 
       // Names are checked only when at least one alternate configuration exists; a lone default
       // configuration yields no result.
