@@ -90,6 +90,7 @@ namespace PdfAccessibilityChecks
       using (var stream = new MemoryStream())
       {
         document.Save(stream);
+        stream.Seek(0, SeekOrigin.Begin);
         await CheckDocumentWithRendererAsync(document, stream, checkTreeNode, cancellationToken).ConfigureAwait(false);
       }
     }

@@ -70,8 +70,8 @@ namespace WELRENIX.Tests.Wcag
         /// <summary>
         /// The operable and distinguishable sets of the WCAG tree (its root waits on the checks
         /// still out of the build). The new document has no title, metadata or DisplayDocTitle,
-        /// so the page-titled checks fail; the renderer reads the document as saved, whose
-        /// keywords are the hidden strings, finds no page, and the contrast rule ends terminated.
+        /// so the page-titled checks fail; the renderer reads the document as saved and the
+        /// contrast rule passes its black text.
         /// </summary>
         [Fact]
         public void WcagSetsCheckADocumentBuiltInMemory()
@@ -86,13 +86,13 @@ namespace WELRENIX.Tests.Wcag
 
             Assert.Equal((0, 0, 3), (operable.PassedCount, operable.WarnedCount, operable.FailedCount));
             Assert.Equal(CheckSeverity.Fault, operable.Severity);
-            Assert.Single(distinguishable.Terminations);
-            Assert.Equal(CheckSeverity.Undetermined, distinguishable.Severity);
+            Assert.Equal((1, 0, 0), (distinguishable.PassedCount, distinguishable.WarnedCount, distinguishable.FailedCount));
+            Assert.Empty(distinguishable.Terminations);
         }
 
         /// <summary>
-        /// The WCAG root: its four principles add up to its counts, and the contrast rule's
-        /// terminations (the renderer finds no page) reach it.
+        /// The WCAG root: its four principles add up to its counts, and the terminations of its
+        /// checks reach it.
         /// </summary>
         [Fact]
         public void TheWcagRootChecksADocumentBuiltInMemory()
