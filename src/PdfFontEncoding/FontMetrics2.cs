@@ -95,7 +95,10 @@ namespace PdfFontEncoding
                     this.ToUnicodeMap = CMapReader.ParseStream(new ByteSourceWrapper(this.Font.ToUnicode.Resolve().GetBytes()));
                 }
 
-                return this.ToUnicodeMap.TryMapCharToCode(character, out code);
+                if (this.ToUnicodeMap.TryMapCharToCode(character, out code))
+                {
+                    return true;
+                }
             }
 
             ushort? glyphCode;
@@ -630,7 +633,7 @@ namespace PdfFontEncoding
 
                 foreach (CodeEntry map in mset)
                 {
-                    sb.Append("<" + map.Code.ToString("X2") + "><00>");
+                    sb.Append("<" + map.Code.ToString("X2") + "><");
 
                     foreach (byte b in map.Bytes)
                     {
