@@ -198,13 +198,13 @@ namespace PdfParsing
 
                 if (trailerDictNode.Get(CMapOperator.XRefStm) != null)
                 {
-                    this.Stream.Seek(trailerDictNode.GetResolved(CMapOperator.XRefStm).GetInt32(), SeekOrigin.Begin);
+                    this.Stream.Seek(trailerDictNode.GetResolved(CMapOperator.XRefStm).GetInt32() + this.Shift, SeekOrigin.Begin);
                     firstXrefObject.XRefStm = this.ReadXRefStream(true);
                 }
 
                 if (trailerDictNode.Get(CMapOperator.Prev) != null)
                 {
-                    long prevOffset = trailerDictNode.GetResolved(CMapOperator.Prev).GetInt32();
+                    long prevOffset = trailerDictNode.GetResolved(CMapOperator.Prev).GetInt32() + this.Shift;
 
                     if (this.readSections.Add(prevOffset))
                     {
@@ -325,7 +325,7 @@ namespace PdfParsing
 
             if (!mode && xrefStreamDict.Get(CMapOperator.Prev) != null && xrefStreamDict.Get(CMapOperator.Prev).IsInt32())
             {
-                long prevOffset = xrefStreamDict.GetResolved(CMapOperator.Prev).GetInt32();
+                long prevOffset = xrefStreamDict.GetResolved(CMapOperator.Prev).GetInt32() + this.Shift;
 
                 if (this.readSections.Add(prevOffset))
                 {

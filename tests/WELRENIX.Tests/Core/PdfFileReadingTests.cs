@@ -137,24 +137,27 @@ namespace WELRENIX.Tests.Core
             }
         }
 
-        [Fact]
-        public void AnUpdateHidesTheObjectsItReplacesOrFrees()
+        [Theory]
+        [InlineData("")]
+        [InlineData("From: mail\n")]
+        public void AnUpdateHidesTheObjectsItReplacesOrFrees(string lead)
         {
+            // Bytes before the header shift every offset the file gives, the previous section's too.
             var file = new MemoryStream();
             void Put(string text) { byte[] b = Latin1(text); file.Write(b, 0, b.Length); }
-            Put("%PDF-1.4\n");
-            long first = file.Position;
+            Put(lead + "%PDF-1.4\n");
+            long first = file.Position - lead.Length;
             Put($"1 0 {Obj}\n(old)\n{EndObj}\n");
-            long second = file.Position;
+            long second = file.Position - lead.Length;
             Put($"2 0 {Obj}\n(kept)\n{EndObj}\n");
-            long third = file.Position;
+            long third = file.Position - lead.Length;
             Put($"3 0 {Obj}\n(freed)\n{EndObj}\n");
-            long xref = file.Position;
+            long xref = file.Position - lead.Length;
             Put($"{Xref}\n0 4\n0000000000 65535 {Free} \n{first:D10} 00000 {InUse} \n{second:D10} 00000 {InUse} \n{third:D10} 00000 {InUse} \n");
             Put($"{Trailer}\n<< /Size 4 >>\nstartxref\n{xref}\n%%EOF\n");
-            long updated = file.Position;
+            long updated = file.Position - lead.Length;
             Put($"1 0 {Obj}\n(new)\n{EndObj}\n");
-            long update = file.Position;
+            long update = file.Position - lead.Length;
             Put($"{Xref}\n1 1\n{updated:D10} 00000 {InUse} \n3 1\n0000000000 00001 {Free} \n");
             Put($"{Trailer}\n<< /Size 4 /Prev {xref} >>\nstartxref\n{update}\n%%EOF\n");
 
