@@ -246,7 +246,7 @@ namespace PdfStreams
 					b = Encode(b, a[c]);
 				}
 			}
-			if (encryptor != null && a != null && a.Length != 0 && object.ReferenceEquals(a[0].Name, vsAFVWoug65R9cbdPNbN.Af2ousLF7U2))
+			if (encryptor != null && !(a != null && a.Length != 0 && a[0].Name.Symbol == vsAFVWoug65R9cbdPNbN.Af2ousLF7U2.Symbol))
 			{
 				if (!(Parent.r2u4VDZK1M3()))
 				{
@@ -357,6 +357,10 @@ namespace PdfStreams
 			// Data is decoded under the old filters before the dictionary changes, then encoded
 			// with the new ones.
 			ChunkedBuffer b = GetDecodedData();
+			if (b == null)
+			{
+				throw new InvalidOperationException("Stream data could not be decoded.");
+			}
 			if (a == null || a.Length == 0)
 			{
 				// No filters removes the filter key and both parameter keys.
