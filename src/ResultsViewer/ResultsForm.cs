@@ -208,8 +208,8 @@ internal partial class ResultsForm : XtraForm
         previewPanel.Invalidate();
 
         // e.Node can be null, for example after FocusedNode is set to null in the constructor;
-        // this handler does not guard against it.
-        if (e.Node.Tag is ErrorReporting.IErrorInfo ruleResultIssue)
+        // such a node is treated as a non-issue.
+        if (e.Node?.Tag is ErrorReporting.IErrorInfo ruleResultIssue)
         {
             labelControl2.Visible = true;
             labelControl2.Text = ruleResultIssue.Caption;
