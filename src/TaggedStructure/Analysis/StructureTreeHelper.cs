@@ -196,7 +196,8 @@ namespace TaggedStructure.Analysis
                 return role;
             }
             string mapped = map[role];
-            while (!IsStandardRole(mapped) && map.ContainsKey(mapped))
+            HashSet<string> visited = new HashSet<string> { role };
+            while (!IsStandardRole(mapped) && map.ContainsKey(mapped) && visited.Add(mapped))
             {
                 string next = map[mapped];
                 if (string.Equals(next, mapped, StringComparison.Ordinal))
@@ -252,9 +253,10 @@ namespace TaggedStructure.Analysis
             string first = map[role];
             string mapped = first;
             string result = IsValidRoleName(mapped) ? mapped : null;
+            HashSet<string> visited = new HashSet<string>();
             while (map.ContainsKey(mapped))
             {
-                if (string.Equals(map[mapped], first, StringComparison.Ordinal))
+                if (string.Equals(map[mapped], first, StringComparison.Ordinal) || !visited.Add(map[mapped]))
                 {
                     return null;
                 }
@@ -525,7 +527,11 @@ namespace TaggedStructure.Analysis
                     StructureElement sibling = FindNextSiblingInAt(parentElement, index, roleMap, out siblingIndex);
                     if (sibling == null)
                     {
-                        return FindNextSiblingAt(index, parentElement, roleMap, out foundIndex);
+                        PageTreeNodes.IPageNode grandParent = parentElement.Parent;
+                        int parentIndex = grandParent is PageContent
+                            ? ((PageContent)grandParent).Kids.IndexOf(parentElement)
+                            : ((StructureElement)grandParent).Kids.IndexOf(parentElement);
+                        return FindNextSiblingAt(parentIndex, parentElement, roleMap, out foundIndex);
                     }
                     foundIndex = siblingIndex;
                     return sibling;
@@ -774,7 +780,7 @@ namespace TaggedStructure.Analysis
                 else if (kid.IsBlock())
                 {
                     ContentItemReference reference = (ContentItemReference)kid;
-                    if (pageIndex != reference.Page.Index)
+                    if (pageIndex != (reference.Page ?? element.Page).Index)
                     {
                         return false;
                     }

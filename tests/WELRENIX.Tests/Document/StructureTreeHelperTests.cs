@@ -36,6 +36,7 @@ namespace WELRENIX.Tests.Document
         [InlineData("Heading", new[] { "Heading", "Custom", "Custom", "std" }, true)]
         [InlineData("std", new[] { "std", "Other" }, true)]
         [InlineData("Loop", new[] { "Loop", "Loop" }, false)]
+        [InlineData("A", new[] { "A", "B", "B", "A" }, false)]
         [InlineData("Unmapped", new string[0], false)]
         public void RolesResolveThroughTheRoleMap(string type, string[] pairs, bool standard)
         {
@@ -50,6 +51,7 @@ namespace WELRENIX.Tests.Document
         [InlineData("Heading", new[] { "Heading", "Custom", "Custom", "std" }, "std", null)]
         [InlineData("Unmapped", new string[0], "Unmapped", null)]
         [InlineData("A", new[] { "A", "B", "B", "A" }, null, null)]
+        [InlineData("A", new[] { "A", "B", "B", "C", "C", "D", "D", "C" }, "C", null)]
         [InlineData("prefix", new string[0], "prefix", "prefix")]
         [InlineData("A", new[] { "A", "prefix", "prefix", "std" }, "std", "prefix")]
         public void LayoutRolesFollowAliasesAndStopOnCycles(string type, string[] pairs, string alias, string terminal)
