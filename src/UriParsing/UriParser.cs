@@ -219,6 +219,12 @@ namespace UriParsing
                 // user info.
                 int hostIndex = SelfHolder102.Invoke(authority, parsedHost, SelfHolder102.Instance01);
                 string userInfo = StringSlicer.Invoke(authority, 0, hostIndex, StringSlicer.Secondary);
+                string userInfoSeparator = ResourceKeys.StringLookup.GetMessage(-520181530 ^ -520224260);
+                if (userInfo.EndsWith(userInfoSeparator, System.StringComparison.Ordinal))
+                {
+                    userInfo = userInfo.Substring(0, userInfo.Length - userInfoSeparator.Length);
+                }
+
                 TryParseUserInfo(userInfo, out parsedUserName, out parsedPassword);
                 // Port text begins one character past the end of the host, skipping the port
                 // separator.
