@@ -321,8 +321,8 @@ namespace XmlDiffing
             }
             else
             {
-                string xValue = x.InnerXml;
-                string yValue = y.InnerXml;
+                string xValue = x.Value ?? x.InnerXml;
+                string yValue = y.Value ?? y.InnerXml;
                 
                 // Whitespace is removed only when options are given and ask for it; a null
                 // compareConfig keeps the comparison exact and ordinal.

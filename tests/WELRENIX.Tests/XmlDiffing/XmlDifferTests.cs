@@ -46,6 +46,7 @@ namespace WELRENIX.Tests.XmlDiffing
         [InlineData("<a x=\"1\"/>", "<a z=\"1\"/>", "Attribut")]
         [InlineData("<a x=\"1\"/>", "<a z=\"2\"/>", "Attribut,Attribut")]
         [InlineData("<a>text<!--c--></a>", "<a>text<!--d--></a>", "Node")]
+        [InlineData("<a><b/>x</a>", "<a><b/>y</a>", "Node")]
         public void ReportsEachKindOfDifference(string x, string y, string kinds)
         {
             Assert.Equal(kinds, Kinds(new XmlDiffer().CompareDocuments(Load(x), Load(y))));
