@@ -19,9 +19,8 @@ namespace YDqTLfoDh5U2pnhcsSXc
 
         public BinaryStreamWriter(string path)
         {
-            // OpenOrCreate does not truncate, so writing less than the old file leaves the old
-            // bytes after the new ones.
-            stream = new System.IO.FileStream(path, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+            // Create truncates an existing file, so no old bytes remain after the new ones.
+            stream = new System.IO.FileStream(path, System.IO.FileMode.Create, System.IO.FileAccess.Write);
             ownsStream = true;
         }
 
