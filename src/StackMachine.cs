@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ProgramSource = AWiDL24lyYlGiP29c79h.ProgramSource;
+using ProgramSource = CffPrograms.ProgramSource;
 
 internal class StackMachine : StackOperations.IOperandWriter
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ProgramSource = AWiDL24lyYlGiP29c79h.ProgramSource;
+using ProgramSource = CffPrograms.ProgramSource;
 
 internal class TracingStackMachine : StackMachine
 {

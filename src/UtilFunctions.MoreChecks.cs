@@ -10,7 +10,7 @@ internal static partial class UtilFunctions
     /// <summary>
     /// The security handler's context of an encrypted document; null when it isn't encrypted.
     /// </summary>
-    public static feQFtAo2ZeaKRWh9iVy2.DecryptionContext GetDecryptionContext(Documents.IDocument document)
+    public static Security.DecryptionContext GetDecryptionContext(Documents.IDocument document)
     {
         return document.GetNativeHandle().GetReader()?.Decryption();
     }

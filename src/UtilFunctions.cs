@@ -86,7 +86,7 @@ internal static partial class UtilFunctions
     public static (ExpressionNodes.ExpressionNode, WidthArray) ResolveDestination(ObjectTypes.PdfObject destination, Dictionary<string, ObjectTypes.PdfObject> destinations)
     {
         var target = destination?.GetTarget();
-        string name = target is Document.Names.NameObject nameObject ? nameObject.Name : (target as nV6QpTouUvpx0Pk1wo51.PdfNameObject)?.ASCIIString;
+        string name = target is Document.Names.NameObject nameObject ? nameObject.Name : (target as PdfStrings.PdfNameObject)?.ASCIIString;
         if (name != null)
             target = destinations != null && destinations.TryGetValue(name, out var named) ? named?.GetTarget() : null;
         if (target is DictionaryTypes.DictionaryObject dictionary)

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ByteSources;
-using Binary = fqeLcvoQQqUDqeJ72PtG;
 using DevExpress.XtraEditors;
 using FontPrograms;
 using FontSubsetting;

@@ -63,7 +63,7 @@ namespace AnnotationDictionaries
 		{
 			get
 			{
-				nV6QpTouUvpx0Pk1wo51.PdfNameObject contents = dictionary.LookupString(CMapOperator.Contents);
+				PdfStrings.PdfNameObject contents = dictionary.LookupString(CMapOperator.Contents);
 				return contents == null ? null : Evaluation.Evaluator.Decode(contents.GetBytes());
 			}
 		}

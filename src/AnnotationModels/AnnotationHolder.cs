@@ -2,7 +2,7 @@ using DictionaryTypes;
 using KeyModels;
 using KeyTypes;
 using ObjectTypes;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 
 namespace AnnotationModels
 {
@@ -55,7 +55,7 @@ namespace AnnotationModels
 		/// <summary>
 		/// The indirect reference to the referenced object; null when Obj is direct or missing.
 		/// </summary>
-		public object GetDestination() => dictionary.GetRaw(CMapOperator.Obj) as XhqmOVoo2ZqOpWCeAHcG.PdfReference;
+		public object GetDestination() => dictionary.GetRaw(CMapOperator.Obj) as PdfReferences.PdfReference;
 
 		/// <summary>
 		/// The referenced object, a link annotation seen as a LinkElement.

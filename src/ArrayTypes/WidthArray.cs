@@ -2,8 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using Document.Names;
 using DictionaryTypes;
-using hBiZuTzSHSt3Tbeadkv;
-using jB7ZgEzpdUItLy7NtDo;
+using ContentWriting;
+using ObjectVisitors;
 using ObjectTypes;
 
 namespace ArrayTypes

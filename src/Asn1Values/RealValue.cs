@@ -75,7 +75,7 @@ namespace Asn1Values
 			return new RealValue(GetValue());
 		}
 
-		public override void Write (hBiZuTzSHSt3Tbeadkv.IContentWriter a)
+		public override void Write (ContentWriting.IContentWriter a)
 		{
 			// The integer part is truncated toward zero, so for -2.5 b is -2 and c is -0.5; both
 			// carry the sign.
@@ -171,7 +171,7 @@ namespace Asn1Values
 			}
 		}
 
-		public override void Accept (jB7ZgEzpdUItLy7NtDo.IVisitor a)
+		public override void Accept (ObjectVisitors.IVisitor a)
 		{
 			a.Visit(this);
 		}
@@ -205,9 +205,9 @@ namespace Asn1Values
 			return a.GetValue();
 		}
 
-		public static explicit operator eLTaY1oo0Glqk0UdwIxr.PdfInteger (RealValue a)
+		public static explicit operator PdfIntegers.PdfInteger (RealValue a)
 		{
-			return new eLTaY1oo0Glqk0UdwIxr.PdfInteger(a.GetIntValue());
+			return new PdfIntegers.PdfInteger(a.GetIntValue());
 		}
 
 		/// <summary>

@@ -44,8 +44,8 @@ namespace CMapParsing
 			num = a.GetOperands().Count / 3;
 			for (int i = 0; i < num; i++)
 			{
-				CMapReader.CheckOperandType(a, i * 3, typeof(nV6QpTouUvpx0Pk1wo51.PdfNameObject));
-				CMapReader.CheckOperandType(a, i * 3 + 1, typeof(nV6QpTouUvpx0Pk1wo51.PdfNameObject));
+				CMapReader.CheckOperandType(a, i * 3, typeof(PdfStrings.PdfNameObject));
+				CMapReader.CheckOperandType(a, i * 3 + 1, typeof(PdfStrings.PdfNameObject));
 				byte[] bytes = a.GetOperands()[i * 3].AsString().GetBytes();
 				byte[] bytes2 = a.GetOperands()[i * 3 + 1].AsString().GetBytes();
 				// The third operand decides the form of the entry. An array is checked item by
@@ -70,7 +70,7 @@ namespace CMapParsing
 				}
 				else
 				{
-					CMapReader.CheckOperandType(a, i * 3 + 2, typeof(nV6QpTouUvpx0Pk1wo51.PdfNameObject));
+					CMapReader.CheckOperandType(a, i * 3 + 2, typeof(PdfStrings.PdfNameObject));
 					byte[] bytes3 = a.GetOperands()[i * 3 + 2].AsString().GetBytes();
 					c.AddUnicodeMapping(bytes, bytes2, bytes3);
 				}
@@ -92,8 +92,8 @@ namespace CMapParsing
 			num = a.GetOperands().Count / 2;
 			for (int i = 0; i < num; i++)
 			{
-				CMapReader.CheckOperandType(a, i * 2, typeof(nV6QpTouUvpx0Pk1wo51.PdfNameObject));
-				CMapReader.CheckOperandType(a, i * 2 + 1, typeof(nV6QpTouUvpx0Pk1wo51.PdfNameObject));
+				CMapReader.CheckOperandType(a, i * 2, typeof(PdfStrings.PdfNameObject));
+				CMapReader.CheckOperandType(a, i * 2 + 1, typeof(PdfStrings.PdfNameObject));
 				byte[] bytes = a.GetOperands()[i * 2].AsString().GetBytes();
 				byte[] bytes2 = a.GetOperands()[i * 2 + 1].AsString().GetBytes();
 				c.AddUnicodeMapping(bytes, bytes, bytes2);
@@ -115,8 +115,8 @@ namespace CMapParsing
 			num = a.GetOperands().Count / 2;
 			for (int i = 0; i < num; i++)
 			{
-				CMapReader.CheckOperandType(a, i * 2, typeof(nV6QpTouUvpx0Pk1wo51.PdfNameObject));
-				CMapReader.CheckOperandType(a, i * 2 + 1, typeof(nV6QpTouUvpx0Pk1wo51.PdfNameObject));
+				CMapReader.CheckOperandType(a, i * 2, typeof(PdfStrings.PdfNameObject));
+				CMapReader.CheckOperandType(a, i * 2 + 1, typeof(PdfStrings.PdfNameObject));
 				byte[] bytes = a.GetOperands()[i * 2].AsString().GetBytes();
 				byte[] bytes2 = a.GetOperands()[i * 2 + 1].AsString().GetBytes();
 				c.AddCodeSpaceRange(bytes, bytes2);
@@ -138,8 +138,8 @@ namespace CMapParsing
 			num = a.GetOperands().Count / 3;
 			for (int i = 0; i < num; i++)
 			{
-				CMapReader.CheckOperandType(a, i * 3, typeof(nV6QpTouUvpx0Pk1wo51.PdfNameObject));
-				CMapReader.CheckOperandType(a, i * 3 + 1, typeof(nV6QpTouUvpx0Pk1wo51.PdfNameObject));
+				CMapReader.CheckOperandType(a, i * 3, typeof(PdfStrings.PdfNameObject));
+				CMapReader.CheckOperandType(a, i * 3 + 1, typeof(PdfStrings.PdfNameObject));
 				CMapReader.CheckOperandType(a, i * 3 + 2, typeof(GK3PUmo3krlGdlRuhnRg.CharacterCodeValue));
 				byte[] bytes = a.GetOperands()[i * 3].AsString().GetBytes();
 				byte[] bytes2 = a.GetOperands()[i * 3 + 1].AsString().GetBytes();
@@ -162,7 +162,7 @@ namespace CMapParsing
 			num = a.GetOperands().Count / 2;
 			for (int i = 0; i < num; i++)
 			{
-				CMapReader.CheckOperandType(a, i * 2, typeof(nV6QpTouUvpx0Pk1wo51.PdfNameObject));
+				CMapReader.CheckOperandType(a, i * 2, typeof(PdfStrings.PdfNameObject));
 				CMapReader.CheckOperandType(a, i * 2 + 1, typeof(GK3PUmo3krlGdlRuhnRg.CharacterCodeValue));
 				byte[] bytes = a.GetOperands()[i * 2].AsString().GetBytes();
 				int i2 = a.GetOperands()[i * 2 + 1].AsCharacterCode().ToInt32();

@@ -5,9 +5,9 @@ namespace CacheStores
 {
 	internal interface ICacheStore : IDisposable
 	{
-		ObjectTypes.PdfObject Get(XhqmOVoo2ZqOpWCeAHcG.PdfReference key);
+		ObjectTypes.PdfObject Get(PdfReferences.PdfReference key);
 
-		XhqmOVoo2ZqOpWCeAHcG.PdfReference Load(ulong id);
+		PdfReferences.PdfReference Load(ulong id);
 
 		MemoryCache GetMemoryCache();
 	}

@@ -4,7 +4,7 @@ using Decoding;
 using Microsoft.Extensions.Caching.Memory;
 using ObjectTypes;
 using PdfStreams;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 
 namespace CacheStores
 {

@@ -4,9 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using CharacterCode = Text2.CharacterCode;
-using CidRangeDefinition = KKY8KKoBapcmUVC9RxRq.CidRangeDefinition;
+using CidRangeDefinition = CidRanges.CidRangeDefinition;
 using RangeValidator = Validation4.RangeValidator;
-using UnicodeMapping = xijMQJoBLNAILCNBd2ZA.UnicodeMapping;
+using UnicodeMapping = UnicodeMappings.UnicodeMapping;
 
 namespace CharacterMapping {
 	/// <summary>

@@ -12,7 +12,7 @@ namespace ContentNodes
         /// distinct from an id of zero.
         /// </summary>
         int? MCID { get; set; }
-        i2O1SIXUMYORNeIniGO.ITagAttributes GetAttributeSet();
+        TagAttributes.ITagAttributes GetAttributeSet();
         string UnicodeText { get; }
         ErrorKinds.Rectangle2 GetBounds();
         ErrorKinds.Rectangle2 GetRectangle();

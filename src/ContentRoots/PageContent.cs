@@ -3,8 +3,8 @@ using ElementTypes;
 using KeyModels;
 using ObjectTypes;
 using PageElements;
-using eLTaY1oo0Glqk0UdwIxr;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfIntegers;
+using PdfReferences;
 
 namespace ContentRoots
 {
@@ -151,7 +151,7 @@ namespace ContentRoots
 			{
 				return Find(filed);
 			}
-			lqQStgWWVqnHmYr2odu.gpw0lCWU6r1yHWqwbuf walker = kids.GetDepthFirstPreOrderEnumerator();
+			KidsTraversal.gpw0lCWU6r1yHWqwbuf walker = kids.GetDepthFirstPreOrderEnumerator();
 			while (walker.MoveNext())
 			{
 				if (walker.Current is StructureElement element && element.ID != null && System.Linq.Enumerable.SequenceEqual(element.ID, data))
@@ -172,7 +172,7 @@ namespace ContentRoots
 			{
 				return null;
 			}
-			lqQStgWWVqnHmYr2odu.gpw0lCWU6r1yHWqwbuf walker = kids.GetDepthFirstPreOrderEnumerator();
+			KidsTraversal.gpw0lCWU6r1yHWqwbuf walker = kids.GetDepthFirstPreOrderEnumerator();
 			while (walker.MoveNext())
 			{
 				if (walker.Current is StructureElement element && element.GetDictionary() == elementDictionary)

@@ -240,7 +240,7 @@ namespace ContentStreams {
         {
             Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498587954), new ObjectTypes.PdfObject[]
             {
-                new eLTaY1oo0Glqk0UdwIxr.PdfInteger((int)a)
+                new PdfIntegers.PdfInteger((int)a)
             }));
         }
 
@@ -252,7 +252,7 @@ namespace ContentStreams {
         {
             Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(-1612125728 ^ -1612075962), new ObjectTypes.PdfObject[]
             {
-                new eLTaY1oo0Glqk0UdwIxr.PdfInteger((int)a)
+                new PdfIntegers.PdfInteger((int)a)
             }));
         }
 
@@ -635,7 +635,7 @@ namespace ContentStreams {
         {
             Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(899363975 ^ 899311903), new ObjectTypes.PdfObject[]
             {
-                new eLTaY1oo0Glqk0UdwIxr.PdfInteger(a)
+                new PdfIntegers.PdfInteger(a)
             }));
         }
 
@@ -745,7 +745,7 @@ namespace ContentStreams {
             {
                 // The cast to int truncates, and it does not check the range. A whole value
                 // outside the int range takes this branch without any error.
-                result = new eLTaY1oo0Glqk0UdwIxr.PdfInteger((int)a);
+                result = new PdfIntegers.PdfInteger((int)a);
             }
             else
             {

@@ -34,7 +34,7 @@ using ShadingElements;
 using TextElements;
 using TextRendering;
 using Writing;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 using NameObject = Document.Names.NameObject;
 
 namespace ContentStreams
@@ -426,10 +426,10 @@ namespace ContentStreams
             DictionaryObject dictionary = stream.GetDictionary();
             dictionary.Set(CMapOperator.Type, new NameObject(CMapOperator.XObject));
             dictionary.Set(CMapOperator.Subtype, new NameObject(CMapOperator.Image));
-            dictionary.Set(CMapOperator.Width, new eLTaY1oo0Glqk0UdwIxr.PdfInteger(image.Width));
-            dictionary.Set(CMapOperator.Height, new eLTaY1oo0Glqk0UdwIxr.PdfInteger(image.Height));
+            dictionary.Set(CMapOperator.Width, new PdfIntegers.PdfInteger(image.Width));
+            dictionary.Set(CMapOperator.Height, new PdfIntegers.PdfInteger(image.Height));
             dictionary.Set(CMapOperator.ColorSpace, new NameObject(CMapOperator.DeviceRGB));
-            dictionary.Set(CMapOperator.BitsPerComponent, new eLTaY1oo0Glqk0UdwIxr.PdfInteger(8));
+            dictionary.Set(CMapOperator.BitsPerComponent, new PdfIntegers.PdfInteger(8));
             name = Name(CMapOperator.XObject, stream, "Im");
             made[image] = name;
             return name;

@@ -1,7 +1,7 @@
 using System;
 using DateTextParsing;
 using DateTimeExtensions;
-using fsL2in438B6Xw5JKPo5o;
+using InvalidDateErrors;
 
 namespace DateParsing
 {

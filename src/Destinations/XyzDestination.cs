@@ -1,7 +1,7 @@
 using ArrayTypes;
 using KeyModels;
 using ObjectTypes;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 
 namespace Destinations
 {

@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using ArrayTypes;
 using CharacterCodes;
 using Document.Names;
-using eLTaY1oo0Glqk0UdwIxr;
-using hBiZuTzSHSt3Tbeadkv;
-using jB7ZgEzpdUItLy7NtDo;
+using PdfIntegers;
+using ContentWriting;
+using ObjectVisitors;
 using KeyModels;
-using nV6QpTouUvpx0Pk1wo51;
+using PdfStrings;
 using ObjectTypes;
 
 namespace DictionaryTypes

@@ -7,8 +7,8 @@ using KeyModels;
 using KeyTypes;
 using ObjectTypes;
 using PdfStreams;
-using eLTaY1oo0Glqk0UdwIxr;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfIntegers;
+using PdfReferences;
 
 namespace Documents
 {
@@ -18,7 +18,7 @@ namespace Documents
 	/// </summary>
 	internal class DocumentModel : PageDocument.IDocument
 	{
-		private readonly ioEBMGomUJTvV6l13bNa.PdfDocument file;
+		private readonly PdfFiles.PdfDocument file;
 
 		private readonly Stream ownedStream;
 
@@ -41,7 +41,7 @@ namespace Documents
 		protected DocumentModel(Stream stream, bool ownsStream)
 		{
 			ownedStream = ownsStream ? stream : null;
-			file = new ioEBMGomUJTvV6l13bNa.PdfDocument(stream);
+			file = new PdfFiles.PdfDocument(stream);
 			trailer = file.GetTrailer();
 			catalog = trailer.LookupDictionary(CMapOperator.Root);
 			(int Major, int Minor) version = file.GetReader().GetVersion();
@@ -168,12 +168,12 @@ namespace Documents
 		/// <summary>
 		/// The information dictionary, or null when the document has none.
 		/// </summary>
-		public CTqJRwN9Te59WnyNHSR.DocumentInfo Info
+		public DocumentInformation.DocumentInfo Info
 		{
 			get
 			{
 				DictionaryObject info = trailer.LookupDictionary(CMapOperator.Info);
-				return info == null ? null : new CTqJRwN9Te59WnyNHSR.DocumentInfo(info);
+				return info == null ? null : new DocumentInformation.DocumentInfo(info);
 			}
 		}
 
@@ -200,7 +200,7 @@ namespace Documents
 		{
 			get
 			{
-				nV6QpTouUvpx0Pk1wo51.PdfNameObject lang = catalog.LookupString(CMapOperator.Lang);
+				PdfStrings.PdfNameObject lang = catalog.LookupString(CMapOperator.Lang);
 				return lang == null ? null : Evaluation.Evaluator.Decode(lang.GetBytes());
 			}
 			set { catalog.Set(CMapOperator.Lang, value == null ? null : new Document.Strings.BinaryOperand(System.Text.Encoding.ASCII.GetBytes(value))); }

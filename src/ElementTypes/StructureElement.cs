@@ -2,7 +2,7 @@ using DictionaryTypes;
 using KeyModels;
 using KeyTypes;
 using ObjectTypes;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 
 namespace ElementTypes
 {
@@ -139,7 +139,7 @@ namespace ElementTypes
 
 		private string GetText(CMapOperator key)
 		{
-			nV6QpTouUvpx0Pk1wo51.PdfNameObject text = dictionary.LookupString(key);
+			PdfStrings.PdfNameObject text = dictionary.LookupString(key);
 			return text == null ? null : Evaluation.Evaluator.Decode(text.GetBytes());
 		}
 	}

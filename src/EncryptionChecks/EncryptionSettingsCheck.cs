@@ -1,7 +1,6 @@
 namespace EncryptionChecks {
     using FENREZA.Matterhorn;
     using FENREZA.Matterhorn.Properties;
-    using Security = feQFtAo2ZeaKRWh9iVy2;
 
 
     internal class EncryptionSettingsCheck : Checks.PdfCheckBase

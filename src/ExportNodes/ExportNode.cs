@@ -1,5 +1,5 @@
 using System.Xml;
-using j2ySpZ43LisKdZc8qcoO;
+using XmlElementFactories;
 
 namespace ExportNodes
 {

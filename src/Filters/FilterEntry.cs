@@ -6,23 +6,23 @@ namespace Filters
 	/// </summary>
 	internal partial class FilterEntry
 	{
-		private feQFtAo2ZeaKRWh9iVy2.DecryptionContext encryptor;
+		private Security.DecryptionContext encryptor;
 
-		private readonly pb60Rroub40V0WXJkFDo.vsAFVWoug65R9cbdPNbN name;
+		private readonly FilterNames.vsAFVWoug65R9cbdPNbN name;
 
 		private DictionaryTypes.DictionaryObject parameters;
 
 		/// <summary>
 		/// Builds an entry with no encryptor.
 		/// </summary>
-		public FilterEntry (pb60Rroub40V0WXJkFDo.vsAFVWoug65R9cbdPNbN a, DictionaryTypes.DictionaryObject b) : this(a, b, (feQFtAo2ZeaKRWh9iVy2.DecryptionContext)null)
+		public FilterEntry (FilterNames.vsAFVWoug65R9cbdPNbN a, DictionaryTypes.DictionaryObject b) : this(a, b, (Security.DecryptionContext)null)
 		{
 		}
 
 		/// <summary>
 		/// Parameters may be null; nothing here checks them.
 		/// </summary>
-		public FilterEntry (pb60Rroub40V0WXJkFDo.vsAFVWoug65R9cbdPNbN a, DictionaryTypes.DictionaryObject b, feQFtAo2ZeaKRWh9iVy2.DecryptionContext c)
+		public FilterEntry (FilterNames.vsAFVWoug65R9cbdPNbN a, DictionaryTypes.DictionaryObject b, Security.DecryptionContext c)
 		{
 			name = a;
 			SetEncryptor(c);
@@ -30,18 +30,18 @@ namespace Filters
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public feQFtAo2ZeaKRWh9iVy2.DecryptionContext GetEncryptor ()
+		public Security.DecryptionContext GetEncryptor ()
 		{
 			return encryptor;
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
-		public void SetEncryptor (feQFtAo2ZeaKRWh9iVy2.DecryptionContext a)
+		public void SetEncryptor (Security.DecryptionContext a)
 		{
 			encryptor = a;
 		}
 
-		public pb60Rroub40V0WXJkFDo.vsAFVWoug65R9cbdPNbN Name {
+		public FilterNames.vsAFVWoug65R9cbdPNbN Name {
 			get {
 				return name;
 			}

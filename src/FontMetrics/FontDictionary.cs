@@ -12,7 +12,7 @@ namespace FontMetrics {
         /// <summary>
         /// The source used to resolve string identifiers into strings.
         /// </summary>
-        private readonly AWiDL24lyYlGiP29c79h.ProgramSource source;
+        private readonly CffPrograms.ProgramSource source;
 
         #endregion
 
@@ -25,7 +25,7 @@ namespace FontMetrics {
             get {
                 // Each string entry stores an integer string identifier in its first operand,
                 // which the string source turns into text. A missing entry yields null.
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.Version, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.Version, out object[] a)) {
                     return this.source.GetString((int)a[0]);
                 }
 
@@ -38,7 +38,7 @@ namespace FontMetrics {
         /// </summary>
         public string Notice {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.Notice, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.Notice, out object[] a)) {
                     return this.source.GetString((int)a[0]);
                 }
 
@@ -51,7 +51,7 @@ namespace FontMetrics {
         /// </summary>
         public string FullName {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.FullName, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.FullName, out object[] a)) {
                     return this.source.GetString((int)a[0]);
                 }
 
@@ -64,7 +64,7 @@ namespace FontMetrics {
         /// </summary>
         public string FamilyName {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.FamilyName, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.FamilyName, out object[] a)) {
                     return this.source.GetString((int)a[0]);
                 }
 
@@ -77,7 +77,7 @@ namespace FontMetrics {
         /// </summary>
         public string Weight {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.Weight, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.Weight, out object[] a)) {
                     return this.source.GetString((int)a[0]);
                 }
 
@@ -90,7 +90,7 @@ namespace FontMetrics {
         /// </summary>
         public string Trademark {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.Trademark, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.Trademark, out object[] a)) {
                     return this.source.GetString((int)a[0]);
                 }
 
@@ -105,7 +105,7 @@ namespace FontMetrics {
             get {
                 // The flag is set only when the entry is present and its first operand is nonzero.
                 // A missing entry reads as false.
-                return this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.IsFixedPitch, out object[] a)
+                return this.Entries.TryGetValue(CffDictionaries.DictKey.IsFixedPitch, out object[] a)
                     && (int)a[0] != 0;
             }
         }
@@ -115,7 +115,7 @@ namespace FontMetrics {
         /// </summary>
         public double ItalicAngle {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.ItalicAngle, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.ItalicAngle, out object[] a)) {
                     // The operand must already be stored boxed as a double. A boxed int here would
                     // throw an InvalidCastException rather than convert.
                     return (double)a[0];
@@ -131,7 +131,7 @@ namespace FontMetrics {
         /// </summary>
         public double UnderlinePosition {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.UnderlinePosition, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.UnderlinePosition, out object[] a)) {
                     return (double)a[0];
                 }
 
@@ -145,7 +145,7 @@ namespace FontMetrics {
         /// </summary>
         public double UnderlineThickness {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.UnderlineThickness, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.UnderlineThickness, out object[] a)) {
                     return (double)a[0];
                 }
 
@@ -159,7 +159,7 @@ namespace FontMetrics {
         /// </summary>
         public int PaintType {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.PaintType, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.PaintType, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -172,7 +172,7 @@ namespace FontMetrics {
         /// </summary>
         public int FontType {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.FontType, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.FontType, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -187,7 +187,7 @@ namespace FontMetrics {
         /// </summary>
         public double[] FontMatrix {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.FontMatrix, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.FontMatrix, out object[] a)) {
                     // All six operands are converted to double, whether stored as integers or reals.
                     // A stored matrix must therefore have exactly six numeric operands.
                     return new double[] {
@@ -211,7 +211,7 @@ namespace FontMetrics {
         /// </summary>
         public int UniqueId {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.UniqueId, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.UniqueId, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -224,7 +224,7 @@ namespace FontMetrics {
         /// </summary>
         public double[] FontBBox {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.FontBBox, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.FontBBox, out object[] a)) {
                     // The box takes the first four integer operands in their stored order.
                     return new double[] {
                         (int)a[0],
@@ -245,7 +245,7 @@ namespace FontMetrics {
         /// </summary>
         public double OverlinePosition {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.OverlinePosition, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.OverlinePosition, out object[] a)) {
                     return (double)a[0];
                 }
 
@@ -260,7 +260,7 @@ namespace FontMetrics {
         /// </summary>
         public int[] BlueValues {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.BlueValues, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.BlueValues, out object[] a)) {
                     // The operands are copied one by one, so the result has one int per stored
                     // operand. An empty entry yields an empty array.
                     int[] b = new int[a.Length];
@@ -283,7 +283,7 @@ namespace FontMetrics {
         /// </summary>
         public int BlueShift {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.BlueShift, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.BlueShift, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -296,7 +296,7 @@ namespace FontMetrics {
         /// </summary>
         public int Encoding {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.Encoding, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.Encoding, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -309,7 +309,7 @@ namespace FontMetrics {
         /// </summary>
         public int ForceBold {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.ForceBold, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.ForceBold, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -324,7 +324,7 @@ namespace FontMetrics {
             get {
                 // Metrics stores two operands. MetricsX reads the first, and MetricsY reads the
                 // second.
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.Metrics, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.Metrics, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -337,7 +337,7 @@ namespace FontMetrics {
         /// </summary>
         public int MetricsY {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.Metrics, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.Metrics, out object[] a)) {
                     return (int)a[1];
                 }
 
@@ -350,7 +350,7 @@ namespace FontMetrics {
         /// </summary>
         public int SyntheticBase {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.SyntheticBase, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.SyntheticBase, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -365,7 +365,7 @@ namespace FontMetrics {
         /// </summary>
         public string CharsetName {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.CharsetName, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.CharsetName, out object[] a)) {
                     return this.source.GetString((int)a[0]);
                 }
 
@@ -378,7 +378,7 @@ namespace FontMetrics {
         /// </summary>
         public string EncodingName {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.EncodingName, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.EncodingName, out object[] a)) {
                     return this.source.GetString((int)a[0]);
                 }
 
@@ -391,7 +391,7 @@ namespace FontMetrics {
         /// </summary>
         public int[] CharStringOffsets {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.CharStringOffsets, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.CharStringOffsets, out object[] a)) {
                     // The stored operands are deltas. Each offset is the running sum of the deltas
                     // before it. For example, stored 4, 10, 6 gives offsets 4, 14, 20.
                     int[] b = new int[a.Length];
@@ -419,7 +419,7 @@ namespace FontMetrics {
                 // The Ros entry holds three operands: a registry string identifier, an ordering
                 // string identifier, and a supplement integer. These three properties each read
                 // one of them.
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.Ros, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.Ros, out object[] a)) {
                     return this.source.GetString((int)a[0]);
                 }
 
@@ -432,7 +432,7 @@ namespace FontMetrics {
         /// </summary>
         public string Ordering {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.Ros, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.Ros, out object[] a)) {
                     return this.source.GetString((int)a[1]);
                 }
 
@@ -445,7 +445,7 @@ namespace FontMetrics {
         /// </summary>
         public int Supplement {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.Ros, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.Ros, out object[] a)) {
                     return (int)a[2];
                 }
 
@@ -460,7 +460,7 @@ namespace FontMetrics {
         /// </summary>
         public int SubrOffset {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.SubrOffset, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.SubrOffset, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -473,7 +473,7 @@ namespace FontMetrics {
         /// </summary>
         public int CharStringsOffset {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.CharStringsOffset, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.CharStringsOffset, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -486,7 +486,7 @@ namespace FontMetrics {
         /// </summary>
         public int PrivateSize {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.PrivateSize, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.PrivateSize, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -499,7 +499,7 @@ namespace FontMetrics {
         /// </summary>
         public int NominalWidth {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.NominalWidth, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.NominalWidth, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -514,7 +514,7 @@ namespace FontMetrics {
         /// </summary>
         public int DefaultWidth {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.DefaultWidth, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.DefaultWidth, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -528,7 +528,7 @@ namespace FontMetrics {
         /// </summary>
         public int FontIndex {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.FontIndex, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.FontIndex, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -542,7 +542,7 @@ namespace FontMetrics {
         /// </summary>
         public int CidFontVersion {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.CidFontVersion, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.CidFontVersion, out object[] a)) {
                     return (int)a[0];
                 }
 
@@ -556,7 +556,7 @@ namespace FontMetrics {
         /// </summary>
         public string FontName {
             get {
-                if (this.Entries.TryGetValue(Rg97LV4l2ISFPCit7cMD.DictKey.FontName, out object[] a)) {
+                if (this.Entries.TryGetValue(CffDictionaries.DictKey.FontName, out object[] a)) {
                     return this.source.GetString((int)a[0]);
                 }
 

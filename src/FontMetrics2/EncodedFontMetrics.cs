@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PdfFont = PdFont;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 using ErrorKinds;
 using BaseEncoding = FontEncodings2.BaseEncoding;
 using FontEncodings.Type1;
@@ -23,7 +23,7 @@ namespace FontMetrics2;
 /// fonts whose widths come from the font dictionary. Widths and bounding boxes are stored in
 /// text-space units, that is, glyph units divided by 1000.
 /// </summary>
-internal class EncodedFontMetrics : sH0HHyIPMCMU2gWVEnl.FontMetrics2
+internal class EncodedFontMetrics : SimpleFonts.FontMetrics2
 {
 	private readonly double missingWidth;
 

@@ -7,8 +7,8 @@ namespace FontModel
 	/// </summary>
 	internal abstract class FontInfoBase
 	{
-		private readonly Dictionary<Rg97LV4l2ISFPCit7cMD.DictKey, object[]> entries = new Dictionary<Rg97LV4l2ISFPCit7cMD.DictKey, object[]>();
+		private readonly Dictionary<CffDictionaries.DictKey, object[]> entries = new Dictionary<CffDictionaries.DictKey, object[]>();
 
-		protected Dictionary<Rg97LV4l2ISFPCit7cMD.DictKey, object[]> Entries => entries;
+		protected Dictionary<CffDictionaries.DictKey, object[]> Entries => entries;
 	}
 }

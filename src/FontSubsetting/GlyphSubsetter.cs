@@ -11,8 +11,8 @@ using FontPrograms;
 using KeyModels;
 using ObjectTypes;
 using PdfStreams;
-using XhqmOVoo2ZqOpWCeAHcG;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfReferences;
+using PdfIntegers;
 using NameObject = Document.Names.NameObject;
 
 namespace FontSubsetting

@@ -12,7 +12,7 @@ namespace FormFields
 		{
 			get
 			{
-				nV6QpTouUvpx0Pk1wo51.PdfNameObject text = dictionary.LookupString(CMapOperator.TU);
+				PdfStrings.PdfNameObject text = dictionary.LookupString(CMapOperator.TU);
 				return text == null ? null : Reference.FromBytes(text.GetBytes());
 			}
 		}

@@ -98,7 +98,7 @@ namespace FormFields
 
 		private string GetText(CMapOperator key)
 		{
-			nV6QpTouUvpx0Pk1wo51.PdfNameObject text = dictionary.LookupString(key);
+			PdfStrings.PdfNameObject text = dictionary.LookupString(key);
 			return text == null ? null : Evaluation.Evaluator.Decode(text.GetBytes());
 		}
 	}

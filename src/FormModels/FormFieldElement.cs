@@ -18,7 +18,7 @@ namespace FormModels
 
         public PdfObject FieldType => GetInherited(CMapOperator.FT);
 
-        object IFormField.Value => Value is nV6QpTouUvpx0Pk1wo51.PdfNameObject ? ReferenceModels.Reference.CreateFromPOS(Value) : (object)Value;
+        object IFormField.Value => Value is PdfStrings.PdfNameObject ? ReferenceModels.Reference.CreateFromPOS(Value) : (object)Value;
 
         public PdfObject FieldFlags => GetInherited(CMapOperator.Ff);
 

@@ -1,5 +1,5 @@
 using System;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 
 internal static class SelfHolder132
 {

@@ -1,5 +1,5 @@
 using System.Xml;
-using CTqJRwN9Te59WnyNHSR;
+using DocumentInformation;
 using ExportNodes;
 using XmlExport;
 

@@ -20,8 +20,8 @@ namespace Iso8601 {
         /// A <see cref="System.DateTimeOffset"/> value representing the specified input
         /// string.
         /// </returns>
-        /// <exception cref="RKtPoO43dLpRjjSdrLFC.DateFormatException"></exception>
-        /// <exception cref="fsL2in438B6Xw5JKPo5o.InvalidDateException"></exception>
+        /// <exception cref="DateFormatErrors.DateFormatException"></exception>
+        /// <exception cref="InvalidDateErrors.InvalidDateException"></exception>
         public static DateTimeOffset Parse(string text) {
             TextScanner scanner = new TextScanner(text);
 
@@ -30,7 +30,7 @@ namespace Iso8601 {
             if (!scanner.TryReadChar(out char prefix) || prefix != 'D' || !scanner.TryReadChar(out char colon) || colon != ':'
                 || !scanner.TryReadDigits(4, out int year) || year <= 0)
             {
-                throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
+                throw new DateFormatErrors.DateFormatException(text);
             }
 
             // Each later component is optional, but only at the end. Once a component is absent,
@@ -38,34 +38,34 @@ namespace Iso8601 {
             // offset.
             switch (Iso8601Parser.ReadComponent(scanner, out int month)) {
                 case ComponentResult.None:      return new DateTimeOffset(year, 1, 1, 0, 0, 0, TimeSpan.Zero);
-                case ComponentResult.Invalid:   throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
-                case ComponentResult.Valid:     if (month < 1 || month > 12) { throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text); } break;
+                case ComponentResult.Invalid:   throw new DateFormatErrors.DateFormatException(text);
+                case ComponentResult.Valid:     if (month < 1 || month > 12) { throw new DateFormatErrors.DateFormatException(text); } break;
             }
 
             switch (Iso8601Parser.ReadComponent(scanner, out int day)) {
                 case ComponentResult.None:      return new DateTimeOffset(year, month, 1, 0, 0, 0, TimeSpan.Zero);
-                case ComponentResult.Invalid:   throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
+                case ComponentResult.Invalid:   throw new DateFormatErrors.DateFormatException(text);
                 // The upper limit for the day depends on the month and year. For example, 29 is
                 // accepted for February 2020 but rejected for February 2021.
-                case ComponentResult.Valid:     if (day < 1 || day > DateTime.DaysInMonth(year, month)) { throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text); } break;
+                case ComponentResult.Valid:     if (day < 1 || day > DateTime.DaysInMonth(year, month)) { throw new DateFormatErrors.DateFormatException(text); } break;
             }
 
             switch (Iso8601Parser.ReadComponent(scanner, out int hour)) {
                 case ComponentResult.None:      return new DateTimeOffset(year, month, day, 0, 0, 0, TimeSpan.Zero);
-                case ComponentResult.Invalid:   throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
-                case ComponentResult.Valid:     if (hour < 0 || hour > 23) { throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text); } break;
+                case ComponentResult.Invalid:   throw new DateFormatErrors.DateFormatException(text);
+                case ComponentResult.Valid:     if (hour < 0 || hour > 23) { throw new DateFormatErrors.DateFormatException(text); } break;
             }
 
             switch (Iso8601Parser.ReadComponent(scanner, out int minute)) {
                 case ComponentResult.None:      return new DateTimeOffset(year, month, day, hour, 0, 0, TimeSpan.Zero);
-                case ComponentResult.Invalid:   throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
-                case ComponentResult.Valid:     if (minute < 0 || minute > 59) { throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text); } break;
+                case ComponentResult.Invalid:   throw new DateFormatErrors.DateFormatException(text);
+                case ComponentResult.Valid:     if (minute < 0 || minute > 59) { throw new DateFormatErrors.DateFormatException(text); } break;
             }
 
             switch (Iso8601Parser.ReadComponent(scanner, out int second)) {
                 case ComponentResult.None:      return new DateTimeOffset(year, month, day, hour, minute, 0, TimeSpan.Zero);
-                case ComponentResult.Invalid:   throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
-                case ComponentResult.Valid:     if (second < 0 || second > 59) { throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text); } break;
+                case ComponentResult.Invalid:   throw new DateFormatErrors.DateFormatException(text);
+                case ComponentResult.Valid:     if (second < 0 || second > 59) { throw new DateFormatErrors.DateFormatException(text); } break;
             }
 
             // A date with no zone marker is treated as having a zero offset.
@@ -82,7 +82,7 @@ namespace Iso8601 {
                 // check is made in the offset validation below.
                 case 'Z':   sign = 0; break;
 
-                default:    throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
+                default:    throw new DateFormatErrors.DateFormatException(text);
             }
 
             // This is built only after every field has been validated, so the constructor cannot
@@ -91,8 +91,8 @@ namespace Iso8601 {
 
             switch (Iso8601Parser.ReadComponent(scanner, out int offsetHours)) {
                 case ComponentResult.None:      return new DateTimeOffset(local, TimeSpan.Zero);
-                case ComponentResult.Invalid:   throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
-                case ComponentResult.Valid:     if (!((sign == 0 && offsetHours == 0) || (sign != 0 && offsetHours >= 0 && offsetHours <= 23))) { throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text); } break;
+                case ComponentResult.Invalid:   throw new DateFormatErrors.DateFormatException(text);
+                case ComponentResult.Valid:     if (!((sign == 0 && offsetHours == 0) || (sign != 0 && offsetHours >= 0 && offsetHours <= 23))) { throw new DateFormatErrors.DateFormatException(text); } break;
             }
 
             // The sign is applied here, so the hour offset is negative for '-' zones and zero for
@@ -102,7 +102,7 @@ namespace Iso8601 {
             // This rejects an offset that would push the date beyond the representable range. Such
             // a case is reported as an invalid date, not a format error.
             if ((sign < 0 && local.IsWithinMinRange(hours)) || (sign > 0 && local.IsWithinMaxRange(hours))) {
-                throw new fsL2in438B6Xw5JKPo5o.InvalidDateException(text);
+                throw new InvalidDateErrors.InvalidDateException(text);
             }
 
             if (!scanner.TryReadChar(out char next)) {
@@ -112,13 +112,13 @@ namespace Iso8601 {
             // The hours and minutes of the offset must be separated by an apostrophe, as in
             // "+01'00'".
             if (next != '\'') {
-                throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
+                throw new DateFormatErrors.DateFormatException(text);
             }
 
             switch (Iso8601Parser.ReadComponent(scanner, out int offsetMinutes)) {
                 case ComponentResult.None:      return local.WithOffset(offsetHours * sign, 0);
-                case ComponentResult.Invalid:   throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
-                case ComponentResult.Valid:     if (!((sign == 0 && offsetMinutes == 0) || (sign != 0 && offsetMinutes >= 0 && offsetMinutes <= 59))) { throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text); } break;
+                case ComponentResult.Invalid:   throw new DateFormatErrors.DateFormatException(text);
+                case ComponentResult.Valid:     if (!((sign == 0 && offsetMinutes == 0) || (sign != 0 && offsetMinutes >= 0 && offsetMinutes <= 59))) { throw new DateFormatErrors.DateFormatException(text); } break;
             }
 
             TimeSpan minutes = TimeSpan.FromMinutes(offsetMinutes * sign);
@@ -126,7 +126,7 @@ namespace Iso8601 {
             // The range is checked again with the full offset, because the minutes can push a date
             // that passed the hour-only check out of range.
             if ((sign < 0 && local.IsWithinMinRange(hours + minutes)) || (sign > 0 && local.IsWithinMaxRange(hours + minutes))) {
-                throw new fsL2in438B6Xw5JKPo5o.InvalidDateException(text);
+                throw new InvalidDateErrors.InvalidDateException(text);
             }
 
             // After the minutes, either the text ends, or one apostrophe ends it. Anything else is
@@ -135,7 +135,7 @@ namespace Iso8601 {
                 return local.WithOffset(offsetHours * sign, offsetMinutes * sign);
             }
 
-            throw new RKtPoO43dLpRjjSdrLFC.DateFormatException(text);
+            throw new DateFormatErrors.DateFormatException(text);
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using System.Collections.Concurrent;
 using System.Text;
-using hBiZuTzSHSt3Tbeadkv;
+using ContentWriting;
 
 namespace KeyModels
 {

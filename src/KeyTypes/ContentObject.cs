@@ -50,7 +50,7 @@ namespace KeyTypes
 		protected static WidthArray Create(DictionaryTypes.DictionaryObject page, string kind, params double?[] numbers)
 		{
 			WidthArray destination = new WidthArray();
-			destination.Add(page.Parent as XhqmOVoo2ZqOpWCeAHcG.PdfReference ?? (PdfObject)page);
+			destination.Add(page.Parent as PdfReferences.PdfReference ?? (PdfObject)page);
 			destination.Add(new Document.Names.NameObject(kind));
 			foreach (double? number in numbers)
 				destination.Add(number.HasValue ? new Asn1Values.RealValue(number.Value) : (PdfObject)new NullValue());
@@ -193,7 +193,7 @@ namespace KeyTypes
 			if (node == null || depth > 32) return;
 			var names = node.LookupArray(KeyModels.CMapOperator.Names);
 			for (var i = 0; names != null && i + 1 < names.Count; i += 2)
-				if (names.Get(i) is nV6QpTouUvpx0Pk1wo51.PdfNameObject name && !destinations.ContainsKey(name.ASCIIString))
+				if (names.Get(i) is PdfStrings.PdfNameObject name && !destinations.ContainsKey(name.ASCIIString))
 					destinations[name.ASCIIString] = names.Get(i + 1);
 			var kids = node.LookupArray(KeyModels.CMapOperator.Kids);
 			for (var i = 0; kids != null && i < kids.Count; i++)

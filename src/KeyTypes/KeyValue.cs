@@ -6,8 +6,8 @@ using ErrorKinds;
 using KeyModels;
 using ObjectTypes;
 using PdfStreams;
-using eLTaY1oo0Glqk0UdwIxr;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfIntegers;
+using PdfReferences;
 
 namespace KeyTypes
 {

@@ -79,6 +79,6 @@ namespace ListAttributes
 
 		public PrintFieldKind? GetKind() => AttributeNames.Read<PrintFieldKind>(dictionary, CMapOperator.Checked, "on", "off", "neutral");
 
-		public string Desc => dictionary.LookupString(CMapOperator.Desc) is nV6QpTouUvpx0Pk1wo51.PdfNameObject desc ? Evaluation.Evaluator.Decode(desc.GetBytes()) : null;
+		public string Desc => dictionary.LookupString(CMapOperator.Desc) is PdfStrings.PdfNameObject desc ? Evaluation.Evaluator.Decode(desc.GetBytes()) : null;
 	}
 }

@@ -5,7 +5,7 @@ namespace MarkedContentModel {
     /// Tree node that wraps one marked-content page item; it always reports itself as marked
     /// content.
     /// </summary>
-    internal class MarkedContentNode : FIs1NeoB7lV3qj7gAfIj.T7aM88oB8DVaDcCC0vW7
+    internal class MarkedContentNode : ContentTreeNodes.T7aM88oB8DVaDcCC0vW7
     {
         private herJpUjahYtgTvSqrxu.PageItem markedContent;
 

@@ -1,7 +1,7 @@
 using DictionaryTypes;
 using KeyModels;
 using MenuItems;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 
 namespace MenuDefinitions
 {

@@ -1,8 +1,8 @@
 using DictionaryTypes;
 using KeyModels;
 using ObjectTypes;
-using eLTaY1oo0Glqk0UdwIxr;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfIntegers;
+using PdfReferences;
 
 namespace MenuItems
 {
@@ -35,10 +35,10 @@ namespace MenuItems
 		{
 			get
 			{
-				nV6QpTouUvpx0Pk1wo51.PdfNameObject title = dictionary.LookupString(CMapOperator.Title);
+				PdfStrings.PdfNameObject title = dictionary.LookupString(CMapOperator.Title);
 				return title == null ? null : Evaluation.Evaluator.Decode(title.GetBytes());
 			}
-			set { new CTqJRwN9Te59WnyNHSR.DocumentInfo(dictionary).Title = value; }
+			set { new DocumentInformation.DocumentInfo(dictionary).Title = value; }
 		}
 
 		/// <summary>

@@ -1,5 +1,5 @@
 using PageElements;
-using j2ySpZ43LisKdZc8qcoO;
+using XmlElementFactories;
 using PQIB6oitlMcQkpB9f0s = AnnotationModels;
 
 namespace NodeFactory

@@ -7,7 +7,7 @@ using ArrayTypes;
 using Checks;
 using DictionaryTypes;
 using KeyModels;
-using PdfNameObject = nV6QpTouUvpx0Pk1wo51.PdfNameObject;
+using PdfNameObject = PdfStrings.PdfNameObject;
 
 #endregion
 

@@ -1,6 +1,6 @@
-using hBiZuTzSHSt3Tbeadkv;
-using jB7ZgEzpdUItLy7NtDo;
-using nV6QpTouUvpx0Pk1wo51;
+using ContentWriting;
+using ObjectVisitors;
+using PdfStrings;
 
 namespace ObjectTypes
 {

@@ -1,5 +1,5 @@
 using Document.Names;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 
 namespace ObjectTypes
 {

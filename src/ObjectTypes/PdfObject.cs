@@ -3,12 +3,12 @@ using ArrayTypes;
 using CharacterCodes;
 using DictionaryTypes;
 using Document.Names;
-using eLTaY1oo0Glqk0UdwIxr;
-using hBiZuTzSHSt3Tbeadkv;
-using jB7ZgEzpdUItLy7NtDo;
-using nV6QpTouUvpx0Pk1wo51;
+using PdfIntegers;
+using ContentWriting;
+using ObjectVisitors;
+using PdfStrings;
 using PdfStreams;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 
 namespace ObjectTypes
 {

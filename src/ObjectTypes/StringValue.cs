@@ -1,6 +1,6 @@
 using System.Text;
-using hBiZuTzSHSt3Tbeadkv;
-using jB7ZgEzpdUItLy7NtDo;
+using ContentWriting;
+using ObjectVisitors;
 
 namespace ObjectTypes
 {

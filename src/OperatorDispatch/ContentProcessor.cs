@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using App.Collections;
 using ContentOperation = ContentOperations.ContentOperation;
-using IRenderDevice = b7bRJEo1joLl5i4LQxHk.IRenderDevice;
+using IRenderDevice = OperatorHandling.IRenderDevice;
 using CharacterCodeValue = CharacterCodes.CharacterCodeValue;
 using NameObject = Document.Names.NameObject;
-using PdfNameObject = nV6QpTouUvpx0Pk1wo51.PdfNameObject;
+using PdfNameObject = PdfStrings.PdfNameObject;
 using WidthArray = ArrayTypes.WidthArray;
-using IntegerValue = eLTaY1oo0Glqk0UdwIxr.PdfInteger;
+using IntegerValue = PdfIntegers.PdfInteger;
 using OperatorException = mBlfOTRXQqJYlUHfnSi.OperatorException;
 using DecodeException = DecodeErrors.DecodeException;
 

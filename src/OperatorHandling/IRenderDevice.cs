@@ -1,4 +1,4 @@
-namespace b7bRJEo1joLl5i4LQxHk
+namespace OperatorHandling
 {
     /// <summary>
     /// Interface defining content handling events.
@@ -37,19 +37,19 @@ namespace b7bRJEo1joLl5i4LQxHk
         void p0q4IiHUlit(CharacterCodes.CharacterCodeValue[] p0);
         void EQs4ITkDHaV(Document.Names.NameObject p0);
         void oB14I2NOL8k(Document.Names.NameObject p0);
-        void Lm44c9hpWRS(nV6QpTouUvpx0Pk1wo51.PdfNameObject p0);
+        void Lm44c9hpWRS(PdfStrings.PdfNameObject p0);
         void N3q4cZRMERO(DictionaryTypes.DictionaryObject p0);
         void eGx4cHLPZbn();
         void YRF4IQaPN7k(ArrayTypes.WidthArray p0);
-        void gKE4cCgYBdv(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, nV6QpTouUvpx0Pk1wo51.PdfNameObject p2);
-        void cyC4c4xHgf2(nV6QpTouUvpx0Pk1wo51.PdfNameObject p0);
-        void Dat4I6GJOJD(nV6QpTouUvpx0Pk1wo51.PdfNameObject p0);
+        void gKE4cCgYBdv(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, PdfStrings.PdfNameObject p2);
+        void cyC4c4xHgf2(PdfStrings.PdfNameObject p0);
+        void Dat4I6GJOJD(PdfStrings.PdfNameObject p0);
         void nHQ4IsoykpY();
         void vUR4IKqwnCZ(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1, CharacterCodes.CharacterCodeValue p2, CharacterCodes.CharacterCodeValue p3, CharacterCodes.CharacterCodeValue p4, CharacterCodes.CharacterCodeValue p5);
         void UmO4IWEENnE(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
         void EMj4IUXDIXa(CharacterCodes.CharacterCodeValue p0, CharacterCodes.CharacterCodeValue p1);
         void WgY4IAuKRoH(CharacterCodes.CharacterCodeValue p0);
-        void Vqj4IGVkuX2(eLTaY1oo0Glqk0UdwIxr.PdfInteger p0);
+        void Vqj4IGVkuX2(PdfIntegers.PdfInteger p0);
         void Mrj4IBFNwMc(Document.Names.NameObject p0, CharacterCodes.CharacterCodeValue p1);
         void Xut4IDYl2wI(CharacterCodes.CharacterCodeValue p0);
         void l7Q4IY9tJhb(CharacterCodes.CharacterCodeValue p0);
@@ -83,8 +83,8 @@ namespace b7bRJEo1joLl5i4LQxHk
         void kbr4IgVu56D(ColorRendering.RenderingIntent p0);
         void OlO4IyI5P6n(ArrayTypes.WidthArray p0, CharacterCodes.CharacterCodeValue p1);
         void fpq4IkbavDW(CharacterCodes.CharacterCodeValue p0);
-        void Bti4IS6vWMF(eLTaY1oo0Glqk0UdwIxr.PdfInteger p0);
-        void i8t4IJc87eK(eLTaY1oo0Glqk0UdwIxr.PdfInteger p0);
+        void Bti4IS6vWMF(PdfIntegers.PdfInteger p0);
+        void i8t4IJc87eK(PdfIntegers.PdfInteger p0);
         void IlU4I5XC1B0(CharacterCodes.CharacterCodeValue p0);
         void WM54IH1ffrf(ContentOperations.ContentOperation p0);
         void qv14IZIeiWm();

@@ -43,7 +43,7 @@ namespace PageDocument
 
 		DSTmbgiGgttGXDRQWDb.DocumentMetadata Metadata { get; }
 
-		CTqJRwN9Te59WnyNHSR.DocumentInfo Info { get; }
+		DocumentInformation.DocumentInfo Info { get; }
 
 		MenuDefinitions.MenuDefinition Outlines { get; set; }
 

@@ -2,7 +2,7 @@ using ContentNodes;
 using DictionaryTypes;
 using ElementChildren;
 using ErrorKinds;
-using i2O1SIXUMYORNeIniGO;
+using TagAttributes;
 using KeyModels;
 using ObjectReferences;
 using ObjectTypes;
@@ -24,7 +24,7 @@ namespace PageItems
         int? IContentNode.MCID
         {
             get { return MCID; }
-            set { Properties.Set(CMapOperator.MCID, value == null ? null : new eLTaY1oo0Glqk0UdwIxr.PdfInteger(value.Value)); }
+            set { Properties.Set(CMapOperator.MCID, value == null ? null : new PdfIntegers.PdfInteger(value.Value)); }
         }
 
         public ITagAttributes GetAttributeSet() => new MarkedContentAttributes(Properties);

@@ -3,7 +3,7 @@ using ArrayTypes;
 using DictionaryTypes;
 using KeyModels;
 using ObjectTypes;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 
 namespace ParentTreeModel
 {

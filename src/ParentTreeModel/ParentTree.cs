@@ -9,8 +9,8 @@ using KeyTypes;
 using ObjectTypes;
 using PageElements;
 using RefModels;
-using eLTaY1oo0Glqk0UdwIxr;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfIntegers;
+using PdfReferences;
 
 namespace ParentTreeModel
 {

@@ -1,4 +1,3 @@
-using HeadingStructureMixChecks = VYpntc4k0HOqjaZflpnL;
 // using HTagChecks = Pvbx474kqtRCgKUYfi8j;
 // using H1TagChecks = E31CKC4kFvuacEGHArpi;
 // using H2TagChecks = FctPeF4kPiZHRonSdFD1;
@@ -7,14 +6,8 @@ using HeadingStructureMixChecks = VYpntc4k0HOqjaZflpnL;
 // using H5TagChecks = mlLdcs4kn3QDqUwEdrOH;
 // using H6TagChecks = eY4Lq04kJftffkbZFFD5;
 // using IndexTagChecks = ImcUjn4k7IEQZceUTeul;
-using LinkTagChecks = R8knr14kLlqkF5AoR9QX;
-using FormTagChecks = T4btfv4k95WmdxtpaVa0;
-using FormulaTagChecks = yWCpvD4k3lDprMALDWu9;
 // using LTagChecks = YqOsJL4k1C7GcRwdJlJB;
-using ListItemTagChecks = VlJ2Zb4kV11p6VW2Iata;
-using ListBodyTagChecks = o1J1YG4kbYkAMu19Gqvc;
 // using LabelTagChecks = oaypuK4kNDqJrxY9NmB2;
-using LinkAnnotationsChecks = bLG3XT4kcjJjDZ8xaARN;
 namespace ParsingChecks
 {
     /// <summary>

@@ -5,7 +5,7 @@ using CrossReference;
 using DecodeErrors;
 using Decoding;
 using DictionaryTypes;
-using feQFtAo2ZeaKRWh9iVy2;
+using Security;
 using KeyModels;
 using ObjectTypes;
 using PdfStreams;

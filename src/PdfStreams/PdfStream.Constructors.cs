@@ -1,7 +1,7 @@
 using System.Text;
 using Chunking;
 using DictionaryTypes;
-using feQFtAo2ZeaKRWh9iVy2;
+using Security;
 
 namespace PdfStreams
 {

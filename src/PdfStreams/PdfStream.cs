@@ -1,21 +1,21 @@
 using System;
 using Chunking;
 using DictionaryTypes;
-using eLTaY1oo0Glqk0UdwIxr;
-using ErANLFoiXnGJl3qefWqR;
-using feQFtAo2ZeaKRWh9iVy2;
+using PdfIntegers;
+using FilterCodecFactories;
+using Security;
 using Filters;
-using hBiZuTzSHSt3Tbeadkv;
-using jB7ZgEzpdUItLy7NtDo;
+using ContentWriting;
+using ObjectVisitors;
 using KeyModels;
 using ByteSources;
 using ObjectTypes;
-using pb60Rroub40V0WXJkFDo;
+using FilterNames;
 using Document.Names;
 using StreamFilters;
 using ArrayTypes;
-using LcmGIPooue2iNGGfxGlp = XhqmOVoo2ZqOpWCeAHcG.PdfReference;
-using dweriioojUhfORH68RC5 = eLTaY1oo0Glqk0UdwIxr.PdfInteger;
+using LcmGIPooue2iNGGfxGlp = PdfReferences.PdfReference;
+using dweriioojUhfORH68RC5 = PdfIntegers.PdfInteger;
 
 namespace PdfStreams
 {

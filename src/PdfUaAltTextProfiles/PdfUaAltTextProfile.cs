@@ -2,8 +2,8 @@
 
 using CheckImageHasAltDescriptionOrArtifact = App.Checks.Figures.FigureAltTextCheck; // caption CheckCaptionFigureHasAltText
 using CheckTextHasNoAltDescription = Checks.AltText.AltTextCheck; // caption CheckCaptionTextTagHasAltText, warns on text tags with Alt
-using CheckFormHasTU = QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck; // caption CheckCaptionFormFieldHasTUKey
-using CheckAnnotationWillPrintHasContents = GNwL7540pve4mmPU3u16.AnnotationAltTextCheck; // caption CheckCaptionAnnotationHasAltText
+using CheckFormHasTU = FormFieldChecks.FormFieldHasTuCheck; // caption CheckCaptionFormFieldHasTUKey
+using CheckAnnotationWillPrintHasContents = AnnotationAltTextChecks.AnnotationAltTextCheck; // caption CheckCaptionAnnotationHasAltText
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 using ResourceKeys;

@@ -5,7 +5,7 @@ namespace PdfUaEmbeddedFilesChecks {
     /// </summary>
     internal class EmbeddedFilesCheckSet : Checks.Aggregation.AggregateCheckResult {
         public EmbeddedFilesCheckSet() {
-            AddResult(new pkmoqe4kur7oulgqiYs5.FileSpecDictsCheck());
+            AddResult(new FileSpecChecks.FileSpecDictsCheck());
         }
 
         public override string Id {

@@ -5,7 +5,7 @@ namespace PdfUaHeadingChecks {
     /// </summary>
     internal class HeadingCheckSet : Checks.Aggregation.AggregateCheckResult {
         public HeadingCheckSet() {
-            AddResult(new VYpntc4k0HOqjaZflpnL.HeadingStructureMixCheck());
+            AddResult(new HeadingStructureMixChecks.HeadingStructureMixCheck());
             AddResult(new FirstHeadingIsH1Check());
             AddResult(new Checks.HeadingLevelSequence.HeadingsSkippedCheck());
             AddResult(new HeadingChecks.OnlyOneHeadingPerNodeCheck());

@@ -33,9 +33,9 @@ namespace PdfUaTaggingChecks {
             // AddResult(new eY4Lq04kJftffkbZFFD5.SOqvah4kSOsm0dpcWC6I()); // out: that is eY4Lq04kJftffkbZFFD5.H6TagCheck (its namespace holds only it); see README
             AddResult(new PTagUsageCheck()); // the class of that name (ParsingCheckSet adds it as PTagUsageCheck)
             // AddResult(new YqOsJL4k1C7GcRwdJlJB.XaU0RQ4kst6NVERxxnut()); // out: that is YqOsJL4k1C7GcRwdJlJB.LTagCheck (its namespace holds only it); see README
-            AddResult(new VlJ2Zb4kV11p6VW2Iata.ListItemTagCheck()); // sBw6804kEVwFdunbgX9T in the first commit: its namespace holds only ListItemTagCheck
+            AddResult(new ListItemTagChecks.ListItemTagCheck()); // sBw6804kEVwFdunbgX9T in the first commit: its namespace holds only ListItemTagCheck
             // AddResult(new oaypuK4kNDqJrxY9NmB2.sMtgdh4kwwRQbEdfayI8()); // out: that is oaypuK4kNDqJrxY9NmB2.LabelTagCheck (its namespace holds only it); see README
-            AddResult(new o1J1YG4kbYkAMu19Gqvc.ListBodyTagCheck()); // jr3KNc4kgBqD1DmbsBmp in the first commit: its namespace holds only ListBodyTagCheck
+            AddResult(new ListBodyTagChecks.ListBodyTagCheck()); // jr3KNc4kgBqD1DmbsBmp in the first commit: its namespace holds only ListBodyTagCheck
             // AddResult(new sePISh48RehssxUO18ks.g9wR6R48x0aLXyh32hXQ());
             AddResult(new Checks.Tags.TR.TRTagCheck()); // bPyX9S47Txv5TTKeo8fe in the first commit: its place in the standard structure types' order
             AddResult(new Checks.Tags.TH.THTagCheck()); // XHdUUh47vejxAkn350CU in the first commit: its place in the standard structure types' order
@@ -49,7 +49,7 @@ namespace PdfUaTaggingChecks {
             AddResult(new ReferenceTagNameCheck()); // H4XWwf4qIaWtw9afZl82 in the first commit: that is the global ReferenceTagNameCheck
             AddResult(new BibEntryTagChecks.BibEntryTagCheck()); // kDEmKN40Ie8xfPBooFlY in the first commit: its place in the standard structure types' order
             AddResult(new CodeTagChecks.CodeTagCheck()); // nhEy0540GARfbEfB47jh in the first commit: its place in the standard structure types' order
-            AddResult(new R8knr14kLlqkF5AoR9QX.LinkTagCheck()); // f4Zqdf4kixd0miAeUWeo in the first commit: its namespace holds only LinkTagCheck
+            AddResult(new LinkTagChecks.LinkTagCheck()); // f4Zqdf4kixd0miAeUWeo in the first commit: its namespace holds only LinkTagCheck
             AddResult(new AnnotTagChecks.AnnotTagCheck()); // UinXpW40wbyR77Wt07iV in the first commit: its place in the standard structure types' order
             // The four ruby-related checks are added next to each other, so their results appear
             // grouped.
@@ -61,8 +61,8 @@ namespace PdfUaTaggingChecks {
             AddResult(new WarichuTextTagNameChecks.WarichuTextTagNameCheck()); // AuZWdt470rO2ymwTAyqD.K0dY5l47j69NTO3LuRLZ in the first commit: its place in the standard structure types' order
             AddResult(new WarichuPunctuationTagNameChecks.WarichuPunctuationTagNameCheck()); // dpVW2247r9ijJT0E64If.zv83aw47XrFC37qB7qIP in the first commit: its place in the standard structure types' order
             AddResult(new App.Checks.FigureTagging.FigureTagCheck()); // FiC6SG4r0HRpvdsBlGk1 in the first commit: its place in the standard structure types' order
-            AddResult(new yWCpvD4k3lDprMALDWu9.FormulaTagCheck()); // Bq4Iu54ktOSSnR5hRl0Y in the first commit: its namespace holds only FormulaTagCheck
-            AddResult(new T4btfv4k95WmdxtpaVa0.FormTagCheck()); // tr0Rav4kZP8CYnp4fwpI in the first commit: its namespace holds only FormTagCheck
+            AddResult(new FormulaTagChecks.FormulaTagCheck()); // Bq4Iu54ktOSSnR5hRl0Y in the first commit: its namespace holds only FormulaTagCheck
+            AddResult(new FormTagChecks.FormTagCheck()); // tr0Rav4kZP8CYnp4fwpI in the first commit: its namespace holds only FormTagCheck
             // AddResult(new bWh1B84kW8yRQbvXBc8S.crtS0S4kUybGAUmoGRB5());
         }
 

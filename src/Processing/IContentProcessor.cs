@@ -2,6 +2,6 @@ namespace Processing
 {
     internal interface IContentProcessor
     {
-        void Process(App.Collections.ItemList content, b7bRJEo1joLl5i4LQxHk.IRenderDevice device);
+        void Process(App.Collections.ItemList content, OperatorHandling.IRenderDevice device);
     }
 }

@@ -2,8 +2,8 @@ using DictionaryTypes;
 using KeyModels;
 using KeyTypes;
 using ObjectTypes;
-using eLTaY1oo0Glqk0UdwIxr;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfIntegers;
+using PdfReferences;
 
 namespace RefModels
 {

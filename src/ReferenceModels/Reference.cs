@@ -1,6 +1,6 @@
 using ObjectTypes;
 using Document.Strings;
-using nV6QpTouUvpx0Pk1wo51;
+using PdfStrings;
 
 namespace ReferenceModels
 {

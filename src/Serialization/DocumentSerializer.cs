@@ -5,16 +5,16 @@ using System.IO;
 using ArrayTypes;
 using Chunking;
 using DictionaryTypes;
-using eLTaY1oo0Glqk0UdwIxr;
-using feQFtAo2ZeaKRWh9iVy2;
+using PdfIntegers;
+using Security;
 using KeyModels;
-using nV6QpTouUvpx0Pk1wo51;
+using PdfStrings;
 using ObjectTypes;
 using PdfStreams;
 using ResourceKeys;
 using SaveSettings;
 using Writing;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 
 namespace Serialization
 {

@@ -1,4 +1,4 @@
-using RvY2bHoIrrmpJ0Ff5CQZ;
+using SourceDocuments;
 
 namespace SourceLocations
 {

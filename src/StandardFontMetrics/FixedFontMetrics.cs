@@ -1,6 +1,6 @@
 using System;
 using PdfFont = PdFont;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 using ErrorKinds;
 using BaseEncoding = FontEncodings2.BaseEncoding;
 using FontDictionary = PdFont;
@@ -19,7 +19,7 @@ namespace StandardFontMetrics;
 /// Metrics for fixed-layout fonts, reported as Type 3 and always horizontal, with widths taken only
 /// from the font dictionary.
 /// </summary>
-internal class FixedFontMetrics : sH0HHyIPMCMU2gWVEnl.FontMetrics2
+internal class FixedFontMetrics : SimpleFonts.FontMetrics2
 {
 	private readonly double missingWidth;
 

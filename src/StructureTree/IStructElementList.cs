@@ -8,7 +8,7 @@ namespace StructureTree
         /// <summary>
         /// Raised when the kids list changes.
         /// </summary>
-        event uHR7QjW1rXNSfVQv33X.KidsHandler ChildrenChanged;
+        event KidsEvents.KidsHandler ChildrenChanged;
         PageTreeNodes.IPageNode Parent { get; }
         int Count { get; }
         /// <summary>
@@ -35,6 +35,6 @@ namespace StructureTree
         void DeleteKids();
         RefModels.ContentItemReference GetMCID(KeyTypes.KeyValue key, int mcid);
         bool HasMarkedContentReferences();
-        lqQStgWWVqnHmYr2odu.gpw0lCWU6r1yHWqwbuf GetDepthFirstPreOrderEnumerator();
+        KidsTraversal.gpw0lCWU6r1yHWqwbuf GetDepthFirstPreOrderEnumerator();
     }
 }

@@ -10,7 +10,7 @@ using KeyTypes;
 using ObjectTypes;
 using PageElements;
 using RefModels;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 
 namespace StructureTree
 {
@@ -26,7 +26,7 @@ namespace StructureTree
 
 		private List<IPageElement> kids;
 
-		public event uHR7QjW1rXNSfVQv33X.KidsHandler ChildrenChanged;
+		public event KidsEvents.KidsHandler ChildrenChanged;
 
 		public KidList(PageTreeNodes.IPageNode owner, DictionaryObject dictionary)
 		{
@@ -227,9 +227,9 @@ namespace StructureTree
 			return false;
 		}
 
-		public lqQStgWWVqnHmYr2odu.gpw0lCWU6r1yHWqwbuf GetDepthFirstPreOrderEnumerator()
+		public KidsTraversal.gpw0lCWU6r1yHWqwbuf GetDepthFirstPreOrderEnumerator()
 		{
-			return new lqQStgWWVqnHmYr2odu.gpw0lCWU6r1yHWqwbuf(this);
+			return new KidsTraversal.gpw0lCWU6r1yHWqwbuf(this);
 		}
 
 		public IEnumerator<IPageElement> GetEnumerator() => Items.GetEnumerator();

@@ -43,7 +43,7 @@ namespace Validation2
         IEnumerable<string> GetStructRoles(ElementTypes.StructureElement element, RoleMapping.RoleEntry roleMap, string roleToSkip = null);
         E16WebV9K18qBj8PGfF.PlacementMode? GetOptionalKind(ElementTypes.StructureElement element);
         PageTreeNodes.IPageNode FindAncestor(rA3MfH4R0EFk1c31C7iM.IDocumentParserListener listener, ElementTypes.StructureElement element);
-        feQFtAo2ZeaKRWh9iVy2.DecryptionContext GetAttributeOwner(Documents.IDocument document);
+        Security.DecryptionContext GetAttributeOwner(Documents.IDocument document);
         /// <summary>
         /// There are two ResolveElement overloads: this one maps an annotation to its structure
         /// element, and the other maps a content item.

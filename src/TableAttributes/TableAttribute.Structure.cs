@@ -4,6 +4,6 @@ namespace TableAttributes
 {
 	internal partial class TableAttribute
 	{
-		public string Summary => dictionary.LookupString(CMapOperator.Summary) is nV6QpTouUvpx0Pk1wo51.PdfNameObject summary ? Evaluation.Evaluator.Decode(summary.GetBytes()) : null;
+		public string Summary => dictionary.LookupString(CMapOperator.Summary) is PdfStrings.PdfNameObject summary ? Evaluation.Evaluator.Decode(summary.GetBytes()) : null;
 	}
 }

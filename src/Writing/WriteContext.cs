@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using Chunking;
-using hBiZuTzSHSt3Tbeadkv;
+using ContentWriting;
 using ObjectTypes;
 using PdfVersions;
 using SaveSettings;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 
 namespace Writing
 {

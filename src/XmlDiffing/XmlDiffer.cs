@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
-using eeZ77W2SmCsxeCfAgoi;
-using LpR8lGu60EIDyYB5Dsf;
-using rp7PRGFwEUNBAt4i7rI;
+using SequenceDiffing;
+using DifferenceFormatting;
+using TextExtensions;
 using zwNUheFj9FXP9IZT8QS;
 
 namespace XmlDiffing

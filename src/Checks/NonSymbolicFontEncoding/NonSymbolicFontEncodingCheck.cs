@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using FENREZA.Matterhorn.Properties;
 using DictionaryTypes;
 using Document.Names;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 using TextElements;
-using dweriioojUhfORH68RC5 = eLTaY1oo0Glqk0UdwIxr.PdfInteger;
+using dweriioojUhfORH68RC5 = PdfIntegers.PdfInteger;
 using KeyModels;
 
 namespace Checks.NonSymbolicFontEncoding {

@@ -3,9 +3,9 @@ using CharacterCodes;
 using ColorRendering;
 using DictionaryTypes;
 using Document.Names;
-using eLTaY1oo0Glqk0UdwIxr;
-using nV6QpTouUvpx0Pk1wo51;
-using IRenderDevice = b7bRJEo1joLl5i4LQxHk.IRenderDevice;
+using PdfIntegers;
+using PdfStrings;
+using IRenderDevice = OperatorHandling.IRenderDevice;
 using MarkedContentProperties = ContentOperations.ContentOperation;
 
 namespace ContentStream.Operators

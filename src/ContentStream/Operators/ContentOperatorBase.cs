@@ -12,7 +12,7 @@ using Colors;
 using ColorSpaceKeys;
 using ColorSpaces;
 using ContextHolder = Shadings.PatternResource;
-using feQFtAo2ZeaKRWh9iVy2;
+using Security;
 using DictionaryTypes;
 using Elements;
 using ExtGStates;
@@ -23,7 +23,7 @@ using GraphicsStates;
 using ImageElements;
 using Images;
 using ImageStreams;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 using KeyModels;
 using LineStyles;
 using MarkedContentProperties = ContentOperations.ContentOperation;
@@ -43,7 +43,7 @@ using ResourceKeys;
 using ResourceModels;
 using ShadingElements;
 using Shadings;
-using nV6QpTouUvpx0Pk1wo51;
+using PdfStrings;
 using Text2;
 using TextElements;
 using TextLayout;
@@ -57,7 +57,7 @@ namespace ContentStream.Operators
     /// inline-image state between operators and passes finished elements to abstract device methods
     /// that subclasses implement.
     /// </summary>
-    internal abstract partial class ContentOperatorBase : b7bRJEo1joLl5i4LQxHk.IRenderDevice
+    internal abstract partial class ContentOperatorBase : OperatorHandling.IRenderDevice
     {
         protected CanvasState canvasState;
         protected Matrix currentMatrix;

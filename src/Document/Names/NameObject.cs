@@ -1,6 +1,6 @@
 using ObjectTypes;
-using hBiZuTzSHSt3Tbeadkv;
-using jB7ZgEzpdUItLy7NtDo;
+using ContentWriting;
+using ObjectVisitors;
 using KeyModels;
 
 namespace Document.Names

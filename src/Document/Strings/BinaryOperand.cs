@@ -1,8 +1,8 @@
-using jB7ZgEzpdUItLy7NtDo;
-using nV6QpTouUvpx0Pk1wo51;
+using ObjectVisitors;
+using PdfStrings;
 using ObjectTypes;
 using System.Diagnostics;
-using hBiZuTzSHSt3Tbeadkv;
+using ContentWriting;
 
 namespace Document.Strings
 {

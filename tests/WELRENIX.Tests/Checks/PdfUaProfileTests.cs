@@ -165,7 +165,7 @@ namespace WELRENIX.Tests.Checks
         {
             // The file specification is reached from the catalog through a reference, and names
             // the entry the check looks for before it asks for F and UF.
-            var check = new pkmoqe4kur7oulgqiYs5.FileSpecDictsCheck();
+            var check = new FileSpecChecks.FileSpecDictsCheck();
             var key = StringLookup.GetMessage(-1184960332 ^ -1185019326);
             var file = CheckFrameworkTests.File(
                 $"<< /Type /Catalog /Pages 2 0 {R} /AF [4 0 {R}] >>",

@@ -12,7 +12,7 @@ using ContentStreamReading;
 using ContentStreams;
 using DictionaryTypes;
 using Document.Names;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 using ElementChildren;
 using ErrorKinds;
 using ImageElements;

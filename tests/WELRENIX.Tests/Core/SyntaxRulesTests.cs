@@ -5,12 +5,12 @@ using Chunking;
 using DecodeErrors;
 using Decoding;
 using DictionaryTypes;
-using ErANLFoiXnGJl3qefWqR;
+using FilterCodecFactories;
 using Filters;
 using Filters2;
 using KeyModels;
 using ObjectTypes;
-using pb60Rroub40V0WXJkFDo;
+using FilterNames;
 using PdfStreams;
 using Xunit;
 

@@ -32,7 +32,7 @@ using Writing;
 using ResourceKeys;
 using XmlCopyNodes;
 using Xunit;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 
 namespace WELRENIX.Tests.Document
 {
@@ -115,7 +115,7 @@ namespace WELRENIX.Tests.Document
                 var annotation = new DictionaryObject();
                 annotation.Set(CMapOperator.Subtype, new NameObject("Link"));
                 var annots = new WidthArray();
-                annots.Add(new XhqmOVoo2ZqOpWCeAHcG.PdfReference(null, annotation));
+                annots.Add(new PdfReferences.PdfReference(null, annotation));
                 second.GetDictionary().Set(CMapOperator.Annots, annots);
 
                 PageContent root = PageContent.Create(document);
@@ -300,7 +300,7 @@ namespace WELRENIX.Tests.Document
                 }
                 DictionaryObject address = Field("address"), street = Field("street"), widget = Field(null);
                 address.Set(CMapOperator.FT, new NameObject("Tx"));
-                street.Set(CMapOperator.Parent, new XhqmOVoo2ZqOpWCeAHcG.PdfReference(null, address));
+                street.Set(CMapOperator.Parent, new PdfReferences.PdfReference(null, address));
                 street.Set(CMapOperator.TU, new BinaryOperand(Encoding.ASCII.GetBytes("Street")));
                 var kids = new WidthArray();
                 kids.Add(street);

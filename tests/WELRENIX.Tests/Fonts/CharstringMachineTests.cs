@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using AWiDL24lyYlGiP29c79h;
+using CffPrograms;
 using Xunit;
 
 namespace WELRENIX.Tests.Fonts

@@ -25,7 +25,7 @@ namespace WELRENIX.Tests.Leftovers
             destination.Add(page);
             destination.Add(new global::Document.Names.NameObject(kind));
             for (var i = 0; i < numbers; i++)
-                destination.Add(new eLTaY1oo0Glqk0UdwIxr.PdfInteger(i));
+                destination.Add(new PdfIntegers.PdfInteger(i));
 
             var node = UtilFunctions.ResolveDestination(destination, null).Item1;
 

@@ -58,7 +58,7 @@ namespace WELRENIX.Tests.MoreChecks
             CheckTypeZero(fonts, "/UniJIS-UCS2-H", "(Adobe) /Ordering (Japan1) /Supplement 4");
 
             Assert.Equal((4, 7, 8, 11), (altText.Count(), languageOfParts.Count(), naturalLanguage.Count(), fonts.Count()));
-            Assert.Equal((1, 0), Counts(altText.OfType<QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck>().Single()));
+            Assert.Equal((1, 0), Counts(altText.OfType<FormFieldChecks.FormFieldHasTuCheck>().Single()));
             Assert.Equal((1, 0), Counts(languageOfParts.OfType<global::Checks.Fields.TUEntry.TUEntryLanguageCheck>().Single()));
             Assert.Equal((2, 0), Counts(naturalLanguage));
             // The character collection and the predefined CMap pass; the font is not embedded, and
@@ -156,7 +156,7 @@ namespace WELRENIX.Tests.MoreChecks
         [InlineData("/Subtype /Widget", "Span", 0, 0, 0, 0)]
         public void AnnotationsSitInALinkOrAnAnnotTag(string annotation, string role, int linkPassed, int linkFailed, int annotPassed, int annotFailed)
         {
-            var links = new bLG3XT4kcjJjDZ8xaARN.LinkAnnotationsCheck();
+            var links = new LinkAnnotationsChecks.LinkAnnotationsCheck();
             var annots = new AnnotsTagChecks.AnnotsTagCheck();
             foreach (var check in new PdfCheckBase[] { links, annots })
                 CheckAnnotation(check, "", role == "Link" ? Link : role == "Annot" ? Annot : role, annotation);
@@ -174,7 +174,7 @@ namespace WELRENIX.Tests.MoreChecks
         [InlineData("/Subtype /Text /Contents (Comment) /F 2", "Span", "", 0, 0, 0, 0)]
         public void AnnotationsNeedAnAlternateDescriptionAndTheirContentsALanguage(string annotation, string element, string catalog, int altPassed, int altFailed, int langPassed, int langFailed)
         {
-            var alt = new GNwL7540pve4mmPU3u16.AnnotationAltTextCheck();
+            var alt = new AnnotationAltTextChecks.AnnotationAltTextCheck();
             var language = new App.Checks.Annotations.EntryLanguageCheck();
             CheckAnnotation(alt, catalog, element, annotation);
             CheckAnnotation(language, catalog, element, annotation);
@@ -191,7 +191,7 @@ namespace WELRENIX.Tests.MoreChecks
         [InlineData("/FT /Tx /T (a)", "", 0, 0, 0)]
         public void VisibleFormFieldsNeedANameForTheUserInALanguage(string field, string catalog, int named, int langPassed, int langFailed)
         {
-            var name = new QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck();
+            var name = new FormFieldChecks.FormFieldHasTuCheck();
             var language = new global::Checks.Fields.TUEntry.TUEntryLanguageCheck();
             CheckAnnotation(name, catalog, "Form", "/Subtype /Widget " + field);
             CheckAnnotation(language, catalog, "Form", "/Subtype /Widget " + field);

@@ -50,7 +50,7 @@ namespace WELRENIX.Tests.Reports
 
         internal static FontProgramBase Subset(string text)
         {
-            var reader = new FontFileReader(new fqeLcvoQQqUDqeJ72PtG.BinaryStreamReader(ReportTests.TestFont()));
+            var reader = new FontFileReader(new Binary.BinaryStreamReader(ReportTests.TestFont()));
             var glyphs = new SortedSet<GlyphSubsetter.GlyphEntry>(new GlyphSubsetter.GlyphEntryComparer());
             foreach (char character in text)
                 glyphs.Add(new GlyphSubsetter.GlyphEntry(character, reader.GetGlyphId(character)));
@@ -83,7 +83,7 @@ namespace WELRENIX.Tests.Reports
             Assert.Equal(0.7, font.GetWidth(new Text2.CharacterCode(1u, 1)), 3);
             var file = (PdfStream)font.FontObject().AsDictionary().LookupDictionary(CMapOperator.FontDescriptor).Get(CMapOperator.FontFile2);
             var data = file.CreateStream();
-            using (var subset = new FontFileReader(new fqeLcvoQQqUDqeJ72PtG.BinaryStreamReader(data)))
+            using (var subset = new FontFileReader(new Binary.BinaryStreamReader(data)))
             {
                 // 'o' is a composite of the square: its glyph becomes 1 and the square 2.
                 Assert.Equal(3, subset.GlyphCount);

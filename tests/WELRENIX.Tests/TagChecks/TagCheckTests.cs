@@ -180,8 +180,8 @@ namespace WELRENIX.Tests.TagChecks
 
             Assert.Equal((1, 0, 0), Counts<App.Checks.Tags.DocumentTagRootCheck>(set));
             Assert.Equal((1, 0, 0), Counts<PartTagChecks.PartTagCheck>(set));
-            Assert.Equal((1, 0, 0), Counts<VlJ2Zb4kV11p6VW2Iata.ListItemTagCheck>(set));
-            Assert.Equal((1, 0, 1), Counts<o1J1YG4kbYkAMu19Gqvc.ListBodyTagCheck>(set));
+            Assert.Equal((1, 0, 0), Counts<ListItemTagChecks.ListItemTagCheck>(set));
+            Assert.Equal((1, 0, 1), Counts<ListBodyTagChecks.ListBodyTagCheck>(set));
             Assert.Equal((1, 0, 0), Counts<RubyBaseTagNameCheck>(set));
             Assert.Equal((0, 0, 1), Counts<RubyTextTagNameCheck>(set));
             // The ruby's parent is a standard type: SimpleCheckBase fails it.

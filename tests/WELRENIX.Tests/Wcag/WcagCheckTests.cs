@@ -6,7 +6,7 @@ using ArrayTypes;
 using Chunking;
 using DictionaryTypes;
 using Document.Names;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 using ErrorKinds;
 using ErrorLevels;
 using KeyModels;

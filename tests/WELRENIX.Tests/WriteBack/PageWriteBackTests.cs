@@ -11,7 +11,7 @@ using ContentStreamReading;
 using ContentStreams;
 using DictionaryTypes;
 using Document.Names;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 using Elements;
 using FormElements;
 using ImageElements;
@@ -26,7 +26,7 @@ using ResourceModels;
 using TextElements;
 using WELRENIX.Tests.Reports;
 using WELRENIX.Tests.Writing;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 using Xunit;
 
 namespace WELRENIX.Tests.WriteBack

@@ -8,19 +8,19 @@ using Chunking;
 using DictionaryTypes;
 using Document.Names;
 using Document.Strings;
-using eLTaY1oo0Glqk0UdwIxr;
+using PdfIntegers;
 using Filters;
 using KeyModels;
 using ObjectTypes;
 using PdfParsing;
 using PdfStreams;
-using pb60Rroub40V0WXJkFDo;
+using FilterNames;
 using ResourceKeys;
 using SaveSettings;
 using Serialization;
 using Tokens;
 using Writing;
-using XhqmOVoo2ZqOpWCeAHcG;
+using PdfReferences;
 using Xunit;
 
 namespace WELRENIX.Tests.Writing

@@ -6,7 +6,7 @@ using System.Text;
 using Decoding;
 using DecodeErrors;
 using DictionaryTypes;
-using feQFtAo2ZeaKRWh9iVy2;
+using Security;
 using Xunit;
 
 namespace WELRENIX.Tests.Writing

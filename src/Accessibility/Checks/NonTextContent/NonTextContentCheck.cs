@@ -3,9 +3,9 @@ using MatterHornCommon.Models;
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
 using NonTextCheck1 = App.Checks.Figures.FigureAltTextCheck;
-using NonTextCheck2 = TELxnV4kvjITmLGE1A2x.FormulaAltTextCheck;
-using NonTextCheck3 = GNwL7540pve4mmPU3u16.AnnotationAltTextCheck;
-using NonTextCheck4 = QIIWc04kHSBYKVapDwXe.FormFieldHasTuCheck;
+using NonTextCheck2 = FormulaAltTextChecks.FormulaAltTextCheck;
+using NonTextCheck3 = AnnotationAltTextChecks.AnnotationAltTextCheck;
+using NonTextCheck4 = FormFieldChecks.FormFieldHasTuCheck;
 
 namespace Accessibility.Checks.NonTextContent
 {

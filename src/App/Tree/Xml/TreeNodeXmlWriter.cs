@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
-using j2ySpZ43LisKdZc8qcoO;
+using XmlElementFactories;
 using ElementNodes;
 using ElementTypes;
 using NodeFactory;

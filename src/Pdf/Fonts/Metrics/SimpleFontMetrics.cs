@@ -5,7 +5,7 @@ namespace Pdf.Fonts.Metrics
     using IPdfFont = PdFont;
     using DecodeErrors;
     using FontType = FontTypes.FontType;
-    using sH0HHyIPMCMU2gWVEnl;
+    using SimpleFonts;
 
     internal class SimpleFontMetrics : FontMetrics2
     {

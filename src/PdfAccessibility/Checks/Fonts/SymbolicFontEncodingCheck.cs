@@ -44,7 +44,7 @@ namespace PdfAccessibility.Checks.Fonts
 				// are not TrueType, or lack a descriptor or that bit, are ignored.
 				if ((fd.Get(KeyModels.CMapOperator.Subtype) as NameObject)?.Symbol != KeyModels.CMapOperator.TrueType ||
 					!(fd.Get(KeyModels.CMapOperator.FontDescriptor) is DictionaryTypes.DictionaryObject descriptor &&
-						descriptor.Get(KeyModels.CMapOperator.Flags) is eLTaY1oo0Glqk0UdwIxr.PdfInteger flags &&
+						descriptor.Get(KeyModels.CMapOperator.Flags) is PdfIntegers.PdfInteger flags &&
 						(flags.GetValue() & (1 << 2)) != 0))
 				{
 					return;

@@ -1,0 +1,138 @@
+using System.Collections.Generic;
+using FENREZA.Matterhorn.Properties;
+using Document.Names;
+using Checks;
+using ArrayTypes;
+using PdfReferences;
+using LcmGIPooue2iNGGfxGlp = PdfReferences.PdfReference;
+
+namespace FileSpecChecks
+{
+	/// <summary>
+	/// Walks the whole object graph from the root, one level per pass, and checks file
+	/// specification dictionaries for both the F and UF entries.
+	/// </summary>
+	internal class FileSpecDictsCheck : PdfCheckBase
+	{
+		public override string Id
+		{
+			get
+			{
+				return ResourceKeys.StringLookup.GetMessage(-1025251250 ^ -1025459636);
+			}
+		}
+
+		public override string Caption
+		{
+			get
+			{
+				return Resources.CheckCaptionFSDictsContainsFAndUF;
+			}
+		}
+
+		public override uint UAWeight
+		{
+			get
+			{
+				return 1U;
+			}
+		}
+
+		public override void OnDocumentStart()
+		{
+			// The walk starts from a single root object; each pass holds only the children found
+			// in the pass before it.
+			List<ObjectTypes.PdfObject> content = new List<ObjectTypes.PdfObject>
+			{
+				this.CurrentDocument.t524ctrlB6i().IHI4i11CfyN().opLoRRh0OYL().Root
+			};
+			// Wrapped documents are recorded here, so a wrapper reached twice is expanded only
+			// once.
+			HashSet<LcmGIPooue2iNGGfxGlp> visitedDocs = new HashSet<LcmGIPooue2iNGGfxGlp>();
+			// The loop ends when a pass finds no arrays, dictionaries or new wrappers. Other
+			// objects are leaves and add nothing.
+			while (content.Count > 0)
+			{
+				List<ObjectTypes.PdfObject> newContent = new List<ObjectTypes.PdfObject>();
+				foreach (ObjectTypes.PdfObject statContent in content)
+				{
+					WidthArray pdfArray = statContent as WidthArray;
+					bool flag = pdfArray != null;
+					if (flag)
+					{
+						newContent.AddRange(this.GetArrayItems(pdfArray));
+					}
+					else
+					{
+						DictionaryTypes.DictionaryObject dict = statContent as DictionaryTypes.DictionaryObject;
+						bool flag2 = dict != null;
+						if (flag2)
+						{
+							newContent.AddRange(this.GetDictionaryValues(dict));
+						}
+						else
+						{
+							LcmGIPooue2iNGGfxGlp doc = statContent as LcmGIPooue2iNGGfxGlp;
+							// A wrapper already in the set is skipped, which keeps shared or
+							// cyclic references from being expanded again.
+							bool flag3 = doc != null && visitedDocs.Add(doc);
+							if (flag3)
+							{
+								newContent.Add(doc.GetWrapped());
+							}
+						}
+					}
+				}
+				content = newContent;
+			}
+		}
+
+		/// <summary>
+		/// Null items are dropped, so later passes never see a null.
+		/// </summary>
+		private IEnumerable<ObjectTypes.PdfObject> GetArrayItems(WidthArray array)
+		{
+			IEnumerator<ObjectTypes.PdfObject> enumerator = array.MtOz80h0LI();
+			while (enumerator.MoveNext())
+			{
+				ObjectTypes.PdfObject content = enumerator.Current;
+				bool flag = content != null;
+				if (flag)
+				{
+					yield return content;
+				}
+			}
+		}
+
+		private IEnumerable<ObjectTypes.PdfObject> GetDictionaryValues(DictionaryTypes.DictionaryObject dictionary)
+		{
+			NameObject typeName = dictionary.mgmomSnZqiE(KeyModels.CMapOperator.EkPotIcHWyq);
+			// Only dictionaries whose type name matches and that have the looked-up entry are
+			// tested. All other dictionaries are still descended into.
+			bool flag = typeName != null && typeName.Symbol == KeyModels.CMapOperator.wGJoHiqbb6x && dictionary.EKComd0G6ca(KeyModels.CMapOperator.g6OooLZHCnT(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185019326))) != null;
+			if (flag)
+			{
+				ObjectTypes.PdfObject f = dictionary.EKComd0G6ca(KeyModels.CMapOperator.kvKotUEtW3E);
+				ObjectTypes.PdfObject uf = dictionary.EKComd0G6ca(KeyModels.CMapOperator.blRoHwH3hlL);
+				// Both entries must be present; a missing F or a missing UF fails in the same way.
+				bool flag2 = f == null || uf == null;
+				if (flag2)
+				{
+					// The failure carries no element, so -1 and the nulls stand in for a missing
+					// location.
+					this.as74hI9xbvh(Resources.CheckFailFSDictsContainsFAndUF, -1, null, null);
+				}
+				else
+				{
+					this.FO64hqNj3sC();
+				}
+			}
+			// The values are yielded after the test, so each dictionary is checked once, when it
+			// is expanded.
+			foreach (KeyModels.CMapOperator key in dictionary.bVuom7r3AU8())
+			{
+				yield return dictionary.GOAomPuJoM1(key);
+			}
+		}
+	}
+}

@@ -1,0 +1,64 @@
+using FENREZA.Matterhorn.Properties;
+using Checks;
+using FormFields;
+
+namespace FormFieldChecks
+{
+    /// <summary>
+    /// Checks form fields for a tooltip entry; weight 1 puts it below the tag checks, which use 2
+    /// or 3.
+    /// </summary>
+    internal class FormFieldHasTuCheck : PdfCheckBase
+    {
+        public override string Id
+        {
+            get
+            {
+                return ResourceKeys.StringLookup.GetMessage(1299142349 ^ 1298925377);
+            }
+        }
+
+        public override string Caption
+        {
+            get
+            {
+                return Resources.CheckCaptionFormFieldHasTUKey;
+            }
+        }
+
+        public override uint UAWeight
+        {
+            get
+            {
+                return 1U;
+            }
+        }
+
+        public override void OnField(FormField field)
+        {
+            bool flag = UtilFunctions.PaS4BovAcT6(field);
+            // A field that the first helper accepts passes at once, with no check for the tooltip
+            // key.
+            if (flag)
+            {
+                base.FO64hqNj3sC();
+            }
+            else
+            {
+                bool hasUAKeyInPdfUAFields = UtilFunctions.cim4B4sGJLQ(field);
+                // The field passes when the UA key test does not apply or when the lookup returns
+                // a value; only a field that needs the key and lacks it reaches the failure below.
+                if (!hasUAKeyInPdfUAFields || field.hdEbRIdKRw() != null)
+                {
+                    base.FO64hqNj3sC();
+                }
+                else
+                {
+                    // The failure is reported against the field itself, so the report can point to
+                    // it.
+                    this.jQo4hVpj7WJ(field, FontCache.Kl346hY0AJi(ArchiveReader.Kl346hY0AJi(ArchiveReader.Instance), Resources.CheckFailFormFieldHasTUKey, field.kHNbnY3XYO(), field, FontCache.Instance));
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using Checks.Tagging;
+
+namespace FormulaAltTextChecks
+{
+	/// <summary>
+	/// A formula element with actual text passes even when the second test would fail, because
+	/// actual text is checked first.
+	/// </summary>
+	internal class FormulaAltTextCheck : TagRoleVisitor
+	{
+		// Role48 is the Formula: the roles follow the standard structure types' order (illustration Role47-49: Figure, Formula, Form).
+		public FormulaAltTextCheck() : base(App.Roles.RoleName.Role48) { }
+
+		protected override void VisitStructureElement(ElementTypes.StructureElement structureElement)
+		{
+			bool flag = structureElement.ActualText == null;
+			if (flag)
+			{
+				// Only when actual text is missing does the result of the comparison decide
+				// between pass and failure.
+				bool flag2 = !InstanceHolderThirtyEight.Kl346hY0AJi(structureElement.gnq4LWY8XAK(), InstanceHolderThirtyEight.Epsilon);
+				if (flag2)
+				{
+					this.FO64hqNj3sC();
+				}
+				else
+				{
+					this.NYQ4hcMtjTc(structureElement, global::FENREZA.Matterhorn.Properties.Resources.CheckFailFormulaWithNoAltText);
+				}
+			}
+			else
+			{
+				this.FO64hqNj3sC();
+			}
+		}
+
+		public override string Id
+		{
+			get
+			{
+				return ResourceKeys.StringLookup.GetMessage(-33492736 ^ -33316668);
+			}
+		}
+
+		public override string Caption
+		{
+			get
+			{
+				return global::FENREZA.Matterhorn.Properties.Resources.CheckCaptionFormulaHasAltText;
+			}
+		}
+
+		public override uint UAWeight
+		{
+			get
+			{
+				return 2U;
+			}
+		}
+	}
+}

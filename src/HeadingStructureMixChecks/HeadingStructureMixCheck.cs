@@ -1,0 +1,86 @@
+using App.Roles;
+using Checks;
+
+namespace HeadingStructureMixChecks
+{
+	/// <summary>
+	/// Fails when a structure tree contains both headings that match the role and headings found by
+	/// the tag lookup. The two kinds must not be mixed.
+	/// </summary>
+	internal class HeadingStructureMixCheck : PdfCheckBase
+	{
+		private bool headingRoleFound;
+
+		private bool headingTagFound;
+
+		/// <summary>
+		/// Holds the most recent heading of either kind, so a failure points to the last heading
+		/// seen.
+		/// </summary>
+		private ElementTypes.StructureElement lastHeadingElement;
+
+		public override void OnStructureElementStart(ElementTypes.StructureElement element)
+		{
+			base.OnStructureElementStart(element);
+			// Once both kinds have been found, the result cannot change, so later elements are
+			// skipped.
+			bool flag = this.headingRoleFound && this.headingTagFound;
+			if (!flag)
+			{
+				string type = TagUtilsWrapper.dcn4EZgSyXR(element, this.PdfRoleMap);
+				bool flag2 = RoleName.Role13.Matches(type);
+				if (flag2)
+				{
+					this.headingRoleFound = true;
+					this.lastHeadingElement = element;
+				}
+				// One element can set both flags at once, which alone is enough to fail.
+				bool flag3 = TagUtilsWrapper.tM74Bv7LcKG(element, this.PdfRoleMap) != null;
+				if (flag3)
+				{
+					this.headingTagFound = true;
+					this.lastHeadingElement = element;
+				}
+			}
+		}
+
+		public override void OnStructureEnd(StructureTrees.IStructureTree tree)
+		{
+			// The result is reported only at the end of the tree, when every element has been
+			// seen.
+			bool flag = !this.headingRoleFound || !this.headingTagFound;
+			if (flag)
+			{
+				this.FO64hqNj3sC();
+			}
+			else
+			{
+				this.NYQ4hcMtjTc(this.lastHeadingElement, global::FENREZA.Matterhorn.Properties.Resources.CheckFailCaptionHeadingStructureTypesNotMixed);
+			}
+		}
+
+		public override string Id
+		{
+			get
+			{
+				return ResourceKeys.StringLookup.GetMessage(unchecked(1062356848 - -734201445) ^ 1796611921);
+			}
+		}
+
+		public override string Caption
+		{
+			get
+			{
+				return global::FENREZA.Matterhorn.Properties.Resources.CheckSetCaptionHeadingStructureTypesNotMixed;
+			}
+		}
+
+		public override uint UAWeight
+		{
+			get
+			{
+				return 3U;
+			}
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace PdfStrings
+{
+	internal abstract partial class PdfNameObject
+	{
+		public byte[] RawValue() => GetBytes();
+	}
+}

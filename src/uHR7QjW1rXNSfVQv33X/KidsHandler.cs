@@ -1,7 +1,0 @@
-namespace uHR7QjW1rXNSfVQv33X
-{
-	/// <summary>
-	/// Raised with the kids list that changed.
-	/// </summary>
-	internal delegate void KidsHandler(StructureTree.IStructElementList kids);
-}
