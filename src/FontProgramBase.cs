@@ -2,7 +2,7 @@ using CharacterMapping;
 using ErrorKinds;
 using FontTypes;
 using ObjectTypes;
-using Text2;
+using Text;
 
 /// <summary>
 /// A font as the text of a page uses it: conversions between the string bytes, character codes,
@@ -58,7 +58,7 @@ internal abstract class FontProgramBase
 		}
 		if (font.Widths == null || font.FontDescriptor == null)
 		{
-			return FontMetrics2.EncodedFontMetrics.GetInstance(font);
+			return FontMetrics.EncodedFontMetrics.GetInstance(font);
 		}
 		return Pdf.Fonts.Metrics.SimpleFontMetrics.ForFont(font);
 	}

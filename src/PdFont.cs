@@ -7,7 +7,7 @@ using Document.Names;
 using Encodings;
 using FontBoxes;
 using FontDescriptors;
-using FontEncodings2;
+using FontEncodings;
 using KeyModels;
 using ObjectTypes;
 

@@ -228,7 +228,7 @@ namespace CMapParsing
 		/// </summary>
 		public static CharacterMapping.CharacterMap ParseStream(Stream a)
 		{
-			CMapParsing2.CMapTokenReader reader = new CMapParsing2.CMapTokenReader(a);
+			CMapParsing.CMapTokenReader reader = new CMapParsing.CMapTokenReader(a);
 			CharacterMapping.CharacterMap map = new CharacterMapping.CharacterMap();
 			CMapReader.ParseFlags state = CMapReader.ParseFlags.BeforeCMap;
 			ContentOperations.ContentOperation operation;

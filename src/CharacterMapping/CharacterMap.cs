@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using CharacterCode = Text2.CharacterCode;
+using CharacterCode = Text.CharacterCode;
 using CidRangeDefinition = CidRanges.CidRangeDefinition;
-using RangeValidator = Validation4.RangeValidator;
+using RangeValidator = Validation.RangeValidator;
 using UnicodeMapping = UnicodeMappings.UnicodeMapping;
 
 namespace CharacterMapping {

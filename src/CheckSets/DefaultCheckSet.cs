@@ -6,7 +6,7 @@ using Checks.WhitespaceContainer;
 using TaggedContentPageChecks;
 using ResourceKeys;
 using QualityChecks03;
-using OutlineChecks2;
+using OutlineChecks;
 using Checks.TocLink;
 using QualityChecks04;
 using AltTextGeneratedChecks;

@@ -1,4 +1,4 @@
-using CharacterCode = Text2.CharacterCode;
+using CharacterCode = Text.CharacterCode;
 
 namespace CidRanges
 {

@@ -1,4 +1,4 @@
-using LatinCharacterSet = FontEncodings2.LatinCharacterSet;
+using LatinCharacterSet = FontEncodings.LatinCharacterSet;
 
 namespace Encodings
 {

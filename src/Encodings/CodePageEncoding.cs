@@ -1,5 +1,5 @@
-using BaseEncoding = FontEncodings2.BaseEncoding;
-using CharacterCode = Text2.CharacterCode;
+using BaseEncoding = FontEncodings.BaseEncoding;
+using CharacterCode = Text.CharacterCode;
 
 namespace Encodings
 {

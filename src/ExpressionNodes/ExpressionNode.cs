@@ -4,7 +4,7 @@ using KeyTypes;
 using NativeDocuments;
 using NumberNodes;
 using OffsetNodes;
-using PageNodes3;
+using PageNodes;
 using ReferenceNodes;
 using ResourceKeys;
 using ScaledNodes;

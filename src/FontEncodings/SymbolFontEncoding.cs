@@ -1,5 +1,5 @@
 using System;
-using Text2;
+using Text;
 
 namespace FontEncodings
 {
@@ -7,7 +7,7 @@ namespace FontEncodings
 	/// Symbol-font codes are turned into text by first converting them to codes of the shared glyph
 	/// list, then decoding those.
 	/// </summary>
-	internal partial class SymbolFontEncoding : FontEncodings2.BaseEncoding
+	internal partial class SymbolFontEncoding : FontEncodings.BaseEncoding
 	{
 		private static readonly int[] glyphListCodeMap;
 		private static readonly int[] standardCodeMap;
@@ -21,7 +21,7 @@ namespace FontEncodings
 		/// Maps are chosen by reference identity, so only the shared instances get a map; any other
 		/// encoding gets null.
 		/// </summary>
-		protected override int[] GetCodeMap(FontEncodings2.BaseEncoding encoding)
+		protected override int[] GetCodeMap(FontEncodings.BaseEncoding encoding)
 		{
 			if ((object)encoding != (object)GetGlyphList())
 			{

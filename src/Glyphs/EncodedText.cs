@@ -7,7 +7,7 @@ namespace Glyphs
     {
         private readonly byte[] bytes;
 
-        public EncodedText(byte[] bytes) : base(new Text2.CharacterCode[0])
+        public EncodedText(byte[] bytes) : base(new Text.CharacterCode[0])
         {
             this.bytes = bytes;
         }

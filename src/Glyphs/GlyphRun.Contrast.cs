@@ -1,4 +1,4 @@
-using Text2;
+using Text;
 
 namespace Glyphs
 {

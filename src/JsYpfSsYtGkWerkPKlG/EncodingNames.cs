@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FontEncodings2;
+using FontEncodings;
 using Symbols;
 
 namespace JsYpfSsYtGkWerkPKlG

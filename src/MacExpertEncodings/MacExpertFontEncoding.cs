@@ -1,4 +1,4 @@
-using Text2;
+using Text;
 
 namespace MacExpertEncodings
 {
@@ -6,9 +6,9 @@ namespace MacExpertEncodings
 	/// MacExpertEncoding: its glyphs (small capitals, old-style figures, fractions) are none of the
 	/// Latin set the other encodings share, so it has no code map to them and no text here.
 	/// </summary>
-	internal class MacExpertFontEncoding : FontEncodings2.BaseEncoding
+	internal class MacExpertFontEncoding : FontEncodings.BaseEncoding
 	{
-		protected override int[] GetCodeMap(FontEncodings2.BaseEncoding encoding)
+		protected override int[] GetCodeMap(FontEncodings.BaseEncoding encoding)
 		{
 			return null;
 		}

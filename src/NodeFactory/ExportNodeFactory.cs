@@ -13,7 +13,7 @@ namespace NodeFactory
         public static IXmlElementFactory Create(IPageElement element)
         {
             if (element.IsBlock())
-                return new PageNodes2.PageNode((RefModels.ContentItemReference) element); //===( Success )===>
+                return new PageNodes.PageNode((RefModels.ContentItemReference) element); //===( Success )===>
 
             if (element.IsInline())
                 return new DocumentNodes.DocumentNode((PQIB6oitlMcQkpB9f0s.AnnotationHolder) element); //===( Success )===>

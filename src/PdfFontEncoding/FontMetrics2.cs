@@ -4,19 +4,19 @@ using Chunking;
 using CMapParsing;
 using Document.Names;
 using Filters;
-using FontEncodings2;
+using FontEncodings;
 using KeyModels;
 using Metadata.EnumNames;
 using PdfStreams;
 using ResourceKeys;
 using Symbols;
-using Text2;
+using Text;
 using ByteSourceWrapper = ByteSources.ByteSourceWrapper;
 using FontDictionary = PdFont;
 
 namespace PdfFontEncoding
 {
-    internal abstract class FontMetrics2 : FontProgramBase
+    internal abstract class FontMetrics : FontProgramBase
     {
         protected CharacterMap glyphNames;
         private bool isEmbedded;

@@ -16,7 +16,7 @@ using KeyModels;
 using WidthArray = ArrayTypes.WidthArray;
 using PdfFontSource = PdFont;
 using ResourceKeys;
-using Text2;
+using Text;
 
 namespace PdfFontWrappers
 {

@@ -7,6 +7,6 @@ namespace Records
     internal struct FontTableEntry
     {
         public ushort[] Codes;
-        public Geometry2.Point2[] Entries;
+        public Geometry.Point2[] Entries;
     }
 }

@@ -9,7 +9,7 @@ namespace SimpleFonts
     /// Metrics of a simple font: 256 widths indexed by byte code, the font bounding box, and the
     /// width of codes the font gives none.
     /// </summary>
-    internal abstract class FontMetrics2 : PdfFontEncoding.FontMetrics2
+    internal abstract class FontMetrics : PdfFontEncoding.FontMetrics
     {
         protected PdFontObject fontObject { get => Source; set => Source = value; }
 

@@ -1,6 +1,6 @@
 namespace StandardEncodings
 {
-    using LatinCharacterSet = FontEncodings2.LatinCharacterSet;
+    using LatinCharacterSet = FontEncodings.LatinCharacterSet;
 
     internal partial class StandardEncoding
     {

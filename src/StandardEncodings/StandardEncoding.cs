@@ -1,8 +1,8 @@
 namespace StandardEncodings
 {
-    using CharacterCode = Text2.CharacterCode;
+    using CharacterCode = Text.CharacterCode;
 
-    internal partial class StandardEncoding : FontEncodings2.BaseEncoding
+    internal partial class StandardEncoding : FontEncodings.BaseEncoding
     {
         private static readonly int[] GlyphListMap;
 
@@ -14,7 +14,7 @@ namespace StandardEncodings
         /// Maps only to the glyph list, MacRoman and WinAnsi encodings are known; any other target
         /// returns null, which ConvertCode and ConvertCodes treat as unconvertible.
         /// </summary>
-        protected override int[] GetCodeMap(FontEncodings2.BaseEncoding encoding)
+        protected override int[] GetCodeMap(FontEncodings.BaseEncoding encoding)
         {
             if (encoding != GetGlyphList())
             {

@@ -2,7 +2,7 @@ using System;
 using PdfFont = PdFont;
 using PdfIntegers;
 using ErrorKinds;
-using BaseEncoding = FontEncodings2.BaseEncoding;
+using BaseEncoding = FontEncodings.BaseEncoding;
 using FontDictionary = PdFont;
 using KeyModels;
 using FontDescriptor = FontDescriptors.PdfFontDescriptor;
@@ -19,7 +19,7 @@ namespace StandardFontMetrics;
 /// Metrics for fixed-layout fonts, reported as Type 3 and always horizontal, with widths taken only
 /// from the font dictionary.
 /// </summary>
-internal class FixedFontMetrics : SimpleFonts.FontMetrics2
+internal class FixedFontMetrics : SimpleFonts.FontMetrics
 {
 	private readonly double missingWidth;
 

@@ -5,7 +5,7 @@ using System.IO.Compression;
 using Chunking;
 using DecodeErrors;
 using DictionaryTypes;
-using Filters2;
+using Filters;
 using KeyModels;
 
 namespace StreamFilters

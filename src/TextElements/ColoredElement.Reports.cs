@@ -28,7 +28,7 @@ namespace TextElements
         {
             if (text is EncodedText encoded)
             {
-                textState.Font.DecodeCharacters(encoded.GetBytes(), out Text2.CharacterCode[] codes);
+                textState.Font.DecodeCharacters(encoded.GetBytes(), out Text.CharacterCode[] codes);
                 text = new GlyphRun(codes);
             }
             Glyphs = text;

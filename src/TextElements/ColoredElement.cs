@@ -4,7 +4,7 @@ using ErrorKinds;
 using Geometry;
 using Glyphs;
 using RenderContexts;
-using Text2;
+using Text;
 using TextRendering;
 
 namespace TextElements

@@ -44,7 +44,7 @@ using ResourceModels;
 using ShadingElements;
 using Shadings;
 using PdfStrings;
-using Text2;
+using Text;
 using TextElements;
 using TextLayout;
 using TextRendering;

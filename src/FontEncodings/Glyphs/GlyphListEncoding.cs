@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Text2;
+using Text;
 using Symbols;
 using ResourceKeys;
 
@@ -11,13 +11,13 @@ namespace FontEncodings.Glyphs
 	/// Glyph-list encodings cover single-byte codes only: each code 0–255 indexes the glyph array
 	/// directly.
 	/// </summary>
-	internal abstract class GlyphListEncoding : FontEncodings2.BaseEncoding
+	internal abstract class GlyphListEncoding : FontEncodings.BaseEncoding
 	{
 		protected abstract EntryKey[] GetGlyphs();
 
 		protected abstract Dictionary<EntryKey, ushort> GetCodeMap();
 
-		protected override int[] GetCodeMap(FontEncodings2.BaseEncoding encoding)
+		protected override int[] GetCodeMap(FontEncodings.BaseEncoding encoding)
 		{
 			return null;
 		}

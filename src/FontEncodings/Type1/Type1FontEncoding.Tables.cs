@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using LatinCharacterSet = FontEncodings2.LatinCharacterSet;
+using LatinCharacterSet = FontEncodings.LatinCharacterSet;
 
 namespace FontEncodings.Type1
 {

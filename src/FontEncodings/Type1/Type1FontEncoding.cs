@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Text2;
+using Text;
 using Symbols;
 using ResourceKeys;
 
@@ -10,7 +10,7 @@ namespace FontEncodings.Type1
 	/// <summary>
 	/// One-byte encoding backed by static tables shared across all instances.
 	/// </summary>
-	internal partial class Type1FontEncoding : FontEncodings2.BaseEncoding
+	internal partial class Type1FontEncoding : FontEncodings.BaseEncoding
 	{
 		private static readonly int[] macRomanCodeMap;
 		private static readonly int[] standardCodeMap;
@@ -67,7 +67,7 @@ namespace FontEncodings.Type1
 			return false;
 		}
 
-		protected override int[] GetCodeMap(FontEncodings2.BaseEncoding encoding)
+		protected override int[] GetCodeMap(FontEncodings.BaseEncoding encoding)
 		{
 			if ((object)encoding != (object)GetStandardEncoding())
 			{

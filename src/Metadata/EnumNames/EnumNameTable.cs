@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Documents;
 using ObjectTypes;
 using ResourceKeys;
-using Text2;
+using Text;
 
 namespace Metadata.EnumNames
 {

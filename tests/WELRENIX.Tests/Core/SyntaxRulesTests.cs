@@ -7,7 +7,6 @@ using Decoding;
 using DictionaryTypes;
 using FilterCodecFactories;
 using Filters;
-using Filters2;
 using KeyModels;
 using ObjectTypes;
 using FilterNames;

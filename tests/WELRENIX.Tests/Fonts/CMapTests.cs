@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using CharacterMapping;
 using CMapParsing;
-using Text2;
+using Text;
 using Xunit;
 using static WELRENIX.Tests.Fonts.FontObjects;
 

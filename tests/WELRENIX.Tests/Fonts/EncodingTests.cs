@@ -1,9 +1,9 @@
 using System;
 using Documents;
 using FontEncodings.Type1;
-using FontEncodings2;
+using FontEncodings;
 using Metadata.EnumNames;
-using Text2;
+using Text;
 using Xunit;
 using static WELRENIX.Tests.Fonts.FontObjects;
 

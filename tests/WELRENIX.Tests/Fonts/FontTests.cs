@@ -1,8 +1,8 @@
 using System.Text;
 using CMapEncodingNames = KeyModels.CMapOperator;
 using DictionaryTypes;
-using FontMetrics2;
-using Text2;
+using FontMetrics;
+using Text;
 using Xunit;
 using static WELRENIX.Tests.Fonts.FontObjects;
 

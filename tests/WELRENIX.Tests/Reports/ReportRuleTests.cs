@@ -80,7 +80,7 @@ namespace WELRENIX.Tests.Reports
             Assert.Equal(new byte[] { 2, 1 }, codes);
             Assert.True(font.TryBytesToString(codes, out string text));
             Assert.Equal("xo", text);
-            Assert.Equal(0.7, font.GetWidth(new Text2.CharacterCode(1u, 1)), 3);
+            Assert.Equal(0.7, font.GetWidth(new Text.CharacterCode(1u, 1)), 3);
             var file = (PdfStream)font.FontObject().AsDictionary().LookupDictionary(CMapOperator.FontDescriptor).Get(CMapOperator.FontFile2);
             var data = file.CreateStream();
             using (var subset = new FontFileReader(new Binary.BinaryStreamReader(data)))

@@ -10,7 +10,7 @@ namespace WELRENIX.Tests.UriValidation
         [InlineData(null, false)]
         public void MatchesKnownThreeLetterCodesIgnoringCase(string code, bool allowed)
         {
-            Assert.Equal(allowed, Validation3.AllowListFilter.IsAllowed(code));
+            Assert.Equal(allowed, Validation.AllowListFilter.IsAllowed(code));
         }
     }
 }

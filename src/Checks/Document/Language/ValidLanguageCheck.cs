@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 using Languages;
-using Validation3;
+using Validation;
 
 namespace Checks.Document.Language
 {

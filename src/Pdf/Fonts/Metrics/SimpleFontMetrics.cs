@@ -1,13 +1,13 @@
 namespace Pdf.Fonts.Metrics
 {
     using System;
-    using BaseEncoding = FontEncodings2.BaseEncoding;
+    using BaseEncoding = FontEncodings.BaseEncoding;
     using IPdfFont = PdFont;
     using DecodeErrors;
     using FontType = FontTypes.FontType;
     using SimpleFonts;
 
-    internal class SimpleFontMetrics : FontMetrics2
+    internal class SimpleFontMetrics : FontMetrics
     {
         private readonly double missingWidth;
 

@@ -1,4 +1,4 @@
-namespace Filters2
+namespace Filters
 {
     using ChunkedBuffer = Chunking.ChunkedBuffer;
     using DictionaryObject = DictionaryTypes.DictionaryObject;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using PdfFont = PdFont;
 using PdfIntegers;
 using ErrorKinds;
-using BaseEncoding = FontEncodings2.BaseEncoding;
+using BaseEncoding = FontEncodings.BaseEncoding;
 using FontEncodings.Type1;
 using JsYpfSsYtGkWerkPKlG;
 using KeyModels;
@@ -16,14 +16,14 @@ using CharCodeNumber = CharacterCodes.CharacterCodeValue;
 using Symbols;
 using WidthArray = ArrayTypes.WidthArray;
 
-namespace FontMetrics2;
+namespace FontMetrics;
 
 /// <summary>
 /// Metrics for the fourteen standard fonts, which use built-in width tables, and for other simple
 /// fonts whose widths come from the font dictionary. Widths and bounding boxes are stored in
 /// text-space units, that is, glyph units divided by 1000.
 /// </summary>
-internal class EncodedFontMetrics : SimpleFonts.FontMetrics2
+internal class EncodedFontMetrics : SimpleFonts.FontMetrics
 {
 	private readonly double missingWidth;
 

@@ -1,6 +1,6 @@
 using KeyTypes;
 
-namespace PageNodes3
+namespace PageNodes
 {
 	/// <summary>
 	/// Base for nodes that wrap a page content object, kept for the node's whole life.

@@ -1,4 +1,4 @@
-namespace Validation4
+namespace Validation
 {
     /// <summary>
     /// Checks whether a character code lies between two bounds of the same byte length, either byte
@@ -6,8 +6,8 @@ namespace Validation4
     /// </summary>
     internal sealed class RangeValidator
     {
-        private Text2.CharacterCode lowerBound;
-        private Text2.CharacterCode upperBound;
+        private Text.CharacterCode lowerBound;
+        private Text.CharacterCode upperBound;
         private readonly uint lowerValue;
         private readonly uint upperValue;
 
@@ -19,8 +19,8 @@ namespace Validation4
             {
                 throw new System.Exception(ResourceKeys.StringLookup.GetMessage(1107297372 ^ 1107388340));
             }
-            LowerBound = new Text2.CharacterCode(lower);
-            UpperBound = new Text2.CharacterCode(upper);
+            LowerBound = new Text.CharacterCode(lower);
+            UpperBound = new Text.CharacterCode(upper);
             // The bounds are converted to numbers once here so that IsCrcInRange compares plain
             // integers instead of building codes.
             lowerValue = LowerBound.Decimal;
@@ -35,7 +35,7 @@ namespace Validation4
             }
         }
 
-        public Text2.CharacterCode LowerBound
+        public Text.CharacterCode LowerBound
         {
             get
             {
@@ -47,7 +47,7 @@ namespace Validation4
             }
         }
 
-        public Text2.CharacterCode UpperBound
+        public Text.CharacterCode UpperBound
         {
             get
             {
@@ -59,7 +59,7 @@ namespace Validation4
             }
         }
 
-        public bool IsWithinBounds(Text2.CharacterCode code)
+        public bool IsWithinBounds(Text.CharacterCode code)
         {
             // A code of any other length is never in range, whatever its bytes are.
             if (code.efQo6PgnlCj() != ExpectedLength)
@@ -94,7 +94,7 @@ namespace Validation4
 
             // The bytes are read most significant first, as the bounds are, so bytes {0x01,0x02}
             // give 0x0102 before the comparison.
-            uint value = new Text2.CharacterCode(data, offset, count).Decimal;
+            uint value = new Text.CharacterCode(data, offset, count).Decimal;
             return value >= lowerValue && !(value > upperValue);
         }
     }

@@ -3,7 +3,7 @@ using System.IO;
 using ResourceKeys;
 using Xjo5kXobEvtkBtiTPJ7q = Tokens;
 
-namespace CMapParsing2
+namespace CMapParsing
 {
 	/// <summary>
 	/// Reads CMap sequences and keys each entry by its hex string instead of by a name.

@@ -1,4 +1,4 @@
-namespace StructureTree2
+namespace StructureTree
 {
     partial interface IStructureVisitor
     {

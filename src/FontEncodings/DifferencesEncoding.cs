@@ -1,4 +1,4 @@
-namespace FontEncodings2
+namespace FontEncodings
 {
     using CMapOperator = KeyModels.CMapOperator;
     using DataHost = Documents.DataHost;

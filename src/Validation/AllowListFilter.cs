@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Validation3
+namespace Validation
 {
     static partial class AllowListFilter
     {

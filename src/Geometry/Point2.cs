@@ -1,4 +1,4 @@
-namespace Geometry2
+namespace Geometry
 {
 	/// <summary>
 	/// Two 16-bit coordinates, so each axis holds only whole values from 0 to 65535; negative or

@@ -4,7 +4,7 @@ using FENREZA.Matterhorn.Properties;
 using App.Roles;
 using ElementTypes;
 
-namespace OutlineChecks2
+namespace OutlineChecks
 {
     class OutlinePresentCheck : PdfCheckBase
     {

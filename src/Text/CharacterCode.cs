@@ -1,6 +1,6 @@
 using System;
 
-namespace Text2
+namespace Text
 {
 	/// <summary>
 	/// A character code of one to four bytes, as a string of a font's encoding or a CMap holds

@@ -1,4 +1,4 @@
-namespace FontEncodings2
+namespace FontEncodings
 {
     using NameObject = Document.Names.NameObject;
     using PdfObject = ObjectTypes.PdfObject;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 
-namespace Validation3
+namespace Validation
 {
     static partial class AllowListFilter
     {

@@ -1,4 +1,4 @@
-namespace PageNodes3
+namespace PageNodes
 {
 	/// <summary>
 	/// The kind of object a page node stands for; destination nodes stand for none.

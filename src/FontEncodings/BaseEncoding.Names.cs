@@ -1,6 +1,6 @@
-namespace FontEncodings2
+namespace FontEncodings
 {
-    using CharacterCode = Text2.CharacterCode;
+    using CharacterCode = Text.CharacterCode;
     using EntryKey = Symbols.EntryKey;
     using Type1FontEncoding = FontEncodings.Type1.Type1FontEncoding;
 

@@ -1,4 +1,4 @@
-namespace FontEncodings2
+namespace FontEncodings
 {
     using System;
     using System.Collections.Generic;

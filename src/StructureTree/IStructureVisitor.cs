@@ -1,4 +1,4 @@
-namespace StructureTree2
+namespace StructureTree
 {
     /// <summary>
     /// Interface valdesribing stractural content handling events.

@@ -2,7 +2,7 @@ using System.Xml;
 using ElementNodes;
 using RefModels;
 
-namespace PageNodes2
+namespace PageNodes
 {
     internal class PageNode : ElementExportNode<ContentItemReference>
     {
