@@ -1,19 +1,13 @@
 using FENREZA.Matterhorn.Properties;
 using Checks.Aggregation;
-using QualityChecks01;
-using QualityChecks02;
+using QualityChecks;
 using Checks.WhitespaceContainer;
 using TaggedContentPageChecks;
 using ResourceKeys;
-using QualityChecks03;
 using OutlineChecks;
 using Checks.TocLink;
-using QualityChecks04;
 using AltTextGeneratedChecks;
 using Checks.AltText;
-using QualityChecks05;
-using QualityChecks06;
-using QualityChecks07;
 using NoteReferenceChecks;
 using NoteLabelChecks;
 using NoteTagInsidePTagChecks;
@@ -32,19 +26,19 @@ internal class DefaultCheckSet : AggregateCheckResult
 	/// </summary>
 	public DefaultCheckSet()
 	{
-		AddCheck(new QualityCheck01());
-		AddCheck(new QualityCheck02());
+		AddCheck(new ArtifactedBodyParagraphsCheck());
+		AddCheck(new CaptionedListOrTableHasCaptionAsFirstChildCheck());
 		AddCheck(new WhitespaceContainerCheck());
 		AddCheck(new TaggedContentOutsidePageCheck());
-		AddCheck(new QualityCheck03());
+		AddCheck(new CompleteTablesCheck());
 		AddCheck(new OutlinePresentCheck());
 		AddCheck(new TocLinkCheck());
-		AddCheck(new QualityCheck04());
+		AddCheck(new CorrectLangAnnotationsCheck());
 		AddCheck(new AltTextGeneratedCheck());
 		AddCheck(new AltTextCheck());
-		AddCheck(new QualityCheck05());
-		AddCheck(new QualityCheck06());
-		AddCheck(new QualityCheck07());
+		AddCheck(new DocumentHasHeadingsCheck());
+		AddCheck(new DocumentTitleIsNotGeneratedCheck());
+		AddCheck(new LinksAreReachableCheck());
 		AddCheck(new NoteReferringLinkCheck());
 		AddCheck(new NoteContainsLabelCheck());
 		AddCheck(new NoteTagInsidePTagCheck());

@@ -14,7 +14,7 @@ namespace HttpChecks
         public HttpCheckSet(HttpClient client)
         {
             this.client = client;
-            AddCheck(new QualityChecks07.QualityCheck07(client));
+            AddCheck(new QualityChecks.LinksAreReachableCheck(client));
         }
 
         public override string Id => nameof(HttpCheckSet);

@@ -30,8 +30,8 @@ namespace WELRENIX.Tests.Quality
 
             var checks = new PdfCheckBase[]
             {
-                new QualityChecks02.QualityCheck02(), new QualityChecks03.QualityCheck03(),
-                new QualityChecks04.QualityCheck04(), new QualityChecks05.QualityCheck05(),
+                new QualityChecks.CaptionedListOrTableHasCaptionAsFirstChildCheck(), new QualityChecks.CompleteTablesCheck(),
+                new QualityChecks.CorrectLangAnnotationsCheck(), new QualityChecks.DocumentHasHeadingsCheck(),
             };
             foreach (var check in checks)
                 using (var stream = new MemoryStream(file))

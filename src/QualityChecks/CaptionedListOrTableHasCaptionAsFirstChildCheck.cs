@@ -4,15 +4,15 @@ using ElementTypes;
 using FENREZA.Matterhorn.Properties;
 using System.Linq;
 
-namespace QualityChecks02
+namespace QualityChecks
 {
     /// <summary>
     /// Captioned list or table has caption as first child: warns for a table (Role25) or list
     /// (Role21, CaptionTagCheck's list parent) that holds a caption (Role07) elsewhere than first.
     /// </summary>
-    class QualityCheck02 : TagRoleVisitor
+    class CaptionedListOrTableHasCaptionAsFirstChildCheck : TagRoleVisitor
     {
-        public QualityCheck02() : base(RoleName.Role25, RoleName.Role21) { }
+        public CaptionedListOrTableHasCaptionAsFirstChildCheck() : base(RoleName.Role25, RoleName.Role21) { }
 
         protected override void VisitStructureElement(StructureElement elem)
         {

@@ -2,13 +2,13 @@ using Checks;
 using FENREZA.Matterhorn.Properties;
 using TextElements;
 
-namespace QualityChecks01
+namespace QualityChecks
 {
     /// <summary>
     /// Artifacted body paragraphs: warns for text marked as an artifact that lies in the body of the
     /// page, between the top and bottom tenths where running headers and footers sit.
     /// </summary>
-    class QualityCheck01 : PdfCheckBase
+    class ArtifactedBodyParagraphsCheck : PdfCheckBase
     {
         public override void OnText(ColoredElement text)
         {

@@ -3,13 +3,13 @@ using Checks;
 using ElementTypes;
 using FENREZA.Matterhorn.Properties;
 
-namespace QualityChecks04
+namespace QualityChecks
 {
     /// <summary>
     /// Correct lang annotations: warns for a structure element whose Lang is not a language tag
     /// (a primary subtag of letters, then subtags of letters and digits, joined by hyphens).
     /// </summary>
-    class QualityCheck04 : PdfCheckBase
+    class CorrectLangAnnotationsCheck : PdfCheckBase
     {
         private static readonly Regex LanguageTag = new Regex("^[A-Za-z]{1,8}(-[A-Za-z0-9]{1,8})*$");
 

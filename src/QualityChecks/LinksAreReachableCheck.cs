@@ -6,20 +6,20 @@ using Checks;
 using FENREZA.Matterhorn.Properties;
 using KeyModels;
 
-namespace QualityChecks07
+namespace QualityChecks
 {
     /// <summary>
     /// Links are reachable: fails a link annotation that has neither a destination nor an action.
     /// Given a client (HttpCheckSet), it also asks for the address a link's URI action names: an
     /// answer other than success fails, no answer warns.
     /// </summary>
-    class QualityCheck07 : PdfCheckBase
+    class LinksAreReachableCheck : PdfCheckBase
     {
         private readonly HttpClient client;
 
-        public QualityCheck07() { }
+        public LinksAreReachableCheck() { }
 
-        public QualityCheck07(HttpClient client)
+        public LinksAreReachableCheck(HttpClient client)
         {
             this.client = client;
         }

@@ -2,13 +2,13 @@ using System.IO;
 using Checks;
 using FENREZA.Matterhorn.Properties;
 
-namespace QualityChecks06
+namespace QualityChecks
 {
     /// <summary>
     /// Document title is not generated: warns when the title is a file name or a path, as tools
     /// write when the author gave none.
     /// </summary>
-    class QualityCheck06 : PdfCheckBase
+    class DocumentTitleIsNotGeneratedCheck : PdfCheckBase
     {
         public override void OnDocumentStart()
         {

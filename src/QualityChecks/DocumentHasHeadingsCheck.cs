@@ -4,12 +4,12 @@ using FENREZA.Matterhorn.Properties;
 using App.Roles;
 using ElementTypes;
 
-namespace QualityChecks05
+namespace QualityChecks
 {
     /// <summary>
     /// Document has headings: warns when no heading element is in the tag tree.
     /// </summary>
-    class QualityCheck05 : PdfCheckBase
+    class DocumentHasHeadingsCheck : PdfCheckBase
     {
         private bool _headingFound;
 

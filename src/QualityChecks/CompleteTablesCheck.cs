@@ -4,15 +4,15 @@ using ElementTypes;
 using FENREZA.Matterhorn.Properties;
 using System.Linq;
 
-namespace QualityChecks03
+namespace QualityChecks
 {
     /// <summary>
     /// Complete tables: warns for a table (Role25) with no rows, or with a row or row group that
     /// holds no element.
     /// </summary>
-    class QualityCheck03 : TagRoleVisitor
+    class CompleteTablesCheck : TagRoleVisitor
     {
-        public QualityCheck03() : base(RoleName.Role25) { }
+        public CompleteTablesCheck() : base(RoleName.Role25) { }
 
         protected override void VisitStructureElement(StructureElement elem)
         {
