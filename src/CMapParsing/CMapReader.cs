@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using ResourceKeys;
-using GK3PUmo3krlGdlRuhnRg = CharacterCodes;
-using qxSsJwoowx4uGZIeEMwF = Document.Names;
-using Vk5APtzjDgRPwlO5CHL = ArrayTypes;
-using Xjo5kXobEvtkBtiTPJ7q = Tokens;
 
 namespace CMapParsing
 {
@@ -54,7 +50,7 @@ namespace CMapParsing
 				bool flag = a.GetOperands()[i * 3 + 2].IsArray();
 				if (flag)
 				{
-					Vk5APtzjDgRPwlO5CHL.WidthArray array = a.GetOperands()[i * 3 + 2].AsArray();
+					ArrayTypes.WidthArray array = a.GetOperands()[i * 3 + 2].AsArray();
 					byte[][] additionalData = new byte[array.Count][];
 					for (int j = 0; j < array.Count; j++)
 					{
@@ -140,7 +136,7 @@ namespace CMapParsing
 			{
 				CMapReader.CheckOperandType(a, i * 3, typeof(PdfStrings.PdfNameObject));
 				CMapReader.CheckOperandType(a, i * 3 + 1, typeof(PdfStrings.PdfNameObject));
-				CMapReader.CheckOperandType(a, i * 3 + 2, typeof(GK3PUmo3krlGdlRuhnRg.CharacterCodeValue));
+				CMapReader.CheckOperandType(a, i * 3 + 2, typeof(CharacterCodes.CharacterCodeValue));
 				byte[] bytes = a.GetOperands()[i * 3].AsString().GetBytes();
 				byte[] bytes2 = a.GetOperands()[i * 3 + 1].AsString().GetBytes();
 				int i2 = a.GetOperands()[i * 3 + 2].AsCharacterCode().ToInt32();
@@ -163,7 +159,7 @@ namespace CMapParsing
 			for (int i = 0; i < num; i++)
 			{
 				CMapReader.CheckOperandType(a, i * 2, typeof(PdfStrings.PdfNameObject));
-				CMapReader.CheckOperandType(a, i * 2 + 1, typeof(GK3PUmo3krlGdlRuhnRg.CharacterCodeValue));
+				CMapReader.CheckOperandType(a, i * 2 + 1, typeof(CharacterCodes.CharacterCodeValue));
 				byte[] bytes = a.GetOperands()[i * 2].AsString().GetBytes();
 				int i2 = a.GetOperands()[i * 2 + 1].AsCharacterCode().ToInt32();
 				c.AddCidRange(bytes, bytes, (ushort)i2);
@@ -181,12 +177,12 @@ namespace CMapParsing
 			bool flag = a.GetOperands().Count != 2;
 			if (!flag)
 			{
-				CMapReader.CheckOperandType(a, 0, typeof(qxSsJwoowx4uGZIeEMwF.NameObject));
+				CMapReader.CheckOperandType(a, 0, typeof(Document.Names.NameObject));
 				KeyModels.CMapOperator symbol = a.GetOperands()[0].AsName().Symbol;
 				bool flag2 = symbol == KeyModels.CMapOperator.Name2;
 				if (flag2)
 				{
-					CMapReader.CheckOperandType(a, 1, typeof(qxSsJwoowx4uGZIeEMwF.NameObject));
+					CMapReader.CheckOperandType(a, 1, typeof(Document.Names.NameObject));
 					c.Name = a.GetOperands()[1].AsName().Name;
 				}
 				else
@@ -194,7 +190,7 @@ namespace CMapParsing
 					bool flag3 = symbol == KeyModels.CMapOperator.WritingMode;
 					if (flag3)
 					{
-						CMapReader.CheckOperandType(a, 1, typeof(GK3PUmo3krlGdlRuhnRg.CharacterCodeValue));
+						CMapReader.CheckOperandType(a, 1, typeof(CharacterCodes.CharacterCodeValue));
 						c.WritingMode = a.GetOperands()[1].AsCharacterCode().ToInt32();
 					}
 				}
@@ -251,7 +247,7 @@ namespace CMapParsing
 		private static ContentOperations.ContentOperation ReadOperation(Decoding.ObjectDecoder a)
 		{
 			ContentOperations.ContentOperation operation = new ContentOperations.ContentOperation();
-			Xjo5kXobEvtkBtiTPJ7q.PdfToken token = a.ReadToken();
+			Tokens.PdfToken token = a.ReadToken();
 			bool flag = token == null;
 			if (flag)
 			{
@@ -261,7 +257,7 @@ namespace CMapParsing
 			{
 				switch (token.Type)
 				{
-				case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.Keyword:
+				case Tokens.PdfToken.TokenKind.Keyword:
 				{
 					string text = (string)token.GetValue();
 					operation.SetOperatorName(text);
@@ -269,8 +265,8 @@ namespace CMapParsing
 				}
 				// A closing bracket with no matching opener cannot start an operand, so it is
 				// treated as malformed input.
-				case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.DictionaryEnd:
-				case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.ArrayEnd:
+				case Tokens.PdfToken.TokenKind.DictionaryEnd:
+				case Tokens.PdfToken.TokenKind.ArrayEnd:
 					throw new Exception(StringLookup.GetMessage(unchecked(-(1169597824)) ^ -1169671270));
 				}
 				ObjectTypes.PdfObject operand = a.ReadValue(token, 0u, 0u, true);

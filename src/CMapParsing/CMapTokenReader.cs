@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using ResourceKeys;
-using Xjo5kXobEvtkBtiTPJ7q = Tokens;
 
 namespace CMapParsing
 {
@@ -23,8 +22,8 @@ namespace CMapParsing
 			bool flag = a;
 			if (flag)
 			{
-				Xjo5kXobEvtkBtiTPJ7q.PdfToken token = this.ReadToken();
-				bool flag2 = token.Type != Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.DictionaryStart;
+				Tokens.PdfToken token = this.ReadToken();
+				bool flag2 = token.Type != Tokens.PdfToken.TokenKind.DictionaryStart;
 				if (flag2)
 				{
 					throw new Exception(string.Concat(ArchiveReader.Instance(), StringLookup.GetMessage(-2029649068 ^ -2029558702), (object)SelfHolder19.Instance03(this.InputStream)));
@@ -33,13 +32,13 @@ namespace CMapParsing
 			DictionaryTypes.DictionaryObject dictionary = new DictionaryTypes.DictionaryObject();
 			while (true)
 			{
-				Xjo5kXobEvtkBtiTPJ7q.PdfToken token = this.ReadToken();
-				bool flag3 = token.Type == Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.DictionaryEnd;
+				Tokens.PdfToken token = this.ReadToken();
+				bool flag3 = token.Type == Tokens.PdfToken.TokenKind.DictionaryEnd;
 				if (flag3)
 				{
 					break;
 				}
-				bool flag4 = token.Type == Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.HexString;
+				bool flag4 = token.Type == Tokens.PdfToken.TokenKind.HexString;
 				if (flag4)
 				{
 					KeyModels.CMapOperator key = KeyModels.CMapOperator.FromBytes((byte[])token.GetValue());

@@ -1,5 +1,4 @@
 using herJpUjahYtgTvSqrxu = PageItems;
-using R4YXcifaiRrPkjP3Y6B = ElementChildren;
 
 namespace ContentNodes
 {
@@ -32,11 +31,11 @@ namespace ContentNodes
         int Count { get; }
         bool ContainsNode(StructureTrees.IStructureTree tree);
         ElementTypes.StructureElement GetNodeAt(StructureTrees.IStructureTree tree);
-        void Remove(R4YXcifaiRrPkjP3Y6B.ElementChild element);
-        void Add(R4YXcifaiRrPkjP3Y6B.ElementChild element);
-        void Insert(int index, R4YXcifaiRrPkjP3Y6B.ElementChild element);
+        void Remove(ElementChildren.ElementChild element);
+        void Add(ElementChildren.ElementChild element);
+        void Insert(int index, ElementChildren.ElementChild element);
         void RemoveAt(int index);
-        int IndexOf(R4YXcifaiRrPkjP3Y6B.ElementChild element);
+        int IndexOf(ElementChildren.ElementChild element);
         void Clear();
     }
 }

@@ -3,7 +3,6 @@ using App.Collections;
 using OperatorDispatch;
 using System;
 using System.IO;
-using Xjo5kXobEvtkBtiTPJ7q = Tokens;
 
 namespace ContentStreamReading {
     /// <summary>
@@ -105,14 +104,14 @@ namespace ContentStreamReading {
         private static ContentOperation ReadOperation(Decoding.ObjectDecoder decoder)
         {
             ContentOperation operation = new ContentOperation();
-            Xjo5kXobEvtkBtiTPJ7q.PdfToken token = decoder.NextToken();
+            Tokens.PdfToken token = decoder.NextToken();
             if (token == null)
                 return null;
             while (true) {
                 if (token == null)
                     throw new Exception(ResourceKeys.StringLookup.GetMessage(189981970 << 2 ^ 759887186));
                 switch (token.Type) {
-                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.Keyword:
+                    case Tokens.PdfToken.TokenKind.Keyword:
                         string keyword = (string)token.yB5obsKmwG3();
                         // Unknown operators and a stray dictionary end stop the whole read with an
                         // exception instead of being skipped; a dictionary start is read as a value.
@@ -120,13 +119,13 @@ namespace ContentStreamReading {
                             throw new Exception(ResourceKeys.StringLookup.GetMessage(-1562532477 ^ -1562590055));
                         operation.SetOperatorName(keyword);
                         return operation;
-                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.StartDictionary:
+                    case Tokens.PdfToken.TokenKind.StartDictionary:
                         break;
-                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.EndDictionary:
+                    case Tokens.PdfToken.TokenKind.EndDictionary:
                         throw new Exception(ResourceKeys.StringLookup.GetMessage(-1824035525 ^ -1824125919));
-                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.StartArray:
+                    case Tokens.PdfToken.TokenKind.StartArray:
                         break;
-                    case Xjo5kXobEvtkBtiTPJ7q.PdfToken.TokenKind.EndArray:
+                    case Tokens.PdfToken.TokenKind.EndArray:
                         break;
                 }
                 ObjectTypes.PdfObject value = decoder.ReadValue(token, 0U, 0U, true);

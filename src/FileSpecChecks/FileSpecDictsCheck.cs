@@ -4,7 +4,7 @@ using Document.Names;
 using Checks;
 using ArrayTypes;
 using PdfReferences;
-using LcmGIPooue2iNGGfxGlp = PdfReferences.PdfReference;
+using PdfReference = PdfReferences.PdfReference;
 
 namespace FileSpecChecks
 {
@@ -48,7 +48,7 @@ namespace FileSpecChecks
 			};
 			// Wrapped documents are recorded here, so a wrapper reached twice is expanded only
 			// once.
-			HashSet<LcmGIPooue2iNGGfxGlp> visitedDocs = new HashSet<LcmGIPooue2iNGGfxGlp>();
+			HashSet<PdfReference> visitedDocs = new HashSet<PdfReference>();
 			// The loop ends when a pass finds no arrays, dictionaries or new wrappers. Other
 			// objects are leaves and add nothing.
 			while (content.Count > 0)
@@ -72,7 +72,7 @@ namespace FileSpecChecks
 						}
 						else
 						{
-							LcmGIPooue2iNGGfxGlp doc = statContent as LcmGIPooue2iNGGfxGlp;
+							PdfReference doc = statContent as PdfReference;
 							// A wrapper already in the set is skipped, which keeps shared or
 							// cyclic references from being expanded again.
 							bool flag3 = doc != null && visitedDocs.Add(doc);

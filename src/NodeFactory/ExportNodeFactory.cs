@@ -1,6 +1,5 @@
 using PageElements;
 using XmlElementFactories;
-using PQIB6oitlMcQkpB9f0s = AnnotationModels;
 
 namespace NodeFactory
 {
@@ -16,7 +15,7 @@ namespace NodeFactory
                 return new PageNodes.PageNode((RefModels.ContentItemReference) element); //===( Success )===>
 
             if (element.IsInline())
-                return new DocumentNodes.DocumentNode((PQIB6oitlMcQkpB9f0s.AnnotationHolder) element); //===( Success )===>
+                return new DocumentNodes.DocumentNode((AnnotationModels.AnnotationHolder) element); //===( Success )===>
 
             if (element.IsSpan())
                 return new App.Tree.Xml.TreeNodeXmlWriter((ElementTypes.StructureElement) element); //===( Success )===>

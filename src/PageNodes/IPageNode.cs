@@ -1,5 +1,4 @@
 using System;
-using JvmFITpZLI93vrPo6b1 = DocumentTree;
 
 namespace PageNodes
 {
@@ -25,7 +24,7 @@ namespace PageNodes
         /// </summary>
         int Rotate { get; set; }
         int? StructParents { get; set; }
-        JvmFITpZLI93vrPo6b1.TreeNode Parent { get; set; }
+        DocumentTree.TreeNode Parent { get; set; }
         void Invalidate();
     }
 }

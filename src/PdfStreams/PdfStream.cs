@@ -14,8 +14,8 @@ using FilterNames;
 using Document.Names;
 using StreamFilters;
 using ArrayTypes;
-using LcmGIPooue2iNGGfxGlp = PdfReferences.PdfReference;
-using dweriioojUhfORH68RC5 = PdfIntegers.PdfInteger;
+using PdfReference = PdfReferences.PdfReference;
+using PdfInteger = PdfIntegers.PdfInteger;
 
 namespace PdfStreams
 {
@@ -102,8 +102,8 @@ namespace PdfStreams
 				}
 				// The parent's 64-bit value is split into a high and a low 32-bit half that key
 				// the encryption.
-				uint d = (uint)(((LcmGIPooue2iNGGfxGlp)Parent).tRTooxcq5Z0() >> 32);
-				uint e = (uint)(((LcmGIPooue2iNGGfxGlp)Parent).tRTooxcq5Z0());
+				uint d = (uint)(((PdfReference)Parent).tRTooxcq5Z0() >> 32);
+				uint e = (uint)(((PdfReference)Parent).tRTooxcq5Z0());
 				b = encryptor.m5y4s3KgpN8(b, d, e);
 			}
 			GetDictionary().Write(a);
@@ -182,8 +182,8 @@ namespace PdfStreams
 						{
 							throw new Exception(ResourceKeys.StringLookup.GetMessage(-371769262 ^ -371828912));
 						}
-						uint d = (uint)(((LcmGIPooue2iNGGfxGlp)Parent).tRTooxcq5Z0() >> 32);
-						uint e = (uint)(((LcmGIPooue2iNGGfxGlp)Parent).tRTooxcq5Z0());
+						uint d = (uint)(((PdfReference)Parent).tRTooxcq5Z0() >> 32);
+						uint e = (uint)(((PdfReference)Parent).tRTooxcq5Z0());
 						decodedData = encryptor.m5y4s3KgpN8(decodedData, d, e);
 					}
 					if (a != null)
@@ -252,8 +252,8 @@ namespace PdfStreams
 				{
 					throw new Exception(ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029579178));
 				}
-				uint d = (uint)(((LcmGIPooue2iNGGfxGlp)Parent).tRTooxcq5Z0() >> 32);
-				uint e = (uint)(((LcmGIPooue2iNGGfxGlp)Parent).tRTooxcq5Z0());
+				uint d = (uint)(((PdfReference)Parent).tRTooxcq5Z0() >> 32);
+				uint e = (uint)(((PdfReference)Parent).tRTooxcq5Z0());
 				b = encryptor.qVg4sM8Chxl(b, d, e);
 			}
 			SetRawData(b);
@@ -263,7 +263,7 @@ namespace PdfStreams
 			{
 				throw new Exception(ResourceKeys.StringLookup.GetMessage(-1082873758 ^ -1082802370));
 			}
-			GetDictionary().RH5omq8povi(CMapOperator.fmlo9PdjFGk, new dweriioojUhfORH68RC5((int)b.Length));
+			GetDictionary().RH5omq8povi(CMapOperator.fmlo9PdjFGk, new PdfInteger((int)b.Length));
 			isEncoded = true;
 		}
 

@@ -1,5 +1,4 @@
 namespace PrinterMarkAnnotationChecks {
-    using rKg1RerDTUmByO4W1Gg = AnnotationDictionaries;
     using System;
     using TallComponents.PDF;
 
@@ -8,7 +7,7 @@ namespace PrinterMarkAnnotationChecks {
     /// once without recording anything.
     /// </summary>
     internal class PrinterMarkAnnotationCheck : Checks.PdfCheckBase {
-        public override void OnAnnotation(rKg1RerDTUmByO4W1Gg.AnnotationDictionary annotation) {
+        public override void OnAnnotation(AnnotationDictionaries.AnnotationDictionary annotation) {
             if (annotation.Type != AnnotationKinds.AnnotationType.PrinterMark) {
                 return;
             }

@@ -48,7 +48,7 @@ namespace Validation2
         /// There are two ResolveElement overloads: this one maps an annotation to its structure
         /// element, and the other maps a content item.
         /// </summary>
-        ElementTypes.StructureElement ResolveElement(rKg1RerDTUmByO4W1Gg.AnnotationDictionary annotation, Documents.IDocument document);
+        ElementTypes.StructureElement ResolveElement(AnnotationDictionaries.AnnotationDictionary annotation, Documents.IDocument document);
         bool IsValidRole(Documents.IDocument document);
         bool IsReferenced(herJpUjahYtgTvSqrxu.PageItem item);
         ElementTypes.StructureElement ResolveElement(TYo1qCbuLmsCWj4Qkks.vj1KCnbMG8ZSXBsg4De content, Documents.IDocument document);
@@ -79,8 +79,8 @@ namespace StructNodes
         int GetStructureDepth();
         int? StructParents { get; }
         Mjgjcwxxo2ekXKnnHNI.u5YKeDxfZbtFiXk4xil GetChildren();
-        bool HasNode(R4YXcifaiRrPkjP3Y6B.ElementChild element);
-        R4YXcifaiRrPkjP3Y6B.ElementChild GetFirstNode();
+        bool HasNode(ElementChildren.ElementChild element);
+        ElementChildren.ElementChild GetFirstNode();
     }
 }
 

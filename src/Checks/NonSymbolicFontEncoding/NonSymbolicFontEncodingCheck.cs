@@ -5,7 +5,7 @@ using DictionaryTypes;
 using Document.Names;
 using PdfIntegers;
 using TextElements;
-using dweriioojUhfORH68RC5 = PdfIntegers.PdfInteger;
+using PdfInteger = PdfIntegers.PdfInteger;
 using KeyModels;
 
 namespace Checks.NonSymbolicFontEncoding {
@@ -33,7 +33,7 @@ namespace Checks.NonSymbolicFontEncoding {
         if (!(dict4basefont.EKComd0G6ca(CMapOperator.VYcov5ufyMC) is NameObject dict4descriptor &&
           dict4descriptor.Symbol == CMapOperator.AYEotkXKef1 &&
           dict4basefont.EKComd0G6ca(CMapOperator.o0goH5bGova) is DictionaryObject dict4type &&
-          dict4type.EKComd0G6ca(CMapOperator.waRoHApRbqa) is dweriioojUhfORH68RC5 flags &&
+          dict4type.EKComd0G6ca(CMapOperator.waRoHApRbqa) is PdfInteger flags &&
           (flags.GetValue() & 32) != 0))
           return;
 

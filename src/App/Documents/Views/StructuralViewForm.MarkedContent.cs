@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using herJpUjahYtgTvSqrxu = PageItems;
-using R4YXcifaiRrPkjP3Y6B = ElementChildren;
 
 namespace App.Documents.Views
 {
@@ -22,7 +21,7 @@ namespace App.Documents.Views
             TreeListNode parentNode,
             ObjectKinds.ElementCollection elements)
         {
-            foreach (R4YXcifaiRrPkjP3Y6B.ElementChild element in elements)
+            foreach (ElementChildren.ElementChild element in elements)
             {
                 if (element.pLn4bhHnLK0())
                 {
@@ -61,7 +60,7 @@ namespace App.Documents.Views
         /// </summary>
         private void AppendText(ObjectKinds.ElementCollection elements, StringBuilder builder)
         {
-            foreach (R4YXcifaiRrPkjP3Y6B.ElementChild element in elements)
+            foreach (ElementChildren.ElementChild element in elements)
             {
                 if (element.pLn4bhHnLK0())
                 {
