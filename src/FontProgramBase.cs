@@ -67,8 +67,6 @@ internal abstract class FontProgramBase
 
 	public PdFont GetFontObject() => Source;
 
-	public PdFont TqAI4kmD0L() => GetFontObject();
-
 	public bool iac4Eiaqjpo() => Source.IsComposite();
 
 	/// <summary>

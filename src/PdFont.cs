@@ -50,8 +50,6 @@ internal class PdFont
 
 	public DictionaryObject GetPdfObject() => dictionary;
 
-	public DictionaryObject yvE4syDAW8D() => GetPdfObject();
-
 	public CMapOperator Subtype => dictionary.LookupName(CMapOperator.Subtype)?.Symbol;
 
 	public bool IsComposite() => Subtype == CMapOperator.Type0;

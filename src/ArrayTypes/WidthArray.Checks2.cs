@@ -8,6 +8,5 @@ namespace ArrayTypes
 		/// <summary>
 		/// The items as stored (references unresolved).
 		/// </summary>
-		public IEnumerator<PdfObject> MtOz80h0LI() => GetEnumerator();
 	}
 }

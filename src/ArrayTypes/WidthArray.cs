@@ -27,8 +27,6 @@ namespace ArrayTypes
 			}
 		}
 
-		public void lXdz0XI2Rd(PdfObject item) => Add(item);
-
 		public void InsertAt(int index, PdfObject item)
 		{
 			items.Insert(index, item);

@@ -62,7 +62,7 @@ namespace Asn1Values
 
 		protected internal override void MarkAsPrimitive ()
 		{
-			ODIoMC0iFGZ(true);
+			SetModified(true);
 		}
 
 		public override ObjectTypes.PdfObject CreateCopy ()

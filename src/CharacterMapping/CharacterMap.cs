@@ -197,7 +197,7 @@ namespace CharacterMapping {
 			try {
 				foreach( CharacterCode code in codes ) {
 					if( IsInCodeSpace ( code ))  {
-						stream.Write ( code.vfxo6xE9pIR (  ), 0, code.vfxo6xE9pIR (  ).Length);
+						stream.Write ( code.GetBytes (  ), 0, code.GetBytes (  ).Length);
 					} else {
 						allEncoded = false;
 					}
@@ -212,8 +212,8 @@ namespace CharacterMapping {
 			return allEncoded;
 		}
 		public bool TryEncodeCode( CharacterCode code, out byte [] bytes ) {
-			bytes = new byte [ code.vfxo6xE9pIR (  ).Length];
-			Buffer.BlockCopy ( code.vfxo6xE9pIR (  ), 0, bytes, 0, code.vfxo6xE9pIR (  ).Length);
+			bytes = new byte [ code.GetBytes (  ).Length];
+			Buffer.BlockCopy ( code.GetBytes (  ), 0, bytes, 0, code.GetBytes (  ).Length);
 			return IsInCodeSpace ( code );
 		}
 
@@ -243,7 +243,7 @@ namespace CharacterMapping {
 					for( int index = 0; index < ( unicode.efQo6PgnlCj (  ) / 2 ); index++ ) {
 						// Bytes are swapped because BitConverter reads the pair in the machine's
 						// little-endian order.
-						byte [] pair = new [] { unicode.vfxo6xE9pIR (  ) [ ( index * 2 ) + 1], unicode.vfxo6xE9pIR (  ) [ index * 2]};
+						byte [] pair = new [] { unicode.GetBytes (  ) [ ( index * 2 ) + 1], unicode.GetBytes (  ) [ index * 2]};
 						char character = BitConverter.ToChar ( pair, 0 );
 						chars [ index ] = character;
 					}

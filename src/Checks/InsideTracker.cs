@@ -119,7 +119,6 @@ namespace Checks
             }
 
             // Other spellings the checks use.
-            public bool h9U4WB0FrMZ() => IsTaggedContent();
             public bool ContentIsTagged() => IsTaggedContent();
             public bool ContentIsArtifacted() => IsArtifact();
             public bool IsWELRENIX2ArtifactBlock() => IsArtifact();

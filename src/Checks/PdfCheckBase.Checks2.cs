@@ -6,6 +6,5 @@ namespace Checks
 		protected void _LogFailMethodRaw(object obj, string message) => Warn(obj, message);
 
 		// The printer-mark check records its CheckFail* message on the annotation through this name.
-		protected void fIF4hETmeM7(object obj, string message) => Fail(obj, message);
 	}
 }

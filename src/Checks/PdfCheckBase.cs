@@ -130,7 +130,6 @@ namespace Checks
 		protected void SetOk() => Pass();
 		protected void MarkIteration() => Pass();
 		protected void IssueCompleted() => Pass();
-		protected void FO64hqNj3sC() => Pass();
 		protected void IssueCompleted(string message, int page, Rectangle2 region, object obj) => Pass();
 		protected void OnRuleApplies() => Pass();
 		protected void ReportPassed() => Pass();
@@ -155,7 +154,6 @@ namespace Checks
 		protected void _LogFail(string message) => Fail(message, -1, null, null);
 		protected void HandleArtifactInsideTaggedContent(object obj, string message) => Fail(obj, message);
 		protected void FailTag(object obj, string message) => Fail(obj, message);
-		protected void NYQ4hcMtjTc(object obj, string message) => Fail(obj, message);
 		protected void ReportError(object obj, string message) => Fail(obj, message);
 		protected void ReportIssue(object obj, string message) => Fail(obj, message);
 		protected void IssueCompleted(object obj, string message) => Fail(obj, message);
@@ -166,7 +164,6 @@ namespace Checks
 		protected void AddFailure(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		protected void SetStatus(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		protected void Failed(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
-		protected void as74hI9xbvh(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		protected void OnRuleViolated(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 		internal void AddError(string message, int page, Rectangle2 region, object obj) => Fail(message, page, region, obj);
 

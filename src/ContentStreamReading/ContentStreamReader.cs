@@ -130,7 +130,7 @@ namespace ContentStreamReading {
                 }
                 ObjectTypes.PdfObject value = decoder.ReadValue(token, 0U, 0U, true);
                 // Values for which this check holds are skipped and not kept as operands.
-                if (value.vey4VWMqxVp()) {
+                if (value.IsComment()) {
                     token = decoder.NextToken();
                     if (token == null) {
                         // End of stream after only skipped values counts as no operation. Once

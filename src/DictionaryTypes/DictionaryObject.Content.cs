@@ -7,8 +7,6 @@ namespace DictionaryTypes
 	{
 		public PdfObject GetObject(CMapOperator key) => Get(key);
 
-		public void RI3omF5qTLL(CMapOperator key, PdfObject value) => Add(key, value);
-
 		/// <summary>
 		/// Removes every entry.
 		/// </summary>

@@ -58,8 +58,6 @@ namespace DictionaryTypes
 
 		public void SetValue(CMapOperator key, PdfObject value) => Set(key, value);
 
-		public void RH5omq8povi(CMapOperator key, PdfObject value) => Set(key, value);
-
 		public bool Remove(CMapOperator key)
 		{
 			keys.Remove(key);
@@ -69,8 +67,6 @@ namespace DictionaryTypes
 		public bool ContainsKey(CMapOperator key) => entries.ContainsKey(key);
 
 		public IEnumerable<CMapOperator> GetKeys() => keys.ToArray();
-
-		public IEnumerable<CMapOperator> bVuom7r3AU8() => GetKeys();
 
 		/// <summary>
 		/// The entry as stored, so an indirect value is returned as its reference.
@@ -91,8 +87,6 @@ namespace DictionaryTypes
 		public PdfObject GetValue(CMapOperator key) => Get(key);
 
 		public PdfObject LookupObject(CMapOperator key) => Get(key);
-
-		public PdfObject EKComd0G6ca(CMapOperator key) => Get(key);
 
 		public DictionaryObject LookupDictionary(CMapOperator key) => Get(key) as DictionaryObject;
 
@@ -120,8 +114,6 @@ namespace DictionaryTypes
 		public WidthArray LookupArray(CMapOperator key) => Get(key) as WidthArray;
 
 		public WidthArray GetArray(CMapOperator key) => LookupArray(key);
-
-		public WidthArray a5KompsifVa(CMapOperator key) => LookupArray(key);
 
 		public NameObject LookupName(CMapOperator key) => Get(key) as NameObject;
 

@@ -109,19 +109,19 @@ namespace DocumentStatistics
         {
             for (Int32 i = 0; i < fields.Count; i++)
             {
-                FormField field = fields.p6WbsF3rpo(i);
+                FormField field = fields.Get(i);
                 // Fields that fail this check are not counted themselves; their Kids are walked
                 // recursively instead, so only the fields at the bottom of the hierarchy add to
                 // the totals.
-                if (field.UunbPQLo0h())
+                if (field.HasValue())
                 {
-                    FormFieldType? fieldType = field.rAXbrco1sY();
+                    FormFieldType? fieldType = field.GetFieldType();
                     if (fieldType == FormFieldType.Btn)
                     {
                         // A missing Ff entry is treated as 0, so a button without flags is counted
                         // as a check box.
                         var f = field.er4bfFksqv().Ff != null
-                            ? field.er4bfFksqv().Ff.MItoX91k5Vr().lgx4VK0CsuU()
+                            ? field.er4bfFksqv().Ff.AsInteger().ToInt32()
                             : 0;
 
                         // Bit 17 of the field flags (0x00010000) marks a push button; this test
@@ -185,7 +185,7 @@ namespace DocumentStatistics
                     else if (fieldType == FormFieldType.Ch)
                     {
                         var f = field.er4bfFksqv().Ff != null
-                            ? field.er4bfFksqv().Ff.MItoX91k5Vr().lgx4VK0CsuU()
+                            ? field.er4bfFksqv().Ff.AsInteger().ToInt32()
                             : 0;
 
 
@@ -242,7 +242,7 @@ namespace DocumentStatistics
             PageCollection pages = document.GetNativeHandle().Pages;
             for (Int32 i = 0; i < pages.Count; i++)
             {
-                AnnotationCollection annots = pages.jN2E1Vwoe9(i).eCk4Lu1AJBA();
+                AnnotationCollection annots = pages.jN2E1Vwoe9(i).GetAnnotations();
                 // Pages that have no annotations are skipped; they add nothing to the total.
                 if (annots != null)
                 {
@@ -250,7 +250,7 @@ namespace DocumentStatistics
                     {
                         // Annotations are grouped by the name of their subtype, so each distinct
                         // subtype gets its own row.
-                        var subtype = annots.Q00kSNpca2(j).yhtrGsFdrf().Subtype.uSForcei23Q().Symbol.Name;
+                        var subtype = annots.Q00kSNpca2(j).yhtrGsFdrf().Subtype.AsName().Symbol.Name;
                         if (annotationCounts.ContainsKey(subtype))
                         {
                             annotationCounts[subtype]++;

@@ -10,7 +10,6 @@ namespace ElementTypes
 		}
 
 		// The role-map check names the element by its own structure type (S) in its message.
-		public string kV84L1Fs3bO() => GetStructureType();
 
 		/// <summary>
 		/// The dictionary the element stands on, as the corrupt-elements check reads it (Type, S, P).

@@ -4,7 +4,5 @@ namespace ElementTypes
 	{
 		// The figure and formula alt-text checks' spellings of the alternate text.
 		public string GetAltText() => GetAlternateText();
-
-		public string gnq4LWY8XAK() => GetAlternateText();
 	}
 }

@@ -8,7 +8,5 @@ namespace Elements
         /// What shows of the element, for the structure view's highlight.
         /// </summary>
         public Rectangle2 GetBoundingBox() => GetVisibleBounds();
-
-        public TextElements.ColoredElement UDL4iuF6vTZ() => GetText();
     }
 }

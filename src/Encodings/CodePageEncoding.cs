@@ -31,7 +31,7 @@ namespace Encodings
             {
                 // The map gives the base encoding's code for this byte; -1 marks a byte with no
                 // counterpart.
-                var num2 = bF2oLSkkB3Z(QxZoLqHKx9k(), (ushort)num);
+                var num2 = ConvertCode(QxZoLqHKx9k(), (ushort)num);
                 if (num2 != -1)
                 {
                     var value = new CharacterCode((uint)num2, 1);

@@ -44,7 +44,7 @@ namespace FileSpecChecks
 			// in the pass before it.
 			List<ObjectTypes.PdfObject> content = new List<ObjectTypes.PdfObject>
 			{
-				this.CurrentDocument.t524ctrlB6i().IHI4i11CfyN().opLoRRh0OYL().Root
+				this.CurrentDocument.t524ctrlB6i().IHI4i11CfyN().GetTrailer().Root
 			};
 			// Wrapped documents are recorded here, so a wrapper reached twice is expanded only
 			// once.
@@ -92,7 +92,7 @@ namespace FileSpecChecks
 		/// </summary>
 		private IEnumerable<ObjectTypes.PdfObject> GetArrayItems(WidthArray array)
 		{
-			IEnumerator<ObjectTypes.PdfObject> enumerator = array.MtOz80h0LI();
+			IEnumerator<ObjectTypes.PdfObject> enumerator = array.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				ObjectTypes.PdfObject content = enumerator.Current;
@@ -109,29 +109,29 @@ namespace FileSpecChecks
 			NameObject typeName = dictionary.mgmomSnZqiE(KeyModels.CMapOperator.EkPotIcHWyq);
 			// Only dictionaries whose type name matches and that have the looked-up entry are
 			// tested. All other dictionaries are still descended into.
-			bool flag = typeName != null && typeName.Symbol == KeyModels.CMapOperator.wGJoHiqbb6x && dictionary.EKComd0G6ca(KeyModels.CMapOperator.g6OooLZHCnT(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185019326))) != null;
+			bool flag = typeName != null && typeName.Symbol == KeyModels.CMapOperator.wGJoHiqbb6x && dictionary.Get(KeyModels.CMapOperator.g6OooLZHCnT(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185019326))) != null;
 			if (flag)
 			{
-				ObjectTypes.PdfObject f = dictionary.EKComd0G6ca(KeyModels.CMapOperator.kvKotUEtW3E);
-				ObjectTypes.PdfObject uf = dictionary.EKComd0G6ca(KeyModels.CMapOperator.blRoHwH3hlL);
+				ObjectTypes.PdfObject f = dictionary.Get(KeyModels.CMapOperator.kvKotUEtW3E);
+				ObjectTypes.PdfObject uf = dictionary.Get(KeyModels.CMapOperator.blRoHwH3hlL);
 				// Both entries must be present; a missing F or a missing UF fails in the same way.
 				bool flag2 = f == null || uf == null;
 				if (flag2)
 				{
 					// The failure carries no element, so -1 and the nulls stand in for a missing
 					// location.
-					this.as74hI9xbvh(Resources.CheckFailFSDictsContainsFAndUF, -1, null, null);
+					this.Fail(Resources.CheckFailFSDictsContainsFAndUF, -1, null, null);
 				}
 				else
 				{
-					this.FO64hqNj3sC();
+					this.Pass();
 				}
 			}
 			// The values are yielded after the test, so each dictionary is checked once, when it
 			// is expanded.
-			foreach (KeyModels.CMapOperator key in dictionary.bVuom7r3AU8())
+			foreach (KeyModels.CMapOperator key in dictionary.GetKeys())
 			{
-				yield return dictionary.GOAomPuJoM1(key);
+				yield return dictionary.GetRaw(key);
 			}
 		}
 	}

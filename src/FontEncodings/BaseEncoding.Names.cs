@@ -12,8 +12,6 @@ namespace FontEncodings
 
         public int MapCode(BaseEncoding target, ushort code) => ConvertCode(target, code);
 
-        public int bF2oLSkkB3Z(BaseEncoding target, ushort code) => ConvertCode(target, code);
-
         public int IndexOf(EntryKey characterName) => GetCode2(characterName);
 
         public EntryKey GetName(ushort code) => GetCharacterName(code);

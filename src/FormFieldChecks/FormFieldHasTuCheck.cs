@@ -41,7 +41,7 @@ namespace FormFieldChecks
             // key.
             if (flag)
             {
-                base.FO64hqNj3sC();
+                base.Pass();
             }
             else
             {
@@ -50,13 +50,13 @@ namespace FormFieldChecks
                 // a value; only a field that needs the key and lacks it reaches the failure below.
                 if (!hasUAKeyInPdfUAFields || field.hdEbRIdKRw() != null)
                 {
-                    base.FO64hqNj3sC();
+                    base.Pass();
                 }
                 else
                 {
                     // The failure is reported against the field itself, so the report can point to
                     // it.
-                    this.jQo4hVpj7WJ(field, FontCache.Kl346hY0AJi(ArchiveReader.Kl346hY0AJi(ArchiveReader.Instance), Resources.CheckFailFormFieldHasTUKey, field.kHNbnY3XYO(), field, FontCache.Instance));
+                    this.Fail(field, FontCache.Kl346hY0AJi(ArchiveReader.Kl346hY0AJi(ArchiveReader.Instance), Resources.CheckFailFormFieldHasTUKey, field.kHNbnY3XYO(), field, FontCache.Instance));
                 }
             }
         }

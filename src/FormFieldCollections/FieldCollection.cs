@@ -33,8 +33,6 @@ namespace FormFieldCollections
 
 		public FormField Get(int index) => fields[index];
 
-		public FormField p6WbsF3rpo(int index) => Get(index);
-
 		public IEnumerator<FormField> GetEnumerator() => fields.GetEnumerator();
 
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

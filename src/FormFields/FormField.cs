@@ -65,8 +65,6 @@ namespace FormFields
 			return name != null && System.Enum.TryParse(name, false, out type) ? type : (FormFieldType?)null;
 		}
 
-		public FormFieldType? rAXbrco1sY() => GetFieldType();
-
 		public FormModels.FormFieldElement er4bfFksqv() => new FormModels.FormFieldElement(dictionary);
 
 		/// <summary>
@@ -91,8 +89,6 @@ namespace FormFields
 		/// A terminal field: one with no fields among its kids, which holds the value.
 		/// </summary>
 		public bool HasValue() => Kids == null;
-
-		public bool UunbPQLo0h() => HasValue();
 
 		protected PdfObject GetInherited(CMapOperator key) => dictionary.GetInherited(key);
 

@@ -18,19 +18,19 @@ namespace FormulaAltTextChecks
 			{
 				// Only when actual text is missing does the result of the comparison decide
 				// between pass and failure.
-				bool flag2 = !InstanceHolderThirtyEight.Kl346hY0AJi(structureElement.gnq4LWY8XAK(), InstanceHolderThirtyEight.Epsilon);
+				bool flag2 = !InstanceHolderThirtyEight.Kl346hY0AJi(structureElement.GetAlternateText(), InstanceHolderThirtyEight.Epsilon);
 				if (flag2)
 				{
-					this.FO64hqNj3sC();
+					this.Pass();
 				}
 				else
 				{
-					this.NYQ4hcMtjTc(structureElement, global::FENREZA.Matterhorn.Properties.Resources.CheckFailFormulaWithNoAltText);
+					this.Fail(structureElement, global::FENREZA.Matterhorn.Properties.Resources.CheckFailFormulaWithNoAltText);
 				}
 			}
 			else
 			{
-				this.FO64hqNj3sC();
+				this.Pass();
 			}
 		}
 

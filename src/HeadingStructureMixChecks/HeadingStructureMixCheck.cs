@@ -51,11 +51,11 @@ namespace HeadingStructureMixChecks
 			bool flag = !this.headingRoleFound || !this.headingTagFound;
 			if (flag)
 			{
-				this.FO64hqNj3sC();
+				this.Pass();
 			}
 			else
 			{
-				this.NYQ4hcMtjTc(this.lastHeadingElement, global::FENREZA.Matterhorn.Properties.Resources.CheckFailCaptionHeadingStructureTypesNotMixed);
+				this.Fail(this.lastHeadingElement, global::FENREZA.Matterhorn.Properties.Resources.CheckFailCaptionHeadingStructureTypesNotMixed);
 			}
 		}
 

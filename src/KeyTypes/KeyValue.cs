@@ -132,8 +132,6 @@ namespace KeyTypes
 		/// </summary>
 		public AnnotationLists.AnnotationList GetAnnotations() => new AnnotationLists.AnnotationList(dictionary);
 
-		public AnnotationLists.AnnotationList eCk4Lu1AJBA() => GetAnnotations();
-
 		/// <summary>
 		/// The page's content as the content layer reads it: its Contents streams, decoded and read
 		/// as one, with the page's resources. It is read once and kept until Invalidate.

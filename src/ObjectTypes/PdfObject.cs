@@ -57,8 +57,6 @@ namespace ObjectTypes
 			}
 		}
 
-		protected void ODIoMC0iFGZ(bool direct) => SetModified(direct);
-
 		protected internal virtual void MarkDirty()
 		{
 			SetModified(direct: true);
@@ -99,8 +97,6 @@ namespace ObjectTypes
 
 		public virtual bool IsIndirect() => false;
 
-		public bool r2u4VDZK1M3() => IsIndirect();
-
 		public virtual bool IsNull() => false;
 
 		public virtual bool IsBoolean() => false;
@@ -125,8 +121,6 @@ namespace ObjectTypes
 
 		public virtual bool IsName() => false;
 
-		public bool H4C4V5xWlXS() => IsName();
-
 		/// <summary>
 		/// True for literal and hexadecimal strings.
 		/// </summary>
@@ -140,16 +134,12 @@ namespace ObjectTypes
 
 		public virtual bool IsDictionary() => false;
 
-		public bool Kp44VBGQOuX() => IsDictionary();
-
 		/// <summary>
 		/// True for a dictionary and for a stream, which carries one.
 		/// </summary>
 		public virtual bool HasDictionary() => IsDictionary();
 
 		public virtual bool IsComment() => false;
-
-		public bool GNW4Vz0LqwR() => IsNull();
 
 		/// <summary>
 		/// True when the written form begins with a delimiter, so no space is needed before it.
@@ -167,15 +157,11 @@ namespace ObjectTypes
 
 		public NameObject AsName() => (NameObject)GetTarget();
 
-		public NameObject zOpo3sVoC2M() => AsName();
-
 		public CharacterCodeValue AsNumber() => (CharacterCodeValue)GetTarget();
 
 		public CharacterCodeValue AsCharacterCode() => AsNumber();
 
 		public CharacterCodeValue GetNumber() => AsNumber();
-
-		public CharacterCodeValue utpo3YVvquM() => AsNumber();
 
 		public PdfInteger AsInteger() => (PdfInteger)GetTarget();
 
@@ -183,19 +169,11 @@ namespace ObjectTypes
 
 		public PdfNameObject AsString() => (PdfNameObject)GetTarget();
 
-		public PdfNameObject JUoo3K5L5H8() => AsString();
-
-		public PdfInteger uQCo3EuPLIm() => AsInteger();
-
 		public WidthArray AsArray() => (WidthArray)GetTarget();
 
 		public WidthArray AsWidthArray() => AsArray();
 
-		public WidthArray x0qo3IvGqTj() => AsArray();
-
 		public DictionaryObject AsDictionary() => GetTarget() is PdfStream stream ? stream.GetDictionary() : (DictionaryObject)GetTarget();
-
-		public DictionaryObject cHxo3ghHVDN() => AsDictionary();
 
 		public PdfStream AsStream() => (PdfStream)GetTarget();
 	}

@@ -200,7 +200,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 1);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.Pri4IVoFafo(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+			device.Pri4IVoFafo(op.eiEo1MsPyfQ()[0].AsName());
 		}
 
 		private static void BeginCompatibility(ContentOperation op, IRenderDevice device, ref int state)
@@ -220,7 +220,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 1);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.uCk4IFSSurj(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+			device.uCk4IFSSurj(op.eiEo1MsPyfQ()[0].AsName());
 		}
 
 		private static void BeginMarkedContentWithProperties(ContentOperation op, IRenderDevice device, ref int state)
@@ -232,20 +232,20 @@ namespace OperatorDispatch
 			// The second operand must satisfy one of two type tests. If it satisfies neither, the
 			// operator is rejected before the device is called. The first test decides which
 			// overload gets it.
-			if (op.eiEo1MsPyfQ()[1].H4C4V5xWlXS() == false && op.eiEo1MsPyfQ()[1].Kp44VBGQOuX() == false)
+			if (op.eiEo1MsPyfQ()[1].IsName() == false && op.eiEo1MsPyfQ()[1].IsDictionary() == false)
 			{
 				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89694) + op.jDco1Ti4pqJ() + ResourceKeys.StringLookup.GetMessage(89744));
 			}
 
 			// When the first test holds, the operand is passed as a name. Otherwise it is passed
 			// through the other accessor.
-			if (op.eiEo1MsPyfQ()[1].H4C4V5xWlXS())
+			if (op.eiEo1MsPyfQ()[1].IsName())
 			{
-				device.sDS4b6JJTo2(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M(), op.eiEo1MsPyfQ()[1].zOpo3sVoC2M());
+				device.sDS4b6JJTo2(op.eiEo1MsPyfQ()[0].AsName(), op.eiEo1MsPyfQ()[1].AsName());
 			}
 			else
 			{
-				device.sDS4b6JJTo2(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M(), op.eiEo1MsPyfQ()[1].cHxo3ghHVDN());
+				device.sDS4b6JJTo2(op.eiEo1MsPyfQ()[0].AsName(), op.eiEo1MsPyfQ()[1].AsDictionary());
 			}
 		}
 
@@ -256,18 +256,18 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(NameObject));
 
 			// This uses the same two-way operand rule as BeginMarkedContentWithProperties.
-			if (op.eiEo1MsPyfQ()[1].H4C4V5xWlXS() == false && op.eiEo1MsPyfQ()[1].Kp44VBGQOuX() == false)
+			if (op.eiEo1MsPyfQ()[1].IsName() == false && op.eiEo1MsPyfQ()[1].IsDictionary() == false)
 			{
 				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89694) + op.jDco1Ti4pqJ() + ResourceKeys.StringLookup.GetMessage(89744));
 			}
 
-			if (op.eiEo1MsPyfQ()[1].H4C4V5xWlXS())
+			if (op.eiEo1MsPyfQ()[1].IsName())
 			{
-				device.sxX4bApnpu3(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M(), op.eiEo1MsPyfQ()[1].zOpo3sVoC2M());
+				device.sxX4bApnpu3(op.eiEo1MsPyfQ()[0].AsName(), op.eiEo1MsPyfQ()[1].AsName());
 			}
 			else
 			{
-				device.sxX4bApnpu3(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M(), op.eiEo1MsPyfQ()[1].cHxo3ghHVDN());
+				device.sxX4bApnpu3(op.eiEo1MsPyfQ()[0].AsName(), op.eiEo1MsPyfQ()[1].AsDictionary());
 			}
 		}
 
@@ -276,7 +276,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.DAc4betmmCI(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+			device.DAc4betmmCI(op.eiEo1MsPyfQ()[0].AsName());
 		}
 
 		private static void EndMarkedContent(ContentOperation op, IRenderDevice device, ref int state)
@@ -291,7 +291,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.wM74bQVjMsL(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+			device.wM74bQVjMsL(op.eiEo1MsPyfQ()[0].AsName());
 		}
 
 		private static void SetStrokeCmyk(ContentOperation op, IRenderDevice device, ref int state)
@@ -302,7 +302,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.cRY4I0812ON(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM());
+			device.cRY4I0812ON(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber());
 		}
 
 		private static void SetFillCmyk(ContentOperation op, IRenderDevice device, ref int state)
@@ -313,7 +313,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.t4h4IjGWkMM(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM());
+			device.t4h4IjGWkMM(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber());
 		}
 
 		private static void SetStrokeRgb(ContentOperation op, IRenderDevice device, ref int state)
@@ -323,7 +323,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
-			device.mOC4INHcySw(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM());
+			device.mOC4INHcySw(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber());
 		}
 
 		private static void SetFillRgb(ContentOperation op, IRenderDevice device, ref int state)
@@ -333,7 +333,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
-			device.ISC4IwHHpVs(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM());
+			device.ISC4IwHHpVs(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber());
 		}
 
 		private static void SetStrokeGray(ContentOperation op, IRenderDevice device, ref int state)
@@ -341,7 +341,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.ENy4IRFeU6W(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+			device.ENy4IRFeU6W(op.eiEo1MsPyfQ()[0].AsNumber());
 		}
 
 		private static void SetFillGray(ContentOperation op, IRenderDevice device, ref int state)
@@ -349,7 +349,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.pVU4Ix1FraI(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+			device.pVU4Ix1FraI(op.eiEo1MsPyfQ()[0].AsNumber());
 		}
 
 		/// <summary>
@@ -363,7 +363,7 @@ namespace OperatorDispatch
 			for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
 			{
 				CheckOperandType(op, i, typeof(CharacterCodeValue));
-				args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+				args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
 			}
 			device.xFc4ILxu2B0(args);
 		}
@@ -376,15 +376,15 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 
 			// Check last operand
-			if (op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].H4C4V5xWlXS()) // Is PatternName?
+			if (op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].IsName()) // Is PatternName?
 			{
 				var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count - 1];
 				for (int i = 0; i < op.eiEo1MsPyfQ().Count - 1; i++)
 				{
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
-					args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+					args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
 				}
-				device.NNG4IE4r73W(args, op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].zOpo3sVoC2M());
+				device.NNG4IE4r73W(args, op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].AsName());
 			}
 			else
 			{
@@ -392,7 +392,7 @@ namespace OperatorDispatch
 				for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
 				{
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
-					args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+					args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
 				}
 				device.NNG4IE4r73W(args);
 			}
@@ -405,7 +405,7 @@ namespace OperatorDispatch
 			for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
 			{
 				CheckOperandType(op, i, typeof(CharacterCodeValue));
-				args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+				args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
 			}
 			device.HOy4IcDUOlo(args);
 		}
@@ -415,15 +415,15 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 
 			// Check last operand
-			if (op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].H4C4V5xWlXS()) // Is PatternName?
+			if (op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].IsName()) // Is PatternName?
 			{
 				var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count - 1];
 				for (int i = 0; i < op.eiEo1MsPyfQ().Count - 1; i++)
 				{
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
-					args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+					args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
 				}
-				device.p0q4IiHUlit(args, op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].zOpo3sVoC2M());
+				device.p0q4IiHUlit(args, op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].AsName());
 			}
 			else
 			{
@@ -431,7 +431,7 @@ namespace OperatorDispatch
 				for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
 				{
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
-					args[i] = op.eiEo1MsPyfQ()[i].utpo3YVvquM();
+					args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
 				}
 				device.p0q4IiHUlit(args);
 			}
@@ -442,7 +442,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.EQs4ITkDHaV(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+			device.EQs4ITkDHaV(op.eiEo1MsPyfQ()[0].AsName());
 		}
 
 		private static void SetFillColorSpace(ContentOperation op, IRenderDevice device, ref int state)
@@ -450,7 +450,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.oB14I2NOL8k(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+			device.oB14I2NOL8k(op.eiEo1MsPyfQ()[0].AsName());
 		}
 
 		/// <summary>
@@ -462,7 +462,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 4);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(PdfNameObject));
-			device.Lm44c9hpWRS(op.eiEo1MsPyfQ()[0].JUoo3K5L5H8());
+			device.Lm44c9hpWRS(op.eiEo1MsPyfQ()[0].AsString());
 			state = 1;
 		}
 
@@ -483,7 +483,7 @@ namespace OperatorDispatch
 			for (int i = 0; i < op.eiEo1MsPyfQ().Count; i += 2)
 			{
 				CheckOperandType(op, i, typeof(NameObject));
-				setOperands.RI3omF5qTLL(op.eiEo1MsPyfQ()[i].zOpo3sVoC2M().Symbol, op.eiEo1MsPyfQ()[i + 1]);
+				setOperands.Add(op.eiEo1MsPyfQ()[i].AsName().Symbol, op.eiEo1MsPyfQ()[i + 1]);
 			}
 			device.N3q4cZRMERO(setOperands);
 		}
@@ -507,7 +507,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 2);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(WidthArray));
-			device.YRF4IQaPN7k(op.eiEo1MsPyfQ()[0].x0qo3IvGqTj());
+			device.YRF4IQaPN7k(op.eiEo1MsPyfQ()[0].AsArray());
 		}
 
 		private static void SetSpacingAndShowText(ContentOperation op, IRenderDevice device, ref int state)
@@ -517,7 +517,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(PdfNameObject));
-			device.gKE4cCgYBdv(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].JUoo3K5L5H8());
+			device.gKE4cCgYBdv(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsString());
 		}
 
 		private static void MoveToNextLineAndShowText(ContentOperation op, IRenderDevice device, ref int state)
@@ -554,7 +554,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
 			CheckOperandType(op, 4, typeof(CharacterCodeValue));
 			CheckOperandType(op, 5, typeof(CharacterCodeValue));
-			device.vUR4IKqwnCZ(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM(), op.eiEo1MsPyfQ()[4].utpo3YVvquM(), op.eiEo1MsPyfQ()[5].utpo3YVvquM());
+			device.vUR4IKqwnCZ(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber(), op.eiEo1MsPyfQ()[4].AsNumber(), op.eiEo1MsPyfQ()[5].AsNumber());
 		}
 
 		private static void MoveTextPositionSetLeading(ContentOperation op, IRenderDevice device, ref int state)
@@ -563,7 +563,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.UmO4IWEENnE(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+			device.UmO4IWEENnE(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber());
 		}
 
 		private static void MoveTextPosition(ContentOperation op, IRenderDevice device, ref int state)
@@ -572,7 +572,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.EMj4IUXDIXa(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+			device.EMj4IUXDIXa(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber());
 		}
 
 		private static void SetTextRise(ContentOperation op, IRenderDevice device, ref int state)
@@ -581,7 +581,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.WgY4IAuKRoH(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+			device.WgY4IAuKRoH(op.eiEo1MsPyfQ()[0].AsNumber());
 		}
 
 		private static void SetTextRenderingMode(ContentOperation op, IRenderDevice device, ref int state)
@@ -589,7 +589,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(IntegerValue));
-			device.Vqj4IGVkuX2(op.eiEo1MsPyfQ()[0].uQCo3EuPLIm());
+			device.Vqj4IGVkuX2(op.eiEo1MsPyfQ()[0].AsInteger());
 		}
 
 		private static void SetFont(ContentOperation op, IRenderDevice device, ref int state)
@@ -598,7 +598,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(NameObject));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.Mrj4IBFNwMc(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+			device.Mrj4IBFNwMc(op.eiEo1MsPyfQ()[0].AsName(), op.eiEo1MsPyfQ()[1].AsNumber());
 		}
 
 		private static void SetTextLeading(ContentOperation op, IRenderDevice device, ref int state)
@@ -606,7 +606,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.Xut4IDYl2wI(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+			device.Xut4IDYl2wI(op.eiEo1MsPyfQ()[0].AsNumber());
 		}
 
 		private static void SetHorizontalScaling(ContentOperation op, IRenderDevice device, ref int state)
@@ -614,7 +614,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.l7Q4IY9tJhb(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+			device.l7Q4IY9tJhb(op.eiEo1MsPyfQ()[0].AsNumber());
 		}
 
 		private static void SetWordSpacing(ContentOperation op, IRenderDevice device, ref int state)
@@ -622,7 +622,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.NFH4IakYiTN(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+			device.NFH4IakYiTN(op.eiEo1MsPyfQ()[0].AsNumber());
 		}
 
 		private static void SetCharacterSpacing(ContentOperation op, IRenderDevice device, ref int state)
@@ -630,7 +630,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.TOI4I1QgMEn(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+			device.TOI4I1QgMEn(op.eiEo1MsPyfQ()[0].AsNumber());
 		}
 
 		private static void EndText(ContentOperation op, IRenderDevice device, ref int state)
@@ -763,7 +763,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.jNk4I75XylH(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM());
+			device.jNk4I75XylH(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber());
 			state = 8;
 		}
 
@@ -793,7 +793,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.AXC4co63MZi(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM());
+			device.AXC4co63MZi(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber());
 		}
 
 		private static void CurveToV(ContentOperation op, IRenderDevice device, ref int state)
@@ -804,7 +804,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.Qof4Iet6X7H(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM());
+			device.Qof4Iet6X7H(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber());
 		}
 
 		private static void CurveTo(ContentOperation op, IRenderDevice device, ref int state)
@@ -817,7 +817,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
 			CheckOperandType(op, 4, typeof(CharacterCodeValue));
 			CheckOperandType(op, 5, typeof(CharacterCodeValue));
-			device.YKU4IMcvB69(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM(), op.eiEo1MsPyfQ()[4].utpo3YVvquM(), op.eiEo1MsPyfQ()[5].utpo3YVvquM());
+			device.YKU4IMcvB69(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber(), op.eiEo1MsPyfQ()[4].AsNumber(), op.eiEo1MsPyfQ()[5].AsNumber());
 		}
 
 		private static void LineTo(ContentOperation op, IRenderDevice device, ref int state)
@@ -826,7 +826,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.uPq4IX7XAP3(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+			device.uPq4IX7XAP3(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber());
 		}
 
 		private static void MoveTo(ContentOperation op, IRenderDevice device, ref int state)
@@ -837,7 +837,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.gPB4IreF9B5(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+			device.gPB4IreF9B5(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber());
 			state = 8;
 		}
 
@@ -853,7 +853,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
 			CheckOperandType(op, 4, typeof(CharacterCodeValue));
 			CheckOperandType(op, 5, typeof(CharacterCodeValue));
-			device.UvA4Iu7SKfa(op.eiEo1MsPyfQ()[0].utpo3YVvquM(), op.eiEo1MsPyfQ()[1].utpo3YVvquM(), op.eiEo1MsPyfQ()[2].utpo3YVvquM(), op.eiEo1MsPyfQ()[3].utpo3YVvquM(), op.eiEo1MsPyfQ()[4].utpo3YVvquM(), op.eiEo1MsPyfQ()[5].utpo3YVvquM());
+			device.UvA4Iu7SKfa(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber(), op.eiEo1MsPyfQ()[4].AsNumber(), op.eiEo1MsPyfQ()[5].AsNumber());
 		}
 
 		private static void RestoreGraphicsState(ContentOperation op, IRenderDevice device, ref int state)
@@ -877,7 +877,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.YqH4IORQBPJ(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M());
+			device.YqH4IORQBPJ(op.eiEo1MsPyfQ()[0].AsName());
 		}
 
 		private static void SetFlatness(ContentOperation op, IRenderDevice device, ref int state)
@@ -885,7 +885,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.kiQ4InT95gd(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+			device.kiQ4InT95gd(op.eiEo1MsPyfQ()[0].AsNumber());
 		}
 
 		private static void SetRenderingIntent(ContentOperation op, IRenderDevice device, ref int state)
@@ -893,7 +893,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.kbr4IgVu56D(ToRenderingIntent(op.eiEo1MsPyfQ()[0].zOpo3sVoC2M()));
+			device.kbr4IgVu56D(ToRenderingIntent(op.eiEo1MsPyfQ()[0].AsName()));
 		}
 
 		private static void SetDash(ContentOperation op, IRenderDevice device, ref int state)
@@ -902,7 +902,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(WidthArray));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.OlO4IyI5P6n(op.eiEo1MsPyfQ()[0].x0qo3IvGqTj(), op.eiEo1MsPyfQ()[1].utpo3YVvquM());
+			device.OlO4IyI5P6n(op.eiEo1MsPyfQ()[0].AsArray(), op.eiEo1MsPyfQ()[1].AsNumber());
 		}
 
 		private static void SetMiterLimit(ContentOperation op, IRenderDevice device, ref int state)
@@ -910,7 +910,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.fpq4IkbavDW(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+			device.fpq4IkbavDW(op.eiEo1MsPyfQ()[0].AsNumber());
 		}
 
 		private static void SetLineJoin(ContentOperation op, IRenderDevice device, ref int state)
@@ -918,7 +918,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(IntegerValue));
-			device.Bti4IS6vWMF(op.eiEo1MsPyfQ()[0].uQCo3EuPLIm());
+			device.Bti4IS6vWMF(op.eiEo1MsPyfQ()[0].AsInteger());
 		}
 
 		private static void SetLineCap(ContentOperation op, IRenderDevice device, ref int state)
@@ -926,7 +926,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(IntegerValue));
-			device.i8t4IJc87eK(op.eiEo1MsPyfQ()[0].uQCo3EuPLIm());
+			device.i8t4IJc87eK(op.eiEo1MsPyfQ()[0].AsInteger());
 		}
 
 		private static void SetLineWidth(ContentOperation op, IRenderDevice device, ref int state)
@@ -936,7 +936,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 11);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.IlU4I5XC1B0(op.eiEo1MsPyfQ()[0].utpo3YVvquM());
+			device.IlU4I5XC1B0(op.eiEo1MsPyfQ()[0].AsNumber());
 		}
 		#endregion // Operations
 

@@ -14,10 +14,6 @@ namespace PageItems
         /// </summary>
         public bool aLB4g6qOdGF() => MCID.HasValue;
 
-        public ElementCollection JU24cELpBDn() => GetResources();
-
-        public StructureElement r104cssmJvb(IStructureTree tree) => GetNodeAt(tree);
-
         public PageItem GetProperties() => this;
 
         public bool BelongsTo(IStructureTree tree) => ContainsNode(tree);

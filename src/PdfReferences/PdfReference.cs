@@ -116,8 +116,6 @@ namespace PdfReferences
 			return objectNumber;
 		}
 
-		internal ulong tRTooxcq5Z0() => GetObjectNumber();
-
 		internal void SetObjectNumber(ulong value)
 		{
 			objectNumber = value;

@@ -73,7 +73,7 @@ namespace PdfStreams
 
 		protected internal override void MarkAsStream ()
 		{
-			ODIoMC0iFGZ(false);
+			SetModified(false);
 		}
 
 		public override PdfObject CreateCopy ()
@@ -96,14 +96,14 @@ namespace PdfStreams
 			FilterEntry[] c = GetFilters();
 			if (encryptor != null && rawDataUnencrypted)
 			{
-				if (!(Parent.r2u4VDZK1M3()))
+				if (!(Parent.IsIndirect()))
 				{
 					throw new Exception(ResourceKeys.StringLookup.GetMessage(1396435778 ^ 1396374592));
 				}
 				// The parent's 64-bit value is split into a high and a low 32-bit half that key
 				// the encryption.
-				uint d = (uint)(((PdfReference)Parent).tRTooxcq5Z0() >> 32);
-				uint e = (uint)(((PdfReference)Parent).tRTooxcq5Z0());
+				uint d = (uint)(((PdfReference)Parent).GetObjectNumber() >> 32);
+				uint e = (uint)(((PdfReference)Parent).GetObjectNumber());
 				b = encryptor.m5y4s3KgpN8(b, d, e);
 			}
 			GetDictionary().Write(a);
@@ -178,12 +178,12 @@ namespace PdfStreams
 					bool b = ((a != null) && (a.Length != 0) && (a[0].Name.Symbol == vsAFVWoug65R9cbdPNbN.Af2ousLF7U2.Symbol));
 					if (encryptor != null && !b)
 					{
-						if (!(Parent.r2u4VDZK1M3()))
+						if (!(Parent.IsIndirect()))
 						{
 							throw new Exception(ResourceKeys.StringLookup.GetMessage(-371769262 ^ -371828912));
 						}
-						uint d = (uint)(((PdfReference)Parent).tRTooxcq5Z0() >> 32);
-						uint e = (uint)(((PdfReference)Parent).tRTooxcq5Z0());
+						uint d = (uint)(((PdfReference)Parent).GetObjectNumber() >> 32);
+						uint e = (uint)(((PdfReference)Parent).GetObjectNumber());
 						decodedData = encryptor.m5y4s3KgpN8(decodedData, d, e);
 					}
 					if (a != null)
@@ -248,12 +248,12 @@ namespace PdfStreams
 			}
 			if (encryptor != null && !(a != null && a.Length != 0 && a[0].Name.Symbol == vsAFVWoug65R9cbdPNbN.Af2ousLF7U2.Symbol))
 			{
-				if (!(Parent.r2u4VDZK1M3()))
+				if (!(Parent.IsIndirect()))
 				{
 					throw new Exception(ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029579178));
 				}
-				uint d = (uint)(((PdfReference)Parent).tRTooxcq5Z0() >> 32);
-				uint e = (uint)(((PdfReference)Parent).tRTooxcq5Z0());
+				uint d = (uint)(((PdfReference)Parent).GetObjectNumber() >> 32);
+				uint e = (uint)(((PdfReference)Parent).GetObjectNumber());
 				b = encryptor.qVg4sM8Chxl(b, d, e);
 			}
 			SetRawData(b);
@@ -263,7 +263,7 @@ namespace PdfStreams
 			{
 				throw new Exception(ResourceKeys.StringLookup.GetMessage(-1082873758 ^ -1082802370));
 			}
-			GetDictionary().RH5omq8povi(CMapOperator.fmlo9PdjFGk, new PdfInteger((int)b.Length));
+			GetDictionary().Set(CMapOperator.fmlo9PdjFGk, new PdfInteger((int)b.Length));
 			isEncoded = true;
 		}
 
@@ -305,25 +305,25 @@ namespace PdfStreams
 		[global::System.Runtime.CompilerServices.SpecialName]
 		public FilterEntry[] GetFilters ()
 		{
-			PdfObject a = GetDictionary().EKComd0G6ca(CMapOperator.e3coHLByhIk);
+			PdfObject a = GetDictionary().Get(CMapOperator.e3coHLByhIk);
 			if (a == null)
 			{
 				return null;
 			}
-			if (a.H4C4V5xWlXS())
+			if (a.IsName())
 			{
 				// Parameters come from the first of two keys that holds a dictionary.
 				DictionaryObject b = GetDictionary().dhwomnbfZpI(CMapOperator.INboCW15XoV) ?? GetDictionary().dhwomnbfZpI(CMapOperator.X21oH32yVa5);
 				return new FilterEntry[]
 				{
-					new FilterEntry(new vsAFVWoug65R9cbdPNbN(a.zOpo3sVoC2M().Symbol), b, encryptor)
+					new FilterEntry(new vsAFVWoug65R9cbdPNbN(a.AsName().Symbol), b, encryptor)
 				};
 			}
 			// An array of filter names pairs each one with the parameter entry at the same index.
 			if (a is WidthArray)
 			{
-				WidthArray c = a.x0qo3IvGqTj();
-				WidthArray d = GetDictionary().a5KompsifVa(CMapOperator.INboCW15XoV) ?? GetDictionary().a5KompsifVa(CMapOperator.X21oH32yVa5);
+				WidthArray c = a.AsArray();
+				WidthArray d = GetDictionary().LookupArray(CMapOperator.INboCW15XoV) ?? GetDictionary().LookupArray(CMapOperator.X21oH32yVa5);
 				FilterEntry[] e = new FilterEntry[c.Count];
 				for (int i = 0; i < c.Count; i++)
 				{
@@ -332,11 +332,11 @@ namespace PdfStreams
 					{
 						n = new DictionaryObject();
 					}
-					else if (d.DTxzWIImwm(i).Kp44VBGQOuX())
+					else if (d.DTxzWIImwm(i).IsDictionary())
 					{
 						n = d.HuuzgbuGX9(i);
 					}
-					else if (d.DTxzWIImwm(i).GNW4Vz0LqwR())
+					else if (d.DTxzWIImwm(i).IsNull())
 					{
 						n = new DictionaryObject();
 					}
@@ -364,28 +364,28 @@ namespace PdfStreams
 			if (a == null || a.Length == 0)
 			{
 				// No filters removes the filter key and both parameter keys.
-				GetDictionary().RH5omq8povi(CMapOperator.e3coHLByhIk, null);
-				GetDictionary().RH5omq8povi(CMapOperator.INboCW15XoV, null);
-				GetDictionary().RH5omq8povi(CMapOperator.X21oH32yVa5, null);
+				GetDictionary().Set(CMapOperator.e3coHLByhIk, null);
+				GetDictionary().Set(CMapOperator.INboCW15XoV, null);
+				GetDictionary().Set(CMapOperator.X21oH32yVa5, null);
 			}
 			else if (a.Length == 1)
 			{
-				GetDictionary().RH5omq8povi(CMapOperator.e3coHLByhIk, new NameObject(a[0].Name.Symbol));
-				GetDictionary().RH5omq8povi(CMapOperator.INboCW15XoV, a[0].GetParameters());
-				GetDictionary().RH5omq8povi(CMapOperator.X21oH32yVa5, null);
+				GetDictionary().Set(CMapOperator.e3coHLByhIk, new NameObject(a[0].Name.Symbol));
+				GetDictionary().Set(CMapOperator.INboCW15XoV, a[0].GetParameters());
+				GetDictionary().Set(CMapOperator.X21oH32yVa5, null);
 			}
 			else
 			{
-				GetDictionary().RH5omq8povi(CMapOperator.X21oH32yVa5, null);
+				GetDictionary().Set(CMapOperator.X21oH32yVa5, null);
 				WidthArray c = new WidthArray();
 				WidthArray d = new WidthArray();
 				foreach (FilterEntry n in a)
 				{
-					c.lXdz0XI2Rd(new NameObject(n.Name.Symbol));
-					d.lXdz0XI2Rd(n.GetParameters() ?? (PdfObject)new NullValue());
+					c.Add(new NameObject(n.Name.Symbol));
+					d.Add(n.GetParameters() ?? (PdfObject)new NullValue());
 				}
-				GetDictionary().RH5omq8povi(CMapOperator.e3coHLByhIk, c);
-				GetDictionary().RH5omq8povi(CMapOperator.INboCW15XoV, d);
+				GetDictionary().Set(CMapOperator.e3coHLByhIk, c);
+				GetDictionary().Set(CMapOperator.INboCW15XoV, d);
 			}
 			decodedData = b;
 			isEncoded = false;

@@ -18,7 +18,7 @@ namespace PredefinedCMapChecks
 
         public override void OnText(ColoredElement element)
         {
-            FontProgramBase font = element.r0p4iX99rac().Font;
+            FontProgramBase font = element.TextState().Font;
 
             if (!font.iac4Eiaqjpo())
             {
@@ -34,7 +34,7 @@ namespace PredefinedCMapChecks
 
             try
             {
-                PdfStream source = font.TqAI4kmD0L().yvE4syDAW8D().EKComd0G6ca(CMapOperator.Encoding2) as PdfStream;
+                PdfStream source = font.GetFontObject().GetPdfObject().Get(CMapOperator.Encoding2) as PdfStream;
 
                 // A name or missing encoding is left to the predefined-or-embedded check; only
                 // embedded streams are inspected here.
@@ -43,7 +43,7 @@ namespace PredefinedCMapChecks
                     return;
                 }
 
-                PdfObject encoding = source.GetDictionary().EKComd0G6ca(CMapOperator.UseCMap);
+                PdfObject encoding = source.GetDictionary().Get(CMapOperator.UseCMap);
                 // An embedded CMap with no UseCMap entry refers to nothing, so there is nothing to
                 // fail.
                 if (encoding == null)
@@ -56,17 +56,17 @@ namespace PredefinedCMapChecks
                 // the rule.
                 if (nameEncoding == null)
                 {
-                    diD4hLe4Eqw(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapOnlyReferencesToPredefinedCMaps);
+                    Fail(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapOnlyReferencesToPredefinedCMaps);
                     return;
                 }
 
                 if (!PredefinedCMapRegistry.LLg4npHLJxY(nameEncoding.Name).HasValue)
                 {
-                    diD4hLe4Eqw(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapOnlyReferencesToPredefinedCMaps);
+                    Fail(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapOnlyReferencesToPredefinedCMaps);
                     return;
                 }
 
-                FO64hqNj3sC();
+                Pass();
             }
             catch
             {

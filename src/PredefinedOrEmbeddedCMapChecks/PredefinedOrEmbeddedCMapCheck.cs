@@ -18,7 +18,7 @@ namespace PredefinedOrEmbeddedCMapChecks
 
         public override void OnText(ColoredElement element)
         {
-            FontProgramBase font = element.r0p4iX99rac().Font;
+            FontProgramBase font = element.TextState().Font;
 
             if (!font.iac4Eiaqjpo())
             {
@@ -34,11 +34,11 @@ namespace PredefinedOrEmbeddedCMapChecks
 
             try
             {
-                PdfObject encoding = font.TqAI4kmD0L().yvE4syDAW8D().EKComd0G6ca(CMapOperator.Encoding2);
+                PdfObject encoding = font.GetFontObject().GetPdfObject().Get(CMapOperator.Encoding2);
                 // A missing encoding is neither predefined nor embedded, so it fails.
                 if (encoding == null)
                 {
-                    diD4hLe4Eqw(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapPredefinedOrEmbedded);
+                    Fail(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapPredefinedOrEmbedded);
                     return;
                 }
 
@@ -52,11 +52,11 @@ namespace PredefinedOrEmbeddedCMapChecks
                     {
                         if (PredefinedCMapRegistry.LLg4npHLJxY(nameEncoding.Name).HasValue)
                         {
-                            FO64hqNj3sC();
+                            Pass();
                         }
                         else
                         {
-                            diD4hLe4Eqw(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapPredefinedOrEmbedded);
+                            Fail(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapPredefinedOrEmbedded);
                         }
                     }
 
@@ -66,7 +66,7 @@ namespace PredefinedOrEmbeddedCMapChecks
                 //OK if CMap is an embedded stream
                 if (encoding is PdfStream)
                 {
-                    FO64hqNj3sC();
+                    Pass();
                 }
             }
             catch

@@ -21,11 +21,11 @@ namespace PrinterMarkAnnotationChecks {
                 // A missing element and a failed tag test take the same path. The failure message
                 // is recorded only when an element exists and passes the test.
                 if (element == null || !TagUtilsWrapper.Nqe4cV6exRN(element)) {
-                    FO64hqNj3sC();
+                    Pass();
                     return;
                 }
 
-                fIF4hETmeM7(
+                Fail(
                     annotation,
                     FENREZA.Matterhorn.Properties.Resources.CheckFailPrinterMarkAnnotationaNotTagged);
             } finally {

@@ -16,7 +16,7 @@ namespace PrivateTagChecks {
             // If nothing can be resolved, it takes the same call as a role that passes, then
             // stops.
             if (mappedElement == null) {
-                FO64hqNj3sC();
+                Pass();
                 return;
             }
 
@@ -30,11 +30,11 @@ namespace PrivateTagChecks {
             if (TagUtilsWrapper.dBr4BRF8V2x(role)) {
                 // The report is attached to the original element, not the mapped one, so it points
                 // at the tag as written.
-                NYQ4hcMtjTc(
+                Fail(
                     element,
                     FENREZA.Matterhorn.Properties.Resources.CheckFailPrivateTagInvalidSyntax);
             } else {
-                FO64hqNj3sC();
+                Pass();
             }
         }
 

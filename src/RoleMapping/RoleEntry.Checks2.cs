@@ -13,7 +13,5 @@ namespace RoleMapping
 		public static bool IsStandardTag(string role) => TaggedStructure.Analysis.StructureTreeHelper.IsStandardRole(role);
 
 		public static bool PXXsFdXd3i(string role) => IsStandardTag(role);
-
-		public Dictionary<string, string> mAIsy29lqA() => GetRoleMap();
 	}
 }

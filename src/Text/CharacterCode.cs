@@ -59,8 +59,6 @@ namespace Text
 
 		public byte[] GetBytes() => bytes;
 
-		public byte[] vfxo6xE9pIR() => GetBytes();
-
 		public byte[] GetFormattedBytes() => GetBytes();
 
 		public bool Equals(CharacterCode other)

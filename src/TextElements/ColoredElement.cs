@@ -30,8 +30,6 @@ namespace TextElements
 
         public TextState TextState() => textState;
 
-        public TextState r0p4iX99rac() => TextState();
-
         public override bool IsText() => true;
 
         /// <summary>

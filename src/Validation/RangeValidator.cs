@@ -69,11 +69,11 @@ namespace Validation
 
             // Every byte must lie within its own bounds, so with bounds {0x20,0x20}..{0x7F,0x7F}
             // the code {0x30,0x10} fails on its second byte.
-            for (int index = 0; index < code.vfxo6xE9pIR().Length; index++)
+            for (int index = 0; index < code.GetBytes().Length; index++)
             {
-                if (code.vfxo6xE9pIR()[index] >= LowerBound.vfxo6xE9pIR()[index])
+                if (code.GetBytes()[index] >= LowerBound.GetBytes()[index])
                 {
-                    if (code.vfxo6xE9pIR()[index] <= UpperBound.vfxo6xE9pIR()[index])
+                    if (code.GetBytes()[index] <= UpperBound.GetBytes()[index])
                     {
                         continue;
                     }

@@ -29,11 +29,11 @@ namespace oaypuK4kNDqJrxY9NmB2
 				bool flag2 = TagUtilsWrapper.dBr4BRF8V2x(type);
 				if (flag2)
 				{
-					this.NYQ4hcMtjTc(structureElement, global::FENREZA.Matterhorn.Properties.Resources.CheckFailLblTagInvalidSyntax);
+					this.Fail(structureElement, global::FENREZA.Matterhorn.Properties.Resources.CheckFailLblTagInvalidSyntax);
 				}
 				else
 				{
-					this.FO64hqNj3sC();
+					this.Pass();
 				}
 			}
 		}

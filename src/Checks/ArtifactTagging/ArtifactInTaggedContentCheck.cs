@@ -22,7 +22,7 @@ namespace Checks.ArtifactTagging {
       if (!RoleName.Role50.Matches(a.Tag))
         return;
 
-      if (InsideManager.MarkedContent.h9U4WB0FrMZ()) {
+      if (InsideManager.MarkedContent.IsTaggedContent()) {
         HandleArtifactInsideTaggedContent(a, Resources.CheckFailNoArtifactInTaggedContent);
       } else {
         IssueCompleted();

@@ -11,7 +11,7 @@ namespace Checks.NonStandardRoleRemapping {
   internal class NonStandardRoleRemapCheck : PdfCheckBase {
     public override void OnRoleMapping(string a, string b) {
       if (RoleEntry.PXXsFdXd3i(b) ||
-        PdfRoleMap.mAIsy29lqA().ContainsKey(b)) {
+        PdfRoleMap.GetRoleMap().ContainsKey(b)) {
         IssueCompleted();
       } else {
         Issue(System.String.Format(
@@ -26,13 +26,13 @@ namespace Checks.NonStandardRoleRemapping {
       // The null checks only guard the map lookup, so a null role passes only when PXXsFdXd3i
       // accepts null.
       if (RoleEntry.PXXsFdXd3i(tagRole) ||
-        PdfRoleMap != null && tagRole != null && PdfRoleMap.mAIsy29lqA().ContainsKey(tagRole)) {
+        PdfRoleMap != null && tagRole != null && PdfRoleMap.GetRoleMap().ContainsKey(tagRole)) {
         // Standard structure type, no issue
         IssueCompleted();
       } else {
         // Non-standard structure type, not remapped, issue error
         IssueCompleted(
-          a, System.String.Format(Resources.CheckFailNonStandardStructureTypeIsRemapped, a.kV84L1Fs3bO(), System.String.Empty));
+          a, System.String.Format(Resources.CheckFailNonStandardStructureTypeIsRemapped, a.GetStructureType(), System.String.Empty));
       }
     }
 

@@ -17,7 +17,7 @@ namespace Checks.NonSymbolicFontEncoding {
     private readonly List<FontProgramBase> checkedFonts;
 
     public override void OnText(ColoredElement a) {
-      FontProgramBase font = a.r0p4iX99rac().Font;
+      FontProgramBase font = a.TextState().Font;
       // Each font program is judged once, on the first text drawn with it. The finally block
       // records the font even when a check returns early or throws.
       if (this.checkedFonts.Contains(font))
@@ -27,17 +27,17 @@ namespace Checks.NonSymbolicFontEncoding {
         if (font.iac4Eiaqjpo())
           return;
 
-        var dict4basefont = font.TqAI4kmD0L().yvE4syDAW8D();
+        var dict4basefont = font.GetFontObject().GetPdfObject();
         // Fonts that fail any part of this chain return without an issue, and so does any entry of
         // an unexpected type.
-        if (!(dict4basefont.EKComd0G6ca(CMapOperator.VYcov5ufyMC) is NameObject dict4descriptor &&
+        if (!(dict4basefont.Get(CMapOperator.VYcov5ufyMC) is NameObject dict4descriptor &&
           dict4descriptor.Symbol == CMapOperator.AYEotkXKef1 &&
-          dict4basefont.EKComd0G6ca(CMapOperator.o0goH5bGova) is DictionaryObject dict4type &&
-          dict4type.EKComd0G6ca(CMapOperator.waRoHApRbqa) is PdfInteger flags &&
+          dict4basefont.Get(CMapOperator.o0goH5bGova) is DictionaryObject dict4type &&
+          dict4type.Get(CMapOperator.waRoHApRbqa) is PdfInteger flags &&
           (flags.GetValue() & 32) != 0))
           return;
 
-        var encoding = dict4basefont.EKComd0G6ca(CMapOperator.Encoding2);
+        var encoding = dict4basefont.Get(CMapOperator.Encoding2);
         if (encoding == null) {
           IssueCompleted(a, Resources.CheckFailNonSymbolicTTFontContainsEncoding);
           return;
@@ -49,7 +49,7 @@ namespace Checks.NonSymbolicFontEncoding {
 
         IssueCompleted();
 
-        var basedOn = dict4encoding.EKComd0G6ca(CMapOperator.NIqo4xnRWfl);
+        var basedOn = dict4encoding.Get(CMapOperator.NIqo4xnRWfl);
         if (basedOn == null) {
           IssueCompleted(a, Resources.CheckFailNonSymbolicTTFontContainsEncoding);
           return;

@@ -20,7 +20,7 @@ namespace Checks.NonSymbolicFontGlyphNames {
     private readonly List<FontProgramBase> checkedFonts;
 
     public override void OnText(ColoredElement a) {
-      FontProgramBase font = a.r0p4iX99rac().Font;
+      FontProgramBase font = a.TextState().Font;
       if (this.checkedFonts.Contains(font))
         return;
 
@@ -28,14 +28,14 @@ namespace Checks.NonSymbolicFontGlyphNames {
         if (font.iac4Eiaqjpo())
           return;
 
-        var dict4basefont = font.TqAI4kmD0L().yvE4syDAW8D();
-        if (!(dict4basefont.EKComd0G6ca(CMapOperator.VYcov5ufyMC) is NameObject dict4descriptor &&
+        var dict4basefont = font.GetFontObject().GetPdfObject();
+        if (!(dict4basefont.Get(CMapOperator.VYcov5ufyMC) is NameObject dict4descriptor &&
           dict4descriptor.Symbol == CMapOperator.AYEotkXKef1 &&
-          dict4basefont.EKComd0G6ca(CMapOperator.o0goH5bGova) is DictionaryObject dict4type &&
-          dict4type.EKComd0G6ca(CMapOperator.waRoHApRbqa) is PdfInteger flags &&
+          dict4basefont.Get(CMapOperator.o0goH5bGova) is DictionaryObject dict4type &&
+          dict4type.Get(CMapOperator.waRoHApRbqa) is PdfInteger flags &&
           (flags.GetValue() & 32) != 0 &&
-          dict4basefont.EKComd0G6ca(CMapOperator.Encoding2) is DictionaryObject dict4encoding &&
-          dict4encoding.EKComd0G6ca(CMapOperator.nESoHowohWB) is WidthArray differences))
+          dict4basefont.Get(CMapOperator.Encoding2) is DictionaryObject dict4encoding &&
+          dict4encoding.Get(CMapOperator.nESoHowohWB) is WidthArray differences))
           return;
 
         // Only name entries are checked; numeric codes in the array are skipped.

@@ -16,7 +16,7 @@ namespace Checks.RoleMappingCycles {
         Issue(System.String.Format(
           Resources.CheckFailNoCircularMappings, a, System.String.Empty));
       } else {
-        var roleMap = PdfRoleMap.mAIsy29lqA();
+        var roleMap = PdfRoleMap.GetRoleMap();
         var visitedRoles = new List<string>();
         var roleTmp = a;
         // visitedRoles stops the walk. Example: A→B, B→A with target C visits A, then B, then

@@ -23,27 +23,27 @@ namespace App.Documents.Views
         {
             foreach (ElementChildren.ElementChild element in elements)
             {
-                if (element.pLn4bhHnLK0())
+                if (element.IsContainer())
                 {
-                    if (element.A8R4bkuoVk4().IsMarkedContent() &&
-                        element.C7O4bqe3RPJ().aLB4g6qOdGF())
+                    if (element.GetResources().IsMarkedContent() &&
+                        element.AsContainer().aLB4g6qOdGF())
                     {
                         StringBuilder stringBuilder = new();
 
-                        AppendText(element.C7O4bqe3RPJ().JU24cELpBDn(), stringBuilder);
+                        AppendText(element.AsContainer().GetResources(), stringBuilder);
 
                         var newNode = pageListTree.AppendNode(new object[] { stringBuilder.ToString() }, parentNode);
 
                         newNode.ImageIndex = 1;
                         newNode.Tag = element;
                     }
-                    else if (element.A8R4bkuoVk4().IsMarkedContent())
+                    else if (element.GetResources().IsMarkedContent())
                     {
                         // Casting through object skips the compile-time check, so a collection of
                         // another type throws InvalidCastException here.
-                        var pageItem = (herJpUjahYtgTvSqrxu.PageItem)(object)element.A8R4bkuoVk4();
+                        var pageItem = (herJpUjahYtgTvSqrxu.PageItem)(object)element.GetResources();
 
-                        if (pageItem.r104cssmJvb(document.GetNativeHandle().GMn4iU1QfM2()) == null)
+                        if (pageItem.GetNodeAt(document.GetNativeHandle().GMn4iU1QfM2()) == null)
                         {
                             // The recursion passes the same parent, so nested items become
                             // siblings in the tree rather than children.
@@ -62,33 +62,33 @@ namespace App.Documents.Views
         {
             foreach (ElementChildren.ElementChild element in elements)
             {
-                if (element.pLn4bhHnLK0())
+                if (element.IsContainer())
                 {
-                    AppendText(element.A8R4bkuoVk4(), builder);
+                    AppendText(element.GetResources(), builder);
                 }
-                else if (element.GFv4brerlNp() && element.zts4bdQSZ0N().yxx4ilwKrwJ())
+                else if (element.IsContentItem() && element.AsContentItem().IsText())
                 {
-                    builder.Append(element.zts4bdQSZ0N().UDL4iuF6vTZ().UnicodeText);
+                    builder.Append(element.AsContentItem().GetText().UnicodeText);
                 }
-                else if (element.GFv4brerlNp() && element.zts4bdQSZ0N().WJi4ivmDqGd())
+                else if (element.IsContentItem() && element.AsContentItem().IsPath())
                 {
                     builder.Append(Environment.NewLine);
                 }
-                else if (element.GFv4brerlNp() && element.zts4bdQSZ0N().LLe4cgNa2xu())
+                else if (element.IsContentItem() && element.AsContentItem().IsImage())
                 {
                     builder.Append('\t');
                 }
-                else if (element.GFv4brerlNp() && element.zts4bdQSZ0N().DV54it8HZpX())
+                else if (element.IsContentItem() && element.AsContentItem().IsShading())
                 {
                     builder.Append(' ');
                 }
-                else if (element.GFv4brerlNp() && element.zts4bdQSZ0N().gch4c7Jrd8W())
+                else if (element.IsContentItem() && element.AsContentItem().IsPostScript())
                 {
                     // This kind also yields a newline, so the node text cannot tell it apart from
                     // the one above.
                     builder.Append(Environment.NewLine);
                 }
-                else if (element.GFv4brerlNp() && element.zts4bdQSZ0N().AfY4i39IlE1())
+                else if (element.IsContentItem() && element.AsContentItem().IsForm())
                 {
                     builder.Append('Ē');
                 }

@@ -1,7 +1,0 @@
-namespace CharacterCodes
-{
-	internal abstract partial class CharacterCodeValue
-	{
-		public int lgx4VK0CsuU() => ToInt32();
-	}
-}

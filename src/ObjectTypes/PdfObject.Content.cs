@@ -1,7 +1,0 @@
-namespace ObjectTypes
-{
-	internal abstract partial class PdfObject
-	{
-		public bool vey4VWMqxVp() => IsComment();
-	}
-}

@@ -1,9 +1,0 @@
-using CrossReference;
-
-namespace PdfParsing
-{
-    internal partial class PdfCrossReferenceReader
-    {
-        public XrefSection opLoRRh0OYL() => GetTrailer();
-    }
-}
