@@ -60,6 +60,4 @@ internal static class PredefinedCMapRegistry
     {
         return name != null && CMaps.TryGetValue(name, out CharacterCollection collection) ? collection : (CharacterCollection?)null;
     }
-
-    public static CharacterCollection? LLg4npHLJxY(string name) => Lookup(name);
 }

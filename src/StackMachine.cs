@@ -20,7 +20,7 @@ internal class StackMachine : StackOperations.IOperandWriter
         random = new Random();
         mainBlock = a.mis4lhcf8ih(b);
         localBlock = a.nCM4lpcOoes(b);
-        globalBlock = a.Ku44lxanWUI();
+        globalBlock = a.GetGlobalSubrs();
         startIndex = c;
         hintCount = 0;
         stack = new double[48];

@@ -31,6 +31,4 @@ internal static partial class TagUtilsWrapper
         }
         return node is ContentRoots.PageContent;
     }
-
-    public static bool Nqe4cV6exRN(StructureElement element) => IsInStructureTree(element);
 }

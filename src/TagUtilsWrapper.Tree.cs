@@ -36,6 +36,5 @@ internal static partial class TagUtilsWrapper
     }
 
     // Other spellings the checks use.
-    public static string tM74Bv7LcKG(StructureElement element, RoleEntry roleMap) => GetHeadingType(element, roleMap);
     public static Rectangle2 GetFirstBBoxBeforeThresholdElement(StructureElement element, int pageIndex, Documents.IDocument document) => GetBoundingBox(element, pageIndex, document);
 }

@@ -62,9 +62,7 @@ internal static partial class TagUtilsWrapper
     public static string RoleToStandardTag(StructureElement element, RoleEntry roleMap) => GetStandardType(element, roleMap);
     public static string GetRole(StructureElement element, RoleEntry roleMap) => GetStandardType(element, roleMap);
     public static string GetStructureType(StructureElement element, RoleEntry roleMap) => GetStandardType(element, roleMap);
-    public static string dcn4EZgSyXR(StructureElement element, RoleEntry roleMap) => GetStandardType(element, roleMap);
     public static StructureElement GetParentElement(StructureElement element, RoleEntry roleMap) => GetParent(element, roleMap);
     public static StructureElement GetMappedTag(StructureElement element, RoleEntry roleMap) => GetParent(element, roleMap);
-    public static StructureElement mFE4WG5Frp9(StructureElement element, RoleEntry roleMap) => GetParent(element, roleMap);
     public static int GetFirstPageIndex(StructureElement element) => GetPageIndex(element);
 }

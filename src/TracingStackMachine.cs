@@ -11,7 +11,7 @@ internal class TracingStackMachine : StackMachine
         : base(a, b, c)
     {
         tracedLocalBlock = a.nCM4lpcOoes(b);
-        tracedGlobalBlock = a.Ku44lxanWUI();
+        tracedGlobalBlock = a.GetGlobalSubrs();
         callTargets = new SortedSet<int>();
         visitedTargets = new SortedSet<int>();
     }

@@ -17,6 +17,4 @@ internal static partial class UtilFunctions
         var root = document.GetNativeHandle().GetStructTreeRoot() as ContentRoots.PageContent;
         return root?.GetAnnotationElement(annotation.StructParent);
     }
-
-    public static StructureElement mFE4WG5Frp9(AnnotationDictionaries.AnnotationDictionary annotation, Documents.IDocument document) => GetStructureElement(annotation, document);
 }

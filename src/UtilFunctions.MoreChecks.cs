@@ -39,8 +39,6 @@ internal static partial class UtilFunctions
         return GetWidgets(field).All(widget => ((widget.GetInteger(CMapOperator.F)?.GetValue() ?? 0) & (2 | 32)) != 0);
     }
 
-    public static bool PaS4BovAcT6(FormField field) => IsCheckExcluded(field);
-
     /// <summary>
     /// The field holds text for the user, its alternate name (TU), whose language matters.
     /// </summary>
@@ -54,8 +52,6 @@ internal static partial class UtilFunctions
     /// inherited), so it needs an alternate name (TU) that tells its purpose.
     /// </summary>
     public static bool RequiresAlternateName(FormField field) => field.GetFieldType() != null;
-
-    public static bool cim4B4sGJLQ(FormField field) => RequiresAlternateName(field);
 
     /// <summary>
     /// The structure element that owns the field's first widget with a StructParent, or null.

@@ -38,8 +38,6 @@ namespace AnnotationLists
 
 		public AnnotationDictionary this[int index] => Read()[index];
 
-		public AnnotationDictionary Q00kSNpca2(int index) => this[index];
-
 		public void RemoveAnnotation(AnnotationDictionary annotation)
 		{
 			WidthArray array = page.LookupArray(CMapOperator.Annots);

@@ -71,7 +71,7 @@ namespace ArrayTypes
 
 		public DictionaryObject HuuzgbuGX9(int index) => GetDictionary(index);
 
-		public NameObject ovYziPO4aH(int index) => Get(index) as NameObject;
+		public NameObject GetName(int index) => Get(index) as NameObject;
 
 		public IEnumerator<PdfObject> GetEnumerator() => items.GetEnumerator();
 

@@ -129,28 +129,28 @@ namespace Binary
             BaseStream.Read(buffer, 0, 4);
             // Big-endian reads share the same short-read behaviour as the little-endian ones
             // above.
-            return ByteOrder.EndianConverter.imEoKllAU32(buffer, 0);
+            return ByteOrder.EndianConverter.ToUInt32(buffer, 0);
         }
 
         public ulong ReadUInt64BigEndian()
         {
             byte[] buffer = new byte[8];
             BaseStream.Read(buffer, 0, 8);
-            return ByteOrder.EndianConverter.uvUoKvLptc9(buffer, 0);
+            return ByteOrder.EndianConverter.ToUInt64(buffer, 0);
         }
 
         public ushort ReadUInt16BigEndian()
         {
             byte[] buffer = new byte[2];
             BaseStream.Read(buffer, 0, 2);
-            return ByteOrder.EndianConverter.lTfoKtmgIvy(buffer, 0);
+            return ByteOrder.EndianConverter.ToUInt16(buffer, 0);
         }
 
         public short ReadInt16BigEndian()
         {
             byte[] buffer = new byte[2];
             BaseStream.Read(buffer, 0, 2);
-            return ByteOrder.EndianConverter.MSxoK3f4RUU(buffer, 0);
+            return ByteOrder.EndianConverter.ToInt16(buffer, 0);
         }
 
         public byte ReadByte()

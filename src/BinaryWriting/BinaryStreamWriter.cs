@@ -64,25 +64,25 @@ namespace BinaryWriting
         {
             // The byte order comes from EndianConverter, and the number of bytes written is the
             // length of the array it returns.
-            byte[] buffer = ByteOrder.EndianConverter.eEkoKu6wL9g(value);
+            byte[] buffer = ByteOrder.EndianConverter.GetBytes(value);
             BaseStream.Write(buffer, 0, buffer.Length);
         }
 
         public void WriteUInt16(ushort value)
         {
-            byte[] buffer = ByteOrder.EndianConverter.a6OoK2R0o6n(value);
+            byte[] buffer = ByteOrder.EndianConverter.GetBytes(value);
             BaseStream.Write(buffer, 0, buffer.Length);
         }
 
         public void WriteUInt32(uint value)
         {
-            byte[] buffer = ByteOrder.EndianConverter.g1WoKT8eilv(value);
+            byte[] buffer = ByteOrder.EndianConverter.GetBytes(value);
             BaseStream.Write(buffer, 0, buffer.Length);
         }
 
         public void WriteUInt64(ulong value)
         {
-            byte[] buffer = ByteOrder.EndianConverter.kaEoKyjXigT(value);
+            byte[] buffer = ByteOrder.EndianConverter.GetBytes(value);
             BaseStream.Write(buffer, 0, buffer.Length);
         }
 

@@ -61,7 +61,7 @@ namespace CffPrograms
 			return CodeBlock.Read(data, ref position);
 		}
 
-		public CodeBlock Ku44lxanWUI() => globalSubrs;
+		public CodeBlock GetGlobalSubrs() => globalSubrs;
 
 		/// <summary>
 		/// A string by its SID; SIDs below 391 are the standard strings, which are not in the

@@ -56,8 +56,8 @@ namespace CharacterMapping {
 			return value;
 		}
 		private bool IsInCodeSpace( CharacterCode code ) {
-			if( codeSpaceRanges.ContainsKey ( code.efQo6PgnlCj (  )))  {
-				foreach( RangeValidator range in codeSpaceRanges [ code.efQo6PgnlCj (  )]) {
+			if( codeSpaceRanges.ContainsKey ( code.Length))  {
+				foreach( RangeValidator range in codeSpaceRanges [ code.Length]) {
 					if( range.IsWithinBounds ( code ))  {
 						return true;
 					}
@@ -81,7 +81,7 @@ namespace CharacterMapping {
 			List<CidRange> ranges;
 			// The code must be in a code space and its length and high bytes must both have an
 			// entry before the sorted ranges are searched.
-			if( IsInCodeSpace ( code ) && cidRangeLookup.TryGetValue ((( uint ) code.efQo6PgnlCj (  )), out rangesByHighBytes ) && rangesByHighBytes.TryGetValue (( code.Decimal >> 8 ), out ranges ))  {
+			if( IsInCodeSpace ( code ) && cidRangeLookup.TryGetValue ((( uint ) code.Length), out rangesByHighBytes ) && rangesByHighBytes.TryGetValue (( code.Decimal >> 8 ), out ranges ))  {
 				cid = code.Decimal;
 				{
 					int low = 0;
@@ -239,8 +239,8 @@ namespace CharacterMapping {
 			foreach( UnicodeMapping mapping in unicodeMappings ) {
 				if( mapping.KrLoBV66Mg9 ( code, out CharacterCode unicode ))  {
 					// Mapped Unicode bytes are read as big-endian UTF-16, two bytes per char.
-					chars = new char [ unicode.efQo6PgnlCj (  ) / 2];
-					for( int index = 0; index < ( unicode.efQo6PgnlCj (  ) / 2 ); index++ ) {
+					chars = new char [ unicode.Length / 2];
+					for( int index = 0; index < ( unicode.Length / 2 ); index++ ) {
 						// Bytes are swapped because BitConverter reads the pair in the machine's
 						// little-endian order.
 						byte [] pair = new [] { unicode.GetBytes (  ) [ ( index * 2 ) + 1], unicode.GetBytes (  ) [ index * 2]};
@@ -367,9 +367,9 @@ namespace CharacterMapping {
 			} else {
 				cidRangeDefinitions.Add ( low.Length, new List<CidRangeDefinition> {definition});
 			}
-			var codeLength = ( uint ) definition.OV2oBzfnwF1 (  ).efQo6PgnlCj (  );
-			uint start = definition.OV2oBzfnwF1 (  ).Decimal;
-			var end = ( uint ) definition.Fsdo643e8Oi (  ).Decimal;
+			var codeLength = ( uint ) definition.GetLow().Length;
+			uint start = definition.GetLow().Decimal;
+			var end = ( uint ) definition.GetHigh().Decimal;
 			// The range is added in pieces that each stay within one high-bytes bucket.
 			uint pieceStart = start;
 			while( true ) {

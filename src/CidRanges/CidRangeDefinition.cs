@@ -21,9 +21,9 @@ namespace CidRanges
 			this.baseCid = baseCid;
 		}
 
-		public CharacterCode OV2oBzfnwF1() => low;
+		public CharacterCode GetLow() => low;
 
-		public CharacterCode Fsdo643e8Oi() => high;
+		public CharacterCode GetHigh() => high;
 
 		public ushort BaseCid => baseCid;
 	}

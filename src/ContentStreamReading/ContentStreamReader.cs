@@ -112,7 +112,7 @@ namespace ContentStreamReading {
                     throw new Exception(ResourceKeys.StringLookup.GetMessage(189981970 << 2 ^ 759887186));
                 switch (token.Type) {
                     case Tokens.PdfToken.TokenKind.Keyword:
-                        string keyword = (string)token.yB5obsKmwG3();
+                        string keyword = (string)token.GetValue();
                         // Unknown operators and a stray dictionary end stop the whole read with an
                         // exception instead of being skipped; a dictionary start is read as a value.
                         if (!ContentProcessor.HasHandler(keyword))

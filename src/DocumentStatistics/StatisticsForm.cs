@@ -120,8 +120,8 @@ namespace DocumentStatistics
                     {
                         // A missing Ff entry is treated as 0, so a button without flags is counted
                         // as a check box.
-                        var f = field.er4bfFksqv().Ff != null
-                            ? field.er4bfFksqv().Ff.AsInteger().ToInt32()
+                        var f = field.GetElement().Ff != null
+                            ? field.GetElement().Ff.AsInteger().ToInt32()
                             : 0;
 
                         // Bit 17 of the field flags (0x00010000) marks a push button; this test
@@ -184,8 +184,8 @@ namespace DocumentStatistics
                     }
                     else if (fieldType == FormFieldType.Ch)
                     {
-                        var f = field.er4bfFksqv().Ff != null
-                            ? field.er4bfFksqv().Ff.AsInteger().ToInt32()
+                        var f = field.GetElement().Ff != null
+                            ? field.GetElement().Ff.AsInteger().ToInt32()
                             : 0;
 
 
@@ -242,7 +242,7 @@ namespace DocumentStatistics
             PageCollection pages = document.GetNativeHandle().Pages;
             for (Int32 i = 0; i < pages.Count; i++)
             {
-                AnnotationCollection annots = pages.jN2E1Vwoe9(i).GetAnnotations();
+                AnnotationCollection annots = pages[i].GetAnnotations();
                 // Pages that have no annotations are skipped; they add nothing to the total.
                 if (annots != null)
                 {
@@ -250,7 +250,7 @@ namespace DocumentStatistics
                     {
                         // Annotations are grouped by the name of their subtype, so each distinct
                         // subtype gets its own row.
-                        var subtype = annots.Q00kSNpca2(j).yhtrGsFdrf().Subtype.AsName().Symbol.Name;
+                        var subtype = annots[j].yhtrGsFdrf().Subtype.AsName().Symbol.Name;
                         if (annotationCounts.ContainsKey(subtype))
                         {
                             annotationCounts[subtype]++;
@@ -287,9 +287,9 @@ namespace DocumentStatistics
         private void InitStructureElements(IDocument document)
         {
             TreeListNode topNode;
-            if (document.GetNativeHandle().GMn4iU1QfM2() != null)
+            if (document.GetNativeHandle().GetStructureTree() != null)
             {
-                var tree = document.GetNativeHandle().GMn4iU1QfM2();
+                var tree = document.GetNativeHandle().GetStructureTree();
                 // The role map must be set before counting starts, because CountStructureElements
                 // reads it for every element.
                 roleMap = tree.RoleMap;

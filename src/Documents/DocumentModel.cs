@@ -129,8 +129,6 @@ namespace Documents
 
 		public StructureTrees.IStructureTree GetStructTreeRoot() => GetStructureRoot();
 
-		public StructureTrees.IStructureTree GMn4iU1QfM2() => GetStructureRoot();
-
 		public void SetStructureRoot(ContentRoots.PageContent root)
 		{
 			structureRoot = root;

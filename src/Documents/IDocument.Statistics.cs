@@ -5,5 +5,4 @@ using System.Collections.Generic;
 /// </summary>
 internal static class PageListExtensions
 {
-    public static KeyTypes.KeyValue jN2E1Vwoe9(this IList<KeyTypes.KeyValue> pages, int index) => pages[index];
 }

@@ -31,11 +31,11 @@ namespace Encodings
             {
                 // The map gives the base encoding's code for this byte; -1 marks a byte with no
                 // counterpart.
-                var num2 = ConvertCode(QxZoLqHKx9k(), (ushort)num);
+                var num2 = ConvertCode(GetGlyphList(), (ushort)num);
                 if (num2 != -1)
                 {
                     var value = new CharacterCode((uint)num2, 1);
-                    result = QxZoLqHKx9k().q1441CIDnte(value, out b);
+                    result = GetGlyphList().q1441CIDnte(value, out b);
                 }
                 else
                 {
@@ -64,7 +64,7 @@ namespace Encodings
             int[] result;
             // Matching is by reference, so only these exact shared encoding instances get a map;
             // any other yields null.
-            if ((object)a == (object)QxZoLqHKx9k())
+            if ((object)a == (object)GetGlyphList())
             {
                 result = baseByteMap;
             }
@@ -72,7 +72,7 @@ namespace Encodings
             {
                 result = macRomanByteMap;
             }
-            else if ((object)a == (object)TN4oLJPnCF2())
+            else if ((object)a == (object)GetStandardEncoding())
             {
                 result = alternateByteMap;
             }

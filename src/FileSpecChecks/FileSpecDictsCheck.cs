@@ -44,7 +44,7 @@ namespace FileSpecChecks
 			// in the pass before it.
 			List<ObjectTypes.PdfObject> content = new List<ObjectTypes.PdfObject>
 			{
-				this.CurrentDocument.t524ctrlB6i().IHI4i11CfyN().GetTrailer().Root
+				this.CurrentDocument.GetModel().GetReader().GetTrailer().Root
 			};
 			// Wrapped documents are recorded here, so a wrapper reached twice is expanded only
 			// once.
@@ -109,7 +109,7 @@ namespace FileSpecChecks
 			NameObject typeName = dictionary.mgmomSnZqiE(KeyModels.CMapOperator.EkPotIcHWyq);
 			// Only dictionaries whose type name matches and that have the looked-up entry are
 			// tested. All other dictionaries are still descended into.
-			bool flag = typeName != null && typeName.Symbol == KeyModels.CMapOperator.wGJoHiqbb6x && dictionary.Get(KeyModels.CMapOperator.g6OooLZHCnT(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185019326))) != null;
+			bool flag = typeName != null && typeName.Symbol == KeyModels.CMapOperator.wGJoHiqbb6x && dictionary.Get(KeyModels.CMapOperator.Get(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185019326))) != null;
 			if (flag)
 			{
 				ObjectTypes.PdfObject f = dictionary.Get(KeyModels.CMapOperator.kvKotUEtW3E);

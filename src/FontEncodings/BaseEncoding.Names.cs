@@ -18,11 +18,7 @@ namespace FontEncodings
 
         public static Type1FontEncoding GetUnicode() => GetGlyphList();
 
-        public static Type1FontEncoding QxZoLqHKx9k() => GetGlyphList();
-
         public static StandardEncodings.StandardEncoding GetStandard() => GetStandardEncoding();
-
-        public static StandardEncodings.StandardEncoding TN4oLJPnCF2() => GetStandardEncoding();
 
         public static LookupTables.SymbolTable GetSymbol() => GetSymbolEncoding();
 

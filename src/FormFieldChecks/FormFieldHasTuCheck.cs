@@ -36,7 +36,7 @@ namespace FormFieldChecks
 
         public override void OnField(FormField field)
         {
-            bool flag = UtilFunctions.PaS4BovAcT6(field);
+            bool flag = UtilFunctions.IsCheckExcluded(field);
             // A field that the first helper accepts passes at once, with no check for the tooltip
             // key.
             if (flag)
@@ -45,7 +45,7 @@ namespace FormFieldChecks
             }
             else
             {
-                bool hasUAKeyInPdfUAFields = UtilFunctions.cim4B4sGJLQ(field);
+                bool hasUAKeyInPdfUAFields = UtilFunctions.RequiresAlternateName(field);
                 // The field passes when the UA key test does not apply or when the lookup returns
                 // a value; only a field that needs the key and lacks it reaches the failure below.
                 if (!hasUAKeyInPdfUAFields || field.hdEbRIdKRw() != null)
@@ -56,7 +56,7 @@ namespace FormFieldChecks
                 {
                     // The failure is reported against the field itself, so the report can point to
                     // it.
-                    this.Fail(field, FontCache.Kl346hY0AJi(ArchiveReader.Kl346hY0AJi(ArchiveReader.Instance), Resources.CheckFailFormFieldHasTUKey, field.kHNbnY3XYO(), field, FontCache.Instance));
+                    this.Fail(field, FontCache.Kl346hY0AJi(ArchiveReader.Kl346hY0AJi(ArchiveReader.Instance), Resources.CheckFailFormFieldHasTUKey, field.T, field, FontCache.Instance));
                 }
             }
         }

@@ -53,8 +53,6 @@ namespace FormFields
 
 		public string hdEbRIdKRw() => TU;
 
-		public string kHNbnY3XYO() => T;
-
 		/// <summary>
 		/// The type FT gives, here or inherited; null when no field of the chain gives a known one.
 		/// </summary>
@@ -65,7 +63,7 @@ namespace FormFields
 			return name != null && System.Enum.TryParse(name, false, out type) ? type : (FormFieldType?)null;
 		}
 
-		public FormModels.FormFieldElement er4bfFksqv() => new FormModels.FormFieldElement(dictionary);
+		public FormModels.FormFieldElement GetElement() => new FormModels.FormFieldElement(dictionary);
 
 		/// <summary>
 		/// The value V, here or inherited; null when none gives one.

@@ -27,7 +27,7 @@ namespace HeadingStructureMixChecks
 			bool flag = this.headingRoleFound && this.headingTagFound;
 			if (!flag)
 			{
-				string type = TagUtilsWrapper.dcn4EZgSyXR(element, this.PdfRoleMap);
+				string type = TagUtilsWrapper.GetStandardType(element, this.PdfRoleMap);
 				bool flag2 = RoleName.Role13.Matches(type);
 				if (flag2)
 				{
@@ -35,7 +35,7 @@ namespace HeadingStructureMixChecks
 					this.lastHeadingElement = element;
 				}
 				// One element can set both flags at once, which alone is enough to fail.
-				bool flag3 = TagUtilsWrapper.tM74Bv7LcKG(element, this.PdfRoleMap) != null;
+				bool flag3 = TagUtilsWrapper.GetHeadingType(element, this.PdfRoleMap) != null;
 				if (flag3)
 				{
 					this.headingTagFound = true;

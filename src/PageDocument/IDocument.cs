@@ -29,11 +29,9 @@ namespace PageDocument
 
 		ContentRoots.PageContent GetStructureRoot();
 
-		StructureTrees.IStructureTree GetStructureTree();
-
 		StructureTrees.IStructureTree GetStructTreeRoot();
 
-		StructureTrees.IStructureTree GMn4iU1QfM2();
+		StructureTrees.IStructureTree GetStructureTree();
 
 		void SetStructureRoot(ContentRoots.PageContent root);
 

@@ -9,11 +9,6 @@ namespace PageItems
     /// </summary>
     internal partial class PageItem
     {
-        /// <summary>
-        /// Marked as content of the structure tree: it has an MCID.
-        /// </summary>
-        public bool aLB4g6qOdGF() => MCID.HasValue;
-
         public PageItem GetProperties() => this;
 
         public bool BelongsTo(IStructureTree tree) => ContainsNode(tree);

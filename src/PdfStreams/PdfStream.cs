@@ -344,7 +344,7 @@ namespace PdfStreams
 					{
 						throw new Exception(ResourceKeys.StringLookup.GetMessage(-33492736 ^ -33429886));
 					}
-					e[i] = new FilterEntry(new vsAFVWoug65R9cbdPNbN(c.ovYziPO4aH(i).Symbol), n, encryptor);
+					e[i] = new FilterEntry(new vsAFVWoug65R9cbdPNbN(c.GetName(i).Symbol), n, encryptor);
 				}
 				return e;
 			}

@@ -60,7 +60,7 @@ namespace PredefinedCMapChecks
                     return;
                 }
 
-                if (!PredefinedCMapRegistry.LLg4npHLJxY(nameEncoding.Name).HasValue)
+                if (!PredefinedCMapRegistry.Lookup(nameEncoding.Name).HasValue)
                 {
                     Fail(element, FENREZA.Matterhorn.Properties.Resources.CheckFailCMapOnlyReferencesToPredefinedCMaps);
                     return;

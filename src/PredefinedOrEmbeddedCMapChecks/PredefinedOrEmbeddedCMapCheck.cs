@@ -50,7 +50,7 @@ namespace PredefinedOrEmbeddedCMapChecks
                     // neither pass nor fail.
                     if (nameEncoding.Symbol != CMapOperator.NotSet && nameEncoding.Symbol != CMapOperator.Undefined)
                     {
-                        if (PredefinedCMapRegistry.LLg4npHLJxY(nameEncoding.Name).HasValue)
+                        if (PredefinedCMapRegistry.Lookup(nameEncoding.Name).HasValue)
                         {
                             Pass();
                         }

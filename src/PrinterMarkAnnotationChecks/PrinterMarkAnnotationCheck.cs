@@ -15,12 +15,12 @@ namespace PrinterMarkAnnotationChecks {
             // The structure element is looked up before the try block, so a failure here skips the
             // finally block. There is nothing to release at that point.
             ElementTypes.StructureElement element
-                = UtilFunctions.mFE4WG5Frp9(annotation, CurrentDocument);
+                = UtilFunctions.GetStructureElement(annotation, CurrentDocument);
 
             try {
                 // A missing element and a failed tag test take the same path. The failure message
                 // is recorded only when an element exists and passes the test.
-                if (element == null || !TagUtilsWrapper.Nqe4cV6exRN(element)) {
+                if (element == null || !TagUtilsWrapper.IsInStructureTree(element)) {
                     Pass();
                     return;
                 }

@@ -11,7 +11,7 @@ namespace PrivateTagChecks {
             // The element is resolved through the role map first, so the role test sees the mapped
             // element, not the original.
             ElementTypes.StructureElement mappedElement
-                = TagUtilsWrapper.mFE4WG5Frp9(element, PdfRoleMap);
+                = TagUtilsWrapper.GetParent(element, PdfRoleMap);
 
             // If nothing can be resolved, it takes the same call as a role that passes, then
             // stops.
@@ -20,7 +20,7 @@ namespace PrivateTagChecks {
                 return;
             }
 
-            string role = TagUtilsWrapper.dcn4EZgSyXR(mappedElement, PdfRoleMap);
+            string role = TagUtilsWrapper.GetStandardType(mappedElement, PdfRoleMap);
 
             // A null role returns without either call, so that element records no result.
             if (role == null) {

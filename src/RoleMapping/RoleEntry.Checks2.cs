@@ -11,7 +11,5 @@ namespace RoleMapping
 		/// Whether the name is one of the standard structure types (which a role map must not remap).
 		/// </summary>
 		public static bool IsStandardTag(string role) => TaggedStructure.Analysis.StructureTreeHelper.IsStandardRole(role);
-
-		public static bool PXXsFdXd3i(string role) => IsStandardTag(role);
 	}
 }

@@ -55,8 +55,6 @@ namespace Text
 
 		public int Length => bytes.Length;
 
-		public int efQo6PgnlCj() => Length;
-
 		public byte[] GetBytes() => bytes;
 
 		public byte[] GetFormattedBytes() => GetBytes();

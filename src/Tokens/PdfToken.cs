@@ -48,7 +48,5 @@ namespace Tokens
 		public object Value() => value;
 
 		public object GetValue() => value;
-
-		public object yB5obsKmwG3() => value;
 	}
 }

@@ -31,7 +31,7 @@ namespace Validation
         {
             get
             {
-                return LowerBound.efQo6PgnlCj();
+                return LowerBound.Length;
             }
         }
 
@@ -62,7 +62,7 @@ namespace Validation
         public bool IsWithinBounds(Text.CharacterCode code)
         {
             // A code of any other length is never in range, whatever its bytes are.
-            if (code.efQo6PgnlCj() != ExpectedLength)
+            if (code.Length != ExpectedLength)
             {
                 return false;
             }

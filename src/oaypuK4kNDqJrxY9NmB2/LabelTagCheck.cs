@@ -15,7 +15,7 @@ namespace oaypuK4kNDqJrxY9NmB2
 		{
 			// The parent is found through the role map, so custom roles are resolved before the
 			// test.
-			ElementTypes.StructureElement parentStructureElem = TagUtilsWrapper.mFE4WG5Frp9(structureElement, this.PdfRoleMap);
+			ElementTypes.StructureElement parentStructureElem = TagUtilsWrapper.GetParent(structureElement, this.PdfRoleMap);
 			bool flag = parentStructureElem == null;
 			if (flag)
 			{
@@ -23,7 +23,7 @@ namespace oaypuK4kNDqJrxY9NmB2
 			}
 			else
 			{
-				string type = TagUtilsWrapper.dcn4EZgSyXR(parentStructureElem, this.PdfRoleMap);
+				string type = TagUtilsWrapper.GetStandardType(parentStructureElem, this.PdfRoleMap);
 				// A parent type that the helper accepts makes the label fail as invalid syntax;
 				// any other parent passes.
 				bool flag2 = TagUtilsWrapper.dBr4BRF8V2x(type);

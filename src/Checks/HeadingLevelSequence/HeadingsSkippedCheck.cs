@@ -15,7 +15,7 @@ namespace Checks.HeadingLevelSequence {
       base.OnStructureElementStart(a);
 
       // A null role means the element is not treated as a heading, so it is skipped.
-      string tagRole = TagUtilsWrapper.tM74Bv7LcKG(a, PdfRoleMap);
+      string tagRole = TagUtilsWrapper.GetHeadingType(a, PdfRoleMap);
 
       // Complies if role is null
       if (tagRole == null)

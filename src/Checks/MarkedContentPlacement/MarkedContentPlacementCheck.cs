@@ -44,7 +44,7 @@ namespace Checks.MarkedContentPlacement {
     public override void OnStructureElementStart(StructureElement a) {
       base.OnStructureElementStart(a);
 
-      string roleName = TagUtilsWrapper.dcn4EZgSyXR(a, PdfRoleMap);
+      string roleName = TagUtilsWrapper.GetStandardType(a, PdfRoleMap);
 
       if (!CheckedRoles.Any(tagRole => tagRole.Matches(roleName)))
         return;

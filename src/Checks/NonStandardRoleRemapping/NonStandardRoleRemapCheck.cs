@@ -10,7 +10,7 @@ namespace Checks.NonStandardRoleRemapping {
   /// </summary>
   internal class NonStandardRoleRemapCheck : PdfCheckBase {
     public override void OnRoleMapping(string a, string b) {
-      if (RoleEntry.PXXsFdXd3i(b) ||
+      if (RoleEntry.IsStandardTag(b) ||
         PdfRoleMap.GetRoleMap().ContainsKey(b)) {
         IssueCompleted();
       } else {
@@ -22,10 +22,10 @@ namespace Checks.NonStandardRoleRemapping {
     public override void OnStructureElementStart(StructureElement a) {
       base.OnStructureElementStart(a);
 
-      string tagRole = TagUtilsWrapper.dcn4EZgSyXR(a, PdfRoleMap);
+      string tagRole = TagUtilsWrapper.GetStandardType(a, PdfRoleMap);
       // The null checks only guard the map lookup, so a null role passes only when PXXsFdXd3i
       // accepts null.
-      if (RoleEntry.PXXsFdXd3i(tagRole) ||
+      if (RoleEntry.IsStandardTag(tagRole) ||
         PdfRoleMap != null && tagRole != null && PdfRoleMap.GetRoleMap().ContainsKey(tagRole)) {
         // Standard structure type, no issue
         IssueCompleted();

@@ -44,7 +44,7 @@ namespace Checks.NonSymbolicFontGlyphNames {
             continue;
           // Names joined by underscores, such as "f_i", are split, and every part must be a key in
           // the table. The first unknown name fails the font and stops the scan.
-          if (!dict4glyphName.Name.Split('_').All(EntryKey.xtVoG7N9BUJ.ContainsKey)) {
+          if (!dict4glyphName.Name.Split('_').All(FontEncodings.LatinCharacterSet.Unicode.ContainsKey)) {
             IssueCompleted(a, Resources.CheckFailNonSymbolicTTFontContainsOnlyAdobeGlyphNames);
             return;
           }

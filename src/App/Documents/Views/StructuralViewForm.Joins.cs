@@ -45,12 +45,6 @@ namespace App.Documents.Views
 
         private Bitmap overlayImage => previewImage;
 
-        private TreeList oEAHEYlC3g => structureTree;
-
-        private static Dictionary<string, int> FKVH8FBP8n => TokenIndexes;
-
-        private Dictionary<string, string> WASHwgGyS7 => roleHierarchy;
-
         /// <summary>
         /// Clears the preview to white and repaints the tab.
         /// </summary>

@@ -26,7 +26,7 @@ namespace App.Documents.Views
                 if (element.IsContainer())
                 {
                     if (element.GetResources().IsMarkedContent() &&
-                        element.AsContainer().aLB4g6qOdGF())
+                        element.AsContainer().MCID.HasValue)
                     {
                         StringBuilder stringBuilder = new();
 
@@ -43,7 +43,7 @@ namespace App.Documents.Views
                         // another type throws InvalidCastException here.
                         var pageItem = (herJpUjahYtgTvSqrxu.PageItem)(object)element.GetResources();
 
-                        if (pageItem.GetNodeAt(document.GetNativeHandle().GMn4iU1QfM2()) == null)
+                        if (pageItem.GetNodeAt(document.GetNativeHandle().GetStructureTree()) == null)
                         {
                             // The recursion passes the same parent, so nested items become
                             // siblings in the tree rather than children.

@@ -20,15 +20,15 @@ namespace App.Documents.Views {
         private void AddMarkedContentNode(IContentNode a, TreeListNode b) {
             // The unbound-load and update brackets must stay paired with the End calls below so
             // the tree redraws once after the node is added.
-            oEAHEYlC3g.BeginUnboundLoad();
-            oEAHEYlC3g.BeginUpdate();
+            structureTree.BeginUnboundLoad();
+            structureTree.BeginUpdate();
             string type = a.Tag;
             object[] str_array = new object[] { "(" + type + ")" };
             TreeListNode node;
             if (b == null) {
                 // A null parent adds the node at the root level; -1 leaves the normal and selected
                 // images empty, and only a state image is shown.
-                node = oEAHEYlC3g.AppendNode(str_array, -1, -1, -1, 49);
+                node = structureTree.AppendNode(str_array, -1, -1, -1, 49);
             } else {
                 node = b.Nodes.Add(str_array);
                 node.ImageIndex = -1;
@@ -40,8 +40,8 @@ namespace App.Documents.Views {
             // The expand button follows the item's child count; the children themselves are not
             // added here.
             node.HasChildren = a.Count > 0;
-            oEAHEYlC3g.EndUpdate();
-            oEAHEYlC3g.EndUnboundLoad();
+            structureTree.EndUpdate();
+            structureTree.EndUnboundLoad();
         }
         /// <summary>
         /// Only the first matching test is applied to each child: text is shown as Unicode, a path
@@ -68,7 +68,7 @@ namespace App.Documents.Views {
             object[] str_array = new object[] { description_string };
             TreeListNode child_node;
             if (node == null) {
-                child_node = oEAHEYlC3g.AppendNode(str_array, -1, -1, -1, 52);
+                child_node = structureTree.AppendNode(str_array, -1, -1, -1, 52);
             } else {
                 child_node = node.Nodes.Add(str_array);
                 child_node.ImageIndex = -1;
@@ -82,7 +82,7 @@ namespace App.Documents.Views {
             object[] str_array = new object[] { description_string };
             TreeListNode child_node;
             if (node == null) {
-                child_node = oEAHEYlC3g.AppendNode(str_array, -1, -1, -1, 51);
+                child_node = structureTree.AppendNode(str_array, -1, -1, -1, 51);
             } else {
                 child_node = node.Nodes.Add(str_array);
                 child_node.ImageIndex = -1;
@@ -97,7 +97,7 @@ namespace App.Documents.Views {
             object[] str_array = new object[] { description_string };
             TreeListNode child_node;
             if (node == null) {
-                child_node = oEAHEYlC3g.AppendNode(str_array, -1, -1, -1, 50);
+                child_node = structureTree.AppendNode(str_array, -1, -1, -1, 50);
             } else {
                 child_node = node.Nodes.Add(str_array);
                 child_node.ImageIndex = -1;
@@ -112,7 +112,7 @@ namespace App.Documents.Views {
             object[] str_array = new object[] { description_string };
             TreeListNode child_node;
             if (node == null) {
-                child_node = oEAHEYlC3g.AppendNode(str_array, -1, -1, -1, 53);
+                child_node = structureTree.AppendNode(str_array, -1, -1, -1, 53);
             } else {
                 child_node = node.Nodes.Add(str_array);
                 child_node.ImageIndex = -1;
@@ -131,7 +131,7 @@ namespace App.Documents.Views {
             object[] str_array = new object[] { pageNumberStr };
             TreeListNode child_node;
             if (node == null) {
-                child_node = oEAHEYlC3g.AppendNode(str_array, -1, -1, -1, pageReferenceToImageList(readPageNumberString(pageNumberStr)));
+                child_node = structureTree.AppendNode(str_array, -1, -1, -1, pageReferenceToImageList(readPageNumberString(pageNumberStr)));
             } else {
                 child_node = node.Nodes.Add(str_array);
                 child_node.ImageIndex = -1;
@@ -149,19 +149,19 @@ namespace App.Documents.Views {
 
         }
         /// <summary>
-        /// Returns -1 for roles that have no icon in FKVH8FBP8n, including the empty string
+        /// Returns -1 for roles that have no icon in TokenIndexes, including the empty string
         /// returned for unresolved roles. The node is then shown without a state image.
         /// </summary>
         private int pageReferenceToImageList(string a) {
             int index;
-            if (FKVH8FBP8n.TryGetValue(a, out index)) {
+            if (TokenIndexes.TryGetValue(a, out index)) {
                 return index;
             }
             return -1;
         }
 
         /// <summary>
-        /// Maps a role name to a standard role through the role map WASHwgGyS7. A standard name is
+        /// Maps a role name to a standard role through the role map roleHierarchy. A standard name is
         /// returned as is. A custom name is followed entry by entry until a standard role appears;
         /// if the chain leaves the map, the result is an empty string.
         /// </summary>
@@ -169,12 +169,12 @@ namespace App.Documents.Views {
             if (RoleEntry.IsStandardRole(text))
                 return text;
             string val_from_dict;
-            WASHwgGyS7.TryGetValue(text, out val_from_dict);
+            roleHierarchy.TryGetValue(text, out val_from_dict);
             // Each hop looks up the next role; a missing key or a repeated role ends the chain
             // with an empty string.
             HashSet<string> seen = new HashSet<string>();
             while (val_from_dict != null && !RoleEntry.IsStandardRole(val_from_dict)) {
-                if (!seen.Add(val_from_dict) || !WASHwgGyS7.TryGetValue(val_from_dict, out val_from_dict))
+                if (!seen.Add(val_from_dict) || !roleHierarchy.TryGetValue(val_from_dict, out val_from_dict))
                     return "";
             }
             return val_from_dict != null ? val_from_dict : "";
@@ -184,7 +184,7 @@ namespace App.Documents.Views {
         private void TreeList_KeyDown(object sender, KeyEventArgs e) {
 
             // Without a focused node there is nothing for the hotkeys to act on.
-            TreeListNode node = oEAHEYlC3g.FocusedNode;
+            TreeListNode node = structureTree.FocusedNode;
             if (node == null)
                 return;
             if (e.KeyData == Keys.Left && node.Expanded == true && node.HasChildren == true) {
@@ -200,9 +200,9 @@ namespace App.Documents.Views {
             if (e.KeyData == (Keys.Control | Keys.Left) && node.Expanded == true && node.HasChildren == true) {
                 this.Cursor = Cursors.WaitCursor;
                 node.Expanded = false;
-                oEAHEYlC3g.BeginUpdate();
+                structureTree.BeginUpdate();
                 CollapseMarkedNodes(node);
-                oEAHEYlC3g.EndUpdate();
+                structureTree.EndUpdate();
                 this.Cursor = Cursors.Default;
                 e.Handled = true;
                 return;
@@ -210,34 +210,34 @@ namespace App.Documents.Views {
             if (e.KeyData == (Keys.Control | Keys.Right) && node.Expanded == false && node.HasChildren == true) {
                 this.Cursor = Cursors.WaitCursor;
                 node.Expanded = true;
-                oEAHEYlC3g.BeginUpdate();
+                structureTree.BeginUpdate();
                 ExpandMarkedNodes(node);
-                oEAHEYlC3g.EndUpdate();
+                structureTree.EndUpdate();
                 this.Cursor = Cursors.Default;
                 e.Handled = true;
                 return;
             } else if (e.KeyData == (Keys.Control | Keys.Up)) {
                 if (node.ParentNode != null) {
-                    oEAHEYlC3g.FocusedNode = node.ParentNode;
+                    structureTree.FocusedNode = node.ParentNode;
                     e.Handled = true;
                     return;
                 }
             } else if (e.KeyData == (Keys.Control | Keys.Down)) {
                 if (node.HasChildren == true) {
                     node.Expanded = true;
-                    oEAHEYlC3g.FocusedNode = node.FirstNode;
+                    structureTree.FocusedNode = node.FirstNode;
                 }
                 e.Handled = true;
                 return;
             } else if (e.KeyData == (Keys.Shift | Keys.Up)) {
                 if (node.PrevNode != null) {
-                    oEAHEYlC3g.FocusedNode = node.PrevNode;
+                    structureTree.FocusedNode = node.PrevNode;
                 }
                 e.Handled = true;
                 return;
             } else if (e.KeyData == (Keys.Shift | Keys.Down)) {
                 if (node.NextNode != null) {
-                    oEAHEYlC3g.FocusedNode = node.NextNode;
+                    structureTree.FocusedNode = node.NextNode;
                 }
                 e.Handled = true;
                 return;
@@ -246,7 +246,7 @@ namespace App.Documents.Views {
                 TreeListNode pg = FindMatchingNode(node);
                 if (pg != null) {
                     pg.Selected = true;
-                    oEAHEYlC3g.FocusedNode = pg;
+                    structureTree.FocusedNode = pg;
                     e.Handled = true;
                 }
                 this.Cursor = Cursors.Default;
@@ -257,7 +257,7 @@ namespace App.Documents.Views {
                 TreeListNode pg = FindMay(node);
                 if (pg != null) {
                     pg.Selected = true;
-                    oEAHEYlC3g.FocusedNode = pg;
+                    structureTree.FocusedNode = pg;
                     e.Handled = true;
                 }
                 this.Cursor = Cursors.Default;
