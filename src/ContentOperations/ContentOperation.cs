@@ -31,8 +31,6 @@ namespace ContentOperations {
 		public void SetOperands( List<PdfObject> value ) { operands = value; }
 
 		public string GetOperatorName(  ) { return operatorName; }
-		public string jDco1Ti4pqJ(  ) { return GetOperatorName (  ); }
-		public List<PdfObject> eiEo1MsPyfQ(  ) { return GetOperands (  ); }
 		public void SetOperatorName( string value ) { operatorName = value; }
 
 		/// <summary>

@@ -154,7 +154,7 @@ namespace OperatorDispatch
 			// Loop all content
 			foreach (var operation in content)
 			{
-				if (handlers.TryGetValue(operation.jDco1Ti4pqJ(), out var handler))
+				if (handlers.TryGetValue(operation.GetOperatorName(), out var handler))
 				{
 					// Delegates built from the same static method compare equal, so this finds the
 					// compatibility handlers without comparing names. The count changes before the
@@ -185,7 +185,7 @@ namespace OperatorDispatch
 				}
 
 				// An unknown operator outside any compatibility section ends processing.
-				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89536) + operation.jDco1Ti4pqJ() + ResourceKeys.StringLookup.GetMessage(89576));
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89536) + operation.GetOperatorName() + ResourceKeys.StringLookup.GetMessage(89576));
 			}
 
 			// This is reached only when every operator has been processed without an exception.
@@ -200,7 +200,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 1);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.Pri4IVoFafo(op.eiEo1MsPyfQ()[0].AsName());
+			device.Pri4IVoFafo(op.GetOperands()[0].AsName());
 		}
 
 		private static void BeginCompatibility(ContentOperation op, IRenderDevice device, ref int state)
@@ -220,7 +220,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 1);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.uCk4IFSSurj(op.eiEo1MsPyfQ()[0].AsName());
+			device.uCk4IFSSurj(op.GetOperands()[0].AsName());
 		}
 
 		private static void BeginMarkedContentWithProperties(ContentOperation op, IRenderDevice device, ref int state)
@@ -232,20 +232,20 @@ namespace OperatorDispatch
 			// The second operand must satisfy one of two type tests. If it satisfies neither, the
 			// operator is rejected before the device is called. The first test decides which
 			// overload gets it.
-			if (op.eiEo1MsPyfQ()[1].IsName() == false && op.eiEo1MsPyfQ()[1].IsDictionary() == false)
+			if (op.GetOperands()[1].IsName() == false && op.GetOperands()[1].IsDictionary() == false)
 			{
-				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89694) + op.jDco1Ti4pqJ() + ResourceKeys.StringLookup.GetMessage(89744));
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89694) + op.GetOperatorName() + ResourceKeys.StringLookup.GetMessage(89744));
 			}
 
 			// When the first test holds, the operand is passed as a name. Otherwise it is passed
 			// through the other accessor.
-			if (op.eiEo1MsPyfQ()[1].IsName())
+			if (op.GetOperands()[1].IsName())
 			{
-				device.sDS4b6JJTo2(op.eiEo1MsPyfQ()[0].AsName(), op.eiEo1MsPyfQ()[1].AsName());
+				device.sDS4b6JJTo2(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsName());
 			}
 			else
 			{
-				device.sDS4b6JJTo2(op.eiEo1MsPyfQ()[0].AsName(), op.eiEo1MsPyfQ()[1].AsDictionary());
+				device.sDS4b6JJTo2(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsDictionary());
 			}
 		}
 
@@ -256,18 +256,18 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(NameObject));
 
 			// This uses the same two-way operand rule as BeginMarkedContentWithProperties.
-			if (op.eiEo1MsPyfQ()[1].IsName() == false && op.eiEo1MsPyfQ()[1].IsDictionary() == false)
+			if (op.GetOperands()[1].IsName() == false && op.GetOperands()[1].IsDictionary() == false)
 			{
-				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89694) + op.jDco1Ti4pqJ() + ResourceKeys.StringLookup.GetMessage(89744));
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89694) + op.GetOperatorName() + ResourceKeys.StringLookup.GetMessage(89744));
 			}
 
-			if (op.eiEo1MsPyfQ()[1].IsName())
+			if (op.GetOperands()[1].IsName())
 			{
-				device.sxX4bApnpu3(op.eiEo1MsPyfQ()[0].AsName(), op.eiEo1MsPyfQ()[1].AsName());
+				device.sxX4bApnpu3(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsName());
 			}
 			else
 			{
-				device.sxX4bApnpu3(op.eiEo1MsPyfQ()[0].AsName(), op.eiEo1MsPyfQ()[1].AsDictionary());
+				device.sxX4bApnpu3(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsDictionary());
 			}
 		}
 
@@ -276,7 +276,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.DAc4betmmCI(op.eiEo1MsPyfQ()[0].AsName());
+			device.DAc4betmmCI(op.GetOperands()[0].AsName());
 		}
 
 		private static void EndMarkedContent(ContentOperation op, IRenderDevice device, ref int state)
@@ -291,7 +291,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.wM74bQVjMsL(op.eiEo1MsPyfQ()[0].AsName());
+			device.wM74bQVjMsL(op.GetOperands()[0].AsName());
 		}
 
 		private static void SetStrokeCmyk(ContentOperation op, IRenderDevice device, ref int state)
@@ -302,7 +302,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.cRY4I0812ON(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber());
+			device.cRY4I0812ON(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
 		}
 
 		private static void SetFillCmyk(ContentOperation op, IRenderDevice device, ref int state)
@@ -313,7 +313,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.t4h4IjGWkMM(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber());
+			device.t4h4IjGWkMM(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
 		}
 
 		private static void SetStrokeRgb(ContentOperation op, IRenderDevice device, ref int state)
@@ -323,7 +323,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
-			device.mOC4INHcySw(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber());
+			device.mOC4INHcySw(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber());
 		}
 
 		private static void SetFillRgb(ContentOperation op, IRenderDevice device, ref int state)
@@ -333,7 +333,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
-			device.ISC4IwHHpVs(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber());
+			device.ISC4IwHHpVs(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber());
 		}
 
 		private static void SetStrokeGray(ContentOperation op, IRenderDevice device, ref int state)
@@ -341,7 +341,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.ENy4IRFeU6W(op.eiEo1MsPyfQ()[0].AsNumber());
+			device.ENy4IRFeU6W(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetFillGray(ContentOperation op, IRenderDevice device, ref int state)
@@ -349,7 +349,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.pVU4Ix1FraI(op.eiEo1MsPyfQ()[0].AsNumber());
+			device.pVU4Ix1FraI(op.GetOperands()[0].AsNumber());
 		}
 
 		/// <summary>
@@ -359,11 +359,11 @@ namespace OperatorDispatch
 		private static void SetStrokeColor(ContentOperation op, IRenderDevice device, ref int state)
 		{
 			MinCheckOperands(op, state, 3);
-			var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count];
-			for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
+			var args = new CharacterCodeValue[op.GetOperands().Count];
+			for (int i = 0; i < op.GetOperands().Count; i++)
 			{
 				CheckOperandType(op, i, typeof(CharacterCodeValue));
-				args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
+				args[i] = op.GetOperands()[i].AsNumber();
 			}
 			device.xFc4ILxu2B0(args);
 		}
@@ -376,23 +376,23 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 
 			// Check last operand
-			if (op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].IsName()) // Is PatternName?
+			if (op.GetOperands()[op.GetOperands().Count - 1].IsName()) // Is PatternName?
 			{
-				var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count - 1];
-				for (int i = 0; i < op.eiEo1MsPyfQ().Count - 1; i++)
+				var args = new CharacterCodeValue[op.GetOperands().Count - 1];
+				for (int i = 0; i < op.GetOperands().Count - 1; i++)
 				{
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
-					args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
+					args[i] = op.GetOperands()[i].AsNumber();
 				}
-				device.NNG4IE4r73W(args, op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].AsName());
+				device.NNG4IE4r73W(args, op.GetOperands()[op.GetOperands().Count - 1].AsName());
 			}
 			else
 			{
-				var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count];
-				for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
+				var args = new CharacterCodeValue[op.GetOperands().Count];
+				for (int i = 0; i < op.GetOperands().Count; i++)
 				{
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
-					args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
+					args[i] = op.GetOperands()[i].AsNumber();
 				}
 				device.NNG4IE4r73W(args);
 			}
@@ -401,11 +401,11 @@ namespace OperatorDispatch
 		private static void SetFillColor(ContentOperation op, IRenderDevice device, ref int state)
 		{
 			MinCheckOperands(op, state, 3);
-			var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count];
-			for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
+			var args = new CharacterCodeValue[op.GetOperands().Count];
+			for (int i = 0; i < op.GetOperands().Count; i++)
 			{
 				CheckOperandType(op, i, typeof(CharacterCodeValue));
-				args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
+				args[i] = op.GetOperands()[i].AsNumber();
 			}
 			device.HOy4IcDUOlo(args);
 		}
@@ -415,23 +415,23 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 
 			// Check last operand
-			if (op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].IsName()) // Is PatternName?
+			if (op.GetOperands()[op.GetOperands().Count - 1].IsName()) // Is PatternName?
 			{
-				var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count - 1];
-				for (int i = 0; i < op.eiEo1MsPyfQ().Count - 1; i++)
+				var args = new CharacterCodeValue[op.GetOperands().Count - 1];
+				for (int i = 0; i < op.GetOperands().Count - 1; i++)
 				{
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
-					args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
+					args[i] = op.GetOperands()[i].AsNumber();
 				}
-				device.p0q4IiHUlit(args, op.eiEo1MsPyfQ()[op.eiEo1MsPyfQ().Count - 1].AsName());
+				device.p0q4IiHUlit(args, op.GetOperands()[op.GetOperands().Count - 1].AsName());
 			}
 			else
 			{
-				var args = new CharacterCodeValue[op.eiEo1MsPyfQ().Count];
-				for (int i = 0; i < op.eiEo1MsPyfQ().Count; i++)
+				var args = new CharacterCodeValue[op.GetOperands().Count];
+				for (int i = 0; i < op.GetOperands().Count; i++)
 				{
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
-					args[i] = op.eiEo1MsPyfQ()[i].AsNumber();
+					args[i] = op.GetOperands()[i].AsNumber();
 				}
 				device.p0q4IiHUlit(args);
 			}
@@ -442,7 +442,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.EQs4ITkDHaV(op.eiEo1MsPyfQ()[0].AsName());
+			device.EQs4ITkDHaV(op.GetOperands()[0].AsName());
 		}
 
 		private static void SetFillColorSpace(ContentOperation op, IRenderDevice device, ref int state)
@@ -450,7 +450,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.oB14I2NOL8k(op.eiEo1MsPyfQ()[0].AsName());
+			device.oB14I2NOL8k(op.GetOperands()[0].AsName());
 		}
 
 		/// <summary>
@@ -462,7 +462,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 4);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(PdfNameObject));
-			device.Lm44c9hpWRS(op.eiEo1MsPyfQ()[0].AsString());
+			device.Lm44c9hpWRS(op.GetOperands()[0].AsString());
 			state = 1;
 		}
 
@@ -472,7 +472,7 @@ namespace OperatorDispatch
 		private static void BeginInlineImageData(ContentOperation op, IRenderDevice device, ref int state)
 		{
 			MinCheckOperands(op, state, 4);
-			if (op.eiEo1MsPyfQ().Count % 2 != 0)
+			if (op.GetOperands().Count % 2 != 0)
 			{
 				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89856));
 			}
@@ -480,10 +480,10 @@ namespace OperatorDispatch
 			// Keys sit at even indexes and must pass the name check. Values at odd indexes are
 			// stored without a type check. For example, 6 operands give 3 entries, keyed by
 			// operands 0, 2 and 4. The state stays 4 until EndInlineImage.
-			for (int i = 0; i < op.eiEo1MsPyfQ().Count; i += 2)
+			for (int i = 0; i < op.GetOperands().Count; i += 2)
 			{
 				CheckOperandType(op, i, typeof(NameObject));
-				setOperands.Add(op.eiEo1MsPyfQ()[i].AsName().Symbol, op.eiEo1MsPyfQ()[i + 1]);
+				setOperands.Add(op.GetOperands()[i].AsName().Symbol, op.GetOperands()[i + 1]);
 			}
 			device.N3q4cZRMERO(setOperands);
 		}
@@ -507,7 +507,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 2);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(WidthArray));
-			device.YRF4IQaPN7k(op.eiEo1MsPyfQ()[0].AsArray());
+			device.YRF4IQaPN7k(op.GetOperands()[0].AsArray());
 		}
 
 		private static void SetSpacingAndShowText(ContentOperation op, IRenderDevice device, ref int state)
@@ -517,7 +517,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(PdfNameObject));
-			device.gKE4cCgYBdv(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsString());
+			device.gKE4cCgYBdv(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsString());
 		}
 
 		private static void MoveToNextLineAndShowText(ContentOperation op, IRenderDevice device, ref int state)
@@ -526,7 +526,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(PdfNameObject));
 			// The operand is cast directly because CheckOperandType has just confirmed its type.
-			device.cyC4c4xHgf2((PdfNameObject)(object)op.eiEo1MsPyfQ()[0]);
+			device.cyC4c4xHgf2((PdfNameObject)(object)op.GetOperands()[0]);
 		}
 
 		private static void ShowText(ContentOperation op, IRenderDevice device, ref int state)
@@ -534,7 +534,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 2);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(PdfNameObject));
-			device.Dat4I6GJOJD((PdfNameObject)(object)op.eiEo1MsPyfQ()[0]);
+			device.Dat4I6GJOJD((PdfNameObject)(object)op.GetOperands()[0]);
 		}
 
 		private static void MoveToNextLine(ContentOperation op, IRenderDevice device, ref int state)
@@ -554,7 +554,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
 			CheckOperandType(op, 4, typeof(CharacterCodeValue));
 			CheckOperandType(op, 5, typeof(CharacterCodeValue));
-			device.vUR4IKqwnCZ(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber(), op.eiEo1MsPyfQ()[4].AsNumber(), op.eiEo1MsPyfQ()[5].AsNumber());
+			device.vUR4IKqwnCZ(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber(), op.GetOperands()[4].AsNumber(), op.GetOperands()[5].AsNumber());
 		}
 
 		private static void MoveTextPositionSetLeading(ContentOperation op, IRenderDevice device, ref int state)
@@ -563,7 +563,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.UmO4IWEENnE(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber());
+			device.UmO4IWEENnE(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
 		}
 
 		private static void MoveTextPosition(ContentOperation op, IRenderDevice device, ref int state)
@@ -572,7 +572,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.EMj4IUXDIXa(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber());
+			device.EMj4IUXDIXa(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
 		}
 
 		private static void SetTextRise(ContentOperation op, IRenderDevice device, ref int state)
@@ -581,7 +581,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.WgY4IAuKRoH(op.eiEo1MsPyfQ()[0].AsNumber());
+			device.WgY4IAuKRoH(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetTextRenderingMode(ContentOperation op, IRenderDevice device, ref int state)
@@ -589,7 +589,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(IntegerValue));
-			device.Vqj4IGVkuX2(op.eiEo1MsPyfQ()[0].AsInteger());
+			device.Vqj4IGVkuX2(op.GetOperands()[0].AsInteger());
 		}
 
 		private static void SetFont(ContentOperation op, IRenderDevice device, ref int state)
@@ -598,7 +598,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(NameObject));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.Mrj4IBFNwMc(op.eiEo1MsPyfQ()[0].AsName(), op.eiEo1MsPyfQ()[1].AsNumber());
+			device.Mrj4IBFNwMc(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsNumber());
 		}
 
 		private static void SetTextLeading(ContentOperation op, IRenderDevice device, ref int state)
@@ -606,7 +606,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.Xut4IDYl2wI(op.eiEo1MsPyfQ()[0].AsNumber());
+			device.Xut4IDYl2wI(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetHorizontalScaling(ContentOperation op, IRenderDevice device, ref int state)
@@ -614,7 +614,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.l7Q4IY9tJhb(op.eiEo1MsPyfQ()[0].AsNumber());
+			device.l7Q4IY9tJhb(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetWordSpacing(ContentOperation op, IRenderDevice device, ref int state)
@@ -622,7 +622,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.NFH4IakYiTN(op.eiEo1MsPyfQ()[0].AsNumber());
+			device.NFH4IakYiTN(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetCharacterSpacing(ContentOperation op, IRenderDevice device, ref int state)
@@ -630,7 +630,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.TOI4I1QgMEn(op.eiEo1MsPyfQ()[0].AsNumber());
+			device.TOI4I1QgMEn(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void EndText(ContentOperation op, IRenderDevice device, ref int state)
@@ -763,7 +763,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.jNk4I75XylH(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber());
+			device.jNk4I75XylH(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
 			state = 8;
 		}
 
@@ -793,7 +793,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.AXC4co63MZi(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber());
+			device.AXC4co63MZi(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
 		}
 
 		private static void CurveToV(ContentOperation op, IRenderDevice device, ref int state)
@@ -804,7 +804,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.Qof4Iet6X7H(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber());
+			device.Qof4Iet6X7H(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
 		}
 
 		private static void CurveTo(ContentOperation op, IRenderDevice device, ref int state)
@@ -817,7 +817,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
 			CheckOperandType(op, 4, typeof(CharacterCodeValue));
 			CheckOperandType(op, 5, typeof(CharacterCodeValue));
-			device.YKU4IMcvB69(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber(), op.eiEo1MsPyfQ()[4].AsNumber(), op.eiEo1MsPyfQ()[5].AsNumber());
+			device.YKU4IMcvB69(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber(), op.GetOperands()[4].AsNumber(), op.GetOperands()[5].AsNumber());
 		}
 
 		private static void LineTo(ContentOperation op, IRenderDevice device, ref int state)
@@ -826,7 +826,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.uPq4IX7XAP3(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber());
+			device.uPq4IX7XAP3(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
 		}
 
 		private static void MoveTo(ContentOperation op, IRenderDevice device, ref int state)
@@ -837,7 +837,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.gPB4IreF9B5(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber());
+			device.gPB4IreF9B5(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
 			state = 8;
 		}
 
@@ -853,7 +853,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
 			CheckOperandType(op, 4, typeof(CharacterCodeValue));
 			CheckOperandType(op, 5, typeof(CharacterCodeValue));
-			device.UvA4Iu7SKfa(op.eiEo1MsPyfQ()[0].AsNumber(), op.eiEo1MsPyfQ()[1].AsNumber(), op.eiEo1MsPyfQ()[2].AsNumber(), op.eiEo1MsPyfQ()[3].AsNumber(), op.eiEo1MsPyfQ()[4].AsNumber(), op.eiEo1MsPyfQ()[5].AsNumber());
+			device.UvA4Iu7SKfa(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber(), op.GetOperands()[4].AsNumber(), op.GetOperands()[5].AsNumber());
 		}
 
 		private static void RestoreGraphicsState(ContentOperation op, IRenderDevice device, ref int state)
@@ -877,7 +877,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.YqH4IORQBPJ(op.eiEo1MsPyfQ()[0].AsName());
+			device.YqH4IORQBPJ(op.GetOperands()[0].AsName());
 		}
 
 		private static void SetFlatness(ContentOperation op, IRenderDevice device, ref int state)
@@ -885,7 +885,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.kiQ4InT95gd(op.eiEo1MsPyfQ()[0].AsNumber());
+			device.kiQ4InT95gd(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetRenderingIntent(ContentOperation op, IRenderDevice device, ref int state)
@@ -893,7 +893,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.kbr4IgVu56D(ToRenderingIntent(op.eiEo1MsPyfQ()[0].AsName()));
+			device.kbr4IgVu56D(ToRenderingIntent(op.GetOperands()[0].AsName()));
 		}
 
 		private static void SetDash(ContentOperation op, IRenderDevice device, ref int state)
@@ -902,7 +902,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(WidthArray));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.OlO4IyI5P6n(op.eiEo1MsPyfQ()[0].AsArray(), op.eiEo1MsPyfQ()[1].AsNumber());
+			device.OlO4IyI5P6n(op.GetOperands()[0].AsArray(), op.GetOperands()[1].AsNumber());
 		}
 
 		private static void SetMiterLimit(ContentOperation op, IRenderDevice device, ref int state)
@@ -910,7 +910,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.fpq4IkbavDW(op.eiEo1MsPyfQ()[0].AsNumber());
+			device.fpq4IkbavDW(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetLineJoin(ContentOperation op, IRenderDevice device, ref int state)
@@ -918,7 +918,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(IntegerValue));
-			device.Bti4IS6vWMF(op.eiEo1MsPyfQ()[0].AsInteger());
+			device.Bti4IS6vWMF(op.GetOperands()[0].AsInteger());
 		}
 
 		private static void SetLineCap(ContentOperation op, IRenderDevice device, ref int state)
@@ -926,7 +926,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(IntegerValue));
-			device.i8t4IJc87eK(op.eiEo1MsPyfQ()[0].AsInteger());
+			device.i8t4IJc87eK(op.GetOperands()[0].AsInteger());
 		}
 
 		private static void SetLineWidth(ContentOperation op, IRenderDevice device, ref int state)
@@ -936,7 +936,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 11);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.IlU4I5XC1B0(op.eiEo1MsPyfQ()[0].AsNumber());
+			device.IlU4I5XC1B0(op.GetOperands()[0].AsNumber());
 		}
 		#endregion // Operations
 
@@ -950,7 +950,7 @@ namespace OperatorDispatch
 		{
 			if ((state & allowedStateValue) == 0)
 			{
-				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89932) + op.jDco1Ti4pqJ() + ResourceKeys.StringLookup.GetMessage(89956));
+				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(89932) + op.GetOperatorName() + ResourceKeys.StringLookup.GetMessage(89956));
 			}
 		}
 
@@ -959,10 +959,10 @@ namespace OperatorDispatch
 		/// </summary>
 		private static void CheckOperandsCount(ContentOperation op, int operandsCount)
 		{
-			if (op.eiEo1MsPyfQ().Count != operandsCount)
+			if (op.GetOperands().Count != operandsCount)
 			{
 				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(43468) +
-					op.jDco1Ti4pqJ() +
+					op.GetOperatorName() +
 					ResourceKeys.StringLookup.GetMessage(90170) +
 					operandsCount +
 					ResourceKeys.StringLookup.GetMessage(90216));
@@ -976,12 +976,12 @@ namespace OperatorDispatch
 		/// </summary>
 		private static void CheckOperandType(ContentOperation op, int index, Type operandType)
 		{
-			if (!operandType.IsInstanceOfType(op.eiEo1MsPyfQ()[index]))
+			if (!operandType.IsInstanceOfType(op.GetOperands()[index]))
 			{
 				throw new OperatorException(ResourceKeys.StringLookup.GetMessage(90244) +
 					(index + 1) +
 					ResourceKeys.StringLookup.GetMessage(90264) +
-					op.jDco1Ti4pqJ() +
+					op.GetOperatorName() +
 					ResourceKeys.StringLookup.GetMessage(90296) +
 					operandType?.Name +
 					ResourceKeys.StringLookup.GetMessage(52752));
