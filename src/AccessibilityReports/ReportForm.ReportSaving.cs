@@ -51,8 +51,7 @@ namespace AccessibilityReports
                 string value = StringIndexing.Invoke(LocationHolder.Invoke(LocationHolder.Instance), StringIndexing.Secondary);
                 // When this directory value is null, only the notice is shown and no report is
                 // produced, even though the user already picked a target file.
-                bool flag2 = value == null;
-                if (flag2)
+                if (value == null)
                 {
                     NoticeHolder.Invoke(Resources.MainForm_DirectoryNull, NoticeHolder.Instance);
                 }
@@ -165,8 +164,7 @@ namespace AccessibilityReports
             {
                 // Six characters are always kept from the end of the text.
                 int num = 6;
-                bool flag2 = keepExtension && text.Contains<char>('.');
-                if (flag2)
+                if (keepExtension && text.Contains<char>('.'))
                 {
                     // Adds the length minus the dot position. For 30 characters with the dot at
                     // index 25, num becomes 6 + 5 = 11.

@@ -47,16 +47,14 @@ namespace CMapParsing
 				// The third operand decides the form of the entry. An array is checked item by
 				// item, and any non-string item throws, so the entries before it in this operation
 				// are already in the map when that happens.
-				bool flag = a.GetOperands()[i * 3 + 2].IsArray();
-				if (flag)
+				if (a.GetOperands()[i * 3 + 2].IsArray())
 				{
 					ArrayTypes.WidthArray array = a.GetOperands()[i * 3 + 2].AsArray();
 					byte[][] additionalData = new byte[array.Count][];
 					for (int j = 0; j < array.Count; j++)
 					{
 						ObjectTypes.PdfObject item = array.GetItem(j);
-						bool flag2 = !item.IsString();
-						if (flag2)
+						if (!item.IsString())
 						{
 							throw new Exception(StringLookup.GetMessage(-1834216411 >> 4 ^ -114580478));
 						}
@@ -174,21 +172,18 @@ namespace CMapParsing
 		private static void HandleDefinition(ContentOperations.ContentOperation a, ref CMapReader.ParseFlags b, CharacterMapping.CharacterMap c)
 		{
 			CMapReader.CheckState(a, b, CMapReader.ParseFlags.InCMap);
-			bool flag = a.GetOperands().Count != 2;
-			if (!flag)
+			if (a.GetOperands().Count == 2)
 			{
 				CMapReader.CheckOperandType(a, 0, typeof(Document.Names.NameObject));
 				KeyModels.CMapOperator symbol = a.GetOperands()[0].AsName().Symbol;
-				bool flag2 = symbol == KeyModels.CMapOperator.Name2;
-				if (flag2)
+				if (symbol == KeyModels.CMapOperator.Name2)
 				{
 					CMapReader.CheckOperandType(a, 1, typeof(Document.Names.NameObject));
 					c.Name = a.GetOperands()[1].AsName().Name;
 				}
 				else
 				{
-					bool flag3 = symbol == KeyModels.CMapOperator.WritingMode;
-					if (flag3)
+					if (symbol == KeyModels.CMapOperator.WritingMode)
 					{
 						CMapReader.CheckOperandType(a, 1, typeof(CharacterCodes.CharacterCodeValue));
 						c.WritingMode = a.GetOperands()[1].AsCharacterCode().ToInt32();
@@ -248,8 +243,7 @@ namespace CMapParsing
 		{
 			ContentOperations.ContentOperation operation = new ContentOperations.ContentOperation();
 			Tokens.PdfToken token = a.ReadToken();
-			bool flag = token == null;
-			if (flag)
+			if (token == null)
 			{
 				return null;
 			}
@@ -275,8 +269,7 @@ namespace CMapParsing
 				while (operand.IsIgnorable())
 				{
 					operand = a.ReadValue(null, 0u, 0u, true);
-					bool flag2 = operand == null;
-					if (flag2)
+					if (operand == null)
 					{
 						return null;
 					}
@@ -292,8 +285,7 @@ namespace CMapParsing
 		/// </summary>
 		private static void CheckState(ContentOperations.ContentOperation a, CMapReader.ParseFlags b, CMapReader.ParseFlags c)
 		{
-			bool flag = (b & c) == 0;
-			if (flag)
+			if ((b & c) == 0)
 			{
 				throw new Exception(string.Concat(StringLookup.GetMessage(1400924153 ^ 1400977589), a.GetOperatorName(), StringLookup.GetMessage(1188957657 ^ 1189047139)));
 			}
@@ -301,8 +293,7 @@ namespace CMapParsing
 
 		private static void CheckOperandCount(ContentOperations.ContentOperation a, int b)
 		{
-			bool flag = a.GetOperands().Count != b;
-			if (flag)
+			if (a.GetOperands().Count != b)
 			{
 				throw new Exception(string.Concat(new string[]
 				{
@@ -322,8 +313,7 @@ namespace CMapParsing
 		/// </summary>
 		private static void CheckOperandType(ContentOperations.ContentOperation a, int b, System.Type c)
 		{
-			bool flag = !c.IsInstanceOfType(a.GetOperands()[b]);
-			if (flag)
+			if (!c.IsInstanceOfType(a.GetOperands()[b]))
 			{
 				throw new Exception(string.Concat(new string[]
 				{

@@ -19,12 +19,10 @@ namespace CMapParsing
 		/// </summary>
 		public override DictionaryTypes.DictionaryObject ReadSequence(bool a, uint b, uint c)
 		{
-			bool flag = a;
-			if (flag)
+			if (a)
 			{
 				Tokens.PdfToken token = this.ReadToken();
-				bool flag2 = token.Type != Tokens.PdfToken.TokenKind.DictionaryStart;
-				if (flag2)
+				if (token.Type != Tokens.PdfToken.TokenKind.DictionaryStart)
 				{
 					throw new Exception(string.Concat(ArchiveReader.Instance(), StringLookup.GetMessage(-2029649068 ^ -2029558702), (object)SelfHolder19.Instance03(this.InputStream)));
 				}
@@ -33,13 +31,11 @@ namespace CMapParsing
 			while (true)
 			{
 				Tokens.PdfToken token = this.ReadToken();
-				bool flag3 = token.Type == Tokens.PdfToken.TokenKind.DictionaryEnd;
-				if (flag3)
+				if (token.Type == Tokens.PdfToken.TokenKind.DictionaryEnd)
 				{
 					break;
 				}
-				bool flag4 = token.Type == Tokens.PdfToken.TokenKind.HexString;
-				if (flag4)
+				if (token.Type == Tokens.PdfToken.TokenKind.HexString)
 				{
 					KeyModels.CMapOperator key = KeyModels.CMapOperator.FromBytes((byte[])token.GetValue());
 					ObjectTypes.PdfObject value = this.ReadValue(null, b, c, true);

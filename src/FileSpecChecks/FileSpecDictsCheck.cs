@@ -57,16 +57,14 @@ namespace FileSpecChecks
 				foreach (ObjectTypes.PdfObject statContent in content)
 				{
 					WidthArray pdfArray = statContent as WidthArray;
-					bool flag = pdfArray != null;
-					if (flag)
+					if (pdfArray != null)
 					{
 						newContent.AddRange(this.GetArrayItems(pdfArray));
 					}
 					else
 					{
 						DictionaryTypes.DictionaryObject dict = statContent as DictionaryTypes.DictionaryObject;
-						bool flag2 = dict != null;
-						if (flag2)
+						if (dict != null)
 						{
 							newContent.AddRange(this.GetDictionaryValues(dict));
 						}
@@ -75,8 +73,7 @@ namespace FileSpecChecks
 							PdfReference doc = statContent as PdfReference;
 							// A wrapper already in the set is skipped, which keeps shared or
 							// cyclic references from being expanded again.
-							bool flag3 = doc != null && visitedDocs.Add(doc);
-							if (flag3)
+							if (doc != null && visitedDocs.Add(doc))
 							{
 								newContent.Add(doc.GetWrapped());
 							}
@@ -96,8 +93,7 @@ namespace FileSpecChecks
 			while (enumerator.MoveNext())
 			{
 				ObjectTypes.PdfObject content = enumerator.Current;
-				bool flag = content != null;
-				if (flag)
+				if (content != null)
 				{
 					yield return content;
 				}
@@ -109,14 +105,12 @@ namespace FileSpecChecks
 			NameObject typeName = dictionary.mgmomSnZqiE(KeyModels.CMapOperator.EkPotIcHWyq);
 			// Only dictionaries whose type name matches and that have the looked-up entry are
 			// tested. All other dictionaries are still descended into.
-			bool flag = typeName != null && typeName.Symbol == KeyModels.CMapOperator.wGJoHiqbb6x && dictionary.Get(KeyModels.CMapOperator.Get(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185019326))) != null;
-			if (flag)
+			if (typeName != null && typeName.Symbol == KeyModels.CMapOperator.wGJoHiqbb6x && dictionary.Get(KeyModels.CMapOperator.Get(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185019326))) != null)
 			{
 				ObjectTypes.PdfObject f = dictionary.Get(KeyModels.CMapOperator.kvKotUEtW3E);
 				ObjectTypes.PdfObject uf = dictionary.Get(KeyModels.CMapOperator.blRoHwH3hlL);
 				// Both entries must be present; a missing F or a missing UF fails in the same way.
-				bool flag2 = f == null || uf == null;
-				if (flag2)
+				if (f == null || uf == null)
 				{
 					// The failure carries no element, so -1 and the nulls stand in for a missing
 					// location.

@@ -36,10 +36,9 @@ namespace FormFieldChecks
 
         public override void OnField(FormField field)
         {
-            bool flag = UtilFunctions.IsCheckExcluded(field);
             // A field that the first helper accepts passes at once, with no check for the tooltip
             // key.
-            if (flag)
+            if (UtilFunctions.IsCheckExcluded(field))
             {
                 base.Pass();
             }

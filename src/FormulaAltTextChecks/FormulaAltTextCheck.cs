@@ -13,13 +13,11 @@ namespace FormulaAltTextChecks
 
 		protected override void VisitStructureElement(ElementTypes.StructureElement structureElement)
 		{
-			bool flag = structureElement.ActualText == null;
-			if (flag)
+			if (structureElement.ActualText == null)
 			{
 				// Only when actual text is missing does the result of the comparison decide
 				// between pass and failure.
-				bool flag2 = !InstanceHolderThirtyEight.Kl346hY0AJi(structureElement.GetAlternateText(), InstanceHolderThirtyEight.Epsilon);
-				if (flag2)
+				if (!InstanceHolderThirtyEight.Kl346hY0AJi(structureElement.GetAlternateText(), InstanceHolderThirtyEight.Epsilon))
 				{
 					this.Pass();
 				}

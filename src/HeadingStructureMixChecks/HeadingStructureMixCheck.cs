@@ -24,19 +24,16 @@ namespace HeadingStructureMixChecks
 			base.OnStructureElementStart(element);
 			// Once both kinds have been found, the result cannot change, so later elements are
 			// skipped.
-			bool flag = this.headingRoleFound && this.headingTagFound;
-			if (!flag)
+			if (!(this.headingRoleFound && this.headingTagFound))
 			{
 				string type = TagUtilsWrapper.GetStandardType(element, this.PdfRoleMap);
-				bool flag2 = RoleName.Role13.Matches(type);
-				if (flag2)
+				if (RoleName.Role13.Matches(type))
 				{
 					this.headingRoleFound = true;
 					this.lastHeadingElement = element;
 				}
 				// One element can set both flags at once, which alone is enough to fail.
-				bool flag3 = TagUtilsWrapper.GetHeadingType(element, this.PdfRoleMap) != null;
-				if (flag3)
+				if (TagUtilsWrapper.GetHeadingType(element, this.PdfRoleMap) != null)
 				{
 					this.headingTagFound = true;
 					this.lastHeadingElement = element;
@@ -48,8 +45,7 @@ namespace HeadingStructureMixChecks
 		{
 			// The result is reported only at the end of the tree, when every element has been
 			// seen.
-			bool flag = !this.headingRoleFound || !this.headingTagFound;
-			if (flag)
+			if (!this.headingRoleFound || !this.headingTagFound)
 			{
 				this.Pass();
 			}

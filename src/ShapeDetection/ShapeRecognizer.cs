@@ -12,8 +12,7 @@ namespace ShapeDetection {
         {
             // Only tried when the path check holds, when there is text, or when there is no
             // stroke.
-            bool flag = ((path.kAOaMqFu0C() ? 1 : (hasText ? 1 : 0)) | (!hasStroke ? 1 : 0)) != 0;
-            if (!flag)
+            if (!path.kAOaMqFu0C() && !hasText && hasStroke)
                 return null;
             mJsIi2X2oko8IK0d2Gk.iugybFXudEMXfyI5mmi segments = path.Y2gaThESlS();
             return segments.Count != 3 ? segments.Count != 4 ? null : FromFourSegments(path, segments) : FromThreeSegments(path, segments);

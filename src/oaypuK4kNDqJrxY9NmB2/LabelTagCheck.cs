@@ -16,8 +16,7 @@ namespace oaypuK4kNDqJrxY9NmB2
 			// The parent is found through the role map, so custom roles are resolved before the
 			// test.
 			ElementTypes.StructureElement parentStructureElem = TagUtilsWrapper.GetParent(structureElement, this.PdfRoleMap);
-			bool flag = parentStructureElem == null;
-			if (flag)
+			if (parentStructureElem == null)
 			{
 				this.WarnTagAsRoot(structureElement, global::FENREZA.Matterhorn.Properties.Resources.CheckWarnLblTagAsRoot);
 			}
@@ -26,8 +25,7 @@ namespace oaypuK4kNDqJrxY9NmB2
 				string type = TagUtilsWrapper.GetStandardType(parentStructureElem, this.PdfRoleMap);
 				// A parent type that the helper accepts makes the label fail as invalid syntax;
 				// any other parent passes.
-				bool flag2 = TagUtilsWrapper.dBr4BRF8V2x(type);
-				if (flag2)
+				if (TagUtilsWrapper.dBr4BRF8V2x(type))
 				{
 					this.Fail(structureElement, global::FENREZA.Matterhorn.Properties.Resources.CheckFailLblTagInvalidSyntax);
 				}

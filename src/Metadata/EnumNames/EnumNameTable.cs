@@ -12,8 +12,7 @@ namespace Metadata.EnumNames
 		public static EnumNameTable GetOrCreate(DataHost a)
 		{
 			// The table is cached on the host, so every caller shares one instance.
-			bool flag = a.GetCachedNameTable() == null;
-			if (flag)
+			if (a.GetCachedNameTable() == null)
 			{
 				a.SetCachedNameTable(new EnumNameTable(a));
 			}
@@ -56,8 +55,7 @@ namespace Metadata.EnumNames
 			// enumerated is returned.
 			foreach (KeyValuePair<ushort, string> keyValuePair in this.GetNames())
 			{
-				bool flag = keyValuePair.Value == a;
-				if (flag)
+				if (keyValuePair.Value == a)
 				{
 					return new ushort?(keyValuePair.Key);
 				}
@@ -99,8 +97,7 @@ namespace Metadata.EnumNames
 
 		private Dictionary<ushort, string> GetNames()
 		{
-			bool flag = this.names == null;
-			if (flag)
+			if (this.names == null)
 			{
 				this.names = new Dictionary<ushort, string>();
 				int startCharacter = -1;
@@ -110,8 +107,7 @@ namespace Metadata.EnumNames
 					{
 						PdfObject item = enumerator.Current;
 						bool flag2 = item.IsNumber();
-						bool flag3 = flag2;
-						if (flag3)
+						if (flag2)
 						{
 							// A number resets the running code for the names after it. It does not
 							// add an entry itself.
@@ -120,14 +116,12 @@ namespace Metadata.EnumNames
 						else
 						{
 							bool flag4 = item.IsName();
-							bool flag5 = flag4;
-							if (flag5)
+							if (flag4)
 							{
 								// A name must follow at least one number. Otherwise it has no
 								// code.
 								bool flag6 = startCharacter == -1;
-								bool flag7 = flag6;
-								if (flag7)
+								if (flag6)
 								{
 									throw new Exception(StringLookup.GetMessage(-774017078 ^ -774002724));
 								}
