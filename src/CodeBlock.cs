@@ -12,7 +12,7 @@ internal class CodeBlock
 
     public int Count => items.Length;
 
-    public byte[] wN14vHtnNvJ(int index)
+    public byte[] GetItem(int index)
     {
         return items[index];
     }

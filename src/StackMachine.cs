@@ -19,7 +19,7 @@ internal class StackMachine : StackOperations.IOperandWriter
     {
         random = new Random();
         mainBlock = a.mis4lhcf8ih(b);
-        localBlock = a.nCM4lpcOoes(b);
+        localBlock = a.GetLocalSubrs(b);
         globalBlock = a.GetGlobalSubrs();
         startIndex = c;
         hintCount = 0;
@@ -28,7 +28,7 @@ internal class StackMachine : StackOperations.IOperandWriter
         stackTop = -1;
         ended = false;
         frames = new Stack<Frame>();
-        frames.Push(new Frame(mainBlock.wN14vHtnNvJ(startIndex), 0));
+        frames.Push(new Frame(mainBlock.GetItem(startIndex), 0));
     }
     public byte ReadByte()
     {
@@ -93,7 +93,7 @@ internal class StackMachine : StackOperations.IOperandWriter
             throw new MachineException(ResourceKeys.StringLookup.GetMessage(unchecked(-(1169597824)) ^ -1169672522));
         }
 
-        var newFrame = new Frame(localBlock.wN14vHtnNvJ(a), 0);
+        var newFrame = new Frame(localBlock.GetItem(a), 0);
 
         frames.Push(newFrame);
     }
@@ -190,7 +190,7 @@ internal class StackMachine : StackOperations.IOperandWriter
             throw new MachineException(ResourceKeys.StringLookup.GetMessage(-1834216411 >> 4 ^ -114578130));
         }
 
-        var newFrame = new Frame(globalBlock.wN14vHtnNvJ(a), 0);
+        var newFrame = new Frame(globalBlock.GetItem(a), 0);
 
         frames.Push(newFrame);
     }

@@ -10,7 +10,7 @@ internal class TracingStackMachine : StackMachine
     public TracingStackMachine(ProgramSource a, int b, int c)
         : base(a, b, c)
     {
-        tracedLocalBlock = a.nCM4lpcOoes(b);
+        tracedLocalBlock = a.GetLocalSubrs(b);
         tracedGlobalBlock = a.GetGlobalSubrs();
         callTargets = new SortedSet<int>();
         visitedTargets = new SortedSet<int>();
@@ -38,7 +38,7 @@ internal class TracingStackMachine : StackMachine
             throw new MachineException(ResourceKeys.StringLookup.GetMessage(unchecked(-227892065 - -114470696) ^ -113491983));
         }
         GetCallTargets().Add(idx);
-        Frame newFrame = new Frame(tracedLocalBlock.wN14vHtnNvJ(idx), 0);
+        Frame newFrame = new Frame(tracedLocalBlock.GetItem(idx), 0);
         frames.Push(newFrame);
     }
     public override void Not()
@@ -63,7 +63,7 @@ internal class TracingStackMachine : StackMachine
             throw new MachineException(ResourceKeys.StringLookup.GetMessage(1092819587 ^ 1092777711));
         }
         GetVisitedTargets().Add(idx);
-        Frame newFrame = new Frame(tracedGlobalBlock.wN14vHtnNvJ(idx), 0);
+        Frame newFrame = new Frame(tracedGlobalBlock.GetItem(idx), 0);
         frames.Push(newFrame);
     }
     [System.Runtime.CompilerServices.SpecialName]

@@ -35,16 +35,16 @@ namespace CffPrograms
 		/// </summary>
 		public CodeBlock mis4lhcf8ih(int font)
 		{
-			int position = (int)ReadDict(topDicts.wN14vHtnNvJ(font))[17][0];
+			int position = (int)ReadDict(topDicts.GetItem(font))[17][0];
 			return CodeBlock.Read(data, ref position);
 		}
 
 		/// <summary>
 		/// The local subroutines of a font, or null when its Private DICT has none.
 		/// </summary>
-		public CodeBlock nCM4lpcOoes(int font)
+		public CodeBlock GetLocalSubrs(int font)
 		{
-			Dictionary<int, double[]> top = ReadDict(topDicts.wN14vHtnNvJ(font));
+			Dictionary<int, double[]> top = ReadDict(topDicts.GetItem(font));
 			if (!top.TryGetValue(18, out double[] privateEntry))
 			{
 				return null;
@@ -73,7 +73,7 @@ namespace CffPrograms
 			{
 				return null;
 			}
-			return Encoding.ASCII.GetString(strings.wN14vHtnNvJ(sid - StandardStringCount));
+			return Encoding.ASCII.GetString(strings.GetItem(sid - StandardStringCount));
 		}
 
 		/// <summary>

@@ -151,7 +151,7 @@ namespace ContentRoots
 			{
 				return Find(filed);
 			}
-			KidsTraversal.gpw0lCWU6r1yHWqwbuf walker = kids.GetDepthFirstPreOrderEnumerator();
+			KidsTraversal.DepthFirstEnumerator walker = kids.GetDepthFirstPreOrderEnumerator();
 			while (walker.MoveNext())
 			{
 				if (walker.Current is StructureElement element && element.ID != null && System.Linq.Enumerable.SequenceEqual(element.ID, data))
@@ -172,7 +172,7 @@ namespace ContentRoots
 			{
 				return null;
 			}
-			KidsTraversal.gpw0lCWU6r1yHWqwbuf walker = kids.GetDepthFirstPreOrderEnumerator();
+			KidsTraversal.DepthFirstEnumerator walker = kids.GetDepthFirstPreOrderEnumerator();
 			while (walker.MoveNext())
 			{
 				if (walker.Current is StructureElement element && element.GetDictionary() == elementDictionary)

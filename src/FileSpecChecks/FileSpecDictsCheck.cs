@@ -105,10 +105,10 @@ namespace FileSpecChecks
 			NameObject typeName = dictionary.mgmomSnZqiE(KeyModels.CMapOperator.EkPotIcHWyq);
 			// Only dictionaries whose type name matches and that have the looked-up entry are
 			// tested. All other dictionaries are still descended into.
-			if (typeName != null && typeName.Symbol == KeyModels.CMapOperator.wGJoHiqbb6x && dictionary.Get(KeyModels.CMapOperator.Get(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185019326))) != null)
+			if (typeName != null && typeName.Symbol == KeyModels.CMapOperator.Filespec && dictionary.Get(KeyModels.CMapOperator.Get(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185019326))) != null)
 			{
-				ObjectTypes.PdfObject f = dictionary.Get(KeyModels.CMapOperator.kvKotUEtW3E);
-				ObjectTypes.PdfObject uf = dictionary.Get(KeyModels.CMapOperator.blRoHwH3hlL);
+				ObjectTypes.PdfObject f = dictionary.Get(KeyModels.CMapOperator.F);
+				ObjectTypes.PdfObject uf = dictionary.Get(KeyModels.CMapOperator.UF);
 				// Both entries must be present; a missing F or a missing UF fails in the same way.
 				if (f == null || uf == null)
 				{

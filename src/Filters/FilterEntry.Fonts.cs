@@ -4,7 +4,7 @@ namespace Filters
 {
 	internal partial class FilterEntry
 	{
-		public FilterEntry (FilterKind a) : this(new FilterNames.vsAFVWoug65R9cbdPNbN(CMapOperator.FlateDecode), null)
+		public FilterEntry (FilterKind a) : this(new FilterNames.FilterName(CMapOperator.FlateDecode), null)
 		{
 		}
 	}

@@ -8,21 +8,21 @@ namespace Filters
 	{
 		private Security.DecryptionContext encryptor;
 
-		private readonly FilterNames.vsAFVWoug65R9cbdPNbN name;
+		private readonly FilterNames.FilterName name;
 
 		private DictionaryTypes.DictionaryObject parameters;
 
 		/// <summary>
 		/// Builds an entry with no encryptor.
 		/// </summary>
-		public FilterEntry (FilterNames.vsAFVWoug65R9cbdPNbN a, DictionaryTypes.DictionaryObject b) : this(a, b, (Security.DecryptionContext)null)
+		public FilterEntry (FilterNames.FilterName a, DictionaryTypes.DictionaryObject b) : this(a, b, (Security.DecryptionContext)null)
 		{
 		}
 
 		/// <summary>
 		/// Parameters may be null; nothing here checks them.
 		/// </summary>
-		public FilterEntry (FilterNames.vsAFVWoug65R9cbdPNbN a, DictionaryTypes.DictionaryObject b, Security.DecryptionContext c)
+		public FilterEntry (FilterNames.FilterName a, DictionaryTypes.DictionaryObject b, Security.DecryptionContext c)
 		{
 			name = a;
 			SetEncryptor(c);
@@ -41,7 +41,7 @@ namespace Filters
 			encryptor = a;
 		}
 
-		public FilterNames.vsAFVWoug65R9cbdPNbN Name {
+		public FilterNames.FilterName Name {
 			get {
 				return name;
 			}

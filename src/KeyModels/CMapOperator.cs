@@ -332,45 +332,19 @@ namespace KeyModels
 
 		public static readonly CMapOperator ShortDct = Get("DCT");
 
-		public static readonly CMapOperator e3coHLByhIk = Get("Filter");
-
-		public static readonly CMapOperator INboCW15XoV = Get("DecodeParms");
-
-		public static readonly CMapOperator X21oH32yVa5 = Get("DP");
-
-		public static readonly CMapOperator fmlo9PdjFGk = Get("Length");
-
-		public static readonly CMapOperator sF9ovoia9Hq = Get("RelativeColorimetric");
-
-		public static readonly CMapOperator lRxooGjqk6U = Get("AbsoluteColorimetric");
-
-		public static readonly CMapOperator asAovnbsFV9 = Get("Saturation");
-
 		public static readonly CMapOperator NEVoliGkUHd = Get("Perceptual");
 
 		public static readonly CMapOperator EkPotIcHWyq = Get("Type");
 
-		public static readonly CMapOperator wGJoHiqbb6x = Get("Filespec");
+		public static readonly CMapOperator Filespec = Get("Filespec");
 
-		public static readonly CMapOperator kvKotUEtW3E = Get("F");
-
-		public static readonly CMapOperator blRoHwH3hlL = Get("UF");
-
-		public static readonly CMapOperator VYcov5ufyMC = Get("Subtype");
+		public static readonly CMapOperator UF = Get("UF");
 
 		public static readonly CMapOperator AYEotkXKef1 = Get("TrueType");
 
-		public static readonly CMapOperator o0goH5bGova = Get("FontDescriptor");
-
 		public static readonly CMapOperator waRoHApRbqa = Get("Flags");
 
-		public static readonly CMapOperator NIqo4xnRWfl = Get("BaseEncoding");
-
 		public static readonly CMapOperator nESoHowohWB = Get("Differences");
-
-		public static readonly CMapOperator A7vo9c9bTBQ = Get("WinAnsiEncoding");
-
-		public static readonly CMapOperator mafo3MeV4ow = Get("MacRomanEncoding");
 
 		public static readonly CMapOperator First = Get("First");
 

@@ -5,7 +5,7 @@ namespace MarkedContentModel {
     /// Tree node that wraps one marked-content page item; it always reports itself as marked
     /// content.
     /// </summary>
-    internal class MarkedContentNode : ContentTreeNodes.T7aM88oB8DVaDcCC0vW7
+    internal class MarkedContentNode : ContentTreeNodes.ContentTreeNode
     {
         private herJpUjahYtgTvSqrxu.PageItem markedContent;
 

@@ -994,11 +994,11 @@ namespace OperatorDispatch
 		/// </summary>
 		private static ColorRendering.RenderingIntent ToRenderingIntent(NameObject a)
 		{
-			if (a.Symbol == KeyModels.CMapOperator.sF9ovoia9Hq)
+			if (a.Symbol == KeyModels.CMapOperator.RelativeColorimetric)
 				return ColorRendering.RenderingIntent.RelativeColorimetric;
-			if (a.Symbol == KeyModels.CMapOperator.lRxooGjqk6U)
+			if (a.Symbol == KeyModels.CMapOperator.AbsoluteColorimetric)
 				return ColorRendering.RenderingIntent.AbsoluteColorimetric;
-			if (a.Symbol == KeyModels.CMapOperator.asAovnbsFV9)
+			if (a.Symbol == KeyModels.CMapOperator.Saturation)
 				return ColorRendering.RenderingIntent.Saturation;
 			if (a.Symbol == KeyModels.CMapOperator.NEVoliGkUHd)
 				return ColorRendering.RenderingIntent.Perceptual;

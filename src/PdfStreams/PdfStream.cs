@@ -175,7 +175,7 @@ namespace PdfStreams
 					FilterEntry[] a = GetFilters();
 					// When the first filter is this particular name, decryption is left to that
 					// filter instead of being done here.
-					bool b = ((a != null) && (a.Length != 0) && (a[0].Name.Symbol == vsAFVWoug65R9cbdPNbN.Af2ousLF7U2.Symbol));
+					bool b = ((a != null) && (a.Length != 0) && (a[0].Name.Symbol == FilterName.Crypt.Symbol));
 					if (encryptor != null && !b)
 					{
 						if (!(Parent.IsIndirect()))
@@ -246,7 +246,7 @@ namespace PdfStreams
 					b = Encode(b, a[c]);
 				}
 			}
-			if (encryptor != null && !(a != null && a.Length != 0 && a[0].Name.Symbol == vsAFVWoug65R9cbdPNbN.Af2ousLF7U2.Symbol))
+			if (encryptor != null && !(a != null && a.Length != 0 && a[0].Name.Symbol == FilterName.Crypt.Symbol))
 			{
 				if (!(Parent.IsIndirect()))
 				{
@@ -263,7 +263,7 @@ namespace PdfStreams
 			{
 				throw new Exception(ResourceKeys.StringLookup.GetMessage(-1082873758 ^ -1082802370));
 			}
-			GetDictionary().Set(CMapOperator.fmlo9PdjFGk, new PdfInteger((int)b.Length));
+			GetDictionary().Set(CMapOperator.Length, new PdfInteger((int)b.Length));
 			isEncoded = true;
 		}
 
@@ -272,7 +272,7 @@ namespace PdfStreams
 		/// </summary>
 		private static ChunkedBuffer Decode (ChunkedBuffer bytes, FilterEntry filter)
 		{
-			IStreamCodec a = KIpHLCoi0PF1yb1k8IRS.kDuoirv12pb(filter);
+			IStreamCodec a = FilterCodecFactory.Create(filter);
 			try
 			{
 				return a.Decode(bytes, 0L, bytes.Length);
@@ -288,7 +288,7 @@ namespace PdfStreams
 
 		private static ChunkedBuffer Encode (ChunkedBuffer bytes, FilterEntry filter)
 		{
-			IStreamCodec a = KIpHLCoi0PF1yb1k8IRS.kDuoirv12pb(filter);
+			IStreamCodec a = FilterCodecFactory.Create(filter);
 			try
 			{
 				return a.Encode(bytes, 0L, bytes.Length);
@@ -305,7 +305,7 @@ namespace PdfStreams
 		[global::System.Runtime.CompilerServices.SpecialName]
 		public FilterEntry[] GetFilters ()
 		{
-			PdfObject a = GetDictionary().Get(CMapOperator.e3coHLByhIk);
+			PdfObject a = GetDictionary().Get(CMapOperator.Filter);
 			if (a == null)
 			{
 				return null;
@@ -313,17 +313,17 @@ namespace PdfStreams
 			if (a.IsName())
 			{
 				// Parameters come from the first of two keys that holds a dictionary.
-				DictionaryObject b = GetDictionary().dhwomnbfZpI(CMapOperator.INboCW15XoV) ?? GetDictionary().dhwomnbfZpI(CMapOperator.X21oH32yVa5);
+				DictionaryObject b = GetDictionary().dhwomnbfZpI(CMapOperator.DecodeParms) ?? GetDictionary().dhwomnbfZpI(CMapOperator.ShortDecodeParms);
 				return new FilterEntry[]
 				{
-					new FilterEntry(new vsAFVWoug65R9cbdPNbN(a.AsName().Symbol), b, encryptor)
+					new FilterEntry(new FilterName(a.AsName().Symbol), b, encryptor)
 				};
 			}
 			// An array of filter names pairs each one with the parameter entry at the same index.
 			if (a is WidthArray)
 			{
 				WidthArray c = a.AsArray();
-				WidthArray d = GetDictionary().LookupArray(CMapOperator.INboCW15XoV) ?? GetDictionary().LookupArray(CMapOperator.X21oH32yVa5);
+				WidthArray d = GetDictionary().LookupArray(CMapOperator.DecodeParms) ?? GetDictionary().LookupArray(CMapOperator.ShortDecodeParms);
 				FilterEntry[] e = new FilterEntry[c.Count];
 				for (int i = 0; i < c.Count; i++)
 				{
@@ -344,11 +344,11 @@ namespace PdfStreams
 					{
 						throw new Exception(ResourceKeys.StringLookup.GetMessage(-33492736 ^ -33429886));
 					}
-					e[i] = new FilterEntry(new vsAFVWoug65R9cbdPNbN(c.GetName(i).Symbol), n, encryptor);
+					e[i] = new FilterEntry(new FilterName(c.GetName(i).Symbol), n, encryptor);
 				}
 				return e;
 			}
-			throw new Exception(SelfHolder09.Kl346hY0AJi(ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30442968), CMapOperator.e3coHLByhIk.Name, ResourceKeys.StringLookup.GetMessage(851795067 ^ 1622951109 ^ 1383599982), SelfHolder09.Instance02));
+			throw new Exception(SelfHolder09.Kl346hY0AJi(ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30442968), CMapOperator.Filter.Name, ResourceKeys.StringLookup.GetMessage(851795067 ^ 1622951109 ^ 1383599982), SelfHolder09.Instance02));
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]
@@ -364,19 +364,19 @@ namespace PdfStreams
 			if (a == null || a.Length == 0)
 			{
 				// No filters removes the filter key and both parameter keys.
-				GetDictionary().Set(CMapOperator.e3coHLByhIk, null);
-				GetDictionary().Set(CMapOperator.INboCW15XoV, null);
-				GetDictionary().Set(CMapOperator.X21oH32yVa5, null);
+				GetDictionary().Set(CMapOperator.Filter, null);
+				GetDictionary().Set(CMapOperator.DecodeParms, null);
+				GetDictionary().Set(CMapOperator.ShortDecodeParms, null);
 			}
 			else if (a.Length == 1)
 			{
-				GetDictionary().Set(CMapOperator.e3coHLByhIk, new NameObject(a[0].Name.Symbol));
-				GetDictionary().Set(CMapOperator.INboCW15XoV, a[0].GetParameters());
-				GetDictionary().Set(CMapOperator.X21oH32yVa5, null);
+				GetDictionary().Set(CMapOperator.Filter, new NameObject(a[0].Name.Symbol));
+				GetDictionary().Set(CMapOperator.DecodeParms, a[0].GetParameters());
+				GetDictionary().Set(CMapOperator.ShortDecodeParms, null);
 			}
 			else
 			{
-				GetDictionary().Set(CMapOperator.X21oH32yVa5, null);
+				GetDictionary().Set(CMapOperator.ShortDecodeParms, null);
 				WidthArray c = new WidthArray();
 				WidthArray d = new WidthArray();
 				foreach (FilterEntry n in a)
@@ -384,8 +384,8 @@ namespace PdfStreams
 					c.Add(new NameObject(n.Name.Symbol));
 					d.Add(n.GetParameters() ?? (PdfObject)new NullValue());
 				}
-				GetDictionary().Set(CMapOperator.e3coHLByhIk, c);
-				GetDictionary().Set(CMapOperator.INboCW15XoV, d);
+				GetDictionary().Set(CMapOperator.Filter, c);
+				GetDictionary().Set(CMapOperator.DecodeParms, d);
 			}
 			decodedData = b;
 			isEncoded = false;

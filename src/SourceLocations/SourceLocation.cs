@@ -11,12 +11,12 @@ namespace SourceLocations
 
 		private int column;
 
-		private KoyMf1oIXkOf4arVKOJH document;
+		private SourceDocument document;
 
 		/// <summary>
 		/// Line comes first in the arguments but column is stored first; neither is range-checked.
 		/// </summary>
-		public SourceLocation (int a, int b, KoyMf1oIXkOf4arVKOJH c)
+		public SourceLocation (int a, int b, SourceDocument c)
 		{
 			SetColumn(b);
 			SetLine(a);
@@ -47,7 +47,7 @@ namespace SourceLocations
 			column = a;
 		}
 
-		public KoyMf1oIXkOf4arVKOJH Document {
+		public SourceDocument Document {
 			get {
 				return document;
 			}

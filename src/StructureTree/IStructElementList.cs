@@ -35,6 +35,6 @@ namespace StructureTree
         void DeleteKids();
         RefModels.ContentItemReference GetMCID(KeyTypes.KeyValue key, int mcid);
         bool HasMarkedContentReferences();
-        KidsTraversal.gpw0lCWU6r1yHWqwbuf GetDepthFirstPreOrderEnumerator();
+        KidsTraversal.DepthFirstEnumerator GetDepthFirstPreOrderEnumerator();
     }
 }

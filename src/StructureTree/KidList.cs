@@ -227,9 +227,9 @@ namespace StructureTree
 			return false;
 		}
 
-		public KidsTraversal.gpw0lCWU6r1yHWqwbuf GetDepthFirstPreOrderEnumerator()
+		public KidsTraversal.DepthFirstEnumerator GetDepthFirstPreOrderEnumerator()
 		{
-			return new KidsTraversal.gpw0lCWU6r1yHWqwbuf(this);
+			return new KidsTraversal.DepthFirstEnumerator(this);
 		}
 
 		public IEnumerator<IPageElement> GetEnumerator() => Items.GetEnumerator();

@@ -30,9 +30,9 @@ namespace Checks.NonSymbolicFontEncoding {
         var dict4basefont = font.GetFontObject().GetPdfObject();
         // Fonts that fail any part of this chain return without an issue, and so does any entry of
         // an unexpected type.
-        if (!(dict4basefont.Get(CMapOperator.VYcov5ufyMC) is NameObject dict4descriptor &&
+        if (!(dict4basefont.Get(CMapOperator.Subtype) is NameObject dict4descriptor &&
           dict4descriptor.Symbol == CMapOperator.AYEotkXKef1 &&
-          dict4basefont.Get(CMapOperator.o0goH5bGova) is DictionaryObject dict4type &&
+          dict4basefont.Get(CMapOperator.FontDescriptor) is DictionaryObject dict4type &&
           dict4type.Get(CMapOperator.waRoHApRbqa) is PdfInteger flags &&
           (flags.GetValue() & 32) != 0))
           return;
@@ -49,7 +49,7 @@ namespace Checks.NonSymbolicFontEncoding {
 
         IssueCompleted();
 
-        var basedOn = dict4encoding.Get(CMapOperator.NIqo4xnRWfl);
+        var basedOn = dict4encoding.Get(CMapOperator.BaseEncoding);
         if (basedOn == null) {
           IssueCompleted(a, Resources.CheckFailNonSymbolicTTFontContainsEncoding);
           return;
@@ -61,8 +61,8 @@ namespace Checks.NonSymbolicFontEncoding {
           return;
 
         // The base name must be one of two accepted symbols; any other name fails.
-        if (dict4basedOnName.Symbol == CMapOperator.A7vo9c9bTBQ ||
-          dict4basedOnName.Symbol == CMapOperator.mafo3MeV4ow) {
+        if (dict4basedOnName.Symbol == CMapOperator.WinAnsiEncoding ||
+          dict4basedOnName.Symbol == CMapOperator.MacRomanEncoding) {
           IssueCompleted();
         } else {
           IssueCompleted(a, Resources.CheckFailNonSymbolicTTFontContainsEncoding);

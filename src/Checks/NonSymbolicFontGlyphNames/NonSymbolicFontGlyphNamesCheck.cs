@@ -29,9 +29,9 @@ namespace Checks.NonSymbolicFontGlyphNames {
           return;
 
         var dict4basefont = font.GetFontObject().GetPdfObject();
-        if (!(dict4basefont.Get(CMapOperator.VYcov5ufyMC) is NameObject dict4descriptor &&
+        if (!(dict4basefont.Get(CMapOperator.Subtype) is NameObject dict4descriptor &&
           dict4descriptor.Symbol == CMapOperator.AYEotkXKef1 &&
-          dict4basefont.Get(CMapOperator.o0goH5bGova) is DictionaryObject dict4type &&
+          dict4basefont.Get(CMapOperator.FontDescriptor) is DictionaryObject dict4type &&
           dict4type.Get(CMapOperator.waRoHApRbqa) is PdfInteger flags &&
           (flags.GetValue() & 32) != 0 &&
           dict4basefont.Get(CMapOperator.Encoding2) is DictionaryObject dict4encoding &&

@@ -116,7 +116,7 @@ namespace WELRENIX.Tests.Core
             {
                 data[i] = (byte)(i % 7 == 0 ? 0 : i * 31 / 5);
             }
-            using (var codec = KIpHLCoi0PF1yb1k8IRS.kDuoirv12pb(new FilterEntry(new vsAFVWoug65R9cbdPNbN(CMapOperator.Get(filter)), null)))
+            using (var codec = FilterCodecFactory.Create(new FilterEntry(new FilterName(CMapOperator.Get(filter)), null)))
             {
                 ChunkedBuffer encoded = codec.Encode(Buffer(data), 0L, data.Length);
                 Assert.Equal(data, PdfFileReadingTests.ToArray(codec.Decode(encoded, 0L, encoded.Length)));
@@ -131,7 +131,7 @@ namespace WELRENIX.Tests.Core
         public void CodecsDecodeKnownData(string filter, string encoded, string plain)
         {
             var latin1 = Encoding.GetEncoding(28591);
-            using (var codec = KIpHLCoi0PF1yb1k8IRS.kDuoirv12pb(new FilterEntry(new vsAFVWoug65R9cbdPNbN(CMapOperator.Get(filter)), null)))
+            using (var codec = FilterCodecFactory.Create(new FilterEntry(new FilterName(CMapOperator.Get(filter)), null)))
             {
                 byte[] data = latin1.GetBytes(encoded);
                 Assert.Equal(plain, latin1.GetString(PdfFileReadingTests.ToArray(codec.Decode(Buffer(data), 0L, data.Length))));

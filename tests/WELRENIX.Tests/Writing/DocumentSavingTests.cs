@@ -73,7 +73,7 @@ namespace WELRENIX.Tests.Writing
 
         private static PdfStream Stream(byte[] data, params string[] filters)
         {
-            return new PdfStream(StreamFilters.ArrayCodec.ToBuffer(data), filters.Select(f => new FilterEntry(new vsAFVWoug65R9cbdPNbN(CMapOperator.Get(f)), null)).ToArray());
+            return new PdfStream(StreamFilters.ArrayCodec.ToBuffer(data), filters.Select(f => new FilterEntry(new FilterName(CMapOperator.Get(f)), null)).ToArray());
         }
 
         private static byte[] Bytes(ChunkedBuffer buffer) => StreamFilters.ArrayCodec.ToArray(buffer, 0L, buffer.Length);

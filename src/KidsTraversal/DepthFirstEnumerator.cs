@@ -8,7 +8,7 @@ namespace KidsTraversal
 	/// Walks a kids list depth first in pre-order: each kid, then the kids of a structure element
 	/// before its next sibling.
 	/// </summary>
-	internal class gpw0lCWU6r1yHWqwbuf : IEnumerator<IPageElement>
+	internal class DepthFirstEnumerator : IEnumerator<IPageElement>
 	{
 		private readonly StructureTree.IStructElementList root;
 
@@ -16,7 +16,7 @@ namespace KidsTraversal
 
 		private IPageElement current;
 
-		public gpw0lCWU6r1yHWqwbuf(StructureTree.IStructElementList root)
+		public DepthFirstEnumerator(StructureTree.IStructElementList root)
 		{
 			this.root = root;
 			Reset();

@@ -3,7 +3,7 @@ namespace SourceDocuments
 	/// <summary>
 	/// The document a SourceLocation points into; the location reads none of its members.
 	/// </summary>
-	internal class KoyMf1oIXkOf4arVKOJH
+	internal class SourceDocument
 	{
 	}
 }

@@ -8,9 +8,9 @@ namespace FilterCodecFactories
 	/// <summary>
 	/// Builds the codec for one filter of a stream's filter chain.
 	/// </summary>
-	internal static class KIpHLCoi0PF1yb1k8IRS
+	internal static class FilterCodecFactory
 	{
-		public static IStreamCodec kDuoirv12pb(FilterEntry filter)
+		public static IStreamCodec Create(FilterEntry filter)
 		{
 			CMapOperator name = filter.Name.Symbol;
 			if (name == CMapOperator.FlateDecode || name == CMapOperator.ShortFlate)
