@@ -9,8 +9,6 @@ namespace ElementTypes
 		{
 		}
 
-		// The role-map check names the element by its own structure type (S) in its message.
-
 		/// <summary>
 		/// The dictionary the element stands on, as the corrupt-elements check reads it (Type, S, P).
 		/// </summary>
