@@ -180,7 +180,7 @@ namespace OperatorDispatch
 				// they are. They are not checked and do not change the state.
 				if (compatibilityDepth > 0)
 				{
-					device.WM54IH1ffrf(operation);
+					device.HandleUnknownOperator(operation);
 					continue;
 				}
 
@@ -189,7 +189,7 @@ namespace OperatorDispatch
 			}
 
 			// This is reached only when every operator has been processed without an exception.
-			device.qv14IZIeiWm();
+			device.EndContent();
 		}
 		#endregion // IContentProcessor
 
@@ -200,19 +200,19 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 1);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.Pri4IVoFafo(op.GetOperands()[0].AsName());
+			device.PaintShading(op.GetOperands()[0].AsName());
 		}
 
 		private static void BeginCompatibility(ContentOperation op, IRenderDevice device, ref int state)
 		{
 			CheckOperandsCount(op, 0);
-			device.gtC4bDChKGU();
+			device.BeginCompatibilitySection();
 		}
 
 		private static void EndCompatibility(ContentOperation op, IRenderDevice device, ref int state)
 		{
 			CheckOperandsCount(op, 0);
-			device.Bj54bYQ4ohY();
+			device.EndCompatibilitySection();
 		}
 
 		private static void PaintXObject(ContentOperation op, IRenderDevice device, ref int state)
@@ -220,7 +220,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 1);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.uCk4IFSSurj(op.GetOperands()[0].AsName());
+			device.PaintXObject(op.GetOperands()[0].AsName());
 		}
 
 		private static void BeginMarkedContentWithProperties(ContentOperation op, IRenderDevice device, ref int state)
@@ -241,11 +241,11 @@ namespace OperatorDispatch
 			// through the other accessor.
 			if (op.GetOperands()[1].IsName())
 			{
-				device.sDS4b6JJTo2(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsName());
+				device.BeginMarkedContentWithProperties(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsName());
 			}
 			else
 			{
-				device.sDS4b6JJTo2(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsDictionary());
+				device.BeginMarkedContentWithProperties(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsDictionary());
 			}
 		}
 
@@ -263,11 +263,11 @@ namespace OperatorDispatch
 
 			if (op.GetOperands()[1].IsName())
 			{
-				device.sxX4bApnpu3(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsName());
+				device.MarkPointWithProperties(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsName());
 			}
 			else
 			{
-				device.sxX4bApnpu3(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsDictionary());
+				device.MarkPointWithProperties(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsDictionary());
 			}
 		}
 
@@ -276,14 +276,14 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.DAc4betmmCI(op.GetOperands()[0].AsName());
+			device.MarkPoint(op.GetOperands()[0].AsName());
 		}
 
 		private static void EndMarkedContent(ContentOperation op, IRenderDevice device, ref int state)
 		{
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 0);
-			device.tAw4baavNGv();
+			device.EndMarkedContent();
 		}
 
 		private static void BeginMarkedContent(ContentOperation op, IRenderDevice device, ref int state)
@@ -291,7 +291,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.wM74bQVjMsL(op.GetOperands()[0].AsName());
+			device.BeginMarkedContent(op.GetOperands()[0].AsName());
 		}
 
 		private static void SetStrokeCmyk(ContentOperation op, IRenderDevice device, ref int state)
@@ -302,7 +302,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.cRY4I0812ON(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
+			device.SetStrokeCmyk(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
 		}
 
 		private static void SetFillCmyk(ContentOperation op, IRenderDevice device, ref int state)
@@ -313,7 +313,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.t4h4IjGWkMM(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
+			device.SetFillCmyk(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
 		}
 
 		private static void SetStrokeRgb(ContentOperation op, IRenderDevice device, ref int state)
@@ -323,7 +323,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
-			device.mOC4INHcySw(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber());
+			device.SetStrokeRgb(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber());
 		}
 
 		private static void SetFillRgb(ContentOperation op, IRenderDevice device, ref int state)
@@ -333,7 +333,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
-			device.ISC4IwHHpVs(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber());
+			device.SetFillRgb(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber());
 		}
 
 		private static void SetStrokeGray(ContentOperation op, IRenderDevice device, ref int state)
@@ -341,7 +341,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.ENy4IRFeU6W(op.GetOperands()[0].AsNumber());
+			device.SetStrokeGray(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetFillGray(ContentOperation op, IRenderDevice device, ref int state)
@@ -349,7 +349,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.pVU4Ix1FraI(op.GetOperands()[0].AsNumber());
+			device.SetFillGray(op.GetOperands()[0].AsNumber());
 		}
 
 		/// <summary>
@@ -365,7 +365,7 @@ namespace OperatorDispatch
 				CheckOperandType(op, i, typeof(CharacterCodeValue));
 				args[i] = op.GetOperands()[i].AsNumber();
 			}
-			device.xFc4ILxu2B0(args);
+			device.SetStrokeColorValues(args);
 		}
 
 		/// <summary>
@@ -384,7 +384,7 @@ namespace OperatorDispatch
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
 					args[i] = op.GetOperands()[i].AsNumber();
 				}
-				device.NNG4IE4r73W(args, op.GetOperands()[op.GetOperands().Count - 1].AsName());
+				device.SetStrokeColorWithPattern(args, op.GetOperands()[op.GetOperands().Count - 1].AsName());
 			}
 			else
 			{
@@ -394,7 +394,7 @@ namespace OperatorDispatch
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
 					args[i] = op.GetOperands()[i].AsNumber();
 				}
-				device.NNG4IE4r73W(args);
+				device.SetStrokeColorArray(args);
 			}
 		}
 
@@ -407,7 +407,7 @@ namespace OperatorDispatch
 				CheckOperandType(op, i, typeof(CharacterCodeValue));
 				args[i] = op.GetOperands()[i].AsNumber();
 			}
-			device.HOy4IcDUOlo(args);
+			device.SetFillColorValues(args);
 		}
 
 		private static void SetFillColorN(ContentOperation op, IRenderDevice device, ref int state)
@@ -423,7 +423,7 @@ namespace OperatorDispatch
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
 					args[i] = op.GetOperands()[i].AsNumber();
 				}
-				device.p0q4IiHUlit(args, op.GetOperands()[op.GetOperands().Count - 1].AsName());
+				device.SetFillColorWithPattern(args, op.GetOperands()[op.GetOperands().Count - 1].AsName());
 			}
 			else
 			{
@@ -433,7 +433,7 @@ namespace OperatorDispatch
 					CheckOperandType(op, i, typeof(CharacterCodeValue));
 					args[i] = op.GetOperands()[i].AsNumber();
 				}
-				device.p0q4IiHUlit(args);
+				device.SetFillColorArray(args);
 			}
 		}
 
@@ -442,7 +442,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.EQs4ITkDHaV(op.GetOperands()[0].AsName());
+			device.SetStrokeColorSpaceByName(op.GetOperands()[0].AsName());
 		}
 
 		private static void SetFillColorSpace(ContentOperation op, IRenderDevice device, ref int state)
@@ -450,7 +450,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.oB14I2NOL8k(op.GetOperands()[0].AsName());
+			device.SetFillColorSpaceByName(op.GetOperands()[0].AsName());
 		}
 
 		/// <summary>
@@ -462,7 +462,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 4);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(PdfNameObject));
-			device.Lm44c9hpWRS(op.GetOperands()[0].AsString());
+			device.EndInlineImage(op.GetOperands()[0].AsString());
 			state = 1;
 		}
 
@@ -485,7 +485,7 @@ namespace OperatorDispatch
 				CheckOperandType(op, i, typeof(NameObject));
 				setOperands.Add(op.GetOperands()[i].AsName().Symbol, op.GetOperands()[i + 1]);
 			}
-			device.N3q4cZRMERO(setOperands);
+			device.SetInlineImageDictionary(setOperands);
 		}
 
 		/// <summary>
@@ -496,7 +496,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 1);
 			CheckOperandsCount(op, 0);
-			device.eGx4cHLPZbn();
+			device.BeginInlineImage();
 			state = 4;
 		}
 
@@ -507,7 +507,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 2);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(WidthArray));
-			device.YRF4IQaPN7k(op.GetOperands()[0].AsArray());
+			device.ShowTextArray(op.GetOperands()[0].AsArray());
 		}
 
 		private static void SetSpacingAndShowText(ContentOperation op, IRenderDevice device, ref int state)
@@ -517,7 +517,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(PdfNameObject));
-			device.gKE4cCgYBdv(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsString());
+			device.SetSpacingAndShowText(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsString());
 		}
 
 		private static void MoveToNextLineAndShowText(ContentOperation op, IRenderDevice device, ref int state)
@@ -526,7 +526,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(PdfNameObject));
 			// The operand is cast directly because CheckOperandType has just confirmed its type.
-			device.cyC4c4xHgf2((PdfNameObject)(object)op.GetOperands()[0]);
+			device.ShowTextNextLineBytes((PdfNameObject)(object)op.GetOperands()[0]);
 		}
 
 		private static void ShowText(ContentOperation op, IRenderDevice device, ref int state)
@@ -534,14 +534,14 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 2);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(PdfNameObject));
-			device.Dat4I6GJOJD((PdfNameObject)(object)op.GetOperands()[0]);
+			device.ShowTextBytes((PdfNameObject)(object)op.GetOperands()[0]);
 		}
 
 		private static void MoveToNextLine(ContentOperation op, IRenderDevice device, ref int state)
 		{
 			MinCheckOperands(op, state, 2);
 			CheckOperandsCount(op, 0);
-			device.nHQ4IsoykpY();
+			device.NextLine();
 		}
 
 		private static void SetTextMatrix(ContentOperation op, IRenderDevice device, ref int state)
@@ -554,7 +554,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
 			CheckOperandType(op, 4, typeof(CharacterCodeValue));
 			CheckOperandType(op, 5, typeof(CharacterCodeValue));
-			device.vUR4IKqwnCZ(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber(), op.GetOperands()[4].AsNumber(), op.GetOperands()[5].AsNumber());
+			device.SetTextMatrix(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber(), op.GetOperands()[4].AsNumber(), op.GetOperands()[5].AsNumber());
 		}
 
 		private static void MoveTextPositionSetLeading(ContentOperation op, IRenderDevice device, ref int state)
@@ -563,7 +563,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.UmO4IWEENnE(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
+			device.MoveToNextLineWithOffset(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
 		}
 
 		private static void MoveTextPosition(ContentOperation op, IRenderDevice device, ref int state)
@@ -572,7 +572,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.EMj4IUXDIXa(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
+			device.MoveTextByOffset(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
 		}
 
 		private static void SetTextRise(ContentOperation op, IRenderDevice device, ref int state)
@@ -581,7 +581,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.WgY4IAuKRoH(op.GetOperands()[0].AsNumber());
+			device.SetTextRise(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetTextRenderingMode(ContentOperation op, IRenderDevice device, ref int state)
@@ -589,7 +589,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(IntegerValue));
-			device.Vqj4IGVkuX2(op.GetOperands()[0].AsInteger());
+			device.SetRenderMode(op.GetOperands()[0].AsInteger());
 		}
 
 		private static void SetFont(ContentOperation op, IRenderDevice device, ref int state)
@@ -598,7 +598,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(NameObject));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.Mrj4IBFNwMc(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsNumber());
+			device.SetFont(op.GetOperands()[0].AsName(), op.GetOperands()[1].AsNumber());
 		}
 
 		private static void SetTextLeading(ContentOperation op, IRenderDevice device, ref int state)
@@ -606,7 +606,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.Xut4IDYl2wI(op.GetOperands()[0].AsNumber());
+			device.SetLeading(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetHorizontalScaling(ContentOperation op, IRenderDevice device, ref int state)
@@ -614,7 +614,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.l7Q4IY9tJhb(op.GetOperands()[0].AsNumber());
+			device.SetHorizontalScaling(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetWordSpacing(ContentOperation op, IRenderDevice device, ref int state)
@@ -622,7 +622,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.NFH4IakYiTN(op.GetOperands()[0].AsNumber());
+			device.SetWordSpacing(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetCharacterSpacing(ContentOperation op, IRenderDevice device, ref int state)
@@ -630,14 +630,14 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.TOI4I1QgMEn(op.GetOperands()[0].AsNumber());
+			device.SetCharacterSpacing(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void EndText(ContentOperation op, IRenderDevice device, ref int state)
 		{
 			MinCheckOperands(op, state, 2);
 			CheckOperandsCount(op, 0);
-			device.Kcx4IhPVQkZ();
+			device.ExitTextObject();
 			state = 1;
 		}
 
@@ -648,7 +648,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 1);
 			CheckOperandsCount(op, 0);
-			device.kUo4I3OO0ML();
+			device.EnterTextObject();
 			state = 2;
 		}
 
@@ -660,7 +660,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 8);
 			CheckOperandsCount(op, 0);
-			device.h544cmwLr8s();
+			device.SetPendingClipEvenOdd();
 			state = 16;
 		}
 
@@ -668,7 +668,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 8);
 			CheckOperandsCount(op, 0);
-			device.dUU4Izhhs05();
+			device.SetPendingClipNonZero();
 			state = 16;
 		}
 
@@ -679,7 +679,7 @@ namespace OperatorDispatch
 		private static void EndPath(ContentOperation op, IRenderDevice device, ref int state)
 		{
 			CheckOperandsCount(op, 0);
-			device.nbC4IdPn0Hj();
+			device.EndPath();
 			state = 1;
 		}
 
@@ -691,7 +691,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 24);
 			CheckOperandsCount(op, 0);
-			device.rLb4IvxpEEi();
+			device.CloseFillAndStrokeEvenOdd();
 			state = 1;
 		}
 
@@ -699,7 +699,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 24);
 			CheckOperandsCount(op, 0);
-			device.KkE4I9OH1kb();
+			device.CloseFillAndStroke();
 			state = 1;
 		}
 
@@ -707,7 +707,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 24);
 			CheckOperandsCount(op, 0);
-			device.CyT4IttdgkK();
+			device.FillAndStrokeEvenOdd();
 			state = 1;
 		}
 
@@ -715,7 +715,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 24);
 			CheckOperandsCount(op, 0);
-			device.Oiw4IlI2n3y();
+			device.FillAndStroke();
 			state = 1;
 		}
 
@@ -723,7 +723,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 24);
 			CheckOperandsCount(op, 0);
-			device.cwS4IfJyAkP();
+			device.FillPathEvenOdd();
 			state = 1;
 		}
 
@@ -731,7 +731,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 24);
 			CheckOperandsCount(op, 0);
-			device.ePp4IPItrJ5();
+			device.FillPath();
 			state = 1;
 		}
 
@@ -739,7 +739,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 24);
 			CheckOperandsCount(op, 0);
-			device.LBF4IbFElnZ();
+			device.CloseAndStroke();
 			state = 1;
 		}
 
@@ -747,7 +747,7 @@ namespace OperatorDispatch
 		{
 			MinCheckOperands(op, state, 24);
 			CheckOperandsCount(op, 0);
-			device.JTT4IIalxBr();
+			device.Stroke();
 			state = 1;
 		}
 
@@ -763,7 +763,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.jNk4I75XylH(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
+			device.AppendRectangle(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
 			state = 8;
 		}
 
@@ -782,7 +782,7 @@ namespace OperatorDispatch
 				return;
 			}
 			CheckOperandsCount(op, 0);
-			device.SWZ4IpmWsX0();
+			device.ClosePath();
 		}
 
 		private static void CurveToY(ContentOperation op, IRenderDevice device, ref int state)
@@ -793,7 +793,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.AXC4co63MZi(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
+			device.AppendCurveReplicatingEnd(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
 		}
 
 		private static void CurveToV(ContentOperation op, IRenderDevice device, ref int state)
@@ -804,7 +804,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
 			CheckOperandType(op, 2, typeof(CharacterCodeValue));
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
-			device.Qof4Iet6X7H(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
+			device.AppendCurveReplicatingStart(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber());
 		}
 
 		private static void CurveTo(ContentOperation op, IRenderDevice device, ref int state)
@@ -817,7 +817,7 @@ namespace OperatorDispatch
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
 			CheckOperandType(op, 4, typeof(CharacterCodeValue));
 			CheckOperandType(op, 5, typeof(CharacterCodeValue));
-			device.YKU4IMcvB69(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber(), op.GetOperands()[4].AsNumber(), op.GetOperands()[5].AsNumber());
+			device.AppendBezierCurve(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber(), op.GetOperands()[4].AsNumber(), op.GetOperands()[5].AsNumber());
 		}
 
 		private static void LineTo(ContentOperation op, IRenderDevice device, ref int state)
@@ -826,7 +826,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.uPq4IX7XAP3(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
+			device.LineTo(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
 		}
 
 		private static void MoveTo(ContentOperation op, IRenderDevice device, ref int state)
@@ -837,7 +837,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.gPB4IreF9B5(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
+			device.MoveTo(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber());
 			state = 8;
 		}
 
@@ -853,14 +853,14 @@ namespace OperatorDispatch
 			CheckOperandType(op, 3, typeof(CharacterCodeValue));
 			CheckOperandType(op, 4, typeof(CharacterCodeValue));
 			CheckOperandType(op, 5, typeof(CharacterCodeValue));
-			device.UvA4Iu7SKfa(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber(), op.GetOperands()[4].AsNumber(), op.GetOperands()[5].AsNumber());
+			device.ConcatenateTransform(op.GetOperands()[0].AsNumber(), op.GetOperands()[1].AsNumber(), op.GetOperands()[2].AsNumber(), op.GetOperands()[3].AsNumber(), op.GetOperands()[4].AsNumber(), op.GetOperands()[5].AsNumber());
 		}
 
 		private static void RestoreGraphicsState(ContentOperation op, IRenderDevice device, ref int state)
 		{
 			MinCheckOperands(op, state, 1);
 			CheckOperandsCount(op, 0);
-			device.usQ4I8QdCIf();
+			device.RestoreGraphicsState();
 		}
 
 		private static void SaveGraphicsState(ContentOperation op, IRenderDevice device, ref int state)
@@ -869,7 +869,7 @@ namespace OperatorDispatch
 			// is allowed only in state 1.
 			MinCheckOperands(op, state, 9);
 			CheckOperandsCount(op, 0);
-			device.B9p4IqBZhpQ();
+			device.SaveGraphicsState();
 		}
 
 		private static void SetGraphicsState(ContentOperation op, IRenderDevice device, ref int state)
@@ -877,7 +877,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.YqH4IORQBPJ(op.GetOperands()[0].AsName());
+			device.ApplyGraphicsStateDictionary(op.GetOperands()[0].AsName());
 		}
 
 		private static void SetFlatness(ContentOperation op, IRenderDevice device, ref int state)
@@ -885,7 +885,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.kiQ4InT95gd(op.GetOperands()[0].AsNumber());
+			device.SetFlatness(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetRenderingIntent(ContentOperation op, IRenderDevice device, ref int state)
@@ -893,7 +893,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(NameObject));
-			device.kbr4IgVu56D(ToRenderingIntent(op.GetOperands()[0].AsName()));
+			device.SetRenderingIntent(ToRenderingIntent(op.GetOperands()[0].AsName()));
 		}
 
 		private static void SetDash(ContentOperation op, IRenderDevice device, ref int state)
@@ -902,7 +902,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 2);
 			CheckOperandType(op, 0, typeof(WidthArray));
 			CheckOperandType(op, 1, typeof(CharacterCodeValue));
-			device.OlO4IyI5P6n(op.GetOperands()[0].AsArray(), op.GetOperands()[1].AsNumber());
+			device.SetDashPattern(op.GetOperands()[0].AsArray(), op.GetOperands()[1].AsNumber());
 		}
 
 		private static void SetMiterLimit(ContentOperation op, IRenderDevice device, ref int state)
@@ -910,7 +910,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.fpq4IkbavDW(op.GetOperands()[0].AsNumber());
+			device.SetMiterLimit(op.GetOperands()[0].AsNumber());
 		}
 
 		private static void SetLineJoin(ContentOperation op, IRenderDevice device, ref int state)
@@ -918,7 +918,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(IntegerValue));
-			device.Bti4IS6vWMF(op.GetOperands()[0].AsInteger());
+			device.SetLineJoinStyle(op.GetOperands()[0].AsInteger());
 		}
 
 		private static void SetLineCap(ContentOperation op, IRenderDevice device, ref int state)
@@ -926,7 +926,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 3);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(IntegerValue));
-			device.i8t4IJc87eK(op.GetOperands()[0].AsInteger());
+			device.SetLineCapStyle(op.GetOperands()[0].AsInteger());
 		}
 
 		private static void SetLineWidth(ContentOperation op, IRenderDevice device, ref int state)
@@ -936,7 +936,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 11);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(CharacterCodeValue));
-			device.IlU4I5XC1B0(op.GetOperands()[0].AsNumber());
+			device.SetLineWidth(op.GetOperands()[0].AsNumber());
 		}
 		#endregion // Operations
 

@@ -70,25 +70,25 @@ namespace ContentStream.Operators
         private readonly TextClipCollector textClipElements = new TextClipCollector();
         protected RenderContext documentContext;
 
-        public abstract void SetFillColor(NameObject name, DictionaryObject dictionary);
-        public abstract void SetFillColor(NameObject name, NameObject value);
-        public abstract void SetLineCap(NameObject name);
-        public abstract void BeginText();
+        public abstract void BeginMarkedContentWithProperties(NameObject name, DictionaryObject dictionary);
+        public abstract void BeginMarkedContentWithProperties(NameObject name, NameObject value);
+        public abstract void BeginMarkedContent(NameObject name);
+        public abstract void BeginCompatibilitySection();
         public abstract void MoveTextPosition(CharacterCodeValue x, CharacterCodeValue y);
         public abstract void ConcatenateMatrix(CharacterCodeValue m11, CharacterCodeValue m12, CharacterCodeValue m21, CharacterCodeValue m22, CharacterCodeValue offsetX, CharacterCodeValue offsetY);
-        public abstract void SetStrokeColor(NameObject name, DictionaryObject dictionary);
-        public abstract void SetStrokeColor(NameObject name, NameObject value);
-        public abstract void SaveGraphicsState();
-        public abstract void RestoreGraphicsState();
-        public abstract void BeginMarkedContent(NameObject tag);
-        public abstract void ApplyExtendedGraphicsState(MarkedContentProperties properties);
-        public abstract void EndText();
-        public abstract void DrawFormObject(ColoredElement element);
-        public abstract void DrawImage(PathElement element);
-        public abstract void ShowText(ImageElement element);
-        public abstract void ShowTextWithPositioning(PostScriptElement element);
-        public abstract void ApplyFontOperator(ShadingElement element);
-        public abstract void SetTextState(WatermarkPainter painter);
+        public abstract void MarkPointWithProperties(NameObject name, DictionaryObject dictionary);
+        public abstract void MarkPointWithProperties(NameObject name, NameObject value);
+        public abstract void EndMarkedContent();
+        public abstract void EndCompatibilitySection();
+        public abstract void MarkPoint(NameObject tag);
+        public abstract void HandleUnknownOperator(MarkedContentProperties properties);
+        public abstract void EndContent();
+        public abstract void DrawText(ColoredElement element);
+        public abstract void DrawPath(PathElement element);
+        public abstract void DrawImage(ImageElement element);
+        public abstract void DrawPostScript(PostScriptElement element);
+        public abstract void DrawShading(ShadingElement element);
+        public abstract void DrawForm(WatermarkPainter painter);
 
         /// <summary>
         /// The interpreter starts with an identity line matrix, an empty path and a fresh canvas
@@ -116,24 +116,24 @@ namespace ContentStream.Operators
             documentContext = new RenderContext(skipReading);
         }
 
-        public virtual void CloseAndFillEvenOdd()
+        public virtual void CloseFillAndStrokeEvenOdd()
         {
             pathBuilder.ClosePath();
             PaintPath(PathPaintMode.FillStrokeEvenOdd);
         }
 
-        public virtual void FillEvenOdd()
+        public virtual void FillAndStrokeEvenOdd()
         {
             PaintPath(PathPaintMode.FillStrokeEvenOdd);
         }
 
-        public virtual void CloseAndFillNonZero()
+        public virtual void CloseFillAndStroke()
         {
             pathBuilder.ClosePath();
             PaintPath(PathPaintMode.FillStroke);
         }
 
-        public virtual void FillNonZero()
+        public virtual void FillAndStroke()
         {
             PaintPath(PathPaintMode.FillStroke);
         }
@@ -148,7 +148,7 @@ namespace ContentStream.Operators
             pathBuilder.CurveTo(x1.ToDouble(), y1.ToDouble(), x2.ToDouble(), y2.ToDouble(), x3.ToDouble(), y3.ToDouble());
         }
 
-        public virtual void SetTextMatrix(CharacterCodeValue m11, CharacterCodeValue m12, CharacterCodeValue m21, CharacterCodeValue m22, CharacterCodeValue offsetX, CharacterCodeValue offsetY)
+        public virtual void ConcatenateTransform(CharacterCodeValue m11, CharacterCodeValue m12, CharacterCodeValue m21, CharacterCodeValue m22, CharacterCodeValue offsetX, CharacterCodeValue offsetY)
         {
             canvasState.Transform(m11.ToDouble(), m12.ToDouble(), m21.ToDouble(), m22.ToDouble(), offsetX.ToDouble(), offsetY.ToDouble());
         }
@@ -227,24 +227,24 @@ namespace ContentStream.Operators
         /// the canvas state, so any state changes it makes are undone afterwards. Images and
         /// PostScript objects draw directly with the current state. An unknown kind throws.
         /// </summary>
-        public virtual void ShowTextOperator(NameObject name)
+        public virtual void PaintXObject(NameObject name)
         {
             XObjectResource xObject = resources.GetXObject(name.Symbol);
             if (xObject.IsForm())
             {
-                PrepareForDrawing();
-                SetTextState(new WatermarkPainter(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetGroupState(), xObject.GetForm()));
-                FinishDrawing();
+                SaveGraphicsState();
+                DrawForm(new WatermarkPainter(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetGroupState(), xObject.GetForm()));
+                RestoreGraphicsState();
                 return;
             }
             if (xObject.IsImage())
             {
-                ShowText(new ImageElement(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetPaintState(), xObject.GetImage()));
+                DrawImage(new ImageElement(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetPaintState(), xObject.GetImage()));
                 return;
             }
             if (xObject.IsPostScript())
             {
-                ShowTextWithPositioning(new PostScriptElement(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetPaintState(), xObject.GetPostScript()));
+                DrawPostScript(new PostScriptElement(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetPaintState(), xObject.GetPostScript()));
                 return;
             }
             throw new Exception(StringLookup.GetMessage(46768));
@@ -401,7 +401,7 @@ namespace ContentStream.Operators
             }
         }
 
-        public virtual void DiscardPath()
+        public virtual void ClosePath()
         {
             pathBuilder.ClosePath();
         }
@@ -421,12 +421,12 @@ namespace ContentStream.Operators
             canvasState.SetLineJoin((LineJoinStyle)style.ToInt32());
         }
 
-        public virtual void AppendRectangle(CharacterCodeValue cyan, CharacterCodeValue magenta, CharacterCodeValue yellow, CharacterCodeValue black)
+        public virtual void SetFillCmyk(CharacterCodeValue cyan, CharacterCodeValue magenta, CharacterCodeValue yellow, CharacterCodeValue black)
         {
             canvasState.SetFillColor(new CmykColor(cyan.ToDouble(), magenta.ToDouble(), yellow.ToDouble(), black.ToDouble()));
         }
 
-        public virtual void AppendRectangleToPath(CharacterCodeValue cyan, CharacterCodeValue magenta, CharacterCodeValue yellow, CharacterCodeValue black)
+        public virtual void SetStrokeCmyk(CharacterCodeValue cyan, CharacterCodeValue magenta, CharacterCodeValue yellow, CharacterCodeValue black)
         {
             canvasState.SetStrokeColor(new CmykColor(cyan.ToDouble(), magenta.ToDouble(), yellow.ToDouble(), black.ToDouble()));
         }
@@ -455,32 +455,32 @@ namespace ContentStream.Operators
         /// Each push must be matched by a FinishDrawing pop, or the state stack will drift for the
         /// rest of the page.
         /// </summary>
-        public virtual void PrepareForDrawing()
+        public virtual void SaveGraphicsState()
         {
             canvasState.PushState();
         }
 
-        public virtual void FinishDrawing()
+        public virtual void RestoreGraphicsState()
         {
             canvasState.PopState();
         }
 
-        public virtual void AppendPartialCurve(CharacterCodeValue x1, CharacterCodeValue y1, CharacterCodeValue x2, CharacterCodeValue y2)
+        public virtual void AppendRectangle(CharacterCodeValue x1, CharacterCodeValue y1, CharacterCodeValue x2, CharacterCodeValue y2)
         {
             pathBuilder.AppendRectangle(x1.ToDouble(), y1.ToDouble(), x2.ToDouble(), y2.ToDouble());
         }
 
-        public virtual void AppendCurveVertices(CharacterCodeValue red, CharacterCodeValue green, CharacterCodeValue blue)
+        public virtual void SetFillRgb(CharacterCodeValue red, CharacterCodeValue green, CharacterCodeValue blue)
         {
             canvasState.SetFillColor(new RgbColor(red.ToDouble(), green.ToDouble(), blue.ToDouble()));
         }
 
-        public virtual void AppendCurveVerticesToPath(CharacterCodeValue red, CharacterCodeValue green, CharacterCodeValue blue)
+        public virtual void SetStrokeRgb(CharacterCodeValue red, CharacterCodeValue green, CharacterCodeValue blue)
         {
             canvasState.SetStrokeColor(new RgbColor(red.ToDouble(), green.ToDouble(), blue.ToDouble()));
         }
 
-        public virtual void SetTextRenderingMode(RenderingIntent intent)
+        public virtual void SetRenderingIntent(RenderingIntent intent)
         {
             canvasState.SetRenderingIntent((RenderingIntentMode)intent);
         }
@@ -520,7 +520,7 @@ namespace ContentStream.Operators
         /// happens before the pattern name is resolved. Any numeric components (for uncoloured
         /// patterns) are passed through with the pattern.
         /// </summary>
-        public virtual void SetFillColorWithSpace(CharacterCodeValue[] components, NameObject patternName)
+        public virtual void SetFillColorWithPattern(CharacterCodeValue[] components, NameObject patternName)
         {
             if (!canvasState.GetCurrentState().GetFillColor().ColorSpace.IsPattern())
             {
@@ -540,7 +540,7 @@ namespace ContentStream.Operators
             canvasState.SetFillColor(canvasState.GetCurrentState().GetFillColor().ColorSpace.AsPatternSpace().CreatePatternColor(values, pattern));
         }
 
-        public virtual void SetStrokeColorArray2(CharacterCodeValue[] components)
+        public virtual void SetStrokeColorArray(CharacterCodeValue[] components)
         {
             double[] values = new double[components.Length];
             for (int index = 0; index < components.Length; index++)
@@ -550,15 +550,15 @@ namespace ContentStream.Operators
             canvasState.SetStrokeColor(canvasState.GetCurrentState().GetStrokeColor().ColorSpace.CreateColor(values));
         }
 
-        public void SetStrokeColorArray(CharacterCodeValue[] components)
+        public void SetStrokeColorValues(CharacterCodeValue[] components)
         {
-            SetStrokeColorArray2(components);
+            SetStrokeColorArray(components);
         }
 
         /// <summary>
         /// Stroke counterpart of the fill pattern setter, with the same order of checks.
         /// </summary>
-        public virtual void SetStrokeColorWithSpace(CharacterCodeValue[] components, NameObject patternName)
+        public virtual void SetStrokeColorWithPattern(CharacterCodeValue[] components, NameObject patternName)
         {
             if (!canvasState.GetCurrentState().GetStrokeColor().ColorSpace.IsPattern())
             {
@@ -590,7 +590,7 @@ namespace ContentStream.Operators
                 throw new Exception(StringLookup.GetMessage(47144) + name.Name + StringLookup.GetMessage(46644));
             }
             ShadingElement element = new ShadingElement(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetPaintState(), shading);
-            ApplyFontOperator(element);
+            DrawShading(element);
         }
 
         /// <summary>
@@ -615,7 +615,7 @@ namespace ContentStream.Operators
             TranslateTextLine(0d, -canvasState.GetCurrentState().GetLeading());
         }
 
-        public virtual void SetTextRise(CharacterCodeValue spacing)
+        public virtual void SetCharacterSpacing(CharacterCodeValue spacing)
         {
             canvasState.SetCharSpacing(spacing.ToDouble());
         }
@@ -659,7 +659,7 @@ namespace ContentStream.Operators
         /// The font name must resolve in the page resources, or an exception is thrown before the
         /// state changes.
         /// </summary>
-        public virtual void SetFontSize(NameObject fontName, CharacterCodeValue size)
+        public virtual void SetFont(NameObject fontName, CharacterCodeValue size)
         {
             FontProgramBase font = resources.GetFont(fontName.Symbol);
             if (font == null)
@@ -729,7 +729,7 @@ namespace ContentStream.Operators
             {
                 textClipElements.Add(element);
             }
-            DrawFormObject(element);
+            DrawText(element);
             double advance = TextAdvance.Compute(font, codes, adjustment, state.GetFontSize(), state.GetCharSpacing(), state.GetWordSpacing(), state.GetHorizontalScaling());
             Matrix advanceMatrix = new Matrix(1d, 0d, 0d, 1d, advance, 0d);
             canvasState.SetTextMatrix(advanceMatrix * canvasState.GetCurrentState().GetTextMatrix());
@@ -758,7 +758,7 @@ namespace ContentStream.Operators
             // elements that actually paint are handed to the device.
             if (element.IsPainted())
             {
-                DrawImage(element);
+                DrawPath(element);
             }
         }
 
@@ -832,7 +832,7 @@ namespace ContentStream.Operators
         /// This replaces both the line matrix and the text matrix outright, rather than
         /// concatenating them. Later line moves are relative to this matrix.
         /// </summary>
-        public virtual void ConcatenateTransform(CharacterCodeValue m11, CharacterCodeValue m12, CharacterCodeValue m21, CharacterCodeValue m22, CharacterCodeValue offsetX, CharacterCodeValue offsetY)
+        public virtual void SetTextMatrix(CharacterCodeValue m11, CharacterCodeValue m12, CharacterCodeValue m21, CharacterCodeValue m22, CharacterCodeValue offsetX, CharacterCodeValue offsetY)
         {
             if (!inTextObject)
             {
@@ -859,7 +859,7 @@ namespace ContentStream.Operators
             throw new Exception(message + value.ToString());
         }
 
-        public virtual void SetCharacterSpacing(CharacterCodeValue value)
+        public virtual void SetTextRise(CharacterCodeValue value)
         {
             canvasState.SetTextRise(value.ToDouble());
         }
@@ -874,12 +874,12 @@ namespace ContentStream.Operators
             canvasState.SetHorizontalScaling(scaling.ToDouble());
         }
 
-        public virtual void FillRectangle(CharacterCodeValue x1, CharacterCodeValue y1, CharacterCodeValue x2, CharacterCodeValue y2)
+        public virtual void AppendCurveReplicatingStart(CharacterCodeValue x1, CharacterCodeValue y1, CharacterCodeValue x2, CharacterCodeValue y2)
         {
             pathBuilder.CurveToWithReplicatedPoint(x1.ToDouble(), y1.ToDouble(), x2.ToDouble(), y2.ToDouble(), true);
         }
 
-        public virtual void SetTextRiseOffset(CharacterCodeValue flatness)
+        public virtual void SetFlatness(CharacterCodeValue flatness)
         {
             canvasState.SetFlatness(flatness.ToDouble());
         }
@@ -898,7 +898,7 @@ namespace ContentStream.Operators
             pendingClipMode = PendingClipMode.EvenOdd;
         }
 
-        public virtual void StrokeRectangle(CharacterCodeValue x1, CharacterCodeValue y1, CharacterCodeValue x2, CharacterCodeValue y2)
+        public virtual void AppendCurveReplicatingEnd(CharacterCodeValue x1, CharacterCodeValue y1, CharacterCodeValue x2, CharacterCodeValue y2)
         {
             pathBuilder.CurveToWithReplicatedPoint(x1.ToDouble(), y1.ToDouble(), x2.ToDouble(), y2.ToDouble(), false);
         }
@@ -1155,7 +1155,7 @@ namespace ContentStream.Operators
             // decryption context is applied to it.
             stream = new PdfStream(imageDictionary, buffer, (DecryptionContext)null);
             image = ImageData.Create(ImageStream.CreateFromPOS(stream).GetImage());
-            ShowText(new ImageElement(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetPaintState(), image));
+            DrawImage(new ImageElement(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetPaintState(), image));
         }
 
         /// <summary>

@@ -57,32 +57,32 @@ namespace ContentStream.Operators
         /// <summary>
         /// BDC with a property list in the stream.
         /// </summary>
-        public override void SetFillColor(NameObject name, DictionaryObject dictionary) => Open(new PageItem(documentContext, name.Name, dictionary));
+        public override void BeginMarkedContentWithProperties(NameObject name, DictionaryObject dictionary) => Open(new PageItem(documentContext, name.Name, dictionary));
 
         /// <summary>
         /// BDC naming a property list of the resources.
         /// </summary>
-        public override void SetFillColor(NameObject name, NameObject value) => Open(new PageItem(documentContext, name.Name, resources.GetProperties(value.Symbol)));
+        public override void BeginMarkedContentWithProperties(NameObject name, NameObject value) => Open(new PageItem(documentContext, name.Name, resources.GetProperties(value.Symbol)));
 
         /// <summary>
         /// BMC.
         /// </summary>
-        public override void SetLineCap(NameObject name) => Open(new PageItem(documentContext, name.Name));
+        public override void BeginMarkedContent(NameObject name) => Open(new PageItem(documentContext, name.Name));
 
         /// <summary>
         /// EMC closes the innermost sequence; one without its BMC or BDC is left alone.
         /// </summary>
-        public override void SaveGraphicsState()
+        public override void EndMarkedContent()
         {
             if (containers.Count > 1)
                 containers.Pop();
         }
 
-        public override void BeginText()
+        public override void BeginCompatibilitySection()
         {
         }
 
-        public override void RestoreGraphicsState()
+        public override void EndCompatibilitySection()
         {
         }
 
@@ -94,41 +94,41 @@ namespace ContentStream.Operators
         {
         }
 
-        public override void SetStrokeColor(NameObject name, DictionaryObject dictionary)
+        public override void MarkPointWithProperties(NameObject name, DictionaryObject dictionary)
         {
         }
 
-        public override void SetStrokeColor(NameObject name, NameObject value)
+        public override void MarkPointWithProperties(NameObject name, NameObject value)
         {
         }
 
-        public override void BeginMarkedContent(NameObject tag)
+        public override void MarkPoint(NameObject tag)
         {
         }
 
-        public override void ApplyExtendedGraphicsState(MarkedContentProperties properties)
+        public override void HandleUnknownOperator(MarkedContentProperties properties)
         {
         }
 
-        public override void EndText()
+        public override void EndContent()
         {
         }
 
-        public override void DrawFormObject(ColoredElement element) => Add(element);
+        public override void DrawText(ColoredElement element) => Add(element);
 
-        public override void DrawImage(PathElement element) => Add(element);
+        public override void DrawPath(PathElement element) => Add(element);
 
-        public override void ShowText(ImageElement element) => Add(element);
+        public override void DrawImage(ImageElement element) => Add(element);
 
-        public override void ShowTextWithPositioning(PostScriptElement element) => Add(element);
+        public override void DrawPostScript(PostScriptElement element) => Add(element);
 
-        public override void ApplyFontOperator(ShadingElement element) => Add(element);
+        public override void DrawShading(ShadingElement element) => Add(element);
 
         /// <summary>
         /// The form's content is drawn with the form matrix in front of the current transform,
         /// from its own resources (or these, when it has none) and its own StructParents.
         /// </summary>
-        public override void SetTextState(WatermarkPainter painter)
+        public override void DrawForm(WatermarkPainter painter)
         {
             Add(painter);
             GraphicsState state = painter.GroupState;
