@@ -452,7 +452,7 @@ namespace ContentStream.Operators
         }
 
         /// <summary>
-        /// Each push must be matched by a FinishDrawing pop, or the state stack will drift for the
+        /// Each push must be matched by a RestoreGraphicsState pop, or the state stack will drift for the
         /// rest of the page.
         /// </summary>
         public virtual void SaveGraphicsState()
