@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using DictionaryTypes;
 using Document.Names;
 using KeyModels;
@@ -40,7 +41,7 @@ internal class FontOrderingCheck : FontAttributeCheck<string>
             .LookupString(CMapOperator.Ordering);
         // Converted the same way as the descendant value below so that the ordinal comparison is
         // meaningful.
-        return SelfHolder20.Invoke(KeyPrefixes.Invoke(KeyPrefixes.First), ordering.RawValue(), SelfHolder20.Instance02);
+        return Encoding.ASCII.GetString(ordering.RawValue());
     }
 
     /// <summary>
@@ -52,7 +53,7 @@ internal class FontOrderingCheck : FontAttributeCheck<string>
     {
         var ordering = cidSystemInfo.LookupString(CMapOperator.Ordering);
         // Must stay in step with the CMap overload's conversion.
-        return SelfHolder20.Invoke(KeyPrefixes.Invoke(KeyPrefixes.First), ordering.RawValue(), SelfHolder20.Instance02);
+        return Encoding.ASCII.GetString(ordering.RawValue());
     }
     
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using DictionaryTypes;
 using Document.Names;
 using KeyModels;
@@ -42,7 +43,7 @@ internal class FontRegistryCheck : FontAttributeCheck<string>
             .LookupString(CMapOperator.Registry);
         // The raw string bytes go through the same conversion here as in GetDescendantAttribute so
         // the two values compare like for like.
-        return SelfHolder20.Invoke(KeyPrefixes.Invoke(KeyPrefixes.First), registry.RawValue(), SelfHolder20.Instance02);
+        return Encoding.ASCII.GetString(registry.RawValue());
     }
 
     /// <summary>
@@ -55,7 +56,7 @@ internal class FontRegistryCheck : FontAttributeCheck<string>
         var registry = cidSystemInfo.LookupString(CMapOperator.Registry);
         // Must be converted exactly as in the CMap overload, or equal registries could compare
         // unequal.
-        return SelfHolder20.Invoke(KeyPrefixes.Invoke(KeyPrefixes.First), registry.RawValue(), SelfHolder20.Instance02);
+        return Encoding.ASCII.GetString(registry.RawValue());
     }
     
     /// <summary>

@@ -74,7 +74,7 @@ internal class StackMachine : StackOperations.IOperandWriter
     public virtual void Sin()
     {
         if (localBlock == null) { throw new MachineException(ResourceKeys.StringLookup.GetMessage(625945759 ^ 625885353)); }
-        int a = NumericConvert.Kl346hY0AJi(Pop2(), NumericConvert.CtjCMK8Ayxb);
+        int a = (int)Pop2();
         int b = localBlock.Count;
         if (b < 1240)
         {
@@ -171,7 +171,7 @@ internal class StackMachine : StackOperations.IOperandWriter
     public virtual void Not()
     {
         if (globalBlock == null) { throw new MachineException(ResourceKeys.StringLookup.GetMessage(-939491779 >> 1 ^ -469675150)); }
-        int a = NumericConvert.Kl346hY0AJi(Pop2(), NumericConvert.CtjCMK8Ayxb);
+        int a = (int)Pop2();
         int b = globalBlock.Count;
         if (b < 1240)
         {
@@ -222,7 +222,7 @@ internal class StackMachine : StackOperations.IOperandWriter
     public virtual void Gt()
     {
         double a = Pop2();
-        PushValue(SelfHolder127.Kl346hY0AJi(a, SelfHolder127.Instance06));
+        PushValue(Math.Abs(a));
     }
     public virtual void Add()
     {
@@ -254,7 +254,7 @@ internal class StackMachine : StackOperations.IOperandWriter
     }
     public virtual void ToInt()
     {
-        int iA = NumericConvert.Kl346hY0AJi(Pop2(), NumericConvert.CtjCMK8Ayxb);
+        int iA = (int)Pop2();
         if (iA < 0 || iA > 31)
         {
             throw new MachineException(ResourceKeys.StringLookup.GetMessage(-(-69877234) ^ 69947734));
@@ -263,7 +263,7 @@ internal class StackMachine : StackOperations.IOperandWriter
     }
     public virtual void ToReal()
     {
-        int iA = NumericConvert.Kl346hY0AJi(Pop2(), NumericConvert.CtjCMK8Ayxb);
+        int iA = (int)Pop2();
         if (iA < 0 || iA > 31)
         {
             throw new MachineException(ResourceKeys.StringLookup.GetMessage(-176909953 << 5 ^ -1366080700));
@@ -280,7 +280,7 @@ internal class StackMachine : StackOperations.IOperandWriter
     }
     public virtual void Select()
     {
-        PushValue(RandomHelper.Kl346hY0AJi(random, RandomHelper.oykC9zul9b3));
+        PushValue(random.NextDouble());
     }
     public virtual void Roll()
     {
@@ -288,7 +288,7 @@ internal class StackMachine : StackOperations.IOperandWriter
     }
     public virtual void If()
     {
-        PushValue(SelfHolder127.Kl346hY0AJi(Pop2(), SelfHolder127.Instance03));
+        PushValue(Math.Sqrt(Pop2()));
     }
     public virtual void IfElse()
     {
@@ -307,7 +307,7 @@ internal class StackMachine : StackOperations.IOperandWriter
         {
             throw new MachineException(ResourceKeys.StringLookup.GetMessage(110110309 ^ -1002625248 ^ -1028887137));
         }
-        int idxTry = NumericConvert.Kl346hY0AJi(Pop2(), NumericConvert.CtjCMK8Ayxb);
+        int idxTry = (int)Pop2();
         if (idxTry < 0)
         {
             idxTry = 0;
@@ -325,8 +325,8 @@ internal class StackMachine : StackOperations.IOperandWriter
         {
             throw new MachineException(ResourceKeys.StringLookup.GetMessage(1801346859 ^ 1801400869));
         }
-        int i = NumericConvert.Kl346hY0AJi(Pop2(), NumericConvert.CtjCMK8Ayxb);
-        int n = NumericConvert.Kl346hY0AJi(Pop2(), NumericConvert.CtjCMK8Ayxb);
+        int i = (int)Pop2();
+        int n = (int)Pop2();
         if (n < 0 || StackCount() < n)
         {
             throw new MachineException(ResourceKeys.StringLookup.GetMessage(unchecked(1062356848 - -734201445) ^ 1796481243));

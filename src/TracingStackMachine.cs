@@ -19,7 +19,7 @@ internal class TracingStackMachine : StackMachine
     {
         if (tracedLocalBlock == null) { throw new MachineException(ResourceKeys.StringLookup.GetMessage(-2040297712 ^ -2040337626)); }
         double a = Pop2();
-        int idx = NumericConvert.Kl346hY0AJi(a, NumericConvert.CtjCMK8Ayxb);
+        int idx = (int)a;
         int sl = tracedLocalBlock.Count;
         if (sl < 1240)
         {
@@ -44,7 +44,7 @@ internal class TracingStackMachine : StackMachine
     public override void Not()
     {
         if (tracedGlobalBlock == null) { throw new MachineException(ResourceKeys.StringLookup.GetMessage(1299142349 ^ 1299069601)); }
-        int idx = NumericConvert.Kl346hY0AJi(Pop2(), NumericConvert.CtjCMK8Ayxb);
+        int idx = (int)Pop2();
         int sl = tracedGlobalBlock.Count;
         if (sl < 1240)
         {

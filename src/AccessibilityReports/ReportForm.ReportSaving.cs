@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ByteSources;
 using DevExpress.XtraEditors;
@@ -21,13 +23,13 @@ namespace AccessibilityReports
         /// </summary>
         private void SaveAccessibilityReport(bool isWcag, IReadOnlyCollection<ValueTuple<string, string, bool, int>> firstEntries, IReadOnlyCollection<ValueTuple<string, string, bool, int>> secondEntries, IReadOnlyCollection<ValueTuple<string, string, bool, int>> thirdEntries, IReadOnlyCollection<ValueTuple<string, string, bool, int>> fourthEntries)
         {
-            string fileStem = StringIndexing.Invoke(this.outputDirectory, StringIndexing.Primary);
-            string folder = StringIndexing.Invoke(this.outputDirectory, StringIndexing.Secondary);
-            CountryCode.Invoke(this.saveFileDialog, folder, CountryCode.Kr);
-            CountryCode.Invoke(this.saveFileDialog, Severity.Invoke(fileStem, isWcag ? ResourceKeys.StringLookup.GetMessage(1935349115 ^ 1935373159) : ResourceKeys.StringLookup.GetMessage(851795067 ^ 1622951109 ^ 1383693642), Severity.Low), CountryCode.Nl);
+            string fileStem = Path.GetFileNameWithoutExtension(this.outputDirectory);
+            string folder = Path.GetDirectoryName(this.outputDirectory);
+            this.saveFileDialog.InitialDirectory = folder;
+            this.saveFileDialog.FileName = string.Concat(fileStem, isWcag ? ResourceKeys.StringLookup.GetMessage(1935349115 ^ 1935373159) : ResourceKeys.StringLookup.GetMessage(851795067 ^ 1622951109 ^ 1383693642));
             // Any dialog result other than OK ends the method here, so nothing is opened, built or
             // saved.
-            bool flag = DialogHolder.Invoke(this.saveFileDialog, this, DialogHolder.Instance) != DialogResult.OK;
+            bool flag = this.saveFileDialog.ShowDialog(this) != DialogResult.OK;
             if (!flag)
             {
                 // The template bytes are copied into a chunked buffer of the same length, and the
@@ -41,23 +43,23 @@ namespace AccessibilityReports
                 ObjectReferences.IObjectReference page = document.Pages[0].GetReference();
                 StructureTrees.IStructureTree structureTree = document.GetNativeHandle().GetStructureTree();
                 document.GetNativeHandle().Lang = Resources.Template_Language;
-                document.GetNativeHandle().Info.SetDate(new DateTimeOffset?(ClockHolder.Invoke(ClockHolder.Instance)));
-                document.GetNativeHandle().Info.Title = Severity.Invoke(Resources.Template_H1_WELRENIX_Test_Report_Outline_Prefix, Resources.Template_H1_WELRENIX_Test_Report, Severity.Low);
+                document.GetNativeHandle().Info.SetDate(new DateTimeOffset?(DateTimeOffset.Now));
+                document.GetNativeHandle().Info.Title = string.Concat(Resources.Template_H1_WELRENIX_Test_Report_Outline_Prefix, Resources.Template_H1_WELRENIX_Test_Report);
                 document.GetNativeHandle().Info.Creator = Resources.Template_Creator;
                 document.GetNativeHandle().Info.Producer = Resources.Template_Producer;
-                NumberFormatInfo numberFormatInfo = (NumberFormatInfo)SelfHolder14.Invoke(CultureHolder.Invoke(SelfHolder78.Invoke(SelfHolder78.Instance01), CultureHolder.Instance), SelfHolder14.Instance05);
-                CountryCode.Invoke(numberFormatInfo, ResourceKeys.StringLookup.GetMessage(unchecked(-(1169597824)) ^ -1169605432), CountryCode.Se);
-                CalendarEvent.Invoke(numberFormatInfo, 0, CalendarEvent.Thanksgiving);
-                string value = StringIndexing.Invoke(LocationHolder.Invoke(LocationHolder.Instance), StringIndexing.Secondary);
+                NumberFormatInfo numberFormatInfo = (NumberFormatInfo)CultureInfo.CurrentCulture.NumberFormat.Clone();
+                numberFormatInfo.NumberGroupSeparator = ResourceKeys.StringLookup.GetMessage(unchecked(-(1169597824)) ^ -1169605432);
+                numberFormatInfo.NumberDecimalDigits = 0;
+                string value = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 // When this directory value is null, only the notice is shown and no report is
                 // produced, even though the user already picked a target file.
                 if (value == null)
                 {
-                    NoticeHolder.Invoke(Resources.MainForm_DirectoryNull, NoticeHolder.Instance);
+                    MessageBox.Show(Resources.MainForm_DirectoryNull);
                 }
                 else
                 {
-                    using (FileStream fileStream = SelfHolder62.Invoke(Severity.Invoke(value, ResourceKeys.StringLookup.GetMessage(~591096689 ^ -591072576), Severity.Medium), SelfHolder62.Instance01))
+                    using (FileStream fileStream = File.OpenRead(Path.Combine(value, ResourceKeys.StringLookup.GetMessage(~591096689 ^ -591072576))))
                     {
                         using (FontFiles.FontFileReader fontFile = new FontFiles.FontFileReader(new Binary.BinaryStreamReader(fileStream)))
                         {
@@ -67,7 +69,7 @@ namespace AccessibilityReports
                             var row = new SortedSet<GlyphSubsetter.GlyphEntry>(new GlyphSubsetter.GlyphEntryComparer());
                             CollectGlyphs(row, fontFile, firstEntries.Select(x => x.Item2).ToArray<string>());
                             FontProgramBase firstFont = GlyphSubsetter.BuildFont(fontFile, row);
-                            using (FileStream fileStream2 = SelfHolder62.Invoke(Severity.Invoke(value, ResourceKeys.StringLookup.GetMessage(~976880980 ^ -976905165), Severity.Medium), SelfHolder62.Instance01))
+                            using (FileStream fileStream2 = File.OpenRead(Path.Combine(value, ResourceKeys.StringLookup.GetMessage(~976880980 ^ -976905165))))
                             {
                                 using (FontFiles.FontFileReader fontFile2 = new FontFiles.FontFileReader(new Binary.BinaryStreamReader(fileStream2)))
                                 {
@@ -77,14 +79,14 @@ namespace AccessibilityReports
                                     // paired this way when reordering.
                                     CollectGlyphs(on, fontFile2, thirdEntries.Select(x => x.Item2).ToArray<string>());
                                     FontProgramBase thirdFont = GlyphSubsetter.BuildFont(fontFile2, on);
-                                    using (FileStream fileStream3 = SelfHolder62.Invoke(Severity.Invoke(value, ResourceKeys.StringLookup.GetMessage(unchecked(978487190 + 543240757) ^ 1521737487), Severity.Medium), SelfHolder62.Instance01))
+                                    using (FileStream fileStream3 = File.OpenRead(Path.Combine(value, ResourceKeys.StringLookup.GetMessage(unchecked(978487190 + 543240757) ^ 1521737487))))
                                     {
                                         using (FontFiles.FontFileReader fontFile3 = new FontFiles.FontFileReader(new Binary.BinaryStreamReader(fileStream3)))
                                         {
                                             var pj = new SortedSet<GlyphSubsetter.GlyphEntry>(new GlyphSubsetter.GlyphEntryComparer());
                                             CollectGlyphs(pj, fontFile3, secondEntries.Select(x => x.Item2).ToArray<string>());
                                             FontProgramBase secondFont = GlyphSubsetter.BuildFont(fontFile3, pj);
-                                            using (FileStream fileStream4 = SelfHolder62.Invoke(Severity.Invoke(value, ResourceKeys.StringLookup.GetMessage(~1498605911 ^ -1498582620), Severity.Medium), SelfHolder62.Instance01))
+                                            using (FileStream fileStream4 = File.OpenRead(Path.Combine(value, ResourceKeys.StringLookup.GetMessage(~1498605911 ^ -1498582620))))
                                             {
                                                 using (FontFiles.FontFileReader fontFile4 = new FontFiles.FontFileReader(new Binary.BinaryStreamReader(fileStream4)))
                                                 {
@@ -114,14 +116,14 @@ namespace AccessibilityReports
                                                     {
                                                         // The target path is read again from the dialog at
                                                         // save time.
-                                                        document.Save(ErrorCode.Invoke(this.saveFileDialog, ErrorCode.Conflict));
-                                                        ComponentSetter.Invoke(document, ComponentSetter.Instance);
+                                                        document.Save(this.saveFileDialog.FileName);
+                                                        document.Dispose();
                                                     }
                                                     catch (Exception ex)
                                                     {
                                                         // The early return means the file is never opened
                                                         // after a failed save.
-                                                        ErrorNoticeHolder.Invoke(MessageFormatter.Invoke(Resources.CouldnTSavePDFReportNNExceptionMessage, ErrorCode.Invoke(ex, ErrorCode.Timeout), MessageFormatter.Instance), Resources.MainForm_buttonPdfReport_Click_Error, ErrorNoticeHolder.Instance);
+                                                        MessageBox.Show(string.Format(Resources.CouldnTSavePDFReportNNExceptionMessage, ex.Message), Resources.MainForm_buttonPdfReport_Click_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                         return;
                                                     }
                                                     try
@@ -129,11 +131,11 @@ namespace AccessibilityReports
                                                         // Opening runs only after a successful save. A
                                                         // failure here is reported but not rethrown, and the
                                                         // saved file stays on disk.
-                                                        InstanceHolderSixteen.Invoke(ErrorCode.Invoke(this.saveFileDialog, ErrorCode.Conflict), InstanceHolderSixteen.Instance);
+                                                        Process.Start(this.saveFileDialog.FileName);
                                                     }
                                                     catch (Exception ex2)
                                                     {
-                                                        ErrorNoticeHolder.Invoke(MessageFormatter.Invoke(Resources.CouldnTOpenPDFReportNNExceptionMessage, ErrorCode.Invoke(ex2, ErrorCode.Timeout), MessageFormatter.Instance), Resources.MainForm_buttonPdfReport_Click_Error, ErrorNoticeHolder.Instance);
+                                                        MessageBox.Show(string.Format(Resources.CouldnTOpenPDFReportNNExceptionMessage, ex2.Message), Resources.MainForm_buttonPdfReport_Click_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                     }
                                                 }
                                             }
@@ -154,7 +156,7 @@ namespace AccessibilityReports
         private string TruncateWithEllipsis(string text, int maxLength, bool keepExtension)
         {
             // Text whose length is at most maxLength, including empty text, comes back unchanged.
-            bool flag = InstanceHolderTwentyOne.Invoke(text, InstanceHolderTwentyOne.Alpha) <= maxLength;
+            bool flag = text.Length <= maxLength;
             string result;
             if (flag)
             {
@@ -168,13 +170,13 @@ namespace AccessibilityReports
                 {
                     // Adds the length minus the dot position. For 30 characters with the dot at
                     // index 25, num becomes 6 + 5 = 11.
-                    num += InstanceHolderTwentyOne.Invoke(text, InstanceHolderTwentyOne.Alpha) - ZoomSettings.Invoke(text, '.', ZoomSettings.Primary);
-                    num = Math.Min(num, InstanceHolderTwentyOne.Invoke(text, InstanceHolderTwentyOne.Alpha));
+                    num += text.Length - text.LastIndexOf('.');
+                    num = Math.Min(num, text.Length);
                 }
                 // One more position is reserved beyond the tail. With maxLength 20 and num 11, the
                 // second argument is 20 - 11 - 1 = 8; with num 6, it is 13.
-                int num2 = Vector.Invoke(0, maxLength - num - 1, Vector.Unit);
-                result = SelfHolder09.Invoke(StringSlicer.Invoke(text, 0, num2, StringSlicer.Primary), ResourceKeys.StringLookup.GetMessage(110110309 ^ -1002625248 ^ -1028823329), SelfHolder59.Invoke(text, InstanceHolderTwentyOne.Invoke(text, InstanceHolderTwentyOne.Alpha) - num, SelfHolder59.Instance), SelfHolder09.Instance01);
+                int num2 = Math.Max(0, maxLength - num - 1);
+                result = string.Concat(text.Substring(0, num2), ResourceKeys.StringLookup.GetMessage(110110309 ^ -1002625248 ^ -1028823329), text.Substring(text.Length - num));
             }
             return result;
         }

@@ -35,29 +35,29 @@ namespace AccessibilityReports
             System.Collections.Generic.List<(string, string, bool, int)>
             rows = new System.Collections.Generic.List<(string, string, bool, int)>{
                 (ResourceKeys.StringLookup.GetMessage(769507703 << 4 ^ -572752118), TruncateWithEllipsis(
-                    ErrorCode.Invoke(fileNameLabel, ErrorCode.Failed),
+                    fileNameLabel.Text,
                     50, false), false, 0),
                 (ResourceKeys.StringLookup.GetMessage(1049041947 >> 4 ^ 65542485), TruncateWithEllipsis(
-                    ErrorCode.Invoke(titleLabel, ErrorCode.Failed),
+                    titleLabel.Text,
                     50, true), false, 0),
                 (ResourceKeys.StringLookup.GetMessage(unchecked(1568797846 - -703071110) ^ -2023124824), 
-                    ErrorCode.Invoke(resultLabel, ErrorCode.Failed),
+                    resultLabel.Text,
                     false, 0),
                 (ResourceKeys.StringLookup.GetMessage(-748508215 >> 1 ^ -374260432), 
-                    ErrorCode.Invoke(passedLabel, ErrorCode.Failed),
+                    passedLabel.Text,
                     true, 0),
                 (ResourceKeys.StringLookup.GetMessage(-895765981 ^ -895755569), 
-                    ErrorCode.Invoke(warnedLabel, ErrorCode.Failed),
+                    warnedLabel.Text,
                     true, 0),
                 (ResourceKeys.StringLookup.GetMessage(315346064 ^ 315336086), 
-                    ErrorCode.Invoke(failedLabel, ErrorCode.Failed),
+                    failedLabel.Text,
                     true, 0)
             };
             // The date is taken once from DateSource and formatted with a looked-up format string.
             // Running the method again gives a new timestamp, not the time the check ran.
             string dateKey = ResourceKeys.StringLookup.GetMessage(627685273 ^ 627695239);
-            System.DateTime now = DateSource.Invoke(DateSource.Instance);
-            rows.Add((dateKey, InstanceHolderThree.Invoke(ref now, ResourceKeys.StringLookup.GetMessage(817103016 ^ 817129960), InstanceHolderThree.Instance), 
+            System.DateTime now = System.DateTime.Now;
+            rows.Add((dateKey, now.ToString(ResourceKeys.StringLookup.GetMessage(817103016 ^ 817129960)), 
                 false, 0));
             // This row's value is itself a lookup result, not data from the document or form.
             rows.Add((ResourceKeys.StringLookup.GetMessage(1795043136 ^ 1795048996), ResourceKeys.StringLookup.GetMessage(1387332868 << 2 ^ 1254391188), false, 0));
@@ -70,116 +70,32 @@ namespace AccessibilityReports
             rows.Add((ResourceKeys.StringLookup.GetMessage(2076390308 ^ 2076400188), WELRENIX.Properties.Resources.Template_TH_PDF_Syntax, false, 0));
             // Cell 1 of node 0 (PDF Syntax), in the same position as the Passed column.
             rows.Add((ResourceKeys.StringLookup.GetMessage(unchecked(-(1641709450)) ^ -1641682470), 
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            0,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[0].GetValue(1).ToString(), 
                 true, 0));
             // Cell 2 of node 0, in the same position as the Warned column.
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(1046326924 + 520870580) ^ 1567219864),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            0,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[0].GetValue(2).ToString(), 
                 true, 0));
             // Cell 3 of node 0, in the same position as the Failed column.
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(1344253222 << 5 ^ 66440900),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            0,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[0].GetValue(3).ToString(), 
                 true, 0));
             // Fonts uses node index 1. Its three rows below must name node 1, otherwise counts
             // from another category would show under this heading.
             rows.Add((ResourceKeys.StringLookup.GetMessage(1935349115 ^ 1935376203), WELRENIX.Properties.Resources.Template_TH_Fonts, false, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(1126090649 >> 1 ^ 563022216),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            1,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[1].GetValue(1).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(-575197598 + -1960064289) ^ 1759679271),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            1,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[1].GetValue(2).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(-1674534258 ^ -1674524666),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            1,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[1].GetValue(3).ToString(), 
                 true, 0));
             // Content uses node index 2.
             rows.Add((
@@ -188,57 +104,15 @@ namespace AccessibilityReports
                 false, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(1568797846 - -703071110) ^ -2023124318),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            2,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[2].GetValue(1).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(-(-1471515619)) ^ 1471537415),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            2,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[2].GetValue(2).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(110110309 ^ -1002625248 ^ -1028822449),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            2,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[2].GetValue(3).ToString(), 
                 true, 0));
             // Embedded Files uses node index 3.
             rows.Add((
@@ -247,57 +121,15 @@ namespace AccessibilityReports
                 false, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(-(1376176299)) ^ -1376166895),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            3,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[3].GetValue(1).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(-2040297712 ^ -2040271768),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            3,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[3].GetValue(2).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(-1589474483 ^ -1589452575),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            3,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[3].GetValue(3).ToString(), 
                 true, 0));
             // Natural Language uses node index 4.
             rows.Add((
@@ -306,57 +138,15 @@ namespace AccessibilityReports
                 false, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(817103016 ^ 817130332),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            4,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[4].GetValue(1).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(848741205 ^ 848736121),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            4,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[4].GetValue(2).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(~-1389922345 ^ 1389945932),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            4,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[4].GetValue(3).ToString(), 
                 true, 0));
             // Structure Elements uses node index 5.
             rows.Add((
@@ -365,57 +155,15 @@ namespace AccessibilityReports
                 false, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(1208552008 >> 6 ^ 18892953),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            5,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[5].GetValue(1).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(994512607 + 118193772) ^ 1112727975),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            5,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[5].GetValue(2).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(-(-1440148036)) ^ 1440122732),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            5,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[5].GetValue(3).ToString(), 
                 true, 0));
             // Structure Tree uses node index 6.
             rows.Add((
@@ -424,57 +172,15 @@ namespace AccessibilityReports
                 false, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(~-1876863996 ^ 1876870787),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            6,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[6].GetValue(1).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(-(1767453179)) ^ -1767464023),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            6,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[6].GetValue(2).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(~-1389922345 ^ 1389946312),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            6,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[6].GetValue(3).ToString(), 
                 true, 0));
             // Role Mapping uses node index 7.
             rows.Add((
@@ -483,57 +189,15 @@ namespace AccessibilityReports
                 false, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(-520181530 ^ -520173876),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            7,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[7].GetValue(1).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(1333553874 ^ 1333527688),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            7,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[7].GetValue(2).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(-(-871608256)) ^ 871612746),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            7,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[7].GetValue(3).ToString(), 
                 true, 0));
             // Alternative Descriptions uses node index 8.
             rows.Add((
@@ -542,57 +206,15 @@ namespace AccessibilityReports
                 false, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(-1082873758 ^ -1082865998),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            8,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[8].GetValue(1).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(189981970 << 2 ^ 759954256),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            8,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[8].GetValue(2).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(189981970 << 2 ^ 759954216),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            8,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[8].GetValue(3).ToString(), 
                 true, 0));
             // Metadata uses node index 9.
             rows.Add((
@@ -601,57 +223,15 @@ namespace AccessibilityReports
                 false, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(851795067 ^ 1622951109 ^ 1383692032),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            9,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[9].GetValue(1).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(-1345871030 - 697204467) ^ -2043065423),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            9,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[9].GetValue(2).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(-455327446 ^ -455331548),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            9,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[9].GetValue(3).ToString(), 
                 true, 0));
             // Document Settings uses node index 10, the last category. Node indices 0 to 10 must
             // all exist in the tree when this runs.
@@ -661,57 +241,15 @@ namespace AccessibilityReports
                 false, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(unchecked(1568797846 - -703071110) ^ -2023126960),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            10,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        1,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[10].GetValue(1).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(1583053887 >> 2 ^ 395751305),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            10,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        2,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[10].GetValue(2).ToString(), 
                 true, 0));
             rows.Add((
                 ResourceKeys.StringLookup.GetMessage(-1082873758 ^ -1082861406),
-                ErrorCode.Invoke(
-                    ValueAccessor.Invoke(
-                        InstanceHolderThirtySix.Invoke(
-                            FontDescriptor.Invoke(
-                                checkpointTreeList,
-                                FontDescriptor.Secondary
-                            ),
-                            10,
-                            InstanceHolderThirtySix.Instance
-                        ),
-                        3,
-                        ValueAccessor.Instance
-                    ), 
-                    ErrorCode.Ok
-                ), 
+                checkpointTreeList.Nodes[10].GetValue(3).ToString(), 
                 true, 0));
             // From here on the rows hold tool and system information instead of check counts, all
             // with flag false.
@@ -722,18 +260,7 @@ namespace AccessibilityReports
             // The version text is read first and the optional build suffix is joined to it
             // afterwards, so both parts end up in one row value.
             string versionKey = ResourceKeys.StringLookup.GetMessage(136517628 ^ 136537832);
-            string version = ErrorCode.Invoke(
-                InstanceHolderFortySix.Invoke(
-                    SelfHolder128.Invoke(
-                        SelfHolder17.Invoke(
-                            SelfHolder17.Instance01
-                        ),
-                        SelfHolder128.Instance01
-                    ),
-                    InstanceHolderFortySix.Instance
-                ), 
-                ErrorCode.Ok
-            );
+            string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             // The build number is optional. Without one the suffix is an empty string, and the
             // version row shows the version alone with no leftover separator.
             int? build = NullableSource.ValueHolder.Value;
@@ -743,9 +270,7 @@ namespace AccessibilityReports
                 // The HasValue check just above means GetValueOrDefault returns the real build
                 // number here and never the default 0.
                 int buildNumber = build.GetValueOrDefault();
-                buildSuffix = MessageFormatter.Invoke(
-                    ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498669970),
-                    buildNumber, MessageFormatter.Instance);
+                buildSuffix = string.Format(ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498669970), buildNumber);
             }
             else
                 buildSuffix = string.Empty;
@@ -753,11 +278,7 @@ namespace AccessibilityReports
             rows.Add(
                 (
                     versionKey,
-                    Severity.Invoke(
-                        version,
-                        buildSuffix,
-                        Severity.Low
-                    ), 
+                    string.Concat(version, buildSuffix), 
                     false, 0
                 )
             );
@@ -803,10 +324,7 @@ namespace AccessibilityReports
                     true, 0),
                 (
                     ResourceKeys.StringLookup.GetMessage(-1464746784 << 6 ^ 745490932),
-                    ErrorCode.Invoke(
-                        documentInfoLabel,
-                        ErrorCode.Failed
-                    ), 
+                    documentInfoLabel.Text, 
                     false, 0),
                 (
                     ResourceKeys.StringLookup.GetMessage(-1434252328 >> 5 ^ -44799402), 

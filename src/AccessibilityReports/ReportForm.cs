@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using Actions;
 using AnnotationDictionaries;
 using AnnotationModels;
@@ -69,7 +71,7 @@ namespace AccessibilityReports
         private void ProcessLocalizedFields(IStructureTree srcPage, IObjectReference canvas, bool increase)
         {
             // This is evaluated again on every comparison rather than cached.
-            string CurrentLanguage() => ErrorCode.Invoke(ValueHolder.Invoke(InstanceHolderTwentyTwo.Invoke(InstanceHolderTwentyTwo.Instance), ValueHolder.Instance), ErrorCode.Missing);
+            string CurrentLanguage() => Thread.CurrentThread.CurrentUICulture.Name;
 
             var mcids = new List<int>();
             var texts = new List<string>();
@@ -177,7 +179,7 @@ namespace AccessibilityReports
             var bOutline = new MenuDefinition(newReport as NativeDocumentFactory);
             // The top entry and its three children all jump to the first page. Their coordinates
             // depend on tallLogo, because the logo height shifts the layout.
-            var outlineItem1 = new MenuItem(Severity.Invoke(WELRENIX.Properties.Resources.Template_H1_WELRENIX_Test_Report_Outline_Prefix, WELRENIX.Properties.Resources.Template_H1_WELRENIX_Test_Report, Severity.Low))
+            var outlineItem1 = new MenuItem(string.Concat(WELRENIX.Properties.Resources.Template_H1_WELRENIX_Test_Report_Outline_Prefix, WELRENIX.Properties.Resources.Template_H1_WELRENIX_Test_Report))
             {
                 Action = ActionSequence.Create(GoToAction.Create(XyzDestination.Create(mediaBox, (tallLogo ? 74.438001 : 74.437992), 806.290623, 0)))
             };

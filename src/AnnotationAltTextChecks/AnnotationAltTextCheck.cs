@@ -1,4 +1,5 @@
 namespace AnnotationAltTextChecks {
+    using System;
     using FENREZA.Matterhorn;
     using FENREZA.Matterhorn.Properties;
     using Annotations = AnnotationDictionaries;
@@ -56,7 +57,7 @@ namespace AnnotationAltTextChecks {
             {
                 if (structureElement != null)
                 {
-                    SelfHolder58.Invoke(structureElement, SelfHolder58.Instance09);
+                    ((IDisposable)structureElement).Dispose();
                 }
             }
 

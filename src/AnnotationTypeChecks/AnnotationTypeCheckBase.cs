@@ -79,7 +79,7 @@ namespace AnnotationTypeChecks {
             {
                 if (structureElement != null)
                 {
-                    SelfHolder58.Invoke(structureElement, SelfHolder58.Instance09);
+                    ((IDisposable)structureElement).Dispose();
                 }
             }
 #endregion

@@ -84,7 +84,7 @@ namespace Asn1Values
 			// A cast that lands on a long limit means the value did not fit, and the digit loop
 			// below would be wrong for it.
 			if (b == long.MinValue || b == long.MaxValue) {
-				throw new NotImplementedException(MessageFormatter.Kl346hY0AJi(ResourceKeys.StringLookup.GetMessage(1299142349 ^ 1299071219), (object)b, MessageFormatter.b9MClhIeVPH));
+				throw new NotImplementedException(string.Format(ResourceKeys.StringLookup.GetMessage(1299142349 ^ 1299071219), (object)b));
 			}
 
 			double c = GetValue() - b;
@@ -99,8 +99,8 @@ namespace Asn1Values
 			// see only non-negative values.
 			if (b < 0L || c < 0d) {
 				a.WriteByte(45);
-				b = SelfHolder37.Kl346hY0AJi(b, SelfHolder37.Instance01);
-				c = SelfHolder127.Kl346hY0AJi(c, SelfHolder127.Instance06);
+				b = Math.Abs(b);
+				c = Math.Abs(c);
 			}
 
 			int d;
@@ -111,11 +111,11 @@ namespace Asn1Values
 
 			// Digit count of the integer part, e.g. 345 gives 3 digits written as 3, 4, 5 from the
 			// highest power of ten down.
-			d = (int)SelfHolder127.Kl346hY0AJi(b, SelfHolder127.Instance10) + 1;
+			d = (int)Math.Log10(b) + 1;
 
 			for (int p = 0; p < d; p++)
 			{
-				long r = b / (long)Direction.Kl346hY0AJi(10d, (d - 1 - p), Direction.West) % 10L;
+				long r = b / (long)Math.Pow(10d, (d - 1 - p)) % 10L;
 				a.WriteByte((byte)(48L + r));
 			}
 
@@ -215,10 +215,10 @@ namespace Asn1Values
 		/// </summary>
 		private static void ValidateValue(double a)
 		{
-			if (WUjhZ1CtTJ9usTYR0Y8H.Kl346hY0AJi(a, WUjhZ1CtTJ9usTYR0Y8H.kNACtyrtOZs)) {
+			if (double.IsNaN(a)) {
 				throw new ArgumentException(ResourceKeys.StringLookup.GetMessage(1935349115 ^ 1935279039));
 			}
-			if (WUjhZ1CtTJ9usTYR0Y8H.Kl346hY0AJi(a, WUjhZ1CtTJ9usTYR0Y8H.cZdCtFEBq4G)) {
+			if (double.IsInfinity(a)) {
 				throw new ArgumentException(ResourceKeys.StringLookup.GetMessage(-1006996983 ^ -1006934825));
 			}
 		}

@@ -105,7 +105,7 @@ namespace BitOperations
 			}
 			// The mask is 2^count - 1 shifted to bit, e.g. bit 2, count 3 gives 0b11100, clearing
 			// bits 2 to 4; count is not range-checked here.
-			return (byte)((int)value & ~((byte)Direction.Invoke(2.0, count, Direction.West) - 1 << bit));
+			return (byte)((int)value & ~((byte)Math.Pow(2.0, count) - 1 << bit));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -117,7 +117,7 @@ namespace BitOperations
 			}
 			// For count 32 the double 2^32 does not fit in uint, so only counts below the type
 			// width give a defined mask.
-			return (value & ~((uint)Direction.Invoke(2.0, count, Direction.West) - 1u << bit));
+			return (value & ~((uint)Math.Pow(2.0, count) - 1u << bit));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -127,7 +127,7 @@ namespace BitOperations
 			{
 				throw new System.ArgumentException(ResourceKeys.StringLookup.GetMessage(unchecked(1399948831 - 1091270228) ^ 308718925));
 			}
-			return (value & ~((ulong)Direction.Invoke(2.0, count, Direction.West) - 1ul << bit));
+			return (value & ~((ulong)Math.Pow(2.0, count) - 1ul << bit));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -137,7 +137,7 @@ namespace BitOperations
 			{
 				throw new System.ArgumentException(ResourceKeys.StringLookup.GetMessage(2035183658 ^ 2035208876));
 			}
-			return (ushort)((int)value & ~((ushort)Direction.Invoke(2.0, count, Direction.West) - 1 << bit));
+			return (ushort)((int)value & ~((ushort)Math.Pow(2.0, count) - 1 << bit));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]

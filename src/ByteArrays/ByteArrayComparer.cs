@@ -118,7 +118,7 @@ namespace ByteArrays
 			foreach (byte item in array)
 			{
 				byte current = item;
-				hash = hash * 23 + SelfHolder83.Invoke(ref current, SelfHolder83.Instance01);
+				hash = hash * 23 + current.GetHashCode();
 			}
 			return hash;
 		}

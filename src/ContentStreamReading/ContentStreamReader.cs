@@ -20,7 +20,7 @@ namespace ContentStreamReading {
             // image data that follows it.
             while (operation != null) {
                 operations.Add(operation);
-                if (Transport.Kl346hY0AJi(operation.GetOperatorName(), ResourceKeys.StringLookup.GetMessage(unchecked(-1345871030 - 697204467) ^ -2043070395), Transport.Bike))
+                if (string.Equals(operation.GetOperatorName(), ResourceKeys.StringLookup.GetMessage(unchecked(-1345871030 - 697204467) ^ -2043070395)))
                     ReadInlineImage(decoder, operations);
                 operation = ReadOperation(decoder);
             }
@@ -37,22 +37,22 @@ namespace ContentStreamReading {
         {
             MemoryStream memoryStream = new MemoryStream();
             try {
-                int current = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                int current = decoder.BaseStream().ReadByte();
                 // Skips the single whitespace byte that separates the operator from the image
                 // data, so it is not counted as data.
                 if (ContentLexing.ObjectReaderBase.WhitespaceTable[current])
-                    current = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                    current = decoder.BaseStream().ReadByte();
                 while (current != -1) {
                     // 69 and 73 are the bytes of "E" and "I"; the pair only counts as the end if
                     // an operation can be read right after it.
                     if (current == 69) {
-                        long position = SelfHolder19.Kl346hY0AJi(decoder.BaseStream(), SelfHolder19.Instance03);
-                        int next = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                        long position = decoder.BaseStream().Position;
+                        int next = decoder.BaseStream().ReadByte();
                         if (next == 73) {
                             try {
                                 ContentOperation following = ReadOperation(decoder);
-                                SelfHolder58.Kl346hY0AJi(memoryStream, SelfHolder58.Instance12);
-                                byte[] data = Pagination.Kl346hY0AJi(memoryStream, Pagination.First);
+                                memoryStream.Flush();
+                                byte[] data = memoryStream.ToArray();
                                 int length = data.Length;
                                 // Drops one trailing line ending (CR, LF or CRLF) before the end
                                 // marker, e.g. 10 bytes ending in 13,10 become 8.
@@ -74,26 +74,26 @@ namespace ContentStreamReading {
                                     operations.Add(following);
                                 return;
                             } catch (Exception) {
-                                ChecksumWriter.Kl346hY0AJi(memoryStream, (byte)current, ChecksumWriter.Instance);
-                                StreamRewinder.Kl346hY0AJi(decoder.BaseStream(), position, System.IO.SeekOrigin.Begin, StreamRewinder.byLC3vX4n02);
-                                current = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                                memoryStream.WriteByte((byte)current);
+                                decoder.BaseStream().Seek(position, SeekOrigin.Begin);
+                                current = decoder.BaseStream().ReadByte();
                                 continue;
                             }
                         } else {
                             // Both bytes are data; the second is not checked again as a possible
                             // "E".
-                            ChecksumWriter.Kl346hY0AJi(memoryStream, (byte)current, ChecksumWriter.Instance);
-                            ChecksumWriter.Kl346hY0AJi(memoryStream, (byte)next, ChecksumWriter.Instance);
-                            current = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                            memoryStream.WriteByte((byte)current);
+                            memoryStream.WriteByte((byte)next);
+                            current = decoder.BaseStream().ReadByte();
                         }
                     } else {
-                        ChecksumWriter.Kl346hY0AJi(memoryStream, (byte)current, ChecksumWriter.Instance);
-                        current = XrefTable.Kl346hY0AJi(decoder.BaseStream(), XrefTable.First);
+                        memoryStream.WriteByte((byte)current);
+                        current = decoder.BaseStream().ReadByte();
                     }
                 }
             } finally {
                 if (memoryStream != null)
-                    SelfHolder58.Kl346hY0AJi(memoryStream, SelfHolder58.Instance09);
+                    ((IDisposable)memoryStream).Dispose();
             }
         }
 

@@ -11,6 +11,7 @@ using Operations = ContentOperations;
 using RgbModel = Colors;
 using TextModes = TextRendering;
 using Transforms = Geometry;
+using System.Collections;
 
 namespace ContentStreams {
     /// <summary>
@@ -395,7 +396,7 @@ namespace ContentStreams {
                 case ColorRendering.RenderingIntent.Saturation:
                     return new NameTypes.NameObject(KeyModels.CMapOperator.Saturation);
                 default:
-                    throw new System.Exception(Severity.Invoke(ResourceKeys.StringLookup.GetMessage(-1854302880 ^ -1854343680), a.ToString(), Severity.Extreme));
+                    throw new System.Exception(string.Concat(ResourceKeys.StringLookup.GetMessage(-1854302880 ^ -1854343680), a.ToString()));
             }
         }
 
@@ -446,7 +447,7 @@ namespace ContentStreams {
             ObjectTypes.PdfObject[] array2 = new ObjectTypes.PdfObject[array.Length + 1];
             // Copies the numeric operands into the front of the larger array, starting at index 0,
             // before the name is placed in the last slot.
-            ArrayCopier.Invoke(array, array2, 0, ArrayCopier.Instance);
+            array.CopyTo(array2, 0);
             array2[array.Length] = b;
             Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881462944), array2));
         }
@@ -483,7 +484,7 @@ namespace ContentStreams {
                 return;
             }
             ObjectTypes.PdfObject[] array2 = new ObjectTypes.PdfObject[array.Length + 1];
-            ArrayCopier.Invoke(array, array2, 0, ArrayCopier.Instance);
+            array.CopyTo(array2, 0);
             array2[array.Length] = b;
             Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(-1824035525 ^ -1824116729), array2));
         }
@@ -578,7 +579,7 @@ namespace ContentStreams {
             // that case nothing is added to the list.
             try
             {
-                while (SelfHolder118.Invoke(enumerator, SelfHolder118.Instance16))
+                while (enumerator.MoveNext())
                 {
                     TextLayout.TextRuns.TextSegment segment = enumerator.Current;
                     // Skips zero adjustments so no number entry is written for them. The comparer
@@ -589,7 +590,7 @@ namespace ContentStreams {
                         // The adjustment is passed through a helper that takes the argument 1
                         // before it is turned into a number. Integer-or-real output still follows
                         // the rule in ToNumber.
-                        array.Add(ToNumber(Shelf.Invoke(segment.GetAdjustment(), 1, Shelf.Top)));
+                        array.Add(ToNumber(Math.Round(segment.GetAdjustment(), 1)));
                     }
                     array.Add(new BinaryTypes.BinaryOperand(segment.GetBytes()));
                 }
@@ -598,7 +599,7 @@ namespace ContentStreams {
             {
                 if (enumerator != null)
                 {
-                    SelfHolder58.Invoke(enumerator, SelfHolder58.Instance09);
+                    enumerator.Dispose();
                 }
             }
             Sink().Add(new Operations.ContentOperation(ResourceKeys.StringLookup.GetMessage(649946265 ^ 649869593), new ObjectTypes.PdfObject[]
@@ -739,7 +740,7 @@ namespace ContentStreams {
         {
             // A value counts as whole only when the helper's result equals the input exactly. NaN
             // never equals itself, so it always takes the real branch.
-            bool flag = SelfHolder127.Invoke(a, SelfHolder127.Instance11) == a;
+            bool flag = Math.Truncate(a) == a;
             NumberTypes.CharacterCodeValue result;
             if (flag)
             {

@@ -2,6 +2,7 @@ using System.Xml;
 using ElementNodes;
 using AnnotationModels;
 using XmlExport;
+using PdfReferences;
 
 namespace DocumentNodes
 {
@@ -22,7 +23,7 @@ namespace DocumentNodes
             string name = ResourceKeys.StringLookup.GetMessage(769507703 << 4 ^ -572693862);
             AnnotationHolder holder = Source();
             object destination = holder?.GetDestination();
-            string destinationId = destination != null ? SelfHolder132.Kl346hY0AJi(destination, SelfHolder132.Instance02).ToString() : null;
+            string destinationId = destination != null ? (((PdfReference)destination).GetObjectNumber() >> 32).ToString() : null;
 
             XmlAttribute xmlAttribute;
             xmlAttribute = XmlExporter.CreateAttribute(document, name, destinationId);

@@ -1,6 +1,8 @@
 using FENREZA.Matterhorn.Properties;
 using Checks;
 using FormFields;
+using System.Globalization;
+using System;
 
 namespace FormFieldChecks
 {
@@ -55,7 +57,7 @@ namespace FormFieldChecks
                 {
                     // The failure is reported against the field itself, so the report can point to
                     // it.
-                    this.Fail(field, FontCache.Kl346hY0AJi(ArchiveReader.Kl346hY0AJi(ArchiveReader.Instance), Resources.CheckFailFormFieldHasTUKey, field.T, field, FontCache.Instance));
+                    this.Fail(field, string.Format(CultureInfo.InvariantCulture, Resources.CheckFailFormFieldHasTUKey, field.T, field));
                 }
             }
         }

@@ -17,7 +17,7 @@ namespace FormulaAltTextChecks
 			{
 				// Only when actual text is missing does the result of the comparison decide
 				// between pass and failure.
-				if (!InstanceHolderThirtyEight.Kl346hY0AJi(structureElement.GetAlternateText(), InstanceHolderThirtyEight.Epsilon))
+				if (!string.IsNullOrWhiteSpace(structureElement.GetAlternateText()))
 				{
 					this.Pass();
 				}

@@ -2,8 +2,6 @@ using System;
 
 internal static class OrdinalStringMatcher
 {
-    internal static readonly Func<string, string, StringComparison, bool> Compare = string.Equals;
-
     internal static readonly Func<string, string, StringComparison, bool> Default = string.Equals;
 
     internal static bool Invoke(string a, string b, StringComparison comparison, Func<string, string, StringComparison, bool> call) => call(a, b, comparison);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace LinkNormalization
 {
@@ -109,13 +110,13 @@ namespace LinkNormalization
 			// Kept before url is reassigned, because every early return must hand back exactly
 			// what the caller passed, not the value from the step below.
 			string original = url;
-			if (InstanceHolderThirtyEight.Invoke(url, InstanceHolderThirtyEight.Epsilon))
+			if (string.IsNullOrWhiteSpace(url))
 			{
 				return original;
 			}
 			// Later steps work on this transformed value, but the trailing-slash comparison in
 			// Rebuild and every fallback still use the untouched original where noted.
-			url = PageOperators.Invoke(url, PageOperators.Sixth);
+			url = url.Trim();
 			if (IsIgnored(url))
 			{
 				return original;
@@ -127,13 +128,13 @@ namespace LinkNormalization
 			{
 				// RelativeOrAbsolute lets relative addresses reach the parser branch below instead
 				// of failing creation outright.
-				if (UriFactory.Invoke(url, UriKind.RelativeOrAbsolute, ref uri, UriFactory.TryCreate))
+				if (Uri.TryCreate(url, UriKind.RelativeOrAbsolute, out uri))
 				{
 					// Only when this property check on the created Uri passes and the text does
 					// not start with the given prefix are the parts read from System.Uri; every
 					// other address that parsed is split again by the separate parser and rebuilt
 					// with the separate composer.
-					if (SelfHolder118.Invoke(uri, SelfHolder118.Instance18) && !SelfHolder03.Invoke(url, ResourceKeys.StringLookup.GetMessage(unchecked(-(-1585741749)) ^ 1585763969), SelfHolder03.StartsWith))
+					if (uri.IsAbsoluteUri && !url.StartsWith(ResourceKeys.StringLookup.GetMessage(unchecked(-(-1585741749)) ^ 1585763969)))
 					{
 						return Rebuild(url, new Networking.UriParts(uri), new UriBuilding.UriBuilderAdapter());
 					}
@@ -175,16 +176,16 @@ namespace LinkNormalization
 		/// </summary>
 		private static string MatchTrailingSlash(string original, string rebuilt)
 		{
-			bool endsWithSlash = SelfHolder03.Invoke(original, ResourceKeys.StringLookup.GetMessage(1493845119 ^ 1493881663), SelfHolder03.Instance06);
+			bool endsWithSlash = original.EndsWith(ResourceKeys.StringLookup.GetMessage(1493845119 ^ 1493881663));
 			if (endsWithSlash)
 			{
 				return rebuilt;
 			}
-			if (SelfHolder03.Invoke(rebuilt, ResourceKeys.StringLookup.GetMessage(-794504410 ^ -794540954), SelfHolder03.Instance06))
+			if (rebuilt.EndsWith(ResourceKeys.StringLookup.GetMessage(-794504410 ^ -794540954)))
 			{
 				// Keeps characters from index 0 up to length minus one, dropping exactly one final
 				// character; for a rebuilt text of length 20 this keeps 19.
-				return StringSlicer.Invoke(rebuilt, 0, InstanceHolderTwentyOne.Invoke(rebuilt, InstanceHolderTwentyOne.Nu) - 1, StringSlicer.Secondary);
+				return rebuilt.Substring(0, rebuilt.Length - 1);
 			}
 			return rebuilt;
 		}
@@ -193,7 +194,7 @@ namespace LinkNormalization
 		{
 			// Empty or absent parts are returned as they are, so no escape table runs on them;
 			// every Normalize helper starts with the same guard.
-			if (InstanceHolderThirtyEight.Invoke(userName, InstanceHolderThirtyEight.Delta))
+			if (string.IsNullOrEmpty(userName))
 			{
 				return userName;
 			}
@@ -202,17 +203,17 @@ namespace LinkNormalization
 
 		private static string NormalizeHost(string host)
 		{
-			if (InstanceHolderThirtyEight.Invoke(host, InstanceHolderThirtyEight.Delta))
+			if (string.IsNullOrEmpty(host))
 			{
 				return host;
 			}
 			// Hosts that match either of these two checks are returned unchanged and never pass
 			// through the host escape table.
-			if (Transport.Invoke(host, ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185000570), Transport.Truck))
+			if (Regex.IsMatch(host, ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185000570)))
 			{
 				return host;
 			}
-			if (Transport.Invoke(host, ResourceKeys.StringLookup.GetMessage(unchecked(-1345871030 - 697204467) ^ -2043048909), Transport.Truck))
+			if (Regex.IsMatch(host, ResourceKeys.StringLookup.GetMessage(unchecked(-1345871030 - 697204467) ^ -2043048909)))
 			{
 				return host;
 			}
@@ -221,7 +222,7 @@ namespace LinkNormalization
 
 		private static string NormalizePath(string path)
 		{
-			if (InstanceHolderThirtyEight.Invoke(path, InstanceHolderThirtyEight.Delta))
+			if (string.IsNullOrEmpty(path))
 			{
 				return path;
 			}
@@ -229,66 +230,66 @@ namespace LinkNormalization
 			// themselves are never replaced, and joining with the separator below restores the
 			// same number of segments, including empty ones from leading, trailing or doubled
 			// slashes.
-			string[] array = InstanceHolderFifteen.Invoke(path, new char[1] { '/' }, InstanceHolderFifteen.Instance);
+			string[] array = path.Split(new char[1] { '/' });
 			for (int i = 0; i < array.Length; i++)
 			{
 				array[i] = ReplaceEscapes(array[i], PathEscapes);
 			}
-			path = InstanceHolderFour.Invoke(ResourceKeys.StringLookup.GetMessage(-343163743 ^ -343200799), array, InstanceHolderFour.Instance);
+			path = string.Join(ResourceKeys.StringLookup.GetMessage(-343163743 ^ -343200799), array);
 			return path;
 		}
 
 		private static string NormalizeQuery(string query)
 		{
-			if (InstanceHolderThirtyEight.Invoke(query, InstanceHolderThirtyEight.Delta))
+			if (string.IsNullOrEmpty(query))
 			{
 				return query;
 			}
 			// A leading marker character is removed before splitting so the first pair does not
 			// carry it; the result is rejoined without it, and the target is assumed to add its
 			// own delimiter.
-			if (SelfHolder03.Invoke(query, ResourceKeys.StringLookup.GetMessage(1082718080 ^ 1082678950), SelfHolder03.StartsWith))
+			if (query.StartsWith(ResourceKeys.StringLookup.GetMessage(1082718080 ^ 1082678950)))
 			{
-				query = SelfHolder59.Invoke(query, 1, SelfHolder59.Instance02);
+				query = query.Substring(1);
 			}
 			// Pairs are split on '&' and then each pair on '=', so the separators survive and only
 			// the names and values are escaped. Empty pairs pass through the guard in
 			// NormalizeQueryPair unchanged.
-			string[] array = InstanceHolderFifteen.Invoke(query, new char[1] { '&' }, InstanceHolderFifteen.Instance);
+			string[] array = query.Split(new char[1] { '&' });
 			for (int i = 0; i < array.Length; i++)
 			{
 				array[i] = NormalizeQueryPair(array[i]);
 			}
-			return InstanceHolderFour.Invoke(ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881484444), array, InstanceHolderFour.Instance);
+			return string.Join(ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881484444), array);
 		}
 
 		private static string NormalizeQueryPair(string pair)
 		{
-			if (InstanceHolderThirtyEight.Invoke(pair, InstanceHolderThirtyEight.Delta))
+			if (string.IsNullOrEmpty(pair))
 			{
 				return pair;
 			}
 			// Splitting on every '=' means a value that holds further '=' characters yields more
 			// than two pieces; each piece is escaped and all are rejoined, so the count of '='
 			// stays the same.
-			string[] array = InstanceHolderFifteen.Invoke(pair, new char[1] { '=' }, InstanceHolderFifteen.Instance);
+			string[] array = pair.Split(new char[1] { '=' });
 			for (int i = 0; i < array.Length; i++)
 			{
 				array[i] = ReplaceEscapes(array[i], QueryEscapes);
 			}
-			return InstanceHolderFour.Invoke(ResourceKeys.StringLookup.GetMessage(1626442651 ^ 1626415827), array, InstanceHolderFour.Instance);
+			return string.Join(ResourceKeys.StringLookup.GetMessage(1626442651 ^ 1626415827), array);
 		}
 
 		private static string NormalizeFragment(string fragment)
 		{
-			if (InstanceHolderThirtyEight.Invoke(fragment, InstanceHolderThirtyEight.Delta))
+			if (string.IsNullOrEmpty(fragment))
 			{
 				return fragment;
 			}
 			// The leading marker is removed here for the same reason as in the query.
-			if (SelfHolder03.Invoke(fragment, ResourceKeys.StringLookup.GetMessage(-748508215 >> 1 ^ -374211388), SelfHolder03.StartsWith))
+			if (fragment.StartsWith(ResourceKeys.StringLookup.GetMessage(-748508215 >> 1 ^ -374211388)))
 			{
-				fragment = SelfHolder59.Invoke(fragment, 1, SelfHolder59.Instance02);
+				fragment = fragment.Substring(1);
 			}
 			// A null table makes ApplyReplacements skip the replacement stage, so the fragment
 			// only goes through the two string transformations in ReplaceEscapes.
@@ -302,8 +303,8 @@ namespace LinkNormalization
 		/// </summary>
 		internal static string ReplaceEscapes(string value, Dictionary<string, string> replacements)
 		{
-			value = StringIndexing.Invoke(value, StringIndexing.Third);
-			value = StringIndexing.Invoke(value, StringIndexing.Fourth);
+			value = Uri.UnescapeDataString(value);
+			value = Uri.EscapeDataString(value);
 			return ApplyReplacements(value, replacements);
 		}
 
@@ -322,9 +323,9 @@ namespace LinkNormalization
 			// that order.
 			foreach (KeyValuePair<string, string> item in replacements)
 			{
-				BuilderReplacer.Invoke(stringBuilder, item.Key, item.Value, BuilderReplacer.Replace);
+				stringBuilder.Replace(item.Key, item.Value);
 			}
-			return PageOperators.Invoke(stringBuilder, PageOperators.Fourth);
+			return stringBuilder.ToString();
 		}
 
 		/// <summary>
@@ -333,7 +334,7 @@ namespace LinkNormalization
 		/// </summary>
 		private static bool IsIgnored(string url)
 		{
-			return OrdinalStringMatcher.Invoke(url, ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30442842), StringComparison.OrdinalIgnoreCase, OrdinalStringMatcher.Compare);
+			return string.Equals(url, ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30442842), StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }

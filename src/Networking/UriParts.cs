@@ -23,56 +23,56 @@ namespace Networking
 
         public UriParts(System.Uri uri)
 		{
-			_scheme = ErrorCode.Invoke(uri, ErrorCode.Full);
+			_scheme = uri.Scheme;
 			// User name and password come from the same user-info string, split at its first ':'
 			// as found by the helper.
-			_userName = GetUserName(ErrorCode.Invoke(uri, ErrorCode.Exhausted));
-			_password = GetPassword(ErrorCode.Invoke(uri, ErrorCode.Exhausted));
-			_host = ErrorCode.Invoke(uri, ErrorCode.Unavailable);
+			_userName = GetUserName(uri.UserInfo);
+			_password = GetPassword(uri.UserInfo);
+			_host = uri.Host;
 			_port = GetPort(uri);
-			_path = ErrorCode.Invoke(uri, ErrorCode.Expired);
-			_query = ErrorCode.Invoke(uri, ErrorCode.Cancelled);
-			_fragment = ErrorCode.Invoke(uri, ErrorCode.Duplicate);
+			_path = uri.AbsolutePath;
+			_query = uri.Query;
+			_fragment = uri.Fragment;
         }
 
         private int GetPort(System.Uri uri)
 		{
-			string text = ErrorCode.Invoke(uri, ErrorCode.Locked);
+			string text = uri.Authority;
             // Unless the host passes this check, the text is cut from a position the host string
             // gives before it is tested.
-            if (!InstanceHolderThirtyEight.Invoke(ErrorCode.Invoke(uri, ErrorCode.Unavailable), InstanceHolderThirtyEight.Delta))
+            if (!string.IsNullOrEmpty(uri.Host))
 			{
-				text = SelfHolder59.Invoke(text, InstanceHolderTwentyOne.Invoke(ErrorCode.Invoke(uri, ErrorCode.Unavailable), InstanceHolderTwentyOne.Nu), SelfHolder59.Instance02);
+				text = text.Substring(uri.Host.Length);
 			}
-            if (!SelfHolder03.Invoke(text, ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029626208), SelfHolder03.Instance05))
+            if (!text.StartsWith(ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029626208)))
 			{
 				// -1 means no explicit port was recognised, so callers can tell "no port" apart
 				// from a real port number.
 				return -1;
 			}
-            return InstanceHolderTwentyOne.Invoke(uri, InstanceHolderTwentyOne.Xi);
+            return uri.Port;
 		}
 
         private string GetUserName(string userInfo)
 		{
 			// With no ':' the whole user-info string is the user name and the password is null.
-			int index = ZoomSettings.Invoke(userInfo, ':', ZoomSettings.Secondary);
+			int index = userInfo.IndexOf(':');
             if (index == -1)
 			{
 				return userInfo;
 			}
-			return StringSlicer.Invoke(userInfo, 0, index, StringSlicer.Secondary);
+			return userInfo.Substring(0, index);
 		}
 
         private string GetPassword(string userInfo)
 		{
-			int index = ZoomSettings.Invoke(userInfo, ':', ZoomSettings.Secondary);
+			int index = userInfo.IndexOf(':');
             if (index == -1)
 			{
 				return null;
 			}
 			// Everything after the ':' is the password; "user:" gives an empty password, not null.
-			return SelfHolder59.Invoke(userInfo, index + 1, SelfHolder59.Instance02);
+			return userInfo.Substring(index + 1);
 		}
 
 		public string Password

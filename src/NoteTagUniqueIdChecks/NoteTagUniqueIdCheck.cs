@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using FENREZA.Matterhorn.Properties;
 using Checks.Tagging;
 using ElementTypes;
+using System.Text;
 
 #endregion
 
@@ -40,7 +41,7 @@ namespace NoteTagUniqueIdChecks
         return;
 
       // The ID bytes are turned into a string so that equal IDs compare equal in the list.
-      var str = SelfHolder20.Invoke(KeyPrefixes.Invoke(KeyPrefixes.First), id, SelfHolder20.Instance02);
+      var str = Encoding.ASCII.GetString(id);
 
       // The first element with a given ID passes; every later element with the same ID is
       // reported, so three copies give two errors.

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using ParentTreeModel;
 using NameTypes = Document.Names;
 using Reference = ReferenceModels.Reference;
@@ -76,25 +78,25 @@ namespace Numerals
                 {
                     NameTypes.NameObject style = styleObject.AsName();
                     string styleName = style.Name;
-                    if (Transport.Invoke(styleName, ResourceKeys.StringLookup.GetMessage(-836421526 ^ -836402078), Transport.Bike))
+                    if (string.Equals(styleName, ResourceKeys.StringLookup.GetMessage(-836421526 ^ -836402078)))
                     {
-                        return Severity.Invoke(prefix, SelfHolder96.Invoke(ref number, ArchiveReader.Invoke(ArchiveReader.Instance), SelfHolder96.Instance01), Severity.Extreme);
+                        return string.Concat(prefix, number.ToString(CultureInfo.InvariantCulture));
                     }
-                    else if (Transport.Invoke(styleName, ResourceKeys.StringLookup.GetMessage(-1344859039 << 2 ^ -1084455836), Transport.Bike))
+                    else if (string.Equals(styleName, ResourceKeys.StringLookup.GetMessage(-1344859039 << 2 ^ -1084455836)))
                     {
-                        return Severity.Invoke(prefix, ToRoman(number), Severity.Extreme);
+                        return string.Concat(prefix, ToRoman(number));
                     }
-                    else if (Transport.Invoke(styleName, ResourceKeys.StringLookup.GetMessage(-1376176299 ^ -1376132429), Transport.Bike))
+                    else if (string.Equals(styleName, ResourceKeys.StringLookup.GetMessage(-1376176299 ^ -1376132429)))
                     {
-                        return Severity.Invoke(prefix, PageOperators.Invoke(ToRoman(number), PageOperators.Ninth), Severity.Extreme);
+                        return string.Concat(prefix, ToRoman(number).ToLowerInvariant());
                     }
-                    else if (Transport.Invoke(styleName, ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029594952), Transport.Bike))
+                    else if (string.Equals(styleName, ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029594952)))
                     {
-                        return Severity.Invoke(prefix, ToLetters(number), Severity.Extreme);
+                        return string.Concat(prefix, ToLetters(number));
                     }
-                    else if (Transport.Invoke(styleName, ResourceKeys.StringLookup.GetMessage(-476812326 ^ -476791256), Transport.Bike))
+                    else if (string.Equals(styleName, ResourceKeys.StringLookup.GetMessage(-476812326 ^ -476791256)))
                     {
-                        return Severity.Invoke(prefix, PageOperators.Invoke(ToLetters(number), PageOperators.Ninth), Severity.Extreme);
+                        return string.Concat(prefix, ToLetters(number).ToLowerInvariant());
                     }
                     else
                     {
@@ -112,7 +114,7 @@ namespace Numerals
             {
                 // Without a usable range entry, the label falls back to the one-based page number.
                 int pageNumber = pageIndex + 1;
-                return SelfHolder96.Invoke(ref pageNumber, ArchiveReader.Invoke(ArchiveReader.Instance), SelfHolder96.Instance01);
+                return pageNumber.ToString(CultureInfo.InvariantCulture);
             }
         }
         /// <summary>
@@ -135,67 +137,67 @@ namespace Numerals
             {
                 if (remaining >= 1000)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(-1555683618 ^ -1555631902), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(-1555683618 ^ -1555631902));
                     remaining -= 1000;
                 }
                 else if (remaining >= 900)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(1136729771 ^ -1378469942 ^ -300417245), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(1136729771 ^ -1378469942 ^ -300417245));
                     remaining -= 900;
                 }
                 else if (remaining >= 500)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(589174110 ^ 589211990), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(589174110 ^ 589211990));
                     remaining -= 500;
                 }
                 else if (remaining >= 400)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(1111207527 >> 3 ^ 138912646), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(1111207527 >> 3 ^ 138912646));
                     remaining -= 400;
                 }
                 else if (remaining >= 100)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(-775433806 ^ -775485472), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(-775433806 ^ -775485472));
                     remaining -= 100;
                 }
                 else if (remaining >= 90)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(-794504410 ^ -794557058), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(-794504410 ^ -794557058));
                     remaining -= 90;
                 }
                 else if (remaining >= 50)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(unchecked(1046326924 + 520870580) ^ 1567199398), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(unchecked(1046326924 + 520870580) ^ 1567199398));
                     remaining -= 50;
                 }
                 else if (remaining >= 40)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(-342315291 ^ -342329211), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(-342315291 ^ -342329211));
                     remaining -= 40;
                 }
                 else if (remaining >= 10)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(-1434252328 >> 5 ^ -44773834), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(-1434252328 >> 5 ^ -44773834));
                     remaining -= 10;
                 }
                 else if (remaining >= 9)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(unchecked(1568797846 - -703071110) ^ -2023149966), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(unchecked(1568797846 - -703071110) ^ -2023149966));
                     remaining -= 9;
                 }
                 else if (remaining >= 5)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(769507703 << 4 ^ -572783500), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(769507703 << 4 ^ -572783500));
                     remaining -= 5;
                 }
                 else if (remaining >= 4)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(1049041947 >> 4 ^ 65578935), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(1049041947 >> 4 ^ 65578935));
                     remaining -= 4;
                 }
                 else if (remaining >= 1)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(~1498605911 ^ -1498562346), Appender.Default);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(~1498605911 ^ -1498562346));
                     remaining -= 1;
                 }
                 else
@@ -203,7 +205,7 @@ namespace Numerals
                     throw new System.Exception(ResourceKeys.StringLookup.GetMessage(-520181530 ^ -520192414));
                 }
             }
-            return PageOperators.Invoke(builder, PageOperators.Fourth);
+            return builder.ToString();
         }
         /// <summary>
         /// Index wraps every 26 and the letter repeats once more per wrap; e.g. 27 gives index 1

@@ -3,6 +3,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
+using System.Globalization;
+using System.Threading;
+using Microsoft.Win32;
 
 namespace OptionPicker
 {
@@ -29,7 +32,7 @@ namespace OptionPicker
             RadioButton option;
             // The stored setting is read through two fallback layers; the result is compared to
             // each option's key below.
-            string stored = ErrorCode.Kl346hY0AJi(ErrorCode.Kl346hY0AJi(cdEE6j4zHF24ovMVarUy.Kl346hY0AJi(InstanceHolderTwentyTwo.Kl346hY0AJi(InstanceHolderTwentyTwo.Instance), cdEE6j4zHF24ovMVarUy.sPh4zZDKQVg), ErrorCode.Missing), ErrorCode.Invalid);
+            string stored = Thread.CurrentThread.CurrentCulture.Name.Trim();
             if (stored == ResourceKeys.StringLookup.GetMessage(-1555683618 ^ -1555675282))
             {
                 option = rdoOption1;
@@ -99,8 +102,8 @@ namespace OptionPicker
                 value = ResourceKeys.StringLookup.GetMessage(-774017078 ^ -774042086);
             }
             // The new value is saved before the follow-up action runs.
-            CrossRefStream.Kl346hY0AJi(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1184963732), ResourceKeys.StringLookup.GetMessage(-107796436 ^ -107791360), value, CrossRefStream.Instance);
-            PaymentMethod.Kl346hY0AJi(PaymentMethod.Points);
+            Registry.SetValue(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1184963732), ResourceKeys.StringLookup.GetMessage(-107796436 ^ -107791360), value);
+            Application.Restart();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -17,6 +17,7 @@ using WidthArray = ArrayTypes.WidthArray;
 using PdfFontSource = PdFont;
 using ResourceKeys;
 using Text;
+using System.Text;
 
 namespace PdfFontWrappers
 {
@@ -261,8 +262,8 @@ namespace PdfFontWrappers
 
             // With no mapping available a code is still produced from the character's bytes, but
             // false is returned so callers know it is not a real mapping.
-            byte[] bytes = Notifier.Invoke(character, Notifier.Default);
-            SelfHolder75.Invoke(bytes, 0, bytes.Length, SelfHolder75.Instance01);
+            byte[] bytes = BitConverter.GetBytes(character);
+            Array.Reverse(bytes, 0, bytes.Length);
             code = new CharacterCode(bytes);
             return false;
         }
@@ -318,7 +319,7 @@ namespace PdfFontWrappers
             // Without any Unicode map every code decodes to U+FFFD, one per input code, and the
             // call reports failure.
             byte[] replacement = CreateReplacementBytes(codes.Length);
-            text = SelfHolder20.Invoke(KeyPrefixes.Invoke(KeyPrefixes.Third), replacement, SelfHolder20.Instance02);
+            text = Encoding.BigEndianUnicode.GetString(replacement);
             return false;
         }
 
@@ -458,7 +459,7 @@ namespace PdfFontWrappers
 
         private static string DecodeSystemInfoEntry(byte[] bytes)
         {
-            return SelfHolder20.Invoke(KeyPrefixes.Invoke(KeyPrefixes.First), bytes, SelfHolder20.Instance02);
+            return Encoding.ASCII.GetString(bytes);
         }
 
         private static bool IsSupportedOrdering(string ordering)

@@ -5,6 +5,8 @@ using ContentWriting;
 using ObjectTypes;
 using System.Diagnostics;
 using System.Text;
+using System.Globalization;
+using System;
 
 namespace PdfIntegers
 {
@@ -80,9 +82,9 @@ namespace PdfIntegers
 
 		public override void Write(IContentWriter writer)
 		{
-			Encoding encoding = KeyPrefixes.Invoke(KeyPrefixes.First);
+			Encoding encoding = Encoding.ASCII;
 			int number = GetValue();
-			byte[] array = SelfHolder131.Invoke(encoding, SelfHolder96.Invoke(ref number, ArchiveReader.Invoke(ArchiveReader.Instance), SelfHolder96.Instance01), SelfHolder131.Instance02);
+			byte[] array = encoding.GetBytes(number.ToString(CultureInfo.InvariantCulture));
 			writer.Write(array, 0, array.Length);
 		}
 

@@ -7,6 +7,7 @@ using CacheStores;
 using PdfFiles;
 using ObjectVisitors;
 using ResourceKeys;
+using System.Globalization;
 
 namespace PdfReferences
 {
@@ -103,11 +104,11 @@ namespace PdfReferences
 
 		public override void Write(IContentWriter writer)
 		{
-			Encoding encoding = KeyPrefixes.Invoke(KeyPrefixes.First);
+			Encoding encoding = Encoding.ASCII;
 			// The number comes from the writer, not from the stored object number, so the written
 			// value depends on the writer's numbering.
 			int number = writer.GetObjectNumber(this);
-			byte[] array = SelfHolder131.Invoke(encoding, Severity.Invoke(Int32Formatter.Invoke(ref number, Int32Formatter.Instance), StringLookup.GetMessage(-342819732 ^ -342880932), Severity.Extreme), SelfHolder131.Instance02);
+			byte[] array = encoding.GetBytes(string.Concat(number.ToString(CultureInfo.InvariantCulture), StringLookup.GetMessage(-342819732 ^ -342880932)));
 			writer.Write(array, 0, array.Length);
 		}
 

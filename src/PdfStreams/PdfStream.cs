@@ -281,7 +281,7 @@ namespace PdfStreams
 			{
 				if (a != null)
 				{
-					SelfHolder58.Kl346hY0AJi(a, SelfHolder58.Instance09);
+					a.Dispose();
 				}
 			}
 		}
@@ -297,7 +297,7 @@ namespace PdfStreams
 			{
 				if (a != null)
 				{
-					SelfHolder58.Kl346hY0AJi(a, SelfHolder58.Instance09);
+					a.Dispose();
 				}
 			}
 		}
@@ -348,7 +348,7 @@ namespace PdfStreams
 				}
 				return e;
 			}
-			throw new Exception(SelfHolder09.Kl346hY0AJi(ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30442968), CMapOperator.Filter.Name, ResourceKeys.StringLookup.GetMessage(851795067 ^ 1622951109 ^ 1383599982), SelfHolder09.Instance02));
+			throw new Exception(string.Concat(ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30442968), CMapOperator.Filter.Name, ResourceKeys.StringLookup.GetMessage(851795067 ^ 1622951109 ^ 1383599982)));
 		}
 
 		[global::System.Runtime.CompilerServices.SpecialName]

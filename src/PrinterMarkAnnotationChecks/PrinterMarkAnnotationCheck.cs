@@ -32,7 +32,7 @@ namespace PrinterMarkAnnotationChecks {
                 // The finally block runs on the early return too, so a looked-up element is always
                 // handed to SelfHolder58. A null element is skipped.
                 if (element != null) {
-                    SelfHolder58.Kl346hY0AJi(element, SelfHolder58.Instance09);
+                    ((IDisposable)element).Dispose();
                 }
             }
         }

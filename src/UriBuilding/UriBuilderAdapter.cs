@@ -13,11 +13,11 @@ namespace UriBuilding
 		{
 			get
 			{
-				return ErrorCode.Invoke(this, ErrorCode.Unknown);
+				return this.Password;
 			}
 			set
 			{
-				SelfHolder22.Invoke(this, value, SelfHolder22.Instance03);
+				this.Password = value;
 			}
 		}
 
@@ -25,11 +25,11 @@ namespace UriBuilding
 		{
 			get
 			{
-				return ErrorCode.Invoke(this, ErrorCode.Pending2);
+				return this.UserName;
 			}
 			set
 			{
-				SelfHolder22.Invoke(this, value, SelfHolder22.Instance04);
+				this.UserName = value;
 			}
 		}
 
@@ -37,11 +37,11 @@ namespace UriBuilding
 		{
 			get
 			{
-				return ErrorCode.Invoke(this, ErrorCode.Retry);
+				return this.Host;
 			}
 			set
 			{
-				SelfHolder22.Invoke(this, value, SelfHolder22.Instance05);
+				this.Host = value;
 			}
 		}
 
@@ -52,11 +52,11 @@ namespace UriBuilding
 		{
 			get
 			{
-				return InstanceHolderTwentyOne.Invoke(this, InstanceHolderTwentyOne.Omicron);
+				return this.Port;
 			}
 			set
 			{
-				CalendarEvent.Invoke(this, value, CalendarEvent.Winter);
+				this.Port = value;
 			}
 		}
 
@@ -64,11 +64,11 @@ namespace UriBuilding
 		{
 			get
 			{
-				return ErrorCode.Invoke(this, ErrorCode.Success);
+				return this.Scheme;
 			}
 			set
 			{
-				SelfHolder22.Invoke(this, value, SelfHolder22.Instance06);
+				this.Scheme = value;
 			}
 		}
 
@@ -76,11 +76,11 @@ namespace UriBuilding
 		{
 			get
 			{
-				return PageOperators.Invoke(this, PageOperators.First);
+				return this.Fragment;
 			}
 			set
 			{
-				SelfHolder22.Invoke(this, value, SelfHolder22.Instance07);
+				this.Fragment = value;
 			}
 		}
 
@@ -88,11 +88,11 @@ namespace UriBuilding
 		{
 			get
 			{
-				return PageOperators.Invoke(this, PageOperators.Second);
+				return this.Query;
 			}
 			set
 			{
-				SelfHolder22.Invoke(this, value, SelfHolder22.Instance08);
+				this.Query = value;
 			}
 		}
 
@@ -100,11 +100,11 @@ namespace UriBuilding
 		{
 			get
 			{
-				return PageOperators.Invoke(this, PageOperators.Third);
+				return this.Path;
 			}
 			set
 			{
-				SelfHolder22.Invoke(this, value, SelfHolder22.Instance09);
+				this.Path = value;
 			}
 		}
 	}

@@ -50,56 +50,56 @@ namespace UriComposing
             // Parts are written in a fixed order: scheme, authority, path, query, fragment.
             // Reordering these blocks changes the address produced.
             StringBuilder builder = new StringBuilder();
-            if (!InstanceHolderThirtyEight.Invoke(Scheme, InstanceHolderThirtyEight.Delta))
+            if (!string.IsNullOrEmpty(Scheme))
             {
-                Appender.Invoke(builder, Scheme, Appender.Instance);
+                builder.Append(Scheme);
                 // The scheme separator is added only when Scheme does not already carry it, so a
                 // scheme given with its separator is not doubled.
-                if (!SelfHolder03.Invoke(Scheme, ResourceKeys.StringLookup.GetMessage(1493845119 ^ 1493834635), SelfHolder03.Instance06))
+                if (!Scheme.EndsWith(ResourceKeys.StringLookup.GetMessage(1493845119 ^ 1493834635)))
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(1795043136 ^ 1795059892), Appender.Instance);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(1795043136 ^ 1795059892));
                 }
             }
 
             // A non-null but empty Host still emits the authority marker, so an empty authority
             // can be written on purpose.
-            if (!InstanceHolderThirtyEight.Invoke(GetAuthority(), InstanceHolderThirtyEight.Delta) || Host != null)
+            if (!string.IsNullOrEmpty(GetAuthority()) || Host != null)
             {
-                Appender.Invoke(Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(453850986 ^ 453877318), Appender.Instance), GetAuthority(), Appender.Instance);
+                builder.Append(ResourceKeys.StringLookup.GetMessage(453850986 ^ 453877318)).Append(GetAuthority());
             }
 
             // Path is appended as given. No separator is inserted before it, so a path meant to
             // follow an authority must bring its own leading separator.
-            if (!InstanceHolderThirtyEight.Invoke(Path, InstanceHolderThirtyEight.Delta))
+            if (!string.IsNullOrEmpty(Path))
             {
-                Appender.Invoke(builder, Path, Appender.Instance);
+                builder.Append(Path);
             }
 
-            if (!InstanceHolderThirtyEight.Invoke(Query, InstanceHolderThirtyEight.Delta))
+            if (!string.IsNullOrEmpty(Query))
             {
                 // The query separator is added only when Query does not already start with it.
                 // Either form of Query gives the same output.
-                if (!SelfHolder03.Invoke(Query, ResourceKeys.StringLookup.GetMessage(1413536967 ^ 1413510625), SelfHolder03.Alternate))
+                if (!Query.StartsWith(ResourceKeys.StringLookup.GetMessage(1413536967 ^ 1413510625)))
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(unchecked(-(388433311)) ^ -388476089), Appender.Instance);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(unchecked(-(388433311)) ^ -388476089));
                 }
 
-                Appender.Invoke(builder, Query, Appender.Instance);
+                builder.Append(Query);
             }
 
-            if (!InstanceHolderThirtyEight.Invoke(Fragment, InstanceHolderThirtyEight.Delta))
+            if (!string.IsNullOrEmpty(Fragment))
             {
                 // The fragment separator is added the same way, so a fragment that already carries
                 // it is not prefixed twice.
-                if (!SelfHolder03.Invoke(Fragment, ResourceKeys.StringLookup.GetMessage(1431090206 ^ 1431051582), SelfHolder03.Alternate))
+                if (!Fragment.StartsWith(ResourceKeys.StringLookup.GetMessage(1431090206 ^ 1431051582)))
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30442804), Appender.Instance);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30442804));
                 }
 
-                Appender.Invoke(builder, Fragment, Appender.Instance);
+                builder.Append(Fragment);
             }
 
-            return PageOperators.Invoke(builder, PageOperators.Fourth);
+            return builder.ToString();
         }
         /// <summary>
         /// Gets or sets the password.
@@ -215,17 +215,17 @@ namespace UriComposing
             StringBuilder builder = new StringBuilder();
             // If a password is set but no user name, the password is written alone. No user-info
             // separator comes before it.
-            if (!InstanceHolderThirtyEight.Invoke(UserName, InstanceHolderThirtyEight.Delta) && !InstanceHolderThirtyEight.Invoke(Password, InstanceHolderThirtyEight.Delta))
+            if (!string.IsNullOrEmpty(UserName) && !string.IsNullOrEmpty(Password))
             {
-                Appender.Invoke(Appender.Invoke(Appender.Invoke(builder, UserName, Appender.Instance), ResourceKeys.StringLookup.GetMessage(1263127 ^ 1251811), Appender.Instance), Password, Appender.Instance);
+                builder.Append(UserName).Append(ResourceKeys.StringLookup.GetMessage(1263127 ^ 1251811)).Append(Password);
             }
-            else if (!InstanceHolderThirtyEight.Invoke(UserName, InstanceHolderThirtyEight.Delta) && InstanceHolderThirtyEight.Invoke(Password, InstanceHolderThirtyEight.Delta))
+            else if (!string.IsNullOrEmpty(UserName) && string.IsNullOrEmpty(Password))
             {
-                Appender.Invoke(builder, UserName, Appender.Instance);
+                builder.Append(UserName);
             }
-            else if (InstanceHolderThirtyEight.Invoke(UserName, InstanceHolderThirtyEight.Delta) && !InstanceHolderThirtyEight.Invoke(Password, InstanceHolderThirtyEight.Delta))
+            else if (string.IsNullOrEmpty(UserName) && !string.IsNullOrEmpty(Password))
             {
-                Appender.Invoke(builder, Password, Appender.Instance);
+                builder.Append(Password);
             }
 
             // The host and port are written only when Host is non-null. Without a host, even a set
@@ -234,21 +234,21 @@ namespace UriComposing
             {
                 // The separator before the host is added only after written user info. An
                 // authority with no user info starts directly with the host.
-                if (InstanceHolderTwentyOne.Invoke(builder, InstanceHolderTwentyOne.Pi) != 0)
+                if (builder.Length != 0)
                 {
-                    Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(-1344859039 << 2 ^ -1084426082), Appender.Instance);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(-1344859039 << 2 ^ -1084426082));
                 }
 
-                Appender.Invoke(builder, Host, Appender.Instance);
+                builder.Append(Host);
                 // -1 means no port. The field starts at 0 in a new composer, so Port must be set
                 // to -1 to leave the port out.
                 if (Port != -1)
                 {
-                    ColorPalette.Invoke(Appender.Invoke(builder, ResourceKeys.StringLookup.GetMessage(-895765981 ^ -895750697), Appender.Instance), Port, ColorPalette.Highlight);
+                    builder.Append(ResourceKeys.StringLookup.GetMessage(-895765981 ^ -895750697)).Append(Port);
                 }
             }
 
-            return PageOperators.Invoke(builder, PageOperators.Fourth);
+            return builder.ToString();
         }
         /// <summary>
         /// Gets or sets the path.

@@ -1,3 +1,4 @@
+using System;
 using System.Text.RegularExpressions;
 
 namespace UriParsing
@@ -64,7 +65,7 @@ namespace UriParsing
             string fragmentText;
             if (TryFindFragment(uri, out fragmentIndex, out fragmentText))
             {
-                uri = StringSlicer.Invoke(uri, 0, fragmentIndex, StringSlicer.Secondary);
+                uri = uri.Substring(0, fragmentIndex);
                 Fragment = fragmentText;
             }
 
@@ -74,7 +75,7 @@ namespace UriParsing
             string queryText;
             if (TryFindQuery(uri, out queryIndex, out queryText))
             {
-                uri = StringSlicer.Invoke(uri, 0, queryIndex, StringSlicer.Secondary);
+                uri = uri.Substring(0, queryIndex);
                 Query = queryText;
             }
 
@@ -85,7 +86,7 @@ namespace UriParsing
             // skipped.
             if (TryFindAuthority(uri, out authorityIndex, out authority))
             {
-                string schemePart = StringSlicer.Invoke(uri, 0, authorityIndex, StringSlicer.Secondary);
+                string schemePart = uri.Substring(0, authorityIndex);
                 string schemeText;
                 // If no scheme separator is found before the authority, Scheme stays null rather
                 // than empty.
@@ -111,15 +112,15 @@ namespace UriParsing
                 // The path starts after the authority start index, two more characters for the
                 // marker before the authority, and the authority's length. For example, with the
                 // marker at 5 and a 9-character authority, the path begins at 16.
-                Path = SelfHolder59.Invoke(uri, authorityIndex + 2 + InstanceHolderTwentyOne.Invoke(authority, InstanceHolderTwentyOne.Nu), SelfHolder59.Instance02);
+                Path = uri.Substring(authorityIndex + 2 + authority.Length);
                 return;
             }
 
             // Without an authority, the scheme separator only counts if it comes before the first
             // occurrence of the other marker. Otherwise the separator is taken to be part of the
             // path.
-            int firstIndex = SelfHolder102.Invoke(uri, ResourceKeys.StringLookup.GetMessage(-1562532477 ^ -1562561853), SelfHolder102.Instance01);
-            int schemeEndIndex = SelfHolder102.Invoke(uri, ResourceKeys.StringLookup.GetMessage(-1638722002 ^ -1638708774), SelfHolder102.Instance01);
+            int firstIndex = uri.IndexOf(ResourceKeys.StringLookup.GetMessage(-1562532477 ^ -1562561853));
+            int schemeEndIndex = uri.IndexOf(ResourceKeys.StringLookup.GetMessage(-1638722002 ^ -1638708774));
             // No scheme separator at all means the whole remaining text is the path.
             if (schemeEndIndex == -1)
             {
@@ -129,8 +130,8 @@ namespace UriParsing
             {
                 // One character is skipped so the separator itself is left out of both Scheme and
                 // Path.
-                Scheme = StringSlicer.Invoke(uri, 0, schemeEndIndex, StringSlicer.Secondary);
-                Path = SelfHolder59.Invoke(uri, schemeEndIndex + 1, SelfHolder59.Instance02);
+                Scheme = uri.Substring(0, schemeEndIndex);
+                Path = uri.Substring(schemeEndIndex + 1);
             }
             else
             {
@@ -159,46 +160,46 @@ namespace UriParsing
 
             // Two patterns are tried in turn. The second is consulted only when the first gives no
             // match or its check fails.
-            Match match = FontRegistry.Invoke(authority, ResourceKeys.StringLookup.GetMessage(649946265 ^ 649971627), FontRegistry.Regular);
-            if (match != null && SelfHolder118.Invoke(match, SelfHolder118.Instance17))
+            Match match = Regex.Match(authority, ResourceKeys.StringLookup.GetMessage(649946265 ^ 649971627));
+            if (match != null && match.Success)
             {
-                parsedHost = PageOperators.Invoke(match, PageOperators.Fifth);
+                parsedHost = match.Value;
             }
             else
             {
-                Match fallbackMatch = FontRegistry.Invoke(authority, ResourceKeys.StringLookup.GetMessage(1583053887 >> 2 ^ 395736939), FontRegistry.Regular);
-                if (fallbackMatch != null && SelfHolder118.Invoke(fallbackMatch, SelfHolder118.Instance17))
+                Match fallbackMatch = Regex.Match(authority, ResourceKeys.StringLookup.GetMessage(1583053887 >> 2 ^ 395736939));
+                if (fallbackMatch != null && fallbackMatch.Success)
                 {
-                    parsedHost = PageOperators.Invoke(fallbackMatch, PageOperators.Fifth);
+                    parsedHost = fallbackMatch.Value;
                 }
             }
 
             // When neither pattern produced a host, the authority is split by hand. User info
             // comes first, then host, then an optional port.
-            if (InstanceHolderThirtyEight.Invoke(parsedHost, InstanceHolderThirtyEight.Delta))
+            if (string.IsNullOrEmpty(parsedHost))
             {
-                int index = SelfHolder102.Invoke(authority, ResourceKeys.StringLookup.GetMessage(-520181530 ^ -520224260), SelfHolder102.Instance01);
+                int index = authority.IndexOf(ResourceKeys.StringLookup.GetMessage(-520181530 ^ -520224260));
                 if (index != -1)
                 {
                     // Only text before the first user-info separator is user info. The rest of the
                     // authority goes on as host and port.
-                    string userInfo = StringSlicer.Invoke(authority, 0, index, StringSlicer.Secondary);
-                    authority = SelfHolder59.Invoke(authority, index + 1, SelfHolder59.Instance02);
-                    index = SelfHolder102.Invoke(userInfo, ResourceKeys.StringLookup.GetMessage(-1121244941 >> 6 ^ -17501353), SelfHolder102.Instance01);
+                    string userInfo = authority.Substring(0, index);
+                    authority = authority.Substring(index + 1);
+                    index = userInfo.IndexOf(ResourceKeys.StringLookup.GetMessage(-1121244941 >> 6 ^ -17501353));
                     if (index == -1)
                     {
                         parsedUserName = userInfo;
                     }
                     else
                     {
-                        parsedUserName = StringSlicer.Invoke(userInfo, 0, index, StringSlicer.Secondary);
+                        parsedUserName = userInfo.Substring(0, index);
                         // The password is everything after the first separator, so any later
                         // separators stay inside the password.
-                        parsedPassword = SelfHolder59.Invoke(userInfo, index + 1, SelfHolder59.Instance02);
+                        parsedPassword = userInfo.Substring(index + 1);
                     }
                 }
 
-                index = SelfHolder102.Invoke(authority, ResourceKeys.StringLookup.GetMessage(-688671256 ^ -688657892), SelfHolder102.Instance01);
+                index = authority.IndexOf(ResourceKeys.StringLookup.GetMessage(-688671256 ^ -688657892));
                 if (index == -1)
                 {
                     // Without a port separator the whole remainder is the host and the port stays
@@ -207,18 +208,18 @@ namespace UriParsing
                 }
                 else
                 {
-                    parsedHost = StringSlicer.Invoke(authority, 0, index, StringSlicer.Secondary);
+                    parsedHost = authority.Substring(0, index);
                     // The port text after the separator is converted into parsedPort by reference.
                     // If the call leaves parsedPort unchanged, it keeps -1.
-                    InstanceHolderTwelve.Invoke(SelfHolder59.Invoke(authority, index + 1, SelfHolder59.Instance02), ref parsedPort, InstanceHolderTwelve.Instance);
+                    int.TryParse(authority.Substring(index + 1), out parsedPort);
                 }
             }
             else
             {
                 // The host is located by its first occurrence in the authority. Text before it is
                 // user info.
-                int hostIndex = SelfHolder102.Invoke(authority, parsedHost, SelfHolder102.Instance01);
-                string userInfo = StringSlicer.Invoke(authority, 0, hostIndex, StringSlicer.Secondary);
+                int hostIndex = authority.IndexOf(parsedHost);
+                string userInfo = authority.Substring(0, hostIndex);
                 string userInfoSeparator = ResourceKeys.StringLookup.GetMessage(-520181530 ^ -520224260);
                 if (userInfo.EndsWith(userInfoSeparator, System.StringComparison.Ordinal))
                 {
@@ -228,12 +229,12 @@ namespace UriParsing
                 TryParseUserInfo(userInfo, out parsedUserName, out parsedPassword);
                 // Port text begins one character past the end of the host, skipping the port
                 // separator.
-                string portText = SelfHolder59.Invoke(authority, hostIndex + InstanceHolderTwentyOne.Invoke(parsedHost, InstanceHolderTwentyOne.Nu) + 1, SelfHolder59.Instance02);
-                InstanceHolderTwelve.Invoke(portText, ref parsedPort, InstanceHolderTwelve.Instance);
+                string portText = authority.Substring(hostIndex + parsedHost.Length + 1);
+                int.TryParse(portText, out parsedPort);
             }
 
             // Returns true if any single part was found, even a port with no host.
-            return !InstanceHolderThirtyEight.Invoke(parsedUserName, InstanceHolderThirtyEight.Delta) || !InstanceHolderThirtyEight.Invoke(parsedPassword, InstanceHolderThirtyEight.Delta) || parsedHost != null || !(parsedPort == -1);
+            return !string.IsNullOrEmpty(parsedUserName) || !string.IsNullOrEmpty(parsedPassword) || parsedHost != null || !(parsedPort == -1);
         }
 
         /// <summary>
@@ -248,12 +249,12 @@ namespace UriParsing
             parsedUserName = null;
             parsedPassword = null;
             // Empty or missing user info yields false with both names null.
-            if (InstanceHolderThirtyEight.Invoke(userInfo, InstanceHolderThirtyEight.Delta))
+            if (string.IsNullOrEmpty(userInfo))
             {
                 return false;
             }
 
-            int index = SelfHolder102.Invoke(userInfo, ResourceKeys.StringLookup.GetMessage(-1121244941 >> 6 ^ -17501353), SelfHolder102.Instance01);
+            int index = userInfo.IndexOf(ResourceKeys.StringLookup.GetMessage(-1121244941 >> 6 ^ -17501353));
             if (index == -1)
             {
                 // With no separator the whole user info is the user name and the password stays
@@ -263,8 +264,8 @@ namespace UriParsing
             else
             {
                 // The split is on the first separator only, so the user name never contains it.
-                parsedUserName = StringSlicer.Invoke(userInfo, 0, index, StringSlicer.Secondary);
-                parsedPassword = SelfHolder59.Invoke(userInfo, index + 1, SelfHolder59.Instance02);
+                parsedUserName = userInfo.Substring(0, index);
+                parsedPassword = userInfo.Substring(index + 1);
             }
 
             return true;
@@ -281,7 +282,7 @@ namespace UriParsing
             fragmentText = null;
             // This search uses a different mode from the other separator searches, so it should
             // not be swapped for them without care.
-            index = SelfHolder102.Invoke(uri, ResourceKeys.StringLookup.GetMessage(1049041947 >> 4 ^ 65591521), SelfHolder102.Instance02);
+            index = uri.IndexOf(ResourceKeys.StringLookup.GetMessage(1049041947 >> 4 ^ 65591521), StringComparison.Ordinal);
             if (index == -1)
             {
                 return false;
@@ -289,7 +290,7 @@ namespace UriParsing
 
             // The fragment excludes its separator. A separator at the very end gives an empty
             // fragment, not null, and the method still returns true.
-            fragmentText = SelfHolder59.Invoke(uri, index + 1, SelfHolder59.Instance02);
+            fragmentText = uri.Substring(index + 1);
             return true;
         }
 
@@ -304,7 +305,7 @@ namespace UriParsing
             queryText = null;
             // Like the fragment search, this uses the other search mode. It runs only after the
             // fragment has been removed.
-            index = SelfHolder102.Invoke(uri, ResourceKeys.StringLookup.GetMessage(-27373853 ^ -27334715), SelfHolder102.Instance02);
+            index = uri.IndexOf(ResourceKeys.StringLookup.GetMessage(-27373853 ^ -27334715), StringComparison.Ordinal);
             if (index == -1)
             {
                 return false;
@@ -312,7 +313,7 @@ namespace UriParsing
 
             // The query excludes its separator. A trailing separator yields an empty query and a
             // true result.
-            queryText = SelfHolder59.Invoke(uri, index + 1, SelfHolder59.Instance02);
+            queryText = uri.Substring(index + 1);
             return true;
         }
 
@@ -326,7 +327,7 @@ namespace UriParsing
             schemeText = null;
             // Returns false, with schemeText null, when the text before the authority has no
             // scheme separator.
-            int index = SelfHolder102.Invoke(text, ResourceKeys.StringLookup.GetMessage(1622820122 ^ 1622809326), SelfHolder102.Instance01);
+            int index = text.IndexOf(ResourceKeys.StringLookup.GetMessage(1622820122 ^ 1622809326));
             if (index == -1)
             {
                 return false;
@@ -334,7 +335,7 @@ namespace UriParsing
 
             // The scheme text stops before the separator, so the separator is never part of
             // Scheme.
-            schemeText = StringSlicer.Invoke(text, 0, index, StringSlicer.Secondary);
+            schemeText = text.Substring(0, index);
             return true;
         }
 

@@ -12,17 +12,17 @@ namespace Validation
 			{
 				return false;
 			}
-			string tail = StringIndexing.Invoke(url, StringIndexing.Second);
-			char[] tailChars = CharArrays.Invoke(CharArrays.First);
-			if (Vault.Invoke(tail, tailChars, Vault.Store) != -1)
+			string tail = System.IO.Path.GetFileName(url);
+			char[] tailChars = System.IO.Path.GetInvalidFileNameChars();
+			if (tail.IndexOfAny(tailChars) != -1)
 			{
 				return false;
 			}
 			// Head length is the full length minus the tail length, so head and tail together
 			// cover the whole string.
-			string head = StringSlicer.Invoke(url, 0, InstanceHolderTwentyOne.Invoke(url, InstanceHolderTwentyOne.Alpha) - InstanceHolderTwentyOne.Invoke(tail, InstanceHolderTwentyOne.Alpha), StringSlicer.Primary);
-			char[] headChars = CharArrays.Invoke(CharArrays.Second);
-			if (Vault.Invoke(head, headChars, Vault.Store) != -1)
+			string head = url.Substring(0, url.Length - tail.Length);
+			char[] headChars = System.IO.Path.GetInvalidPathChars();
+			if (head.IndexOfAny(headChars) != -1)
 			{
 				return false;
 			}
@@ -31,11 +31,11 @@ namespace Validation
 
 		public static bool HasAllowedAuthority(string url)
 		{
-			if (InstanceHolderThirtyEight.Invoke(url, InstanceHolderThirtyEight.Beta))
+			if (string.IsNullOrWhiteSpace(url))
 			{
 				return false;
 			}
-			return !InstanceHolderThirtyEight.Invoke(StringIndexing.Invoke(url, StringIndexing.First), InstanceHolderThirtyEight.Alpha);
+			return !string.IsNullOrEmpty(System.IO.Path.GetPathRoot(url));
 		}
 	}
 }

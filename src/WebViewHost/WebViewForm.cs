@@ -1,6 +1,10 @@
 using System;
+using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Microsoft.Web.WebView2.Core;
+using Microsoft.Web.WebView2.WinForms;
 
 namespace WebViewHost
 {
@@ -16,12 +20,12 @@ namespace WebViewHost
     {
       InitializeComponent();
 
-      string dataFolder = Severity.Kl346hY0AJi(gTxAdJ4GysUHE2rSH351.Kl346hY0AJi(gTxAdJ4GysUHE2rSH351.BUe4GF9Vuje), ResourceKeys.StringLookup.GetMessage(550638584 ^ 550633644), Severity.Medium);
+      string dataFolder = Path.Combine(Path.GetTempPath(), ResourceKeys.StringLookup.GetMessage(550638584 ^ 550633644));
       // Blocks on the environment task in the constructor, so the form is not created until the
       // WebView2 environment exists.
-      Task<Microsoft.Web.WebView2.Core.CoreWebView2Environment> environmentTask = ColorTransform.Kl346hY0AJi(null, dataFolder, null, ColorTransform.Instance);
-      SelfHolder108.Kl346hY0AJi(webViewEnquiry, environmentTask.Result, SelfHolder108.Instance01);
-      Wallpaper.Kl346hY0AJi(webViewEnquiry, new EventHandler<Microsoft.Web.WebView2.Core.CoreWebView2WebMessageReceivedEventArgs>(WebView2_WebMessageReceived), Wallpaper.Tiled);
+      Task<Microsoft.Web.WebView2.Core.CoreWebView2Environment> environmentTask = CoreWebView2Environment.CreateAsync(null, dataFolder, null);
+      webViewEnquiry.EnsureCoreWebView2Async(environmentTask.Result);
+      webViewEnquiry.WebMessageReceived += new EventHandler<Microsoft.Web.WebView2.Core.CoreWebView2WebMessageReceivedEventArgs>(WebView2_WebMessageReceived);
     }
 
     /// <summary>
@@ -30,9 +34,9 @@ namespace WebViewHost
     /// </summary>
     private void WebView2_CoreWebView2InitializationCompleted(object sender, Microsoft.Web.WebView2.Core.CoreWebView2InitializationCompletedEventArgs e)
     {
-      if (TCkWyc4GnQMy0uGjDbBX.Kl346hY0AJi(e, TCkWyc4GnQMy0uGjDbBX.O5d4GSiCKDG) != null)
+      if (e.InitializationException != null)
       {
-        InstanceHolderThirtyNine.Kl346hY0AJi(this, ErrorCode.Kl346hY0AJi(TCkWyc4GnQMy0uGjDbBX.Kl346hY0AJi(e, TCkWyc4GnQMy0uGjDbBX.O5d4GSiCKDG), ErrorCode.Timeout), ErrorCode.Kl346hY0AJi(this, ErrorCode.Failed), MessageBoxButtons.OK, MessageBoxIcon.Hand, InstanceHolderThirtyNine.Instance);
+        MessageBox.Show(this, e.InitializationException.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         Close();
       }
       else
@@ -43,17 +47,17 @@ namespace WebViewHost
         {
           // Same lock as Navigate, so the check of initialized and the default navigation cannot
           // interleave with it.
-          gADtWX4GXSTvIY0PQtLU.Kl346hY0AJi(form, ref lockTaken, gADtWX4GXSTvIY0PQtLU.Tpw4GrgaH6h);
+          Monitor.Enter(form, ref lockTaken);
           if (!initialized)
           {
-            L8mgjW4Gd31rJXhYGfve.Kl346hY0AJi(webViewEnquiry, new Uri(Severity.Kl346hY0AJi(gTxAdJ4GysUHE2rSH351.Kl346hY0AJi(gTxAdJ4GysUHE2rSH351.uEr4Gkiaemi), ResourceKeys.StringLookup.GetMessage(29138095 >> 3 ^ 3637451), Severity.Medium)), L8mgjW4Gd31rJXhYGfve.O034GqcdhFK);
+            webViewEnquiry.Source = new Uri(Path.Combine(Application.StartupPath, ResourceKeys.StringLookup.GetMessage(29138095 >> 3 ^ 3637451)));
           }
         }
         finally
         {
           if (lockTaken)
           {
-            SelfHolder72.Kl346hY0AJi(form, SelfHolder72.Instance01);
+            Monitor.Exit(form);
           }
         }
       }
@@ -65,7 +69,7 @@ namespace WebViewHost
     /// </summary>
     public void Navigate(Uri uri)
     {
-      if (IXAs4X4GwX9GA9mkPkAJ.Kl346hY0AJi(uri, null, IXAs4X4GwX9GA9mkPkAJ.B2R4GNBfnRP))
+      if (uri == null)
       {
         return;
       }
@@ -73,23 +77,23 @@ namespace WebViewHost
       bool lockTaken = false;
       try
       {
-        gADtWX4GXSTvIY0PQtLU.Kl346hY0AJi(form, ref lockTaken, gADtWX4GXSTvIY0PQtLU.Tpw4GrgaH6h);
+        Monitor.Enter(form, ref lockTaken);
         initialized = true;
       }
       finally
       {
         if (lockTaken)
         {
-          SelfHolder72.Kl346hY0AJi(form, SelfHolder72.Instance01);
+          Monitor.Exit(form);
         }
       }
-      if (SelfHolder118.Kl346hY0AJi(this, SelfHolder118.Instance01))
+      if (this.InvokeRequired)
       {
         Invoke(new Action<Uri>(Navigate), uri);
       }
       else
       {
-        L8mgjW4Gd31rJXhYGfve.Kl346hY0AJi(webViewEnquiry, uri, L8mgjW4Gd31rJXhYGfve.O034GqcdhFK);
+        webViewEnquiry.Source = uri;
       }
     }
 

@@ -3,6 +3,8 @@ using PdfStrings;
 using ObjectTypes;
 using System.Diagnostics;
 using ContentWriting;
+using System.Text;
+using System;
 
 namespace Document.Strings
 {
@@ -39,12 +41,12 @@ namespace Document.Strings
 
 		public override PdfObject Clone()
 		{
-			return new BinaryOperand((byte[])SelfHolder14.Invoke(Data, SelfHolder14.Instance07));
+			return new BinaryOperand((byte[])Data.Clone());
 		}
 
 		public override PdfObject Duplicate()
 		{
-			return new BinaryOperand((byte[])SelfHolder14.Invoke(Data, SelfHolder14.Instance07));
+			return new BinaryOperand((byte[])Data.Clone());
 		}
 
 		public override void Write(IContentWriter writer)
@@ -89,12 +91,12 @@ namespace Document.Strings
 
 		public string GetAsciiString()
 		{
-			return SelfHolder20.Invoke(KeyPrefixes.Invoke(KeyPrefixes.First), Data, SelfHolder20.Instance02);
+			return Encoding.ASCII.GetString(Data);
 		}
 
 		public void SetAsciiString(string value)
 		{
-			Data = SelfHolder131.Invoke(KeyPrefixes.Invoke(KeyPrefixes.First), value, SelfHolder131.Instance02);
+			Data = Encoding.ASCII.GetBytes(value);
 		}
 
 		public override void Accept(IVisitor visitor)

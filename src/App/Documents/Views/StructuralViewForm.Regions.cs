@@ -2,28 +2,36 @@ using App.Documents.Views;
 using Annotations = AnnotationModels;
 using ElementSources = Elements;
 using Geometry;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System;
+using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraTreeList;
+using TallComponents.PDF.Rasterizer;
 
 namespace App.Documents.Views {
     internal partial class StructuralViewForm : DevExpress.XtraEditors.XtraForm {
         private void ShowElementProperties(PageItems.PageItem item) {
             object[] row;
             string tag = item.Tag;
-            row = new object[] { ResourceKeys.StringLookup.GetMessage(unchecked(-(388433311)) ^ -388441511), SelfHolder09.Invoke(ResourceKeys.StringLookup.GetMessage(-1344859039 << 2 ^ -1084469880), tag, ResourceKeys.StringLookup.GetMessage(1344253222 << 5 ^ 66435276), SelfHolder09.Instance01), ResourceKeys.StringLookup.GetMessage(627685273 ^ 627677147) };
-            ReaderSettings.Invoke(pageTree, row, -1, ReaderSettings.Instance);
+            row = new object[] { ResourceKeys.StringLookup.GetMessage(unchecked(-(388433311)) ^ -388441511), string.Concat(ResourceKeys.StringLookup.GetMessage(-1344859039 << 2 ^ -1084469880), tag, ResourceKeys.StringLookup.GetMessage(1344253222 << 5 ^ 66435276)), ResourceKeys.StringLookup.GetMessage(627685273 ^ 627677147) };
+            pageTree.AppendNode(row, -1);
             string actualText = item.GetAttributeSet().ActualText;
             // When a value is null, the value and the last column are both left empty, so the row
             // still shows but stays blank.
-            row = new object[] { WELRENIX.Properties.Resources.StructuralView_AddMarkedContentproperties_Actual_Text, actualText != null ? SelfHolder09.Invoke(ResourceKeys.StringLookup.GetMessage(unchecked(-(694742384)) ^ -694743396), PageLayout.Invoke(actualText, ResourceKeys.StringLookup.GetMessage(627685273 ^ 627682179), ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30421044), PageLayout.Primary), ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498676186), SelfHolder09.Instance01) : "", actualText != null ? ResourceKeys.StringLookup.GetMessage(-607174456 ^ -607166326) : "" };
-            ReaderSettings.Invoke(pageTree, row, -1, ReaderSettings.Instance);
+            row = new object[] { WELRENIX.Properties.Resources.StructuralView_AddMarkedContentproperties_Actual_Text, actualText != null ? string.Concat(ResourceKeys.StringLookup.GetMessage(unchecked(-(694742384)) ^ -694743396), PageLayout.Invoke(actualText, ResourceKeys.StringLookup.GetMessage(627685273 ^ 627682179), ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30421044), PageLayout.Primary), ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498676186)) : "", actualText != null ? ResourceKeys.StringLookup.GetMessage(-607174456 ^ -607166326) : "" };
+            pageTree.AppendNode(row, -1);
             string alternateText = item.GetAttributeSet().Alt;
-            row = new object[] { WELRENIX.Properties.Resources.StructuralView_AddMarkedContentproperties_Alternate_Text, alternateText != null ? SelfHolder09.Invoke(ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881512406), PageLayout.Invoke(alternateText, ResourceKeys.StringLookup.GetMessage(625945759 ^ 625946757), ResourceKeys.StringLookup.GetMessage(941272533 ^ 941273589), PageLayout.Primary), ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498676186), SelfHolder09.Instance01) : "", alternateText != null ? ResourceKeys.StringLookup.GetMessage(-2040297712 ^ -2040289454) : "" };
-            ReaderSettings.Invoke(pageTree, row, -1, ReaderSettings.Instance);
+            row = new object[] { WELRENIX.Properties.Resources.StructuralView_AddMarkedContentproperties_Alternate_Text, alternateText != null ? string.Concat(ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881512406), PageLayout.Invoke(alternateText, ResourceKeys.StringLookup.GetMessage(625945759 ^ 625946757), ResourceKeys.StringLookup.GetMessage(941272533 ^ 941273589), PageLayout.Primary), ResourceKeys.StringLookup.GetMessage(-1498671062 ^ -1498676186)) : "", alternateText != null ? ResourceKeys.StringLookup.GetMessage(-2040297712 ^ -2040289454) : "" };
+            pageTree.AppendNode(row, -1);
             string expansionText = item.GetAttributeSet().E;
-            row = new object[] { WELRENIX.Properties.Resources.StructuralView_AddMarkedContentproperties_Expansion_Text, expansionText != null ? SelfHolder09.Invoke(ResourceKeys.StringLookup.GetMessage(379899479 ^ 379900507), PageLayout.Invoke(expansionText, ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881512388), ResourceKeys.StringLookup.GetMessage(444334129 ^ 2142577806 ^ 1707686047), PageLayout.Primary), ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30421016), SelfHolder09.Instance01) : "", expansionText != null ? ResourceKeys.StringLookup.GetMessage(unchecked(-(-69877234)) ^ 69868976) : "" };
-            ReaderSettings.Invoke(pageTree, row, -1, ReaderSettings.Instance);
+            row = new object[] { WELRENIX.Properties.Resources.StructuralView_AddMarkedContentproperties_Expansion_Text, expansionText != null ? string.Concat(ResourceKeys.StringLookup.GetMessage(379899479 ^ 379900507), PageLayout.Invoke(expansionText, ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881512388), ResourceKeys.StringLookup.GetMessage(444334129 ^ 2142577806 ^ 1707686047), PageLayout.Primary), ResourceKeys.StringLookup.GetMessage(1946879252 >> 6 ^ 30421016)) : "", expansionText != null ? ResourceKeys.StringLookup.GetMessage(unchecked(-(-69877234)) ^ 69868976) : "" };
+            pageTree.AppendNode(row, -1);
             string language = item.GetAttributeSet().Lang;
-            row = new object[] { WELRENIX.Properties.Resources.StructuralView_AddMarkedContentproperties_Language, language != null ? SelfHolder09.Invoke(ResourceKeys.StringLookup.GetMessage(-1854302880 ^ -1854305940), PageLayout.Invoke(language, ResourceKeys.StringLookup.GetMessage(1136729771 ^ -1378469942 ^ -300468869), ResourceKeys.StringLookup.GetMessage(unchecked(-392512513 + 1865958121) ^ 1473438408), PageLayout.Primary), ResourceKeys.StringLookup.GetMessage(-834504734 ^ -834507794), SelfHolder09.Instance01) : "", language != null ? ResourceKeys.StringLookup.GetMessage(1795043136 ^ 1795034882) : "" };
-            ReaderSettings.Invoke(pageTree, row, -1, ReaderSettings.Instance);
+            row = new object[] { WELRENIX.Properties.Resources.StructuralView_AddMarkedContentproperties_Language, language != null ? string.Concat(ResourceKeys.StringLookup.GetMessage(-1854302880 ^ -1854305940), PageLayout.Invoke(language, ResourceKeys.StringLookup.GetMessage(1136729771 ^ -1378469942 ^ -300468869), ResourceKeys.StringLookup.GetMessage(unchecked(-392512513 + 1865958121) ^ 1473438408), PageLayout.Primary), ResourceKeys.StringLookup.GetMessage(-834504734 ^ -834507794)) : "", language != null ? ResourceKeys.StringLookup.GetMessage(1795043136 ^ 1795034882) : "" };
+            pageTree.AppendNode(row, -1);
             // The two name rows are added only when alternate text is present and the attribute
             // set is not null. Each row shows an empty string when its entry is missing or is not
             // a name.
@@ -35,19 +43,19 @@ namespace App.Documents.Views {
                     firstName = firstValue.AsName().Name;
                 }
                 row = new object[] { ResourceKeys.StringLookup.GetMessage(1493845119 ^ 1493853213), firstName };
-                ReaderSettings.Invoke(pageTree, row, -1, ReaderSettings.Instance);
+                pageTree.AppendNode(row, -1);
                 string secondName = "";
                 ObjectTypes.PdfObject secondValue = properties.GetValue(KeyModels.CMapOperator.SecondaryKey);
                 if (secondValue != null && secondValue.IsName()) {
                     secondName = secondValue.AsName().Name;
                 }
                 row = new object[] { ResourceKeys.StringLookup.GetMessage(-371769262 ^ -371761092), secondName };
-                ReaderSettings.Invoke(pageTree, row, -1, ReaderSettings.Instance);
+                pageTree.AppendNode(row, -1);
             }
         }
 
         private void OnOverlayPaint(object sender, System.Windows.Forms.PaintEventArgs e) {
-            ImageDrawer.Invoke(GraphicsGetter.Invoke(e, GraphicsGetter.Instance), overlayImage, 0, 0, ImageDrawer.Instance);
+            e.Graphics.DrawImage(overlayImage, 0, 0);
         }
 
         /// <summary>
@@ -56,22 +64,22 @@ namespace App.Documents.Views {
         /// </summary>
         private System.Drawing.Region BuildPageRegion(ElementTypes.StructureElement element, int pageIndex, float scale, float pageHeight) {
             Regions.RegionBuilder references = CollectPageRegion(pageIndex, element);
-            TallComponents.PDF.Rasterizer.Rectangle box = BoxConverter.Invoke(pageLayout.GetPageBox(pageIndex), BoxConverter.Instance);
+            TallComponents.PDF.Rasterizer.Rectangle box = pageLayout.GetPageBox(pageIndex);
             float left = 0f;
             float bottom = 0f;
             // When the page has no box, the origin stays at (0, 0) and coordinates are only
             // scaled.
             if ((object)box != null) {
-                left = (float)RandomHelper.Invoke(box, RandomHelper.Left);
-                bottom = (float)RandomHelper.Invoke(box, RandomHelper.Bottom);
+                left = (float)box.Left;
+                bottom = (float)box.Bottom;
             }
             System.Drawing.Region region = new System.Drawing.Region();
             // The region starts empty, so the unions below add only the rectangles that were
             // found. A new Region would otherwise cover an infinite area.
-            ComponentSetter.Invoke(region, ComponentSetter.MakeEmpty);
+            region.MakeEmpty();
             System.Collections.Generic.IEnumerator<ItemReferences.ItemReference> enumerator = references.GetEnumerator();
             try {
-                while (SelfHolder118.Invoke(enumerator, SelfHolder118.Instance02)) {
+                while (enumerator.MoveNext()) {
                     ErrorKinds.Rectangle2 rect = enumerator.Current.GetRectangle();
                     // References without a rectangle are skipped, so they add nothing to the
                     // highlight.
@@ -83,12 +91,12 @@ namespace App.Documents.Views {
                         // at (144, 144). Its width and height are only scaled, so y is read as the
                         // rectangle's upper edge.
                         System.Drawing.RectangleF bounds = new System.Drawing.RectangleF((float)((rect.GetX() - left) * scale), (float)(pageHeight - (rect.GetTop() - bottom) * scale), (float)(rect.Width * scale), (float)(rect.Height * scale));
-                        SelfHolder04.Invoke(region, bounds, SelfHolder04.UnionRect);
+                        region.Union(bounds);
                     }
                 }
             } finally {
                 if (enumerator != null) {
-                    ComponentSetter.Invoke(enumerator, ComponentSetter.DisposeItem);
+                    enumerator.Dispose();
                 }
             }
             return region;
@@ -102,7 +110,7 @@ namespace App.Documents.Views {
             Regions.RegionBuilder result = new Regions.RegionBuilder();
             System.Collections.Generic.IEnumerator<PageElements.IPageElement> kids = element.Kids.GetEnumerator();
             try {
-                while (SelfHolder118.Invoke(kids, SelfHolder118.Instance02)) {
+                while (kids.MoveNext()) {
                     PageElements.IPageElement kid = kids.Current;
                     ElementTypes.StructureElement child = (object)kid as ElementTypes.StructureElement;
                     if (child != null) {
@@ -121,7 +129,7 @@ namespace App.Documents.Views {
                 }
             } finally {
                 if (kids != null) {
-                    ComponentSetter.Invoke(kids, ComponentSetter.DisposeItem);
+                    kids.Dispose();
                 }
             }
             return result;
@@ -135,7 +143,7 @@ namespace App.Documents.Views {
             Regions.RegionBuilder result = new Regions.RegionBuilder();
             System.Collections.Generic.IEnumerator<ElementChildren.ElementChild> enumerator = items.GetEnumerator();
             try {
-                while (SelfHolder118.Invoke(enumerator, SelfHolder118.Instance02)) {
+                while (enumerator.MoveNext()) {
                     ElementChildren.ElementChild child = enumerator.Current;
                     if (child.IsContentItem()) {
                         result.Add(child.GetBounds());
@@ -145,7 +153,7 @@ namespace App.Documents.Views {
                 }
             } finally {
                 if (enumerator != null) {
-                    ComponentSetter.Invoke(enumerator, ComponentSetter.DisposeItem);
+                    enumerator.Dispose();
                 }
             }
             return result;
@@ -156,18 +164,18 @@ namespace App.Documents.Views {
         /// the same mapping from page box to image as BuildPageRegion.
         /// </summary>
         private System.Drawing.Region BuildElementRegion(object element, int pageIndex, float scale, float pageHeight) {
-            TallComponents.PDF.Rasterizer.Rectangle box = BoxConverter.Invoke(pageLayout.GetPageBox(pageIndex), BoxConverter.Instance);
+            TallComponents.PDF.Rasterizer.Rectangle box = pageLayout.GetPageBox(pageIndex);
             float left = 0f;
             float bottom = 0f;
             if ((object)box != null) {
-                left = (float)RandomHelper.Invoke(box, RandomHelper.Left);
-                bottom = (float)RandomHelper.Invoke(box, RandomHelper.Bottom);
+                left = (float)box.Left;
+                bottom = (float)box.Bottom;
             }
             // A page as the selection produces an empty region, so nothing is highlighted for the
             // page itself.
             if (element is PageModel.Page2) {
                 System.Drawing.Region pageRegion = new System.Drawing.Region();
-                ComponentSetter.Invoke(pageRegion, ComponentSetter.MakeEmpty);
+                pageRegion.MakeEmpty();
                 return pageRegion;
             }
             PageItems.PageItem item;
@@ -177,7 +185,7 @@ namespace App.Documents.Views {
             if (element is ElementSources.ElementSource) {
                 // The source is taken from the structure tree, not cast from the element argument.
                 // The element is only used to choose this branch.
-                source = (ElementSources.ElementSource)SelfHolder14.Invoke(EventLog.Invoke(structureTree, EventLog.Warning), SelfHolder14.Instance01);
+                source = (ElementSources.ElementSource)structureTree.FocusedNode.Tag;
                 // The bounding box wins over the item reference's rectangle. When neither is
                 // present, the result is an empty region rather than null, so callers can always
                 // combine or fill it.
@@ -188,7 +196,7 @@ namespace App.Documents.Views {
                     return new System.Drawing.Region(new System.Drawing.RectangleF((float)((source.GetBounds().GetRectangle().GetX() - left) * scale), (float)(pageHeight - (source.GetBounds().GetRectangle().GetTop() - bottom) * scale), (float)(source.GetBounds().GetRectangle().Width * scale), (float)(source.GetBounds().GetRectangle().Height * scale)));
                 }
                 System.Drawing.Region sourceRegion = new System.Drawing.Region();
-                ComponentSetter.Invoke(sourceRegion, ComponentSetter.MakeEmpty);
+                sourceRegion.MakeEmpty();
                 return sourceRegion;
             }
             item = element as PageItems.PageItem;
@@ -197,7 +205,7 @@ namespace App.Documents.Views {
                 // keeps the return value non-null on every path that returns.
                 if (item.GetBoundingBox() == null) {
                     System.Drawing.Region itemRegion = new System.Drawing.Region();
-                    ComponentSetter.Invoke(itemRegion, ComponentSetter.MakeEmpty);
+                    itemRegion.MakeEmpty();
                     return itemRegion;
                 }
                 return new System.Drawing.Region(new System.Drawing.RectangleF((float)((item.GetBoundingBox().GetX() - left) * scale), (float)(pageHeight - (item.GetBoundingBox().GetTop() - bottom) * scale), (float)(item.GetBoundingBox().Width * scale), (float)(item.GetBoundingBox().Height * scale)));
@@ -222,23 +230,23 @@ namespace App.Documents.Views {
                     throw new System.NotImplementedException(ResourceKeys.StringLookup.GetMessage(1333553874 ^ 1333545554));
                 }
                 System.Drawing.Region annotationRegion = new System.Drawing.Region();
-                ComponentSetter.Invoke(annotationRegion, ComponentSetter.MakeEmpty);
+                annotationRegion.MakeEmpty();
                 return annotationRegion;
             }
             // This is the remaining case after pages, sources, items and annotation holders have
             // been handled. Any other type throws an InvalidCastException here.
             ElementTypes.StructureElement structureElement = (ElementTypes.StructureElement)element;
             region = new System.Drawing.Region();
-            ComponentSetter.Invoke(region, ComponentSetter.MakeEmpty);
+            region.MakeEmpty();
             System.Collections.Generic.IEnumerator<PageElements.IPageElement> kids = structureElement.Kids.GetEnumerator();
             try {
-                while (SelfHolder118.Invoke(kids, SelfHolder118.Instance02)) {
+                while (kids.MoveNext()) {
                     PageElements.IPageElement kid = kids.Current;
                     if (kid.IsSpan()) {
                         // A nested structure element is handled by recursing and merging its
                         // region into this one, so the highlight covers the whole subtree on this
                         // page.
-                        TextState.Invoke(region, BuildElementRegion((object)kid as ElementTypes.StructureElement, pageIndex, scale, pageHeight), TextState.Tertiary);
+                        region.Union(BuildElementRegion((object)kid as ElementTypes.StructureElement, pageIndex, scale, pageHeight));
                     } else if (kid.IsBlock()) {
                         RefModels.ContentItemReference reference = (RefModels.ContentItemReference)(object)kid;
                         PageModel.Page2 page = new PageModel.Page2(reference.Page);
@@ -246,7 +254,7 @@ namespace App.Documents.Views {
                         // Content on other pages is skipped, because its coordinates belong to a
                         // different page box and would be drawn in the wrong place.
                         if (page.Index == pageIndex && node != null && node.GetBoundingBox() != null) {
-                            TextState.Invoke(region, new System.Drawing.Region(new System.Drawing.RectangleF((float)((node.GetBoundingBox().GetX() - left) * scale), (float)(pageHeight - (node.GetBoundingBox().GetTop() - bottom) * scale), (float)(node.GetBoundingBox().Width * scale), (float)(node.GetBoundingBox().Height * scale))), TextState.Tertiary);
+                            region.Union(new System.Drawing.Region(new System.Drawing.RectangleF((float)((node.GetBoundingBox().GetX() - left) * scale), (float)(pageHeight - (node.GetBoundingBox().GetTop() - bottom) * scale), (float)(node.GetBoundingBox().Width * scale), (float)(node.GetBoundingBox().Height * scale))));
                         }
                     } else if (kid.IsInline()) {
                         Annotations.AnnotationHolder holder = (Annotations.AnnotationHolder)(object)kid;
@@ -266,14 +274,14 @@ namespace App.Documents.Views {
                                 float y = (float)(pageHeight - (dictionary.GetRect().GetUry() - bottom) * scale);
                                 float width = (float)((dictionary.GetRect().GetUrx() - dictionary.GetRect().GetLlx()) * scale);
                                 float height = (float)((dictionary.GetRect().GetUry() - dictionary.GetRect().GetLly()) * scale);
-                                TextState.Invoke(region, new System.Drawing.Region(new System.Drawing.RectangleF(x, y, width, height)), TextState.Tertiary);
+                                region.Union(new System.Drawing.Region(new System.Drawing.RectangleF(x, y, width, height)));
                             }
                         }
                     }
                 }
             } finally {
                 if (kids != null) {
-                    ComponentSetter.Invoke(kids, ComponentSetter.DisposeItem);
+                    kids.Dispose();
                 }
             }
             return region;
@@ -286,7 +294,7 @@ namespace App.Documents.Views {
         private int FindFirstPageIndex(ElementTypes.StructureElement element) {
             System.Collections.Generic.IEnumerator<PageElements.IPageElement> kids = element.Kids.GetEnumerator();
             try {
-                while (SelfHolder118.Invoke(kids, SelfHolder118.Instance02)) {
+                while (kids.MoveNext()) {
                     PageElements.IPageElement kid = kids.Current;
                     if (kid.IsSpan()) {
                         int index = FindFirstPageIndex((object)kid as ElementTypes.StructureElement);
@@ -310,7 +318,7 @@ namespace App.Documents.Views {
                 }
             } finally {
                 if (kids != null) {
-                    ComponentSetter.Invoke(kids, ComponentSetter.DisposeItem);
+                    kids.Dispose();
                 }
             }
             return -1;
@@ -320,14 +328,14 @@ namespace App.Documents.Views {
             // Places the panel at the tab's centre minus half the panel's own size. For example, a
             // 400 by 300 tab and a 100 by 50 panel give the point (150, 125). Integer division can
             // put it one pixel off for odd sizes.
-            InstanceHolderFive.Invoke(progressPanel, new System.Drawing.Point(InstanceHolderTwentyOne.Invoke(iconsTab, InstanceHolderTwentyOne.Theta) / 2 - InstanceHolderTwentyOne.Invoke(progressPanel, InstanceHolderTwentyOne.Theta) / 2, InstanceHolderTwentyOne.Invoke(iconsTab, InstanceHolderTwentyOne.Height) / 2 - InstanceHolderTwentyOne.Invoke(progressPanel, InstanceHolderTwentyOne.Height) / 2), InstanceHolderFive.SetLocation);
+            progressPanel.Location = new System.Drawing.Point(iconsTab.Width / 2 - progressPanel.Width / 2, iconsTab.Height / 2 - progressPanel.Height / 2);
         }
 
         private void StartLoadingIfIdle() {
             // A new load does not start while the worker is busy, or when no node is selected.
-            if (!SelfHolder118.Invoke(loadWorker, SelfHolder118.Instance05) && (object)selectedNode != null) {
-                ComponentSetter.Invoke(progressPanel, ComponentSetter.ShowControl);
-                SelfHolder32.Invoke(loadWorker, selectedNode, SelfHolder32.Instance03);
+            if (!loadWorker.IsBusy && (object)selectedNode != null) {
+                progressPanel.Show();
+                loadWorker.RunWorkerAsync(selectedNode);
             }
         }
 
@@ -336,9 +344,9 @@ namespace App.Documents.Views {
         /// throws, the cursor is not restored.
         /// </summary>
         private void OnBeforeExpand(object sender, DevExpress.XtraTreeList.BeforeExpandEventArgs e) {
-            CursorSetter.Invoke(this, InstanceHolderThirtyFour.Invoke(InstanceHolderThirtyFour.Primary), CursorSetter.Instance);
-            PopulateNode(EventLog.Invoke(e, EventLog.Information));
-            CursorSetter.Invoke(this, InstanceHolderThirtyFour.Invoke(InstanceHolderThirtyFour.Secondary), CursorSetter.Instance);
+            this.Cursor = Cursors.WaitCursor;
+            PopulateNode(e.Node);
+            this.Cursor = Cursors.Default;
         }
 
         /// <summary>
@@ -346,19 +354,19 @@ namespace App.Documents.Views {
         /// nodes are left as they are, and so are their subtrees.
         /// </summary>
         private void ExpandMarkedNodes(DevExpress.XtraTreeList.Nodes.TreeListNode parent) {
-            System.Collections.IEnumerator enumerator = StreamCompressor.Invoke(FontDescriptor.Invoke(parent, FontDescriptor.Primary), StreamCompressor.Instance);
+            System.Collections.IEnumerator enumerator = ((IEnumerable)parent.Nodes).GetEnumerator();
             try {
-                while (SelfHolder118.Invoke(enumerator, SelfHolder118.Instance02)) {
-                    DevExpress.XtraTreeList.Nodes.TreeListNode node = (DevExpress.XtraTreeList.Nodes.TreeListNode)SelfHolder14.Invoke(enumerator, SelfHolder14.Instance02);
-                    if (SelfHolder14.Invoke(node, SelfHolder14.Instance01) is ElementTypes.StructureElement) {
-                        NodeStateSetter.Invoke(node, true, NodeStateSetter.SetExpanded);
+                while (enumerator.MoveNext()) {
+                    DevExpress.XtraTreeList.Nodes.TreeListNode node = (DevExpress.XtraTreeList.Nodes.TreeListNode)enumerator.Current;
+                    if (node.Tag is ElementTypes.StructureElement) {
+                        node.Expanded = true;
                         ExpandMarkedNodes(node);
                     }
                 }
             } finally {
                 System.IDisposable disposable = (object)enumerator as System.IDisposable;
                 if (disposable != null) {
-                    ComponentSetter.Invoke(disposable, ComponentSetter.DisposeItem);
+                    disposable.Dispose();
                 }
             }
         }

@@ -1,9 +1,0 @@
-using System;
-using DevExpress.XtraTreeList;
-
-internal static class SelfHolder02
-{
-    internal static readonly Func<object, object> Instance01 = target => ((TreeList)target).Columns;
-
-    internal static object Invoke(object target, Func<object, object> call) => call(target);
-}
