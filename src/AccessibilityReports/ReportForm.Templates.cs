@@ -53,7 +53,7 @@ namespace AccessibilityReports
                     failedLabel.Text,
                     true, 0)
             };
-            // The date is taken once from DateSource and formatted with a looked-up format string.
+            // The date is taken once from DateTime.Now and formatted with a looked-up format string.
             // Running the method again gives a new timestamp, not the time the check ran.
             string dateKey = ResourceKeys.StringLookup.GetMessage(627685273 ^ 627695239);
             System.DateTime now = System.DateTime.Now;
@@ -274,7 +274,7 @@ namespace AccessibilityReports
             }
             else
                 buildSuffix = string.Empty;
-            // One row holds the version and the build suffix combined by Severity.Invoke.
+            // One row holds the version and the build suffix, concatenated.
             rows.Add(
                 (
                     versionKey,

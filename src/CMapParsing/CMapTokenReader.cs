@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using ResourceKeys;
 
@@ -24,7 +25,7 @@ namespace CMapParsing
 				Tokens.PdfToken token = this.ReadToken();
 				if (token.Type != Tokens.PdfToken.TokenKind.DictionaryStart)
 				{
-					throw new Exception(string.Concat(ArchiveReader.Instance(), StringLookup.GetMessage(-2029649068 ^ -2029558702), (object)SelfHolder19.Instance03(this.InputStream)));
+					throw new Exception(string.Concat(CultureInfo.InvariantCulture, StringLookup.GetMessage(-2029649068 ^ -2029558702), this.InputStream.Position));
 				}
 			}
 			DictionaryTypes.DictionaryObject dictionary = new DictionaryTypes.DictionaryObject();

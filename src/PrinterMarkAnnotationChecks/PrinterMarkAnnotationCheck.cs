@@ -30,7 +30,7 @@ namespace PrinterMarkAnnotationChecks {
                     FENREZA.Matterhorn.Properties.Resources.CheckFailPrinterMarkAnnotationaNotTagged);
             } finally {
                 // The finally block runs on the early return too, so a looked-up element is always
-                // handed to SelfHolder58. A null element is skipped.
+                // disposed. A null element is skipped.
                 if (element != null) {
                     ((IDisposable)element).Dispose();
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Validation
@@ -12,7 +13,7 @@ namespace Validation
         {
             // Input is lowercased before lookup, so AllowedValues entries must be stored lowercase
             // to match.
-            return AllowedValues.Contains(a?.ToLower(PageOperators.Fourteenth));
+            return AllowedValues.Contains(a?.ToLower(CultureInfo.InvariantCulture));
         }
     }
 }

@@ -107,10 +107,7 @@ namespace App.Roles
         /// </summary>
         internal bool Matches(string a)
         {
-            return OrdinalStringMatcher.Match(
-                this.value,a,
-                System.StringComparison.Ordinal,
-                OrdinalStringMatcher.Default);
+            return string.Equals(this.value, a, System.StringComparison.Ordinal);
         }
 
         /// <summary>

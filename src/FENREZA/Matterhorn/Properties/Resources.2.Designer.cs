@@ -9,9 +9,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(978487190 + 543240757) ^ 1521531171),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(978487190 + 543240757) ^ 1521531171), resourceCulture);
             }
         }
 
@@ -19,9 +17,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(817103016 ^ 817299902),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(817103016 ^ 817299902), resourceCulture);
             }
         }
 
@@ -29,9 +25,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(-(694742384)) ^ -694938678),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(-(694742384)) ^ -694938678), resourceCulture);
             }
         }
 
@@ -39,9 +33,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-1338279430 ^ -1338476428),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-1338279430 ^ -1338476428), resourceCulture);
             }
         }
 
@@ -49,9 +41,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(1046326924 + 520870580) ^ 1567262870),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(1046326924 + 520870580) ^ 1567262870), resourceCulture);
             }
         }
 
@@ -59,9 +49,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(70466063 + 981864739) ^ 1052395810),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(70466063 + 981864739) ^ 1052395810), resourceCulture);
             }
         }
 
@@ -69,10 +57,8 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(1568797846 - -703071110) ^
-                   -2023032236),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(1568797846 - -703071110) ^
+                   -2023032236), resourceCulture);
             }
         }
 
@@ -80,9 +66,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029714954),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029714954), resourceCulture);
             }
         }
 
@@ -90,9 +74,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(899363975 ^ 899167869),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(899363975 ^ 899167869), resourceCulture);
             }
         }
 
@@ -100,9 +82,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(444334129 ^ 2142577806 ^ 1707747287),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(444334129 ^ 2142577806 ^ 1707747287), resourceCulture);
             }
         }
 
@@ -110,9 +90,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-688671256 ^ -688867750),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-688671256 ^ -688867750), resourceCulture);
             }
         }
 
@@ -120,9 +98,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(-(836421526)) ^ -836355182),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(-(836421526)) ^ -836355182), resourceCulture);
             }
         }
 
@@ -130,9 +106,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1049041947 >> 4 ^ 65762791),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1049041947 >> 4 ^ 65762791), resourceCulture);
             }
         }
 
@@ -140,9 +114,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1115821153 ^ -919045760 ^ -1950783103),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1115821153 ^ -919045760 ^ -1950783103), resourceCulture);
             }
         }
 
@@ -150,9 +122,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(-(-69877234)) ^ 69810540),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(-(-69877234)) ^ 69810540), resourceCulture);
             }
         }
 
@@ -160,9 +130,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-1854302880 ^ -1854238282),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-1854302880 ^ -1854238282), resourceCulture);
             }
         }
 
@@ -170,9 +138,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-1824035525 ^ -1824233419),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-1824035525 ^ -1824233419), resourceCulture);
             }
         }
 
@@ -180,9 +146,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-794504410 ^ -794306972),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-794504410 ^ -794306972), resourceCulture);
             }
         }
 
@@ -190,9 +154,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-342819732 ^ -342623774),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-342819732 ^ -342623774), resourceCulture);
             }
         }
 
@@ -200,9 +162,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1795043136 ^ 1794976424),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1795043136 ^ 1794976424), resourceCulture);
             }
         }
 
@@ -210,9 +170,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1111207527 >> 3 ^ 138703856),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1111207527 >> 3 ^ 138703856), resourceCulture);
             }
         }
 
@@ -220,9 +178,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(589174110 ^ 589108000),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(589174110 ^ 589108000), resourceCulture);
             }
         }
 
@@ -230,9 +186,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(625945759 ^ 625748563),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(625945759 ^ 625748563), resourceCulture);
             }
         }
 
@@ -240,9 +194,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1092819587 ^ 1092623753),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1092819587 ^ 1092623753), resourceCulture);
             }
         }
 
@@ -250,9 +202,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(627685273 ^ 627749039),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(627685273 ^ 627749039), resourceCulture);
             }
         }
 
@@ -260,9 +210,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1333553874 ^ 1333751128),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1333553874 ^ 1333751128), resourceCulture);
             }
         }
 
@@ -270,9 +218,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(285057297 ^ 285124319),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(285057297 ^ 285124319), resourceCulture);
             }
         }
 
@@ -280,9 +226,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-688671256 ^ -688865810),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-688671256 ^ -688865810), resourceCulture);
             }
         }
 
@@ -290,9 +234,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-1006953202 ^ -1007151800),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-1006953202 ^ -1007151800), resourceCulture);
             }
         }
 
@@ -300,9 +242,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1333553874 ^ 1333748306),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1333553874 ^ 1333748306), resourceCulture);
             }
         }
 
@@ -310,9 +250,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-895765981 ^ -895960341),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-895765981 ^ -895960341), resourceCulture);
             }
         }
 
@@ -320,9 +258,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(2035183658 ^ 2035120424),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(2035183658 ^ 2035120424), resourceCulture);
             }
         }
 
@@ -330,9 +266,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1396435778 ^ 1396236926),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1396435778 ^ 1396236926), resourceCulture);
             }
         }
 
@@ -340,10 +274,8 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(-1975348383 - 1975648920) ^
-                   344168883),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(-1975348383 - 1975648920) ^
+                   344168883), resourceCulture);
             }
         }
 
@@ -351,9 +283,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1801346859 ^ 1801279123),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1801346859 ^ 1801279123), resourceCulture);
             }
         }
 
@@ -361,9 +291,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(315346064 ^ 315147636),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(315346064 ^ 315147636), resourceCulture);
             }
         }
 
@@ -371,9 +299,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(70466063 + 981864739) ^ 1052393744),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(70466063 + 981864739) ^ 1052393744), resourceCulture);
             }
         }
 
@@ -381,9 +307,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881575334),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881575334), resourceCulture);
             }
         }
 
@@ -391,9 +315,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-476812326 ^ -476618454),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-476812326 ^ -476618454), resourceCulture);
             }
         }
 
@@ -401,9 +323,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-637775386 ^ -637576544),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-637775386 ^ -637576544), resourceCulture);
             }
         }
 
@@ -411,9 +331,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1299142349 ^ 1298947433),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1299142349 ^ 1298947433), resourceCulture);
             }
         }
 
@@ -421,9 +339,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-343163743 ^ -343361701),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-343163743 ^ -343361701), resourceCulture);
             }
         }
 
@@ -431,9 +347,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(-(2028107112)) ^ -2028042560),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(-(2028107112)) ^ -2028042560), resourceCulture);
             }
         }
 
@@ -441,9 +355,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-455327446 ^ -455127666),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-455327446 ^ -455127666), resourceCulture);
             }
         }
 
@@ -451,9 +363,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1208552008 >> 6 ^ 19081511),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1208552008 >> 6 ^ 19081511), resourceCulture);
             }
         }
 
@@ -461,9 +371,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029711864),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029711864), resourceCulture);
             }
         }
 
@@ -471,9 +379,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(978487190 + 543240757) ^ 1521529959),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(978487190 + 543240757) ^ 1521529959), resourceCulture);
             }
         }
 
@@ -481,9 +387,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-1562532477 ^ -1562465385),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-1562532477 ^ -1562465385), resourceCulture);
             }
         }
 
@@ -491,9 +395,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029712086),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-2029649068 ^ -2029712086), resourceCulture);
             }
         }
 
@@ -501,9 +403,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1801346859 ^ 1801277483),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1801346859 ^ 1801277483), resourceCulture);
             }
         }
 
@@ -511,9 +411,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881574076),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-940753645 << 1 ^ -1881574076), resourceCulture);
             }
         }
 
@@ -521,9 +419,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(51270771 >> 2 ^ 12622550),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(51270771 >> 2 ^ 12622550), resourceCulture);
             }
         }
 
@@ -531,9 +427,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(-(1299946682)) ^ -1299745940),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(-(1299946682)) ^ -1299745940), resourceCulture);
             }
         }
 
@@ -541,9 +435,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1795043136 ^ 1794981854),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1795043136 ^ 1794981854), resourceCulture);
             }
         }
 
@@ -551,9 +443,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(899363975 ^ 899163531),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(899363975 ^ 899163531), resourceCulture);
             }
         }
 
@@ -561,9 +451,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(-392512513 + 1865958121) ^ 1473376172),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(-392512513 + 1865958121) ^ 1473376172), resourceCulture);
             }
         }
 
@@ -571,9 +459,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(899363975 ^ 899163647),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(899363975 ^ 899163647), resourceCulture);
             }
         }
 
@@ -581,9 +467,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-939491779 >> 1 ^ -469553456),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-939491779 >> 1 ^ -469553456), resourceCulture);
             }
         }
 
@@ -591,9 +475,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1365550993 ^ 1365751199),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1365550993 ^ 1365751199), resourceCulture);
             }
         }
 
@@ -601,9 +483,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(29138095 >> 3 ^ 3441091),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(29138095 >> 3 ^ 3441091), resourceCulture);
             }
         }
 
@@ -611,9 +491,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(2076390308 ^ 2076188978),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(2076390308 ^ 2076188978), resourceCulture);
             }
         }
 
@@ -621,9 +499,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(-(1169597824)) ^ -1169536944),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(-(1169597824)) ^ -1169536944), resourceCulture);
             }
         }
 
@@ -631,9 +507,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-1979610170 >> 4 ^ -123532370),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-1979610170 >> 4 ^ -123532370), resourceCulture);
             }
         }
 
@@ -641,9 +515,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(-1189049083 ^ -1188848041),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(-1189049083 ^ -1188848041), resourceCulture);
             }
         }
 
@@ -651,9 +523,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1622820122 ^ 1622759048),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1622820122 ^ 1622759048), resourceCulture);
             }
         }
 
@@ -661,9 +531,7 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(1049041947 >> 4 ^ 65757709),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(1049041947 >> 4 ^ 65757709), resourceCulture);
             }
         }
 
@@ -671,10 +539,8 @@ namespace FENREZA.Matterhorn.Properties
         {
             get
             {
-                return SelfHolder126.GetResourceString(ResourceManager,
-                   ResourceKeys.StringLookup.GetMessage(unchecked(459544281 - -136496777) ^
-                   595970404),
-                   resourceCulture, SelfHolder126.Instance01);
+                return ResourceManager.GetString(ResourceKeys.StringLookup.GetMessage(unchecked(459544281 - -136496777) ^
+                   595970404), resourceCulture);
             }
         }
     }

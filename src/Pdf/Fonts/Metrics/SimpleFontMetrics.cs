@@ -26,31 +26,31 @@ namespace Pdf.Fonts.Metrics
             var str = font.BaseFont.AsName().Name;
             if (font.FirstChar == null)
             {
-                throw new DecodeException(SelfHolder09.Format(ResourceKeys.StringLookup.GetMessage(52664), str, ResourceKeys.StringLookup.GetMessage(52752), SelfHolder09.Instance02));
+                throw new DecodeException(string.Concat(ResourceKeys.StringLookup.GetMessage(52664), str, ResourceKeys.StringLookup.GetMessage(52752)));
             }
             var firstChar = font.FirstChar.AsCharCode();
             if (font.LastChar == null)
             {
-                throw new DecodeException(SelfHolder09.Format(ResourceKeys.StringLookup.GetMessage(52664), str, ResourceKeys.StringLookup.GetMessage(52752), SelfHolder09.Instance02));
+                throw new DecodeException(string.Concat(ResourceKeys.StringLookup.GetMessage(52664), str, ResourceKeys.StringLookup.GetMessage(52752)));
             }
             var lastChar = font.LastChar.AsCharCode();
             if (lastChar == null)
             {
-                throw new DecodeException(SelfHolder09.Format(ResourceKeys.StringLookup.GetMessage(52760), str, ResourceKeys.StringLookup.GetMessage(52752), SelfHolder09.Instance02));
+                throw new DecodeException(string.Concat(ResourceKeys.StringLookup.GetMessage(52760), str, ResourceKeys.StringLookup.GetMessage(52752)));
             }
             if (font.Widths == null)
             {
-                throw new DecodeException(SelfHolder09.Format(ResourceKeys.StringLookup.GetMessage(52846), str, ResourceKeys.StringLookup.GetMessage(52752), SelfHolder09.Instance02));
+                throw new DecodeException(string.Concat(ResourceKeys.StringLookup.GetMessage(52846), str, ResourceKeys.StringLookup.GetMessage(52752)));
             }
             var wWidths = font.Widths.AsWidthArray();
             if (wWidths == null)
             {
-                throw new DecodeException(SelfHolder09.Format(ResourceKeys.StringLookup.GetMessage(52928), str, ResourceKeys.StringLookup.GetMessage(52752), SelfHolder09.Instance02));
+                throw new DecodeException(string.Concat(ResourceKeys.StringLookup.GetMessage(52928), str, ResourceKeys.StringLookup.GetMessage(52752)));
             }
             var descriptor = font.FontDescriptor;
             if (descriptor == null)
             {
-                throw new DecodeException(SelfHolder09.Format(ResourceKeys.StringLookup.GetMessage(53014), str, ResourceKeys.StringLookup.GetMessage(52752), SelfHolder09.Instance02));
+                throw new DecodeException(string.Concat(ResourceKeys.StringLookup.GetMessage(53014), str, ResourceKeys.StringLookup.GetMessage(52752)));
             }
             this.missingWidth = descriptor.MissingWidth == null ? 0.0 : descriptor.MissingWidth.AsNumber().ToDouble() / 1000.0;
             this.charWidths = new double[256];
@@ -71,7 +71,7 @@ namespace Pdf.Fonts.Metrics
             var FontBBox = descriptor.FontBBox;
             if (FontBBox == null)
             {
-                throw new DecodeException(SelfHolder09.Format(ResourceKeys.StringLookup.GetMessage(53110), str, ResourceKeys.StringLookup.GetMessage(52752), SelfHolder09.Instance02));
+                throw new DecodeException(string.Concat(ResourceKeys.StringLookup.GetMessage(53110), str, ResourceKeys.StringLookup.GetMessage(52752)));
             }
             this.fontBox = new ErrorKinds.Rectangle2(FontBBox.GetLowerLeftX().AsNumber().ToDouble() / 1000.0, FontBBox.GetLowerLeftY().AsNumber().ToDouble() / 1000.0, FontBBox.GetUpperRightX().AsNumber().ToDouble() / 1000.0, FontBBox.GetUpperRightY().AsNumber().ToDouble() / 1000.0);
         }
