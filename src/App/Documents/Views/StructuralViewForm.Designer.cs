@@ -218,9 +218,9 @@ namespace App.Documents.Views
             iconsTab.Resize += new EventHandler(OnIconsTabChanged);
             progressPanel.Appearance.BackColor = Color.Transparent;
             progressPanel.Appearance.Options.UseBackColor = true;
-            LayoutEngine.Invoke(progressPanel.AppearanceCaption, (Font)resources.GetObject(ResourceKeys.StringLookup.GetMessage(1431090206 ^ 1431090144)), LayoutEngine.Instance);
+            progressPanel.AppearanceCaption.Font = (Font)resources.GetObject(ResourceKeys.StringLookup.GetMessage(1431090206 ^ 1431090144));
             progressPanel.AppearanceCaption.Options.UseFont = true;
-            LayoutEngine.Invoke(progressPanel.AppearanceDescription, (Font)resources.GetObject(ResourceKeys.StringLookup.GetMessage(899363975 ^ 899366043)), LayoutEngine.Instance);
+            progressPanel.AppearanceDescription.Font = (Font)resources.GetObject(ResourceKeys.StringLookup.GetMessage(899363975 ^ 899366043));
             progressPanel.AppearanceDescription.Options.UseFont = true;
             progressPanel.BorderStyle = BorderStyles.Simple;
             progressPanel.ImageHorzOffset = 8;

@@ -16,17 +16,6 @@ namespace App.Documents.Views
     internal partial class StructuralViewForm : XtraForm
     {
         /// <summary>
-        /// The holder the designer calls LayoutEngine: the form's inherited property of that name
-        /// would hide a global one.
-        /// </summary>
-        private static class LayoutEngine
-        {
-            internal static readonly Action<object, Font> Instance = (target, font) => ((DevExpress.Utils.AppearanceObject)target).Font = font;
-
-            internal static void Invoke(object target, Font font, Action<object, Font> call) => call(target, font);
-        }
-
-        /// <summary>
         /// What the worker drew and the tag of the node it drew it for.
         /// </summary>
         private class WorkerResult
