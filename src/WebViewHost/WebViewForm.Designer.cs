@@ -20,7 +20,7 @@ namespace WebViewHost
 
     private void InitializeComponent()
     {
-      System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(Type.GetTypeFromHandle(typeof(WebViewForm).TypeHandle));
+      System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(WebViewForm));
       panelEnquiry = new DevExpress.XtraEditors.PanelControl();
       webViewEnquiry = new Microsoft.Web.WebView2.WinForms.WebView2();
       ((ISupportInitialize)panelEnquiry).BeginInit();
