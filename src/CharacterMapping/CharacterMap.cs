@@ -237,7 +237,7 @@ namespace CharacterMapping {
 		}
 		public bool TryDecodeCode( CharacterCode code, out char [] chars ) {
 			foreach( UnicodeMapping mapping in unicodeMappings ) {
-				if( mapping.KrLoBV66Mg9 ( code, out CharacterCode unicode ))  {
+				if( mapping.TryMap ( code, out CharacterCode unicode ))  {
 					// Mapped Unicode bytes are read as big-endian UTF-16, two bytes per char.
 					chars = new char [ unicode.Length / 2];
 					for( int index = 0; index < ( unicode.Length / 2 ); index++ ) {

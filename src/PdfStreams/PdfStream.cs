@@ -104,7 +104,7 @@ namespace PdfStreams
 				// the encryption.
 				uint d = (uint)(((PdfReference)Parent).GetObjectNumber() >> 32);
 				uint e = (uint)(((PdfReference)Parent).GetObjectNumber());
-				b = encryptor.m5y4s3KgpN8(b, d, e);
+				b = encryptor.DecryptStream(b, d, e);
 			}
 			GetDictionary().Write(a);
 			a.Write(streamStart, 0, streamStart.Length);
@@ -184,7 +184,7 @@ namespace PdfStreams
 						}
 						uint d = (uint)(((PdfReference)Parent).GetObjectNumber() >> 32);
 						uint e = (uint)(((PdfReference)Parent).GetObjectNumber());
-						decodedData = encryptor.m5y4s3KgpN8(decodedData, d, e);
+						decodedData = encryptor.DecryptStream(decodedData, d, e);
 					}
 					if (a != null)
 					{
@@ -254,7 +254,7 @@ namespace PdfStreams
 				}
 				uint d = (uint)(((PdfReference)Parent).GetObjectNumber() >> 32);
 				uint e = (uint)(((PdfReference)Parent).GetObjectNumber());
-				b = encryptor.qVg4sM8Chxl(b, d, e);
+				b = encryptor.EncryptStream(b, d, e);
 			}
 			SetRawData(b);
 			// The length is stored as a 32-bit integer, so larger streams are rejected after

@@ -185,7 +185,7 @@ namespace Security
 		/// <summary>
 		/// Decrypts stream data of the given object.
 		/// </summary>
-		public ChunkedBuffer m5y4s3KgpN8(ChunkedBuffer data, uint objectNumber, uint generation)
+		public ChunkedBuffer DecryptStream(ChunkedBuffer data, uint objectNumber, uint generation)
 		{
 			return ArrayCodec.ToBuffer(Crypt(streamMethod, ArrayCodec.ToArray(data, 0L, data.Length), objectNumber, generation, false));
 		}
@@ -193,7 +193,7 @@ namespace Security
 		/// <summary>
 		/// Encrypts stream data of the given object.
 		/// </summary>
-		public ChunkedBuffer qVg4sM8Chxl(ChunkedBuffer data, uint objectNumber, uint generation)
+		public ChunkedBuffer EncryptStream(ChunkedBuffer data, uint objectNumber, uint generation)
 		{
 			return ArrayCodec.ToBuffer(Crypt(streamMethod, ArrayCodec.ToArray(data, 0L, data.Length), objectNumber, generation, true));
 		}

@@ -129,7 +129,7 @@ namespace Serialization
 				return copy;
 			}
 			stream.Encode();
-			ChunkedBuffer data = security.qVg4sM8Chxl(stream.GetRawData(), number, 0u);
+			ChunkedBuffer data = security.EncryptStream(stream.GetRawData(), number, 0u);
 			((DictionaryObject)copy).Set(CMapOperator.Length, new PdfInteger((int)data.Length));
 			return new PdfStream((DictionaryObject)copy, data, null);
 		}

@@ -34,7 +34,7 @@ namespace UnicodeMappings
 		/// Maps a code of this range to its text; a code of another length or outside the range
 		/// gives false.
 		/// </summary>
-		public bool KrLoBV66Mg9(CharacterCode code, out CharacterCode unicode)
+		public bool TryMap(CharacterCode code, out CharacterCode unicode)
 		{
 			unicode = null;
 			if (code.Length != low.Length || code.Decimal < low.Decimal || code.Decimal > high.Decimal)
