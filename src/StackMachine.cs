@@ -18,7 +18,7 @@ internal class StackMachine : StackOperations.IOperandWriter
     public StackMachine(ProgramSource a, int b, int c)
     {
         random = new Random();
-        mainBlock = a.mis4lhcf8ih(b);
+        mainBlock = a.GetCharStrings(b);
         localBlock = a.GetLocalSubrs(b);
         globalBlock = a.GetGlobalSubrs();
         startIndex = c;

@@ -21,8 +21,6 @@ namespace AnnotationDictionaries
 
 		public DictionaryObject GetDictionary() => dictionary;
 
-		public AnnotationDictionary yhtrGsFdrf() => this;
-
 		public ObjectTypes.PdfObject Subtype => dictionary.Get(CMapOperator.Subtype);
 
 		/// <summary>

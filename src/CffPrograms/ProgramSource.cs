@@ -33,7 +33,7 @@ namespace CffPrograms
 		/// <summary>
 		/// The CharStrings INDEX of a font.
 		/// </summary>
-		public CodeBlock mis4lhcf8ih(int font)
+		public CodeBlock GetCharStrings(int font)
 		{
 			int position = (int)ReadDict(topDicts.GetItem(font))[17][0];
 			return CodeBlock.Read(data, ref position);

@@ -119,8 +119,6 @@ namespace DictionaryTypes
 
 		public NameObject GetName(CMapOperator key) => LookupName(key);
 
-		public NameObject mgmomSnZqiE(CMapOperator key) => LookupName(key);
-
 		public CharacterCodeValue LookupNumber(CMapOperator key) => Get(key) as CharacterCodeValue;
 
 		public PdfInteger GetInteger(CMapOperator key) => Get(key) as PdfInteger;

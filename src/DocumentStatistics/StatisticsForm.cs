@@ -250,7 +250,7 @@ namespace DocumentStatistics
                     {
                         // Annotations are grouped by the name of their subtype, so each distinct
                         // subtype gets its own row.
-                        var subtype = annots[j].yhtrGsFdrf().Subtype.AsName().Symbol.Name;
+                        var subtype = annots[j].Subtype.AsName().Symbol.Name;
                         if (annotationCounts.ContainsKey(subtype))
                         {
                             annotationCounts[subtype]++;

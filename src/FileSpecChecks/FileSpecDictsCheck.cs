@@ -102,7 +102,7 @@ namespace FileSpecChecks
 
 		private IEnumerable<ObjectTypes.PdfObject> GetDictionaryValues(DictionaryTypes.DictionaryObject dictionary)
 		{
-			NameObject typeName = dictionary.mgmomSnZqiE(KeyModels.CMapOperator.EkPotIcHWyq);
+			NameObject typeName = dictionary.LookupName(KeyModels.CMapOperator.Type);
 			// Only dictionaries whose type name matches and that have the looked-up entry are
 			// tested. All other dictionaries are still descended into.
 			if (typeName != null && typeName.Symbol == KeyModels.CMapOperator.Filespec && dictionary.Get(KeyModels.CMapOperator.Get(ResourceKeys.StringLookup.GetMessage(-1184960332 ^ -1185019326))) != null)

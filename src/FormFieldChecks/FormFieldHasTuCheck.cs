@@ -49,7 +49,7 @@ namespace FormFieldChecks
                 bool hasUAKeyInPdfUAFields = UtilFunctions.RequiresAlternateName(field);
                 // The field passes when the UA key test does not apply or when the lookup returns
                 // a value; only a field that needs the key and lacks it reaches the failure below.
-                if (!hasUAKeyInPdfUAFields || field.hdEbRIdKRw() != null)
+                if (!hasUAKeyInPdfUAFields || field.TU != null)
                 {
                     base.Pass();
                 }

@@ -51,8 +51,6 @@ namespace FormFields
 		/// </summary>
 		public string TU => GetText(CMapOperator.TU);
 
-		public string hdEbRIdKRw() => TU;
-
 		/// <summary>
 		/// The type FT gives, here or inherited; null when no field of the chain gives a known one.
 		/// </summary>

@@ -36,8 +36,6 @@ namespace KeyModels
 			return SymbolTable.Symbols.GetOrAdd(name, text => new CMapOperator(text));
 		}
 
-		public static CMapOperator g6OooLZHCnT(string name) => Get(name);
-
 		public static CMapOperator FromBytes(byte[] bytes)
 		{
 			return Get(latin1.GetString(bytes));
@@ -332,19 +330,9 @@ namespace KeyModels
 
 		public static readonly CMapOperator ShortDct = Get("DCT");
 
-		public static readonly CMapOperator NEVoliGkUHd = Get("Perceptual");
-
-		public static readonly CMapOperator EkPotIcHWyq = Get("Type");
-
 		public static readonly CMapOperator Filespec = Get("Filespec");
 
 		public static readonly CMapOperator UF = Get("UF");
-
-		public static readonly CMapOperator AYEotkXKef1 = Get("TrueType");
-
-		public static readonly CMapOperator waRoHApRbqa = Get("Flags");
-
-		public static readonly CMapOperator nESoHowohWB = Get("Differences");
 
 		public static readonly CMapOperator First = Get("First");
 

@@ -1000,7 +1000,7 @@ namespace OperatorDispatch
 				return ColorRendering.RenderingIntent.AbsoluteColorimetric;
 			if (a.Symbol == KeyModels.CMapOperator.Saturation)
 				return ColorRendering.RenderingIntent.Saturation;
-			if (a.Symbol == KeyModels.CMapOperator.NEVoliGkUHd)
+			if (a.Symbol == KeyModels.CMapOperator.Perceptual)
 				return ColorRendering.RenderingIntent.Perceptual;
 			throw new DecodeException(ResourceKeys.StringLookup.GetMessage(90338) + a.Name);
 		}

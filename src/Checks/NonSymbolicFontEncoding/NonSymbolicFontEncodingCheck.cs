@@ -31,9 +31,9 @@ namespace Checks.NonSymbolicFontEncoding {
         // Fonts that fail any part of this chain return without an issue, and so does any entry of
         // an unexpected type.
         if (!(dict4basefont.Get(CMapOperator.Subtype) is NameObject dict4descriptor &&
-          dict4descriptor.Symbol == CMapOperator.AYEotkXKef1 &&
+          dict4descriptor.Symbol == CMapOperator.TrueType &&
           dict4basefont.Get(CMapOperator.FontDescriptor) is DictionaryObject dict4type &&
-          dict4type.Get(CMapOperator.waRoHApRbqa) is PdfInteger flags &&
+          dict4type.Get(CMapOperator.Flags) is PdfInteger flags &&
           (flags.GetValue() & 32) != 0))
           return;
 

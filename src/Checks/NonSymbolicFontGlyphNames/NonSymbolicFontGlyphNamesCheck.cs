@@ -30,12 +30,12 @@ namespace Checks.NonSymbolicFontGlyphNames {
 
         var dict4basefont = font.GetFontObject().GetPdfObject();
         if (!(dict4basefont.Get(CMapOperator.Subtype) is NameObject dict4descriptor &&
-          dict4descriptor.Symbol == CMapOperator.AYEotkXKef1 &&
+          dict4descriptor.Symbol == CMapOperator.TrueType &&
           dict4basefont.Get(CMapOperator.FontDescriptor) is DictionaryObject dict4type &&
-          dict4type.Get(CMapOperator.waRoHApRbqa) is PdfInteger flags &&
+          dict4type.Get(CMapOperator.Flags) is PdfInteger flags &&
           (flags.GetValue() & 32) != 0 &&
           dict4basefont.Get(CMapOperator.Encoding2) is DictionaryObject dict4encoding &&
-          dict4encoding.Get(CMapOperator.nESoHowohWB) is WidthArray differences))
+          dict4encoding.Get(CMapOperator.Differences) is WidthArray differences))
           return;
 
         // Only name entries are checked; numeric codes in the array are skipped.
