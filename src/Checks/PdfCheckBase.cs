@@ -204,11 +204,11 @@ namespace Checks
 		{
 		}
 
-		public virtual void OnMetadataStart(DSTmbgiGgttGXDRQWDb.DocumentMetadata metadata)
+		public virtual void OnMetadataStart(XmpMetadata.DocumentMetadata metadata)
 		{
 		}
 
-		public virtual void OnMetadataEnd(DSTmbgiGgttGXDRQWDb.DocumentMetadata metadata)
+		public virtual void OnMetadataEnd(XmpMetadata.DocumentMetadata metadata)
 		{
 		}
 

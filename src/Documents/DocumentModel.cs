@@ -154,12 +154,12 @@ namespace Documents
 			}
 		}
 
-		public DSTmbgiGgttGXDRQWDb.DocumentMetadata Metadata
+		public XmpMetadata.DocumentMetadata Metadata
 		{
 			get
 			{
 				PdfStream metadata = catalog.Get(CMapOperator.Metadata) as PdfStream;
-				return metadata == null ? null : new DSTmbgiGgttGXDRQWDb.DocumentMetadata(metadata);
+				return metadata == null ? null : new XmpMetadata.DocumentMetadata(metadata);
 			}
 		}
 

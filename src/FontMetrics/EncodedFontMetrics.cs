@@ -5,7 +5,7 @@ using PdfIntegers;
 using ErrorKinds;
 using BaseEncoding = FontEncodings.BaseEncoding;
 using FontEncodings.Type1;
-using JsYpfSsYtGkWerkPKlG;
+using StandardFonts;
 using KeyModels;
 using FontDescriptor = FontDescriptors.PdfFontDescriptor;
 using FontBoundingBox = FontBoxes.FontBoundingBox;
@@ -96,86 +96,86 @@ internal class EncodedFontMetrics : SimpleFonts.FontMetrics
 			// Each standard font gets its width table laid out by its own base encoding, plus a
 			// fixed bounding box in thousandths of an em. For example, -0.166 stands for -166
 			// glyph units.
-			this.widths = this.GetWidthsForEncoding(EncodingNames.HelveticaWidths, BaseEncoding.GetStandard(), EncodingNames.HelveticaNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.HelveticaWidths, BaseEncoding.GetStandard(), StandardFontWidths.HelveticaNamedWidths);
 			this.boundingBox = new Rectangle2(-0.166, -0.225, 1.0, 0.931);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.HelveticaOblique)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.HelveticaObliqueWidths, BaseEncoding.GetStandard(), EncodingNames.HelveticaObliqueNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.HelveticaObliqueWidths, BaseEncoding.GetStandard(), StandardFontWidths.HelveticaObliqueNamedWidths);
 			this.boundingBox = new Rectangle2(-0.17, -0.225, 1.116, 0.931);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.HelveticaBold)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.HelveticaBoldWidths, BaseEncoding.GetStandard(), EncodingNames.HelveticaBoldNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.HelveticaBoldWidths, BaseEncoding.GetStandard(), StandardFontWidths.HelveticaBoldNamedWidths);
 			this.boundingBox = new Rectangle2(-0.17, -0.228, 1.003, 0.962);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.HelveticaBoldOblique)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.HelveticaBoldObliqueWidths, BaseEncoding.GetStandard(), EncodingNames.HelveticaBoldObliqueNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.HelveticaBoldObliqueWidths, BaseEncoding.GetStandard(), StandardFontWidths.HelveticaBoldObliqueNamedWidths);
 			this.boundingBox = new Rectangle2(-0.174, -0.228, 1.114, 0.962);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.Courier)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.CourierWidths, BaseEncoding.GetStandard(), EncodingNames.CourierNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.CourierWidths, BaseEncoding.GetStandard(), StandardFontWidths.CourierNamedWidths);
 			this.boundingBox = new Rectangle2(-0.023, -0.25, 0.715, 0.805);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.CourierBold)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.CourierBoldWidths, BaseEncoding.GetStandard(), EncodingNames.CourierBoldNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.CourierBoldWidths, BaseEncoding.GetStandard(), StandardFontWidths.CourierBoldNamedWidths);
 			this.boundingBox = new Rectangle2(-0.113, -0.25, 0.749, 0.801);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.CourierBoldOblique)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.CourierBoldObliqueWidths, BaseEncoding.GetStandard(), EncodingNames.CourierBoldObliqueNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.CourierBoldObliqueWidths, BaseEncoding.GetStandard(), StandardFontWidths.CourierBoldObliqueNamedWidths);
 			this.boundingBox = new Rectangle2(-0.057, -0.25, 0.869, 0.801);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.CourierOblique)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.CourierObliqueWidths, BaseEncoding.GetStandard(), EncodingNames.CourierObliqueNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.CourierObliqueWidths, BaseEncoding.GetStandard(), StandardFontWidths.CourierObliqueNamedWidths);
 			this.boundingBox = new Rectangle2(-0.027, -0.25, 0.849, 0.805);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.TimesBold)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.TimesBoldWidths, BaseEncoding.GetStandard(), EncodingNames.TimesBoldNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.TimesBoldWidths, BaseEncoding.GetStandard(), StandardFontWidths.TimesBoldNamedWidths);
 			this.boundingBox = new Rectangle2(-0.168, -0.218, 1.0, 0.935);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.TimesBoldItalic)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.TimesBoldItalicWidths, BaseEncoding.GetStandard(), EncodingNames.TimesBoldItalicNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.TimesBoldItalicWidths, BaseEncoding.GetStandard(), StandardFontWidths.TimesBoldItalicNamedWidths);
 			this.boundingBox = new Rectangle2(-0.2, -0.218, 0.996, 0.921);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.TimesItalic)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.TimesItalicWidths, BaseEncoding.GetStandard(), EncodingNames.TimesItalicNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.TimesItalicWidths, BaseEncoding.GetStandard(), StandardFontWidths.TimesItalicNamedWidths);
 			this.boundingBox = new Rectangle2(-0.169, -0.217, 1.01, 0.883);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.TimesRoman)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.TimesRomanWidths, BaseEncoding.GetStandard(), EncodingNames.TimesRomanNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.TimesRomanWidths, BaseEncoding.GetStandard(), StandardFontWidths.TimesRomanNamedWidths);
 			this.boundingBox = new Rectangle2(-0.168, -0.218, 1.0, 0.898);
 			return;
 		}
 		// Symbol and ZapfDingbats use their built-in encodings instead of the standard one.
 		if (name.ResolveAlias().Symbol == CMapOperator.Symbol)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.SymbolWidths, BaseEncoding.GetSymbol(), EncodingNames.SymbolNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.SymbolWidths, BaseEncoding.GetSymbol(), StandardFontWidths.SymbolNamedWidths);
 			this.boundingBox = new Rectangle2(-0.18, -0.293, 1.09, 1.01);
 			return;
 		}
 		if (name.ResolveAlias().Symbol == CMapOperator.ZapfDingbats)
 		{
-			this.widths = this.GetWidthsForEncoding(EncodingNames.ZapfDingbatsWidths, BaseEncoding.GetZapfDingbats(), EncodingNames.ZapfDingbatsNamedWidths);
+			this.widths = this.GetWidthsForEncoding(StandardFontWidths.ZapfDingbatsWidths, BaseEncoding.GetZapfDingbats(), StandardFontWidths.ZapfDingbatsNamedWidths);
 			this.boundingBox = new Rectangle2(-0.001, -0.143, 0.981, 0.82);
 			return;
 		}

@@ -8,7 +8,7 @@ using NameObject = Document.Names.NameObject;
 using PdfNameObject = PdfStrings.PdfNameObject;
 using WidthArray = ArrayTypes.WidthArray;
 using IntegerValue = PdfIntegers.PdfInteger;
-using OperatorException = mBlfOTRXQqJYlUHfnSi.OperatorException;
+using OperatorException = OperatorErrors.OperatorException;
 using DecodeException = DecodeErrors.DecodeException;
 
 namespace OperatorDispatch

@@ -39,7 +39,7 @@ namespace PageDocument
 
 		ViewerPreferenceDictionaries.ViewerPreferencesDictionary ViewerPreferences { get; }
 
-		DSTmbgiGgttGXDRQWDb.DocumentMetadata Metadata { get; }
+		XmpMetadata.DocumentMetadata Metadata { get; }
 
 		DocumentInformation.DocumentInfo Info { get; }
 

@@ -38,9 +38,9 @@ namespace ParserListeners
 
 		void OnDocumentEnd();
 
-		void OnMetadataStart(DSTmbgiGgttGXDRQWDb.DocumentMetadata metadata);
+		void OnMetadataStart(XmpMetadata.DocumentMetadata metadata);
 
-		void OnMetadataEnd(DSTmbgiGgttGXDRQWDb.DocumentMetadata metadata);
+		void OnMetadataEnd(XmpMetadata.DocumentMetadata metadata);
 
 		void OnViewerPreferences(ViewerPreferenceDictionaries.ViewerPreferencesDictionary viewerPreferences);
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Xml;
 using Chunking;
-using DSTmbgiGgttGXDRQWDb;
+using XmpMetadata;
 using ExportNodes;
 using ByteSources;
 

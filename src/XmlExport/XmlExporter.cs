@@ -4,7 +4,7 @@ using System.Xml;
 using App.Menus.Xml;
 using App.Pages.Xml;
 using DocumentInformation;
-using DSTmbgiGgttGXDRQWDb;
+using XmpMetadata;
 using InfoNodes;
 using XmlElementFactories;
 using NodeFactory;

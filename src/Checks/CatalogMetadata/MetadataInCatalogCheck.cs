@@ -1,6 +1,6 @@
 using Checks;
 using FENREZA.Matterhorn.Properties;
-using MetadataEntry = DSTmbgiGgttGXDRQWDb.DocumentMetadata;
+using MetadataEntry = XmpMetadata.DocumentMetadata;
 
 namespace Checks.CatalogMetadata {
   /// <summary>

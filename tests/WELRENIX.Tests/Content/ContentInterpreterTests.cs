@@ -17,7 +17,7 @@ using ElementChildren;
 using ErrorKinds;
 using ImageElements;
 using KeyModels;
-using mBlfOTRXQqJYlUHfnSi;
+using OperatorErrors;
 using OperatorDispatch;
 using PageItems;
 using PathElements;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Xml;
 using System;
 using Checks;
-using MetadataEntry = DSTmbgiGgttGXDRQWDb.DocumentMetadata;
+using MetadataEntry = XmpMetadata.DocumentMetadata;
 
 namespace App.Checks.Title
 {

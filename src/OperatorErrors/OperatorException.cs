@@ -1,6 +1,6 @@
 using System;
 
-namespace mBlfOTRXQqJYlUHfnSi
+namespace OperatorErrors
 {
     /// <summary>
     /// A content-stream operator that is unknown, out of place, or has the wrong operands.

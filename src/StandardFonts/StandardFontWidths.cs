@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using FontEncodings;
 using Symbols;
 
-namespace JsYpfSsYtGkWerkPKlG
+namespace StandardFonts
 {
 	/// <summary>
 	/// The widths of the standard 14 fonts, in text space units (glyph units / 1000): for each
 	/// font, one width per code of its built-in encoding (StandardEncoding for the Latin fonts)
 	/// and the widths of the Latin glyphs that encoding lacks, by name.
 	/// </summary>
-	internal static class EncodingNames
+	internal static class StandardFontWidths
 	{
 		// Widths of the StandardEncoding glyphs in code order.
 		private const string HelveticaStandard =

@@ -1,7 +1,7 @@
 using Chunking;
 using PdfStreams;
 
-namespace DSTmbgiGgttGXDRQWDb
+namespace XmpMetadata
 {
 	/// <summary>
 	/// The XMP metadata stream of the catalog.
