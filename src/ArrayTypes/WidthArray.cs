@@ -63,8 +63,6 @@ namespace ArrayTypes
 
 		public PdfObject GetItem(int index) => Get(index);
 
-		public PdfObject DTxzWIImwm(int index) => Get(index);
-
 		public PdfObject GetAt(int index) => Get(index);
 
 		public DictionaryObject GetDictionary(int index) => Get(index) as DictionaryObject;

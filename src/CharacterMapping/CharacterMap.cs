@@ -276,7 +276,7 @@ namespace CharacterMapping {
 		public bool TryMapCidToCode( uint value, out CharacterCode code ) {
 			CharacterCode character = new CharacterCode ( Convert.ToChar ( value ));
 			foreach( UnicodeMapping mapping in unicodeMappings ) {
-				if( mapping.TYdoBEKKydG ( character, out CharacterCode mapped ))  {
+				if( mapping.TryMapToCode ( character, out CharacterCode mapped ))  {
 					code = mapped;
 					return true;
 				}
@@ -287,7 +287,7 @@ namespace CharacterMapping {
 		public bool TryMapCharToCode( char value, out CharacterCode code ) {
 			CharacterCode character = new CharacterCode ( value );
 			foreach( UnicodeMapping mapping in unicodeMappings ) {
-				if( mapping.TYdoBEKKydG ( character, out CharacterCode mapped ))  {
+				if( mapping.TryMapToCode ( character, out CharacterCode mapped ))  {
 					code = mapped;
 					return true;
 				}

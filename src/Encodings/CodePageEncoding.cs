@@ -35,7 +35,7 @@ namespace Encodings
                 if (num2 != -1)
                 {
                     var value = new CharacterCode((uint)num2, 1);
-                    result = GetGlyphList().q1441CIDnte(value, out b);
+                    result = GetGlyphList().TryGetChars(value, out b);
                 }
                 else
                 {

@@ -8,8 +8,6 @@ namespace FontEncodings
     {
         public bool TryGetUnicode(CharacterCode code, out char[] unicode) => TryGetChars(code, out unicode);
 
-        public bool q1441CIDnte(CharacterCode code, out char[] unicode) => TryGetChars(code, out unicode);
-
         public int MapCode(BaseEncoding target, ushort code) => ConvertCode(target, code);
 
         public int IndexOf(EntryKey characterName) => GetCode2(characterName);

@@ -332,11 +332,11 @@ namespace PdfStreams
 					{
 						n = new DictionaryObject();
 					}
-					else if (d.DTxzWIImwm(i).IsDictionary())
+					else if (d.Get(i).IsDictionary())
 					{
 						n = d.HuuzgbuGX9(i);
 					}
-					else if (d.DTxzWIImwm(i).IsNull())
+					else if (d.Get(i).IsNull())
 					{
 						n = new DictionaryObject();
 					}

@@ -58,7 +58,7 @@ namespace UnicodeMappings
 		/// <summary>
 		/// Maps text back to the code of this range that gives it.
 		/// </summary>
-		public bool TYdoBEKKydG(CharacterCode unicode, out CharacterCode code)
+		public bool TryMapToCode(CharacterCode unicode, out CharacterCode code)
 		{
 			code = null;
 			if (destinations != null)
