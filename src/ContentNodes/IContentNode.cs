@@ -1,4 +1,3 @@
-using herJpUjahYtgTvSqrxu = PageItems;
 
 namespace ContentNodes
 {
@@ -21,7 +20,7 @@ namespace ContentNodes
         ErrorKinds.Rectangle2 GetBoundingBox();
         bool IsArtifact();
         ObjectKinds.ElementCollection GetResources();
-        herJpUjahYtgTvSqrxu.PageItem GetParentNode();
+        PageItems.PageItem GetParentNode();
         bool HasAlternateText();
         ObjectReferences.IObjectReference GetTransform();
         /// <summary>

@@ -1,4 +1,3 @@
-using herJpUjahYtgTvSqrxu = PageItems;
 
 namespace MarkedContentModel {
     /// <summary>
@@ -7,14 +6,14 @@ namespace MarkedContentModel {
     /// </summary>
     internal class MarkedContentNode : ContentTreeNodes.ContentTreeNode
     {
-        private herJpUjahYtgTvSqrxu.PageItem markedContent;
+        private PageItems.PageItem markedContent;
 
-        public MarkedContentNode(herJpUjahYtgTvSqrxu.PageItem item)
+        public MarkedContentNode(PageItems.PageItem item)
         {
             MarkedContent = item;
         }
 
-        public herJpUjahYtgTvSqrxu.PageItem MarkedContent
+        public PageItems.PageItem MarkedContent
         {
             get => this.markedContent;
             set => this.markedContent = value;

@@ -50,7 +50,7 @@ namespace Validation2
         /// </summary>
         ElementTypes.StructureElement ResolveElement(AnnotationDictionaries.AnnotationDictionary annotation, Documents.IDocument document);
         bool IsValidRole(Documents.IDocument document);
-        bool IsReferenced(herJpUjahYtgTvSqrxu.PageItem item);
+        bool IsReferenced(PageItems.PageItem item);
         ElementTypes.StructureElement ResolveElement(TYo1qCbuLmsCWj4Qkks.vj1KCnbMG8ZSXBsg4De content, Documents.IDocument document);
         bool MatchesSpec(R77rJ6VJhaWIEN5QkrC.PaddingBox box, ErrorKinds.Rectangle2 rectangle);
         int CompareNames(string first, string second);
