@@ -84,7 +84,7 @@ namespace Asn1Values
 			// A cast that lands on a long limit means the value did not fit, and the digit loop
 			// below would be wrong for it.
 			if (b == long.MinValue || b == long.MaxValue) {
-				throw new NotImplementedException(string.Format(ResourceKeys.StringLookup.GetMessage(1299142349 ^ 1299071219), (object)b));
+				throw new NotImplementedException(string.Format(ResourceKeys.StringLookup.GetMessage(1299142349 ^ 1299071219), b));
 			}
 
 			double c = GetValue() - b;

@@ -18,7 +18,7 @@ namespace BitOperations
 			}
 			// The mask is built in int; bit 7 gives 128, which is still positive, so "> 0" is
 			// correct for every allowed bit.
-			return ((int)value & 1 << bit) > 0;
+			return (value & 1 << bit) > 0;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -52,7 +52,7 @@ namespace BitOperations
 			{
 				throw new System.ArgumentException(ResourceKeys.StringLookup.GetMessage(-342819732 ^ -342860054));
 			}
-			return ((int)value & 1 << bit) > 0;
+			return (value & 1 << bit) > 0;
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -63,7 +63,7 @@ namespace BitOperations
 				throw new System.ArgumentException(ResourceKeys.StringLookup.GetMessage(unchecked(-1345871030 - 697204467) ^ -2043050287));
 			}
 			// The inverted mask is an int with high bits set; the cast back to byte drops them.
-			return (byte)((int)value & ~(1 << bit));
+			return (byte)(value & ~(1 << bit));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -93,7 +93,7 @@ namespace BitOperations
 			{
 				throw new System.ArgumentException(ResourceKeys.StringLookup.GetMessage(-607174456 ^ -607133106));
 			}
-			return (ushort)((int)value & ~(1 << bit));
+			return (ushort)(value & ~(1 << bit));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -105,7 +105,7 @@ namespace BitOperations
 			}
 			// The mask is 2^count - 1 shifted to bit, e.g. bit 2, count 3 gives 0b11100, clearing
 			// bits 2 to 4; count is not range-checked here.
-			return (byte)((int)value & ~((byte)Math.Pow(2.0, count) - 1 << bit));
+			return (byte)(value & ~((byte)Math.Pow(2.0, count) - 1 << bit));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -137,7 +137,7 @@ namespace BitOperations
 			{
 				throw new System.ArgumentException(ResourceKeys.StringLookup.GetMessage(2035183658 ^ 2035208876));
 			}
-			return (ushort)((int)value & ~((ushort)Math.Pow(2.0, count) - 1 << bit));
+			return (ushort)(value & ~((ushort)Math.Pow(2.0, count) - 1 << bit));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -178,7 +178,7 @@ namespace BitOperations
 			{
 				throw new System.ArgumentException(ResourceKeys.StringLookup.GetMessage(unchecked(-(1169597824)) ^ -1169557498));
 			}
-			return (ushort)((int)value | (ushort)(1 << bit));
+			return (ushort)(value | (ushort)(1 << bit));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -189,7 +189,7 @@ namespace BitOperations
 				throw new System.ArgumentException(ResourceKeys.StringLookup.GetMessage(unchecked(-(694742384)) ^ -694702058));
 			}
 			// XOR flips just the chosen bit; applying it twice returns the original value.
-			return (byte)((int)value ^ (1 << bit));
+			return (byte)(value ^ (1 << bit));
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -219,7 +219,7 @@ namespace BitOperations
 			{
 				throw new System.ArgumentException(ResourceKeys.StringLookup.GetMessage(817103016 ^ 817144366));
 			}
-			return (ushort)((int)value ^ (ushort)(1 << bit));
+			return (ushort)(value ^ (ushort)(1 << bit));
 		}
 	}
 }

@@ -17,10 +17,10 @@ namespace ButtonLayoutExtensions
             List<BaseButton> baseButtonList = ((IEnumerable<BaseButton>)buttons).Append<BaseButton>(button).ToList<BaseButton>();
             // Max cannot throw here because the list is never empty; for widths 111, 80 and 95
             // every button gets a minimum of 111.
-            int width = baseButtonList.Select<BaseButton, int>((System.Func<BaseButton, int>)(b => b.Width)).Max();
+            int width = baseButtonList.Select<BaseButton, int>(b => b.Width).Max();
             // Height 0 in MinimumSize leaves the height unconstrained; buttons are never narrowed,
             // only widened.
-            baseButtonList.ForEach((System.Action<BaseButton>)(b => b.MinimumSize = new Size(width, 0)));
+            baseButtonList.ForEach(b => b.MinimumSize = new Size(width, 0));
         }
   }
 }

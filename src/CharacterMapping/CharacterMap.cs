@@ -51,7 +51,7 @@ namespace CharacterMapping {
 		internal static uint ReadUIntLittleEndian( byte [] bytes, int offset, int length ) {
 			uint value = 0;
 			for( int index = 0; index < length; index++ ) {
-				value = value + ( ( uint ) bytes [ offset + index ]  << ( int ) ( index * 8 ));
+				value = value + ( ( uint ) bytes [ offset + index ]  << index * 8);
 			}
 			return value;
 		}
@@ -369,7 +369,7 @@ namespace CharacterMapping {
 			}
 			var codeLength = ( uint ) definition.GetLow().Length;
 			uint start = definition.GetLow().Decimal;
-			var end = ( uint ) definition.GetHigh().Decimal;
+			var end = definition.GetHigh().Decimal;
 			// The range is added in pieces that each stay within one high-bytes bucket.
 			uint pieceStart = start;
 			while( true ) {

@@ -48,10 +48,9 @@ namespace Hierarchy
         /// </summary>
         public virtual bool IsLeaf() { return false; }
         /// <summary>
-        /// Casts through object, so it compiles for any NodeView type; it throws
-        /// InvalidCastException at run time unless this instance actually derives from
+        /// Throws InvalidCastException at run time unless this instance actually derives from
         /// Views.NodeView.
         /// </summary>
-        public Views.NodeView AsView() { return (Views.NodeView)(object)this; }
+        public Views.NodeView AsView() { return (Views.NodeView)this; }
     }
 }

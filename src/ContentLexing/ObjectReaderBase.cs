@@ -311,7 +311,7 @@ namespace ContentLexing
 				}
 				// A negative number negates both parts before they are combined, so "-1.5" gives
 				// -1 + (-5 * 0.1) = -1.5 rather than -0.5.
-				double value = (double)integer + fraction * NegativePowerOfTen(fractionDigits);
+				double value = integer + fraction * NegativePowerOfTen(fractionDigits);
 				return new PdfToken(PdfToken.TokenKind.Real, value);
 			}
 			return new PdfToken(PdfToken.TokenKind.Integer, integer);

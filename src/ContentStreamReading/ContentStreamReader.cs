@@ -56,10 +56,10 @@ namespace ContentStreamReading {
                                 int length = data.Length;
                                 // Drops one trailing line ending (CR, LF or CRLF) before the end
                                 // marker, e.g. 10 bytes ending in 13,10 become 8.
-                                if (data[data.Length - 1] == (byte)13)
+                                if (data[data.Length - 1] == 13)
                                     --length;
-                                else if (data[data.Length - 1] == (byte)10) {
-                                    if (data[data.Length - 2] == (byte)13)
+                                else if (data[data.Length - 1] == 10) {
+                                    if (data[data.Length - 2] == 13)
                                         length -= 2;
                                     else
                                         --length;

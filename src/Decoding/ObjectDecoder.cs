@@ -92,7 +92,7 @@ namespace Decoding {
                     break;
 
                 if (token.Type != PdfToken.TokenKind.Name)
-                    throw new DecodeException(string.Format(CultureInfo.InvariantCulture, StringLookup.GetMessage(70544), (object)InputStream.Position));
+                    throw new DecodeException(string.Format(CultureInfo.InvariantCulture, StringLookup.GetMessage(70544), InputStream.Position));
 
                 CMapOperator key = CMapOperator.FromBytes((byte[])token.Value());
 
@@ -189,7 +189,7 @@ namespace Decoding {
 
                     return new StringValue((string)token.Value());
             }
-            throw new DecodeException(string.Format(CultureInfo.InvariantCulture, StringLookup.GetMessage(70600), (object)InputStream.Position));
+            throw new DecodeException(string.Format(CultureInfo.InvariantCulture, StringLookup.GetMessage(70600), InputStream.Position));
         }
 
         /// <summary>
@@ -262,13 +262,13 @@ namespace Decoding {
             PdfToken token = GetToken();
 
             if (token.Type != PdfToken.TokenKind.Integer)
-                throw new DecodeException(string.Format(CultureInfo.InvariantCulture, StringLookup.GetMessage(70786), (object)InputStream.Position));
+                throw new DecodeException(string.Format(CultureInfo.InvariantCulture, StringLookup.GetMessage(70786), InputStream.Position));
 
             uint objectNumber = (uint)(int)token.Value();
             token = GetToken();
 
             if (token.Type != PdfToken.TokenKind.Integer)
-                throw new DecodeException(string.Format(CultureInfo.InvariantCulture, StringLookup.GetMessage(70786), (object)InputStream.Position));
+                throw new DecodeException(string.Format(CultureInfo.InvariantCulture, StringLookup.GetMessage(70786), InputStream.Position));
 
             uint generation = (uint)(int)token.Value();
             token = GetToken();
@@ -317,7 +317,7 @@ namespace Decoding {
                 long streamStart = InputStream.Position;
                 IntegerObject length = dictionary.GetInteger(CMapOperator.Length);
 
-                if ((CharacterCodeValue)length == null)
+                if (length == null)
                     throw new DecodeException(StringLookup.GetMessage(71036));
 
                 // The stream data starts after exactly one line feed, or a carriage return
@@ -347,7 +347,7 @@ namespace Decoding {
 
                 // Exactly streamLength bytes are copied into the buffer. The stream's end keyword
                 // is left unread after the data.
-                ChunkedBuffer buffer = new ChunkedBuffer((long)streamLength);
+                ChunkedBuffer buffer = new ChunkedBuffer(streamLength);
                 buffer.ReadFrom(InputStream, 0L, streamLength);
                 // The decryption context is handed to the stream, so its data is not decrypted
                 // here.

@@ -75,7 +75,7 @@ namespace ExpressionNodes
 		public ContentElement GetBinding()
 		{
 			// The constructor only takes a ContentElement, so this cast always holds.
-			return (ContentElement)this.GetPage();
+			return this.GetPage();
 		}
 
 		public override ObjectType Type

@@ -15,7 +15,7 @@ namespace Filters
 		/// <summary>
 		/// Builds an entry with no encryptor.
 		/// </summary>
-		public FilterEntry (FilterNames.FilterName a, DictionaryTypes.DictionaryObject b) : this(a, b, (Security.DecryptionContext)null)
+		public FilterEntry (FilterNames.FilterName a, DictionaryTypes.DictionaryObject b) : this(a, b, null)
 		{
 		}
 

@@ -58,11 +58,11 @@ internal class EncodedFontMetrics : SimpleFonts.FontMetrics
 	{
 		get
 		{
-			if (((PdfFont)(object)this.fontObject).BaseFont == null)
+			if (this.fontObject.BaseFont == null)
 			{
 				return StringLookup.GetMessage(unchecked(1062356848 - -734201445) ^ 1796571661);
 			}
-			return ((PdfFont)(object)this.fontObject).BaseFont.AsName().Name;
+			return this.fontObject.BaseFont.AsName().Name;
 		}
 	}
 
@@ -205,19 +205,19 @@ internal class EncodedFontMetrics : SimpleFonts.FontMetrics
 		this.widths = new double[256];
 		// Codes below FirstChar get the missing width. The cap at 256 keeps a FirstChar above 255
 		// from indexing past the array.
-		for (int i = 0; i < Math.Min((int)firstChar.GetCharCode(), this.widths.Length); i++)
+		for (int i = 0; i < Math.Min(firstChar.GetCharCode(), this.widths.Length); i++)
 		{
 			this.widths[i] = this.missingWidth;
 		}
 		// Entries in Widths are indexed from FirstChar. With FirstChar 32, code 65 reads entry 33.
 		// The upper bound is capped at 255.
-		for (int i = (int)firstChar.GetCharCode(); i <= Math.Min((int)lastChar, this.widths.Length - 1); i++)
+		for (int i = firstChar.GetCharCode(); i <= Math.Min((int)lastChar, this.widths.Length - 1); i++)
 		{
-			this.widths[i] = widthArray.GetWidth(i - (int)firstChar.GetCharCode()).ToDouble() / 1000.0;
+			this.widths[i] = widthArray.GetWidth(i - firstChar.GetCharCode()).ToDouble() / 1000.0;
 		}
 		// Codes after LastChar get the missing width. When LastChar is 255 or more, this loop does
 		// not run.
-		for (int i = (int)(lastChar.GetCharCode() + '\u0001'); i < 256; i++)
+		for (int i = lastChar.GetCharCode() + '\u0001'; i < 256; i++)
 		{
 			this.widths[i] = this.missingWidth;
 		}
@@ -255,18 +255,18 @@ internal class EncodedFontMetrics : SimpleFonts.FontMetrics
 					index = BaseEncoding.GetUnicode().MapCode(baseEncoding, (ushort)standardCode);
 					if (index != -1)
 					{
-						result[(int)code] = standardWidths[index];
+						result[code] = standardWidths[index];
 						continue;
 					}
 				}
 				if (namedWidths.ContainsKey(glyphName))
 				{
-					result[(int)code] = namedWidths[glyphName];
+					result[code] = namedWidths[glyphName];
 				}
 				else
 				{
 					index = baseEncoding.IndexOf(glyphName);
-					result[(int)code] = ((index == -1) ? 0.0 : standardWidths[index]);
+					result[code] = ((index == -1) ? 0.0 : standardWidths[index]);
 				}
 			}
 			else
@@ -279,17 +279,17 @@ internal class EncodedFontMetrics : SimpleFonts.FontMetrics
 					EntryKey glyphName = this.Encoding.GetName(code);
 					if (namedWidths.ContainsKey(glyphName))
 					{
-						result[(int)code] = namedWidths[glyphName];
+						result[code] = namedWidths[glyphName];
 					}
 					else
 					{
 						index = baseEncoding.IndexOf(glyphName);
-						result[(int)code] = ((index == -1) ? 0.0 : standardWidths[index]);
+						result[code] = ((index == -1) ? 0.0 : standardWidths[index]);
 					}
 				}
 				else
 				{
-					result[(int)code] = standardWidths[index];
+					result[code] = standardWidths[index];
 				}
 			}
 		}
@@ -302,7 +302,7 @@ internal class EncodedFontMetrics : SimpleFonts.FontMetrics
 	/// </summary>
 	protected override BaseEncoding GetBaseEncoding()
 	{
-		NameObject name = ((PdfFont)(object)this.fontObject).BaseFont.AsName();
+		NameObject name = this.fontObject.BaseFont.AsName();
 		if (name.Symbol == CMapOperator.ZapfDingbats)
 		{
 			return BaseEncoding.GetZapfDingbats();

@@ -345,7 +345,7 @@ namespace LayoutTreeNavigation
             if (c is ContentRoots.PageContent)
             {
                 ContentRoots.PageContent q = (ContentRoots.PageContent)a.Parent;
-                for (int j = q.Kids.IndexOf((PageElements.IPageElement)a) + 1; j < q.Kids.Count; j++)
+                for (int j = q.Kids.IndexOf(a) + 1; j < q.Kids.Count; j++)
                 {
                     PageElements.IPageElement i = q.Kids[j];
                     if (i.IsSpan())
@@ -370,7 +370,7 @@ namespace LayoutTreeNavigation
                 ElementTypes.StructureElement r;
                 if (FollowAliasChain(s, b).Equals(ResourceKeys.StringLookup.GetMessage(1107297372 ^ 1107304004)))
                 {
-                    j = s.Kids.IndexOf((PageElements.IPageElement)a);
+                    j = s.Kids.IndexOf(a);
                     r = FindNextMatchingChild(s, j, b);
                     if (r == null)
                     {
@@ -379,7 +379,7 @@ namespace LayoutTreeNavigation
                     return r;
                 }
 
-                int o = s.Kids.IndexOf((PageElements.IPageElement)a);
+                int o = s.Kids.IndexOf(a);
                 return FindNextMatchingChild(s, o, b);
             }
 
@@ -413,7 +413,7 @@ namespace LayoutTreeNavigation
             if (c is ContentRoots.PageContent)
             {
                 ContentRoots.PageContent q = (ContentRoots.PageContent)a.Parent;
-                for (int j = q.Kids.IndexOf((PageElements.IPageElement)a) - 1; j >= 0; j--)
+                for (int j = q.Kids.IndexOf(a) - 1; j >= 0; j--)
                 {
                     PageElements.IPageElement i = q.Kids[j];
                     if (i.IsSpan())
@@ -438,7 +438,7 @@ namespace LayoutTreeNavigation
                 ElementTypes.StructureElement r;
                 if (FollowAliasChain(s, b).Equals(ResourceKeys.StringLookup.GetMessage(1365550993 ^ 1365556617)))
                 {
-                    j = s.Kids.IndexOf((PageElements.IPageElement)a);
+                    j = s.Kids.IndexOf(a);
                     r = FindPreviousMatchingChild(s, j, b);
                     if (r == null)
                     {
@@ -447,7 +447,7 @@ namespace LayoutTreeNavigation
                     return r;
                 }
 
-                int o = s.Kids.IndexOf((PageElements.IPageElement)a);
+                int o = s.Kids.IndexOf(a);
                 return FindPreviousMatchingChild(s, o, b);
             }
 
@@ -866,7 +866,7 @@ namespace LayoutTreeNavigation
                                         }
                                     }
                                 }
-                                if (array[i, j] != null && (object)a == array[i, j])
+                                if (array[i, j] != null && a == array[i, j])
                                 {
                                     c2 = true;
                                     c3 = j;

@@ -526,7 +526,7 @@ namespace OperatorDispatch
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(PdfNameObject));
 			// The operand is cast directly because CheckOperandType has just confirmed its type.
-			device.ShowTextNextLineBytes((PdfNameObject)(object)op.GetOperands()[0]);
+			device.ShowTextNextLineBytes((PdfNameObject)op.GetOperands()[0]);
 		}
 
 		private static void ShowText(ContentOperation op, IRenderDevice device, ref int state)
@@ -534,7 +534,7 @@ namespace OperatorDispatch
 			MinCheckOperands(op, state, 2);
 			CheckOperandsCount(op, 1);
 			CheckOperandType(op, 0, typeof(PdfNameObject));
-			device.ShowTextBytes((PdfNameObject)(object)op.GetOperands()[0]);
+			device.ShowTextBytes((PdfNameObject)op.GetOperands()[0]);
 		}
 
 		private static void MoveToNextLine(ContentOperation op, IRenderDevice device, ref int state)

@@ -265,7 +265,7 @@ namespace PdfDocuments
             {
                 // The buffer is sized to exactly the length of the embedded watermark content, so
                 // the copy fills it completely.
-                var pb = new ChunkedBuffer((long)PdfResources.dalsaLio_Watermark.Length);
+                var pb = new ChunkedBuffer(PdfResources.dalsaLio_Watermark.Length);
                 ChunkedBuffer.CopyFromArray(PdfResources.dalsaLio_Watermark, 0, pb, 0L, PdfResources.dalsaLio_Watermark.Length);
                 csm.With(pb);
                 csm.GetPdfContentReader().SetFor_setlinewidth(48.4229);

@@ -126,7 +126,7 @@ namespace PdfFontEncoding
             if (glyphCode.HasValue)
             {
                 ushort? cid = glyphCode;
-                int? wideCode = cid.HasValue ? new int?((int)cid.GetValueOrDefault()) : new int?();
+                int? wideCode = cid.HasValue ? new int?(cid.GetValueOrDefault()) : new int?();
                 int maxByte = 0xFF;
                 // Only single-byte codes are valid for this font type. A glyph code above 255 is
                 // rejected with code 0 instead of being truncated.
@@ -136,7 +136,7 @@ namespace PdfFontEncoding
                     return false;
                 }
 
-                code = new CharacterCode((uint)glyphCode.Value, 1);
+                code = new CharacterCode(glyphCode.Value, 1);
                 return true;
             }
 
@@ -510,7 +510,7 @@ namespace PdfFontEncoding
         public EnumNameTable GetGlyphNameMap()
         {
             // The cast throws if Font is not a FontDictionary.
-            FontDictionary fontDictionary = (FontDictionary)this.Font;
+            FontDictionary fontDictionary = this.Font;
 
             // Only a Differences encoding supplies glyph names. A named encoding or no encoding
             // returns null, which makes callers use the base encoding.
@@ -526,7 +526,7 @@ namespace PdfFontEncoding
         {
             get
             {
-                FontDictionary fontDictionary = (FontDictionary)this.Font;
+                FontDictionary fontDictionary = this.Font;
                 // The subclass default applies unless the font dictionary names an encoding or a
                 // Differences base encoding, and either of those overrides it.
                 BaseEncoding returnEncoding = this.GetBaseEncoding();
@@ -653,7 +653,7 @@ namespace PdfFontEncoding
             // strings added above.
             byte[] cidmname = System.Text.Encoding.ASCII.GetBytes(sb.ToString());
 
-            ChunkedBuffer toUnicodeBuffer = new ChunkedBuffer((long)cidmname.Length);
+            ChunkedBuffer toUnicodeBuffer = new ChunkedBuffer(cidmname.Length);
             ChunkedBuffer.CopyFromArray(cidmname, 0, toUnicodeBuffer, 0L, cidmname.Length);
 
             PdfStream toUnicodeStream = new PdfStream(toUnicodeBuffer, new FilterEntry(FilterKind.FlateDecode));
@@ -668,7 +668,7 @@ namespace PdfFontEncoding
                 // A missing or malformed descriptor value gives null rather than an exception.
                 try
                 {
-                    var fd = ((FontDictionary)this.Font).FontDescriptor;
+                    var fd = this.Font.FontDescriptor;
                     return fd == null ? default(double?) : fd.Ascent.As_f64().ToDouble();
                 }
                 catch (Exception)
@@ -684,7 +684,7 @@ namespace PdfFontEncoding
             {
                 try
                 {
-                    var fd = ((FontDictionary)this.Font).FontDescriptor;
+                    var fd = this.Font.FontDescriptor;
                     return fd == null ? default(double?) : fd.Descent.As_f64().ToDouble();
                 }
                 catch (Exception)

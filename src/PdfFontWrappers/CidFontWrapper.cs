@@ -71,7 +71,7 @@ namespace PdfFontWrappers
         {
             // True for any CMap-named encoding, not only Identity; GetUnicodeCMapName relies on
             // this to know it can cast Encoding to CMapEncoding.
-            return ((PdfFontSource)Source).Encoding is CMapEncoding;
+            return Source.Encoding is CMapEncoding;
         }
 
         private CidFontWrapper(PdfFontSource fontSource)
@@ -176,7 +176,7 @@ namespace PdfFontWrappers
         {
             get
             {
-                PdfFontSource fontSource = (PdfFontSource)Source;
+                PdfFontSource fontSource = Source;
                 // A font without a BaseFont entry gets a fixed placeholder name rather than null.
                 if (fontSource.BaseFont == null)
                 {
@@ -485,7 +485,7 @@ namespace PdfFontWrappers
                 return null;
             }
 
-            CMapEncoding encoding = (CMapEncoding)((PdfFontSource)Source).Encoding;
+            CMapEncoding encoding = (CMapEncoding)Source.Encoding;
             CMapOperator symbol = encoding.GetValue().AsName().Symbol;
             if (symbol == CMapOperator.NotSet || symbol == CMapOperator.Undefined)
             {
@@ -511,7 +511,7 @@ namespace PdfFontWrappers
 
         private void LoadCharacterMap()
         {
-            EncodingBase encoding = ((PdfFontSource)Source).Encoding;
+            EncodingBase encoding = Source.Encoding;
             if (encoding == null)
             {
                 throw new DecodeException(StringLookup.GetMessage(MissingEncodingMessage));

@@ -260,7 +260,7 @@ namespace PdfParsing
                 throw new Exception(String.Concat(StringLookup.GetMessage(12817692 ^ 12795088), CMapOperator.W.Name, StringLookup.GetMessage(2080329061 ^ 2080268737)));
             }
 
-            var widths = (WidthArray)(object)w;
+            var widths = (WidthArray)w;
 
             if (widths.Count != 3)
             {

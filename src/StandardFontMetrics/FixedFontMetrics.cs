@@ -97,15 +97,15 @@ internal class FixedFontMetrics : SimpleFonts.FontMetrics
 		// The same fill as for encoded fonts applies: the missing width below FirstChar and above
 		// LastChar, with Widths entries in between offset by FirstChar. Each value is divided by
 		// 1000.
-		for (int i = 0; i < Math.Min((int)firstChar.GetCharCode(), this.widths.Length); i++)
+		for (int i = 0; i < Math.Min(firstChar.GetCharCode(), this.widths.Length); i++)
 		{
 			this.widths[i] = this.missingWidth;
 		}
-		for (int i = (int)firstChar.GetCharCode(); i <= Math.Min((int)lastChar, this.widths.Length - 1); i++)
+		for (int i = firstChar.GetCharCode(); i <= Math.Min((int)lastChar, this.widths.Length - 1); i++)
 		{
-			this.widths[i] = widthArray.GetWidth(i - (int)firstChar.GetCharCode()).ToDouble() / 1000.0;
+			this.widths[i] = widthArray.GetWidth(i - firstChar.GetCharCode()).ToDouble() / 1000.0;
 		}
-		for (int i = (int)(lastChar.GetCharCode() + '\u0001'); i < 256; i++)
+		for (int i = lastChar.GetCharCode() + '\u0001'; i < 256; i++)
 		{
 			this.widths[i] = this.missingWidth;
 		}
@@ -124,7 +124,7 @@ internal class FixedFontMetrics : SimpleFonts.FontMetrics
 	/// </summary>
 	protected override BaseEncoding GetBaseEncoding()
 	{
-		NameObject name = ((PdfFont)(object)this.fontObject).BaseFont.AsName();
+		NameObject name = this.fontObject.BaseFont.AsName();
 		if (name.Symbol == CMapOperator.ZapfDingbats)
 		{
 			return BaseEncoding.GetZapfDingbats();

@@ -14,7 +14,7 @@ public void Add(Item item) {
 this.items.AddLast(item);
 }
 public IEnumerator<Item> GetEnumerator() {
-return (IEnumerator<Item>)this.items.GetEnumerator();
+return this.items.GetEnumerator();
 }
 IEnumerator IEnumerable.GetEnumerator() {
 return this.GetEnumerator();

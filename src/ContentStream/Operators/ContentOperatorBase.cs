@@ -750,7 +750,7 @@ namespace ContentStream.Operators
             PathElement element = new PathElement(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetPathPaint(mode), geometry);
             if (hasPendingClip)
             {
-                ClipElement clip = new ClipElement((ElementSource)element, pendingClipMode == PendingClipMode.EvenOdd ? FillRule.EvenOdd : FillRule.NonZero);
+                ClipElement clip = new ClipElement(element, pendingClipMode == PendingClipMode.EvenOdd ? FillRule.EvenOdd : FillRule.NonZero);
                 canvasState.AddClip(clip);
                 pendingClipMode = PendingClipMode.None;
             }
@@ -1153,7 +1153,7 @@ namespace ContentStream.Operators
             ChunkedBuffer.CopyFromArray(data.GetBytes(), 0, buffer, 0L, data.GetBytes().Length);
             // Inline image data lives inside the content stream itself, so no per-object
             // decryption context is applied to it.
-            stream = new PdfStream(imageDictionary, buffer, (DecryptionContext)null);
+            stream = new PdfStream(imageDictionary, buffer, null);
             image = ImageData.Create(ImageStream.CreateFromPOS(stream).GetImage());
             DrawImage(new ImageElement(documentContext, canvasState.GetCurrentState().GetTransform(), canvasState.GetCurrentState().GetClip(), canvasState.GetCurrentState().GetPaintState(), image));
         }

@@ -184,27 +184,27 @@ namespace App.Documents.Views
                         Bitmap pageImage = this.pageLayout.GetPageImage(pageIndex);
                         if (pageImage != null)
                         {
-                            float aspectRatio = (float)pageImage.Width / (float)pageImage.Height;
+                            float aspectRatio = pageImage.Width / (float)pageImage.Height;
                             float drawWidth;
                             float drawHeight;
                             // Fit the page into the area with a 10 pixel margin on the limiting
                             // side. Example: area 400x576 and image 612x792 (ratio 0.773). Since
                             // 0.773*576 = 445 > 400, the width limits: drawWidth 390, drawHeight
                             // 504.7, offsetX 5, offsetY 35.
-                            if (aspectRatio * (float)availableHeight > (float)availableWidth)
+                            if (aspectRatio * availableHeight > availableWidth)
                             {
-                                drawWidth = (float)(availableWidth - 10);
+                                drawWidth = availableWidth - 10;
                                 drawHeight = drawWidth / aspectRatio;
                             }
                             else
                             {
-                                drawHeight = (float)(availableHeight - 10);
+                                drawHeight = availableHeight - 10;
                                 drawWidth = drawHeight * aspectRatio;
                             }
 
                             float pageHeight = (float)this.pageLayout.GetPageHeight(pageIndex);
-                            int offsetX = (int)(((float)availableWidth - drawWidth) / 2f);
-                            int offsetY = (int)(((float)availableHeight - drawHeight) / 2f);
+                            int offsetX = (int)((availableWidth - drawWidth) / 2f);
+                            int offsetY = (int)((availableHeight - drawHeight) / 2f);
                             // Converts page units from pageLayout into preview pixels. The scale
                             // is taken from the height, which matches the width because the aspect
                             // ratio is kept.
@@ -327,8 +327,8 @@ namespace App.Documents.Views
                                 // as page 1.
                                 string pageLabel = string.Format(ResourceKeys.StringLookup.GetMessage(5190), WELRENIX.Properties.Resources.StructuralView_backgroundWorker1_DoWork_Page_, pageIndex + 1);
                                 SizeF labelSize = graphics.MeasureString(pageLabel, font);
-                                float labelX = (float)offsetX + (drawWidth - labelSize.Width) / 2f;
-                                float labelY = (float)offsetY + drawHeight + 7f;
+                                float labelX = offsetX + (drawWidth - labelSize.Width) / 2f;
+                                float labelY = offsetY + drawHeight + 7f;
                                 graphics.DrawString(pageLabel, font, textBrush, labelX, labelY);
                             }
                         }

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
-using herJpUjahYtgTvSqrxu = PageItems;
 
 namespace App.Documents.Views
 {
@@ -39,9 +38,8 @@ namespace App.Documents.Views
                     }
                     else if (element.GetResources().IsMarkedContent())
                     {
-                        // Casting through object skips the compile-time check, so a collection of
-                        // another type throws InvalidCastException here.
-                        var pageItem = (herJpUjahYtgTvSqrxu.PageItem)(object)element.GetResources();
+                        // A collection of another type throws InvalidCastException here.
+                        var pageItem = (PageItems.PageItem)element.GetResources();
 
                         if (pageItem.GetNodeAt(document.GetNativeHandle().GetStructureTree()) == null)
                         {

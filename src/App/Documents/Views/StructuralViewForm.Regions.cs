@@ -69,7 +69,7 @@ namespace App.Documents.Views {
             float bottom = 0f;
             // When the page has no box, the origin stays at (0, 0) and coordinates are only
             // scaled.
-            if ((object)box != null) {
+            if (box != null) {
                 left = (float)box.Left;
                 bottom = (float)box.Bottom;
             }
@@ -120,7 +120,7 @@ namespace App.Documents.Views {
                         if (reference != null && reference.Page.Index == pageIndex) {
                             // The item is looked up through the transform of the reference's own
                             // page. This matches pageIndex because of the check just above.
-                            PageItems.PageItem item = (PageItems.PageItem)(object)document.Pages[reference.Page.Index].GetTransform().FindItem(reference);
+                            PageItems.PageItem item = (PageItems.PageItem)document.Pages[reference.Page.Index].GetTransform().FindItem(reference);
                             if (item != null) {
                                 result.AddRange(CollectMarkedRegion(item));
                             }
@@ -167,7 +167,7 @@ namespace App.Documents.Views {
             TallComponents.PDF.Rasterizer.Rectangle box = pageLayout.GetPageBox(pageIndex);
             float left = 0f;
             float bottom = 0f;
-            if ((object)box != null) {
+            if (box != null) {
                 left = (float)box.Left;
                 bottom = (float)box.Bottom;
             }
@@ -248,7 +248,7 @@ namespace App.Documents.Views {
                         // page.
                         region.Union(BuildElementRegion((object)kid as ElementTypes.StructureElement, pageIndex, scale, pageHeight));
                     } else if (kid.IsBlock()) {
-                        RefModels.ContentItemReference reference = (RefModels.ContentItemReference)(object)kid;
+                        RefModels.ContentItemReference reference = (RefModels.ContentItemReference)kid;
                         PageModel.Page2 page = new PageModel.Page2(reference.Page);
                         ContentNodes.IContentNode node = page.GetTransform().FindNode(reference.ID);
                         // Content on other pages is skipped, because its coordinates belong to a
@@ -257,7 +257,7 @@ namespace App.Documents.Views {
                             region.Union(new System.Drawing.Region(new System.Drawing.RectangleF((float)((node.GetBoundingBox().GetX() - left) * scale), (float)(pageHeight - (node.GetBoundingBox().GetTop() - bottom) * scale), (float)(node.GetBoundingBox().Width * scale), (float)(node.GetBoundingBox().Height * scale))));
                         }
                     } else if (kid.IsInline()) {
-                        Annotations.AnnotationHolder holder = (Annotations.AnnotationHolder)(object)kid;
+                        Annotations.AnnotationHolder holder = (Annotations.AnnotationHolder)kid;
                         int holderPageIndex;
                         if (holder.Page != null) {
                             holderPageIndex = holder.Page.Index;
@@ -265,7 +265,7 @@ namespace App.Documents.Views {
                             // An annotation holder without its own page falls back to the page of
                             // its parent structure element. The parent is cast directly, so a
                             // parent that is not a StructureElement throws here.
-                            holderPageIndex = ((ElementTypes.StructureElement)(object)holder.Parent).Page.Index;
+                            holderPageIndex = ((ElementTypes.StructureElement)holder.Parent).Page.Index;
                         }
                         if (pageIndex == holderPageIndex && holder.GetAnnotation() != null) {
                             AnnotationDictionaries.AnnotationDictionary dictionary = holder.GetAnnotation() as AnnotationDictionaries.AnnotationDictionary;
@@ -306,14 +306,14 @@ namespace App.Documents.Views {
                         return index;
                     }
                     if (kid.IsBlock()) {
-                        return ((RefModels.ContentItemReference)(object)kid).Page.Index;
+                        return ((RefModels.ContentItemReference)kid).Page.Index;
                     }
                     if (kid.IsInline()) {
-                        Annotations.AnnotationHolder holder = (Annotations.AnnotationHolder)(object)kid;
+                        Annotations.AnnotationHolder holder = (Annotations.AnnotationHolder)kid;
                         if (holder.Page != null) {
                             return holder.Page.Index;
                         }
-                        return ((ElementTypes.StructureElement)(object)holder.Parent).Page.Index;
+                        return ((ElementTypes.StructureElement)holder.Parent).Page.Index;
                     }
                 }
             } finally {
@@ -333,7 +333,7 @@ namespace App.Documents.Views {
 
         private void StartLoadingIfIdle() {
             // A new load does not start while the worker is busy, or when no node is selected.
-            if (!loadWorker.IsBusy && (object)selectedNode != null) {
+            if (!loadWorker.IsBusy && selectedNode != null) {
                 progressPanel.Show();
                 loadWorker.RunWorkerAsync(selectedNode);
             }
