@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DictionaryTypes;
+using KeyModels;
 using PdfStreams;
 
 namespace CrossReference
@@ -32,7 +33,7 @@ namespace CrossReference
 			trailer = value;
 		}
 
-		public DictionaryObject Root => GetTrailer().LookupDictionary(KeyModels.CMapOperator.Root);
+		public DictionaryObject Root => GetTrailer().LookupDictionary(CMapOperator.Root);
 
 		/// <summary>
 		/// The entries of this section by object number; a hybrid file's stream entries fill the
