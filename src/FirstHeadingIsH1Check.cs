@@ -1,3 +1,4 @@
+using System.Linq;
 using Checks;
 using App.Roles;
 using ElementTypes;
@@ -9,8 +10,8 @@ internal class FirstHeadingIsH1Check : PdfCheckBase
 {
 
     /// <summary>
-    /// Stays set for the lifetime of this check instance, so only the first mapped structure
-    /// element is ever judged.
+    /// Stays set for the lifetime of this check instance, so only the first heading is ever
+    /// judged.
     /// </summary>
     private bool foundFirstHeading;
 
@@ -26,19 +27,19 @@ internal class FirstHeadingIsH1Check : PdfCheckBase
 
         // get the mapped type if it exists
         var structureElementType = TagUtilsWrapper.GetMappedType(element, this.PdfRoleMap);
-        // check if it's null
-        if (structureElementType == null)
+        // check if it's a heading
+        if (structureElementType == null || !RoleName.GetPrimaryRoles().Any(heading => heading.Matches(structureElementType)))
         {
-            // Elements with no mapped type are skipped without setting the flag, so the next
-            // element still counts as a candidate.
+            // Elements with no mapped type, and those that are no heading, are skipped without
+            // setting the flag, so the next element still counts as a candidate.
             return;
         }
 
         // is this the first heading we encounter
         this.foundFirstHeading = true;
 
-        // Success is recorded only when that first element matches Role14; any other mapped type
-        // is reported as a failure.
+        // Success is recorded only when that first heading matches Role14; any other heading
+        // level is reported as a failure.
         if (RoleName.Role14.Matches(structureElementType))
         {
             this.AddSuccess();

@@ -40,15 +40,15 @@ class PTagUsageCheck : TagRoleVisitor
         if (TagUtilsWrapper.IsStandardInlineTagStructureElement(tagType))
         {
             // Inline standard types other than Role34 pass only when their placement resolves to
-            // inline; Role34 itself falls through to the valid-tag call.
+            // inline; those and Role34 itself fall through to the valid-tag call.
             if (!RoleName.Role34.Matches(tagType))
             {
                 var placement = UtilFunctions.GetPlacement(tag);
                 if (placement != PlacementMode.Inline)
                 {
                     _LogFailMethodRaw(ti, Properties.Resources.CheckWarnPInappropriateUse);
+                    return;
                 }
-                return;
             }
         }
 

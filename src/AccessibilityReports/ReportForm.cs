@@ -50,6 +50,9 @@ namespace AccessibilityReports
                         break;
                     case ContentItemReference structTreeRoot:
                         var parentTree = (PageItem) page.GetObjectByRef(structTreeRoot);
+                        // A reference whose marked content isn't found has nothing to move.
+                        if (parentTree == null)
+                            break;
                         // The marked-content children are moved under the destination before the
                         // container is emptied and its MCID is dropped.
                         parentTree?.ToList<ElementChild>().ForEach(x => destPage.Kids.Add((IPageElement) x));

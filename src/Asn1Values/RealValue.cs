@@ -177,13 +177,12 @@ namespace Asn1Values
 		}
 
 		/// <summary>
-		/// The operand is changed in place and a new object with the same value is returned.
+		/// The operand is left as it is and a new object with the changed value is returned.
 		/// </summary>
 		public static RealValue operator ++ (RealValue a)
 		{
 			RealValue c = (a);
 			double b = (c.GetValue() + 1d);
-			c.SetValue(b);
 			return new RealValue(b);
 		}
 
@@ -191,7 +190,6 @@ namespace Asn1Values
 		{
 			RealValue c = (a);
 			double b = (c.GetValue() - 1d);
-			c.SetValue(b);
 			return new RealValue(b);
 		}
 

@@ -14,7 +14,7 @@ namespace CodeTagChecks
         {
             get
             {
-                return "7.21.7-1";
+                return nameof(CodeTagCheck);
             }
         }
 

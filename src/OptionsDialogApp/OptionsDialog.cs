@@ -127,9 +127,9 @@ namespace OptionsDialogApp
             this.slowLoadNoteLabel.TabIndex = 6;
             this.slowLoadNoteLabel.Text = @"鍚屾椂閫夋嫨涓や釜妯″紡鍙鍔犺浇鏁版嵁浼氱壒鍒參銆?";
 
-            // This button also returns Cancel, so a caller reading only DialogResult cannot tell
-            // it apart from the cancel button.
-            this.currentQueryButton.DialogResult = DialogResult.Cancel;
+            // A result of its own, so a caller reading only DialogResult tells it apart from the
+            // OK and cancel buttons.
+            this.currentQueryButton.DialogResult = DialogResult.Yes;
             this.currentQueryButton.Location = new Point(372, 229);
             this.currentQueryButton.Name = "currentQueryButton";
             this.currentQueryButton.Size = new Size(111, 31);

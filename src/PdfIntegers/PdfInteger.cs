@@ -127,22 +127,19 @@ namespace PdfIntegers
 
 		public static PdfInteger operator ++(PdfInteger operand)
 		{
-			// This copies the reference, not the value, so the operand itself is incremented. For
-			// example, 5 becomes 6 both in the operand and in the returned object. Overflow wraps
-			// at int.MaxValue in an unchecked context.
+			// The operand is left as it is, so x++ still yields the old value; a separate object
+			// holds the new one. Overflow wraps at int.MaxValue in an unchecked context.
 			PdfInteger o = operand;
 			int num = o.GetValue() + 1;
-			o.SetValue(num);
 			return new PdfInteger(num);
 		}
 
 		public static PdfInteger operator --(PdfInteger operand)
 		{
-			// Like ++, this changes the operand in place and returns a separate object with the
-			// new value.
+			// Like ++, this leaves the operand as it is and returns a separate object with the new
+			// value.
 			PdfInteger o = operand;
 			int num = o.GetValue() - 1;
-			o.SetValue(num);
 			return new PdfInteger(num);
 		}
 

@@ -57,10 +57,10 @@ namespace PdfTagExport
 
         public (string basePath, string fileName) Export()
         {
-            using (var stream = new FileStream(pdfPath, FileMode.Open, FileAccess.Read))
-            {
-                pdfDocument = new RasterDocument(stream);
-            }
+            // The rasterizer reads its pages from the stream as they are drawn, so the stream
+            // stays open until the export is done.
+            using var pdfStream = new FileStream(pdfPath, FileMode.Open, FileAccess.Read);
+            pdfDocument = new RasterDocument(pdfStream);
 
             basePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 

@@ -240,8 +240,7 @@ namespace UriComposing
                 }
 
                 builder.Append(Host);
-                // -1 means no port. The field starts at 0 in a new composer, so Port must be set
-                // to -1 to leave the port out.
+                // -1 means no port, as in a new composer whose Port is never set.
                 if (Port != -1)
                 {
                     builder.Append(ResourceKeys.StringLookup.GetMessage(-895765981 ^ -895750697)).Append(Port);
@@ -270,6 +269,8 @@ namespace UriComposing
         /// </summary>
         public UriComposer()
         {
+            // -1 means no port, as in the parser, so an unset port is left out.
+            port = -1;
         }
     }
 }

@@ -358,7 +358,7 @@ namespace TaggedStructure.Analysis
                 {
                     ContentItemReference reference = kid as ContentItemReference;
                     PdfDocuments.PdfDocument document = new PdfDocuments.PdfDocument(element.Document);
-                    IPageNode page = document.Pages[reference.Page.Index];
+                    IPageNode page = document.Pages[(reference.Page ?? element.Page).Index];
                     ObjectReferences.IObjectReference objects = page.GetKeyObject();
                     IContentNode node = objects.GetObjectByRef(reference);
                     text += node != null ? node.UnicodeText : null;
@@ -875,7 +875,7 @@ namespace TaggedStructure.Analysis
                 else if (kid.IsBlock())
                 {
                     ContentItemReference reference = (ContentItemReference)kid;
-                    if (reference.Page.Index == pageIndex)
+                    if ((reference.Page ?? element.Page).Index == pageIndex)
                     {
                         IContentNode node = ResolveObjectAttributes(reference, document);
                         if (node != null)
@@ -944,7 +944,8 @@ namespace TaggedStructure.Analysis
                 }
                 throw new NotSupportedException(Text(1188957657 ^ 1189006555));
             }
-            IPageNode page = document.Pages[reference.Page.Index];
+            // A reference without a page of its own is on its element's page.
+            IPageNode page = document.Pages[(reference.Page ?? (reference.Parent as StructureElement)?.Page).Index];
             ObjectReferences.IObjectReference objects = page.GetKeyObject();
             return objects.GetObjectAt(reference.ID);
         }

@@ -49,6 +49,14 @@ namespace WELRENIX.Tests.Checks
         }
 
         [Fact]
+        public void NoTwoKindsOfCheckShareAnId()
+        {
+            // The runner passes a check whose Id it has seen to the first one with that Id.
+            var checks = new NodeTraversal.ICheck[] { new PdfUaProfile(), new ContextChecks.ContextCheckSet(), new DefaultChecks.DefaultCheckSet() }.SelectMany(Leaves);
+            Assert.All(checks.GroupBy(check => check.Id), group => Assert.Single(group.Select(check => check.GetType()).Distinct()));
+        }
+
+        [Fact]
         public void TheRoleMapSetPassesCustomTypesThatReachAStandardOne()
         {
             // X maps to the standard P, Y to X: no standard type is remapped, no chain loops,
@@ -73,17 +81,19 @@ namespace WELRENIX.Tests.Checks
         [InlineData("X", 1, 0, 0)]
         [InlineData("StructTreeRoot", 0, 0, 1)]
         [InlineData("block", 0, 1, 0)]
+        [InlineData("inline", 1, 0, 0)]
         public void APTagPassesOnlyUnderAParentThatIsNeitherTheRootNorABlock(string parent, int passed, int warned, int failed)
         {
-            // "block" is the first of the block-level roles StructureTreeHelper names.
-            parent = parent == "block" ? StringLookup.GetMessage(550638584 ^ 550640848) : parent;
+            // "block" is the first of the block-level roles StructureTreeHelper names, "inline" the
+            // first of its inline ones (the Span), placed inline.
+            parent = parent == "block" ? StringLookup.GetMessage(550638584 ^ 550640848) : parent == "inline" ? StringLookup.GetMessage(6834) : parent;
             var check = new PTagUsageCheck();
             var file = CheckFrameworkTests.File(
                 $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 4 0 {R} >>",
                 $"<< /Type /Pages /Kids [3 0 {R}] /Count 1 /MediaBox [0 0 612 792] >>",
                 $"<< /Type /Page /Parent 2 0 {R} >>",
                 parent == null ? $"<< /Type /StructTreeRoot /K 6 0 {R} >>" : $"<< /Type /StructTreeRoot /K 5 0 {R} >>",
-                $"<< /Type /StructElem /S /{parent ?? "X"} /P 4 0 {R} /K 6 0 {R} >>",
+                $"<< /Type /StructElem /S /{parent ?? "X"} /P 4 0 {R} /K 6 0 {R} /A << /O /Layout /Placement /Inline >> >>",
                 $"<< /Type /StructElem /S /{P} /P {(parent == null ? 4 : 5)} 0 {R} >>");
 
             using (var stream = new MemoryStream(file))

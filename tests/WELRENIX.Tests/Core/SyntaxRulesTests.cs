@@ -69,6 +69,18 @@ namespace WELRENIX.Tests.Core
         }
 
         [Fact]
+        public void IncrementAndDecrementLeaveTheOperandAsItWas()
+        {
+            var real = new Asn1Values.RealValue(1.5);
+            var integer = new PdfIntegers.PdfInteger(5);
+            var (realBefore, integerBefore) = (real, integer);
+            real++;
+            integer--;
+            Assert.Equal((1.5, 2.5), (realBefore.GetValue(), real.GetValue()));
+            Assert.Equal((5, 4), (integerBefore.GetValue(), integer.GetValue()));
+        }
+
+        [Fact]
         public void ContainersNestAndKeepReferences()
         {
             string r = PdfFileReadingTests.R;

@@ -122,6 +122,14 @@ namespace WELRENIX.Tests.Document
                 element.Kids.Add(new ContentItemReference(3, native.Pages[1]));
                 Assert.False(StructureTreeHelper.IsOnSinglePage(element));
                 Assert.Equal(new[] { 0, 1 }, StructureTreeHelper.GetPageIndices(element));
+
+                // A reference without a page of its own is on the page its element names.
+                StructureElement other = StructureElement.Create("P");
+                root.Kids.Add(other);
+                other.Kids.Add(new ContentItemReference(0, null));
+                other.GetDictionary().Set(CMapOperator.Pg, native.Pages[0].GetDictionary());
+                bounds = StructureTreeHelper.GetElementBounds(other, 0, document);
+                Assert.Equal(new[] { 10d, 20d, 40d, 60d }, new[] { bounds.GetLeft(), bounds.GetBottom(), bounds.GetRight(), bounds.GetTop() });
             }
         }
     }

@@ -95,17 +95,26 @@ namespace WELRENIX.Tests.Structure
             Assert.True(wide);
         }
 
-        [Fact]
-        public void ARoleMapChainThatLeavesTheMapLeavesTheElementWithoutIcon()
+        [Theory]
+        [InlineData("/Heading /Custom /Custom /Odd")]
+        // A cycle that doesn't pass through the element's own type.
+        [InlineData("/Heading /Custom /Custom /Odd /Odd /Custom")]
+        public void ARoleMapChainThatLeavesTheMapOrLoopsLeavesTheElementWithoutIcon(string roleMap)
         {
             TreeListNode heading = null;
-            ShowStructure(TaggedFile("/Heading /Custom /Custom /Odd"), structure =>
+            TreeList properties = null;
+            ShowStructure(TaggedFile(roleMap), structure =>
             {
-                heading = Tree(structure, tag => tag is StructureElement).Nodes.Single().Nodes[0];
+                var tree = Tree(structure, tag => tag is StructureElement);
+                heading = tree.Nodes.Single().Nodes[0];
+                tree.FocusedNode = heading;
+                properties = Descendants(structure).OfType<TreeList>().Single(list => list.Nodes.Any(node => Equals(node.GetValue(0), Properties.Resources.StructuralView_UpdateProperties_General)));
                 return true;
             });
             Assert.Equal("Heading", heading.GetValue(0));
             Assert.Equal(-1, heading.StateImageIndex);
+            // Selecting it shows its properties, the role among them.
+            Assert.Contains(Properties.Resources.StructuralView_UpdateProperties_Role, properties.Nodes[0].Nodes.Select(row => row.GetValue(0)));
         }
     
 
@@ -178,14 +187,17 @@ namespace WELRENIX.Tests.Structure
             Assert.True(padding.IndexOf("3.5") < padding.IndexOf("1.5") && padding.IndexOf("1.5") < padding.IndexOf("4.5") && padding.IndexOf("4.5") < padding.IndexOf("2.5"), padding);
         }
 
-        [Fact]
-        public void ALinkShowsItsContentsAndItsDestination()
+        [Theory]
+        [InlineData("/Link /Rect [72 100 200 120] /Contents (Go) /StructParent 1 /A << /S /GoTo /D [3 0 {0} /Fit] >>")]
+        // A widget that is no field and has no parent field has no name for the user.
+        [InlineData("/Widget /Rect [72 100 200 120] /Contents (Go) /StructParent 1")]
+        public void ALinkShowsItsContentsAndItsDestination(string annotation)
         {
             TreeListNode link = null;
             TreeListNode[] properties = null;
             string path = WriteFile("", "7 0 " + R, "",
                 $"<< /Type /StructElem /S {Type("Document")} /P 5 0 {R} /K << /Type /OBJR /Obj 7 0 {R} /Pg 3 0 {R} >> >>",
-                $"<< /Type /Annot /Subtype /Link /Rect [72 100 200 120] /Contents (Go) /StructParent 1 /A << /S /GoTo /D [3 0 {R} /Fit] >> >>");
+                "<< /Type /Annot /Subtype " + string.Format(annotation, R) + " >>");
             ShowStructure(path, structure =>
             {
                 var tree = Tree(structure, tag => tag is StructureElement);
@@ -194,7 +206,7 @@ namespace WELRENIX.Tests.Structure
                 properties = Descendants(structure).OfType<TreeList>().Single(list => list.Nodes.Any(node => ((string)node.GetValue(1))?.Contains("Go") == true)).Nodes.ToArray();
                 return true;
             });
-            // The properties are its contents and where its GoTo action leads.
+            // The properties are its contents and where its GoTo action leads, or its field's name.
             Assert.IsType<AnnotationModels.AnnotationHolder>(link.Tag);
             Assert.Equal(2, properties.Length);
         }

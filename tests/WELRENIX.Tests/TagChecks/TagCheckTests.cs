@@ -133,10 +133,10 @@ namespace WELRENIX.Tests.TagChecks
         [InlineData("P", null, 0, 0, 1, 0, 0, 1, 0, 0, 1)]
         // A custom parent mapped through a chain to the row counts as the row.
         [InlineData("Row", "/Row /Line /Line /TR", 1, 0, 0, 0, 0, 1, 0, 0, 1)]
-        // A custom parent that leads nowhere standard warns; the simple base warns too, as the
-        // TD's own chain does reach a standard type.
-        [InlineData("Row", null, 0, 1, 0, 0, 1, 0, 0, 1, 0)]
-        [InlineData("Row", "/Row /Line /Line /Row", 0, 1, 0, 0, 1, 0, 0, 1, 0)]
+        // A custom parent that leads nowhere standard warns; the simple base passes, as the TD's
+        // own chain does reach a standard type.
+        [InlineData("Row", null, 0, 1, 0, 0, 1, 0, 1, 0, 0)]
+        [InlineData("Row", "/Row /Line /Line /Row", 0, 1, 0, 0, 1, 0, 1, 0, 0)]
         // A parent of the standard form: warned unless its own chain goes through a standard type;
         // the simple base passes it, as the TD's own chain reaches a standard type.
         [InlineData("form", null, 0, 1, 0, 0, 1, 0, 1, 0, 0)]
@@ -152,6 +152,12 @@ namespace WELRENIX.Tests.TagChecks
             Assert.Equal((p1, w1, f1), Check(new Excluded(), roleMap, tree));
             Assert.Equal((p2, w2, f2), Check(new Section(), roleMap, tree));
             Assert.Equal((p3, w3, f3), Check(new Simple(), roleMap, tree));
+        }
+
+        [Fact]
+        public void TheFirstHeadingIsJudgedNotTheFirstElement()
+        {
+            Assert.Equal((1, 0, 0), Check(new FirstHeadingIsH1Check(), null, Elem(P, 4), Elem(RoleName.Role14, 4), Elem(RoleName.Role15, 4)));
         }
 
         private static (int, int, int) Counts<T>(global::Checks.Aggregation.AggregateCheckResult set) where T : global::Checks.PdfCheckBase

@@ -15,5 +15,11 @@ namespace WELRENIX.Tests.UriValidation
             Assert.StartsWith(host ?? "", authority);
             Assert.Equal(written, authority.EndsWith("8080"));
         }
+
+        [Fact]
+        public void APortNeverSetIsLeftOut()
+        {
+            Assert.Equal("example.org", new UriComposing.UriComposer { Host = "example.org" }.GetAuthority());
+        }
     }
 }

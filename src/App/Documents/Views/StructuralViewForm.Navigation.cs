@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
@@ -196,18 +197,17 @@ namespace App.Documents.Views
                 {
                     role = roleHierarchy[structureType];
                     // Follows the role map until a standard role is reached; null stops the walk,
-                    // and returning to the starting type stops a cycle through it. A cycle that
-                    // never returns to the starting type is not caught by this check.
+                    // as does a role with no entry, and returning to the starting type or to any
+                    // role already passed stops a cycle.
+                    HashSet<string> seen = new HashSet<string>();
                     while (role != null && !RoleEntry.IsStandardRole(role))
                     {
-                        if (role == structureType)
+                        if (role == structureType || !seen.Add(role))
                         {
                             break;
                         }
 
-                        // Indexing throws KeyNotFoundException if an intermediate role has no
-                        // entry in roleHierarchy.
-                        role = roleHierarchy[role];
+                        roleHierarchy.TryGetValue(role, out role);
                     }
                 } else
                 {
@@ -275,8 +275,8 @@ namespace App.Documents.Views
                 } else
                 {
                     // When the form field is not a FormFieldElement, the alternate name is taken
-                    // from its parent's TU instead.
-                    Evaluator parentName = Evaluator.Parse(widget.GetFormField().Parent.AlternateName ?? Reference.FromBytes(new byte[0]));
+                    // from its parent's TU instead; a field without parent gives no TU.
+                    Evaluator parentName = Evaluator.Parse(widget.GetFormField().Parent?.AlternateName ?? Reference.FromBytes(new byte[0]));
                     values = new object[] { Resources.StructuralView_AddAnnotationProperties_AlternateFieldNameTU,
                     string.Concat(StringLookup.GetMessage(7180), parentName.ToText(), StringLookup.GetMessage(7180)), StringLookup.GetMessage(7088) };
                     pageTree.AppendNode(values, -1);

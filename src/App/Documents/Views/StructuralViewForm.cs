@@ -308,7 +308,8 @@ namespace App.Documents.Views
                     if (annot.Type == AnnotationType.Widget)
                     {
                         // A widget can be the field itself or a child of it. When it is not a
-                        // FormFieldElement, its parent carries the type, flags and name.
+                        // FormFieldElement, its parent carries the type, flags and name; without a
+                        // parent it has neither, and gets no icon.
                         var fieldNode = ((WidgetElement)annot).GetField();
                         IFormField field;
                         if (!(fieldNode is FormFieldElement))
@@ -316,7 +317,7 @@ namespace App.Documents.Views
                         else
                             field = (IFormField)fieldNode;
 
-                        CMapOperator type = field.FieldType.GetName().Symbol;
+                        CMapOperator type = field?.FieldType.GetName().Symbol;
                         if (type == CMapOperator.Btn)
                         {
                             // A field without flags counts as 0, which makes a button pick icon
@@ -355,7 +356,7 @@ namespace App.Documents.Views
 
                         // A missing alternate name is parsed as an empty byte string, which keeps
                         // the call from getting null.
-                        resolvedTag = Evaluator.Parse(field.AlternateName ?? Reference.FromBytes(new byte[0])).ToText();
+                        resolvedTag = Evaluator.Parse(field?.AlternateName ?? Reference.FromBytes(new byte[0])).ToText();
                     }
                     else if (annot.Type == AnnotationType.Link)
                     {

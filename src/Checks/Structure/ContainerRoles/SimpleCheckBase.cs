@@ -53,12 +53,12 @@ namespace Checks.Structure.ContainerRoles
                 OnPass();
                 return;
             }
-            // With a custom parent, the warning fires when the element does reach STANDARD, the
-            // reverse of the mapped case; otherwise it falls through to pass.
+            // With a custom parent, the warning fires, as in the mapped case, when the element does
+            // not reach STANDARD; otherwise it falls through to pass.
             if (TagUtilsWrapper.IsCustomRoleType(parentRole) || TagUtilsWrapper.IsCustomToStandardRoleMapping(parentRole))
             {
                 referencedRole = UtilFunctions.GetRoleMapRecursivelyAsStandType(element);
-                if (referencedRole.HasValue && referencedRole.Value == PlacementMode.STANDARD)
+                if (!(referencedRole.HasValue && referencedRole.Value == PlacementMode.STANDARD))
                 {
                     OnWarning(element, m_OnElementInvalidParentStandardRoleInvalidStandardDerivedFromMessage);
                     return;
