@@ -86,7 +86,7 @@ namespace WELRENIX.Tests.Checks
         {
             // "block" is the first of the block-level roles StructureTreeHelper names, "inline" the
             // first of its inline ones (the Span), placed inline.
-            parent = parent == "block" ? StringLookup.GetMessage(550638584 ^ 550640848) : parent == "inline" ? StringLookup.GetMessage(6834) : parent;
+            parent = parent == "block" ? StringLookup.GetMessage(550638584 ^ 550640848) : parent == "inline" ? StringLookup.GetMessage(-1589474483 ^ -1589472769) : parent;
             var check = new PTagUsageCheck();
             var file = CheckFrameworkTests.File(
                 $"<< /Type /Catalog /Pages 2 0 {R} /StructTreeRoot 4 0 {R} >>",

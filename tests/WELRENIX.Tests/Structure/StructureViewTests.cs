@@ -191,7 +191,7 @@ namespace WELRENIX.Tests.Structure
         [InlineData("/Link /Rect [72 100 200 120] /Contents (Go) /StructParent 1 /A << /S /GoTo /D [3 0 {0} /Fit] >>")]
         // A widget that is no field and has no parent field has no name for the user.
         [InlineData("/Widget /Rect [72 100 200 120] /Contents (Go) /StructParent 1")]
-        public void ALinkShowsItsContentsAndItsDestination(string annotation)
+        public void AnAnnotationShowsItsContentsAndWhatItsKindAdds(string annotation)
         {
             TreeListNode link = null;
             TreeListNode[] properties = null;
